@@ -1,0 +1,515 @@
+using Civil;
+using Civil.Const;
+using Config;
+using System;
+using UnityEngine;
+using RDGUI = DestMath.RDGUI;
+
+/// <summary>
+/// Singleton that routes battle server messages to client state and UI events; Init must run once
+/// before any battle message arrives, or the handlers are never registered.
+/// </summary>
+public class FightModel
+{
+    public static readonly FightModel Instance = new FightModel();
+    
+    private FightModel()
+    {
+    }
+
+    private FightSkillScript fss;
+
+    private System.Collections.Generic.Dictionary<int, string> guideDictionary;
+
+    //引导id
+    private int guideId = -1;
+
+    /// <summary>
+    /// Sends the ready message at most once per IsHandclasp flag, so repeated clicks or the
+    /// automatic broadcast after init produce a single request.
+    /// </summary>
+    private void OnReqHandclasp()
+    {
+        if (GlobalData.IsHandclasp == false)
+        {
+            GlobalData.IsHandclasp = true;
+            NetService.Send(new C2004_CG_STAND_TO_1027());
+        }
+    }
+
+    private void OnReqSurrender()
+    {
+        NetService.Send(new C2004_CG_SURRENDER_1024());
+    }
+
+    /// <summary>
+    /// Restores normal game speed before reporting the finished guide step, so the battle does not
+    /// stay slowed or paused after the guide closes.
+    /// </summary>
+    private void OnReqSendGuideResult(int index)
+    {
+        Time.timeScale = 1;
+        C2004_CG_END_GUIDANCE_1045 res = new C2004_CG_END_GUIDANCE_1045();
+        res.guidanceId = index;
+        NetService.Send(res);
+    }
+
+    /** 战斗消息初始化
+	 */
+    public void Init()
+    {
+        // The skill script registers its own handlers, so it must be created here before any
+        // battle message can reach it.
+        fss = new FightSkillScript();
+        fss.Init();
+
+        NetService.Add(20041001, GC_FIGHT_INIT);
+        NetService.Add(20041021, GC_INIT_GENERAL);
+        NetService.Add(20041019, GC_INIT_CARDS);
+        NetService.Add(20041020, GC_ADD_CARDS);
+        NetService.Add(20041023, GC_UPDATE_PROVISION);
+        NetService.Add(20041002, GC_ADD_CONTROL);
+        NetService.Add(20041032, GC_FIGHT_INIT_END);
+        NetService.Add(20041028, GC_STAND_TO);
+        NetService.Add(20041029, GC_BEGIN_FIGHT);
+        NetService.Add(20041025, GC_SURRENDER);
+        NetService.Add(20041026, GC_WIN);
+        NetService.Add(20041058, GC_BATTLE_ING_ABNORMAL);
+        NetService.Add(20041037, GC_FULL_FOOD);
+        NetService.Add(20041039, GC_ENEMY_GENERAL);
+        NetService.Add(20041040, GC_ENEMY_SKILL);
+        NetService.Add(20041041, GC_ENEMY_CARD);
+        NetService.Add(20041042, GC_TROOP_DIALOG);
+        NetService.Add(20041043, GC_FRIEND_EMBATTLE);
+        NetService.Add(20041044, GC_GUIDANCE_START);
+        NetService.Add(20041046, GC_GUIDANCE_END);
+        NetService.Add(20041047, GC_BETRAY);
+        NetService.Add(20041048, GC_UPDATE_WAVE);
+        NetService.Add(20041051, GC_SEND_MESSAGE);
+        NetService.Add(20010134, GC_FIGHT_DROPS);
+        NetService.Add(20061024, GC_PVP_FINISH);
+        NetService.Add(20041061, GC_BATTLE_TIP);
+        this.InitEventListener();
+    }
+
+    /// <summary>
+    /// The message is cast only; a wrong message type throws here, and nothing else is done with
+    /// it.
+    /// </summary>
+    private void GC_BATTLE_TIP(System.Object val)
+    {
+        C2004_GC_BATTLE_TIP msg = (C2004_GC_BATTLE_TIP)val;
+    }
+
+    private void InitEventListener()
+    {
+        Messenger.AddListener(GameEvent.BATTLE_START.ToString(), OnBattleStart);
+        Messenger.AddListener(GameEvent.BATTLE_END.ToString(), OnBattleEnd);
+
+        Messenger.AddListener(BattleEvent.BATTLE_CLICK_HAND.ToString(), OnReqHandclasp);
+        Messenger.AddListener(BattleEvent.BATTLE_CLICK_SURRENDER.ToString(), OnReqSurrender);
+        Messenger.AddListener<int>("guide_action_done", OnReqSendGuideResult);
+
+    }
+
+    private void GC_PVP_FINISH(System.Object val)
+    {
+        GlobalData.OutputDataMng.ConquestTotal.SetData(val as C2006_GC_PVP_FINISH);
+    }
+
+    /// <summary>
+    /// Clears before filling so drops from an earlier message never mix with this reward list.
+    /// </summary>
+    private void GC_FIGHT_DROPS(System.Object val)
+    {
+        C2001_GC_FIGHT_DROPS msg = val as C2001_GC_FIGHT_DROPS;
+        GlobalData.DropVo.Clear();
+        GlobalData.DropVo.SetData( msg.rewardList );
+    }
+
+    private void GC_SEND_MESSAGE(System.Object val)
+    {
+        C2004_GC_SEND_MESSAGE msg = val as C2004_GC_SEND_MESSAGE;
+        if( msg.status != 0)
+        {
+            ApplicationGlobal.alert.Alert.ShowSingleButtonWin(ErrorInfo.GetInfo(msg.status));
+            return;
+        }
+        Messenger.Broadcast<string>(BattleEvent.MESSAGE_GUIDE_INFO.ToString(), msg.msg);
+    }
+
+    private void GC_FULL_FOOD(System.Object val)
+    {
+    }
+
+    private void GC_SURRENDER(System.Object val)
+    {
+    }
+
+    private void GC_WIN(System.Object val)
+    {
+        C2004_GC_WIN msg = (val as C2004_GC_WIN);
+        int winCampId = msg.win_camp;
+        FightEnd(winCampId);
+    }
+
+
+    /// <summary>
+    /// Ends the battle with a camp id the player never has, so FightEnd treats it as a loss and
+    /// plays no success sound.
+    /// </summary>
+    private void GC_BATTLE_ING_ABNORMAL(System.Object val)
+    {
+        //设置战斗结束  
+        FightEnd(GlobalData.PlayerVo.camp + 100);
+    }
+
+    /// <summary>
+    /// A non-zero status on the ready reply ends the battle as a loss, using the same camp + 100
+    /// value as an abnormal battle.
+    /// </summary>
+    private void GC_STAND_TO(System.Object val)
+    {
+        C2004_GC_STAND_TO msg = val as C2004_GC_STAND_TO;
+        if ( msg.status != 0 )
+        {
+            FightEnd( GlobalData.PlayerVo.camp + 100 );
+        }
+    }
+
+    /// <summary>
+    /// Records the result in SceneCityPanel.lastFightWin through the assignment inside the if, then
+    /// plays the win sound only when the player's camp won, e.g. camp 1 against win_camp 1.
+    /// </summary>
+    private void FightEnd( int winCampId )
+    {
+        GlobalData.IsBattleEnd = true;
+		// Pending drops are dropped whether the battle was won or lost.
+		GlobalData.DropVo.Clear();
+        if(SceneCityPanel.lastFightWin = winCampId == GlobalData.PlayerVo.camp)
+        {
+            AudioManager.Play(AudioEnum.Audio_Fight_Success);
+        }
+        Messenger.Broadcast<int>(BattleEvent.MESSAGE_GE_END.ToString(), winCampId);
+    }
+
+    /// <summary>
+    /// Server init is only one of two conditions; the hand click is sent automatically only once
+    /// the client side also reports ready.
+    /// </summary>
+    private void GC_FIGHT_INIT_END(System.Object val)
+    {
+        GlobalData.IsServerInited = true;
+        GlobalData.CheckBattleInit();
+        if (GlobalData.IsBattleReady)
+		{
+			Messenger.Broadcast(BattleEvent.BATTLE_CLICK_HAND.ToString());
+		}
+    }
+
+    private void GC_BEGIN_FIGHT(System.Object val)
+    {
+        long time = (val as C2004_GC_BEGIN_FIGHT).time;
+        GlobalData.IsBattleStart = true;
+        GlobalData.SceneVo.TimeLimited = time;
+        GlobalData.PlayerVo.KillEnemyNumber = 0;
+        // Start time is seconds since local midnight, so a battle that runs past midnight gives a
+        // smaller end value than this start value.
+        GlobalData.PlayerVo.StartFightTime = (int)DateTime.Now.TimeOfDay.TotalSeconds;
+        Messenger.Broadcast(GameEvent.BATTLE_START.ToString());//开始战斗
+    }
+
+    private void GC_ADD_CONTROL(System.Object val)
+    {
+    }
+
+    /// <summary>
+    /// Resets battle data and any pending guide before parsing the new scene, so nothing from the
+    /// previous battle leaks into this one.
+    /// </summary>
+    private void GC_FIGHT_INIT(System.Object val)
+    {
+        GlobalData.ClearBattleData();
+        guideId = -1;
+        GlobalData.SceneVo.ParseSceneInfo(val as C2004_GC_FIGHT_INIT);
+        Log("####  GC_FIGHT_INIT: " + GlobalData.SceneVo.FightScript);
+        GlobalData.OutputDataMng.OutputTotal.Clear();
+        GlobalData.OutputDataMng.ConquestTotal.Clear();
+        GlobalData.IsBattleEnd = false;
+
+        //分配深渊掉落空间
+        int enemiesCount = GlobalData.SceneVo.CurrentBattleData.enemies;
+        GlobalData.DropVo.Allocation(enemiesCount);
+        //进入战斗场景
+        if (GlobalData.SceneVo.IsPvp)
+        {
+            // PvP loads the scene after a 1.5 second delay and with the PvP load type; other
+            // battles load at once.
+            SingletonMono<GameBehaviourUtils>.Instance.DelayAction(deplayMessage,1.5f);
+        }
+        else
+        {
+            ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBattle, GlobalData.SceneVo.Config.model);
+        }
+    }
+
+    private void deplayMessage()
+    {
+        ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBattle, GlobalData.SceneVo.Config.model, LoadType.ltPvp);
+    }
+
+    private void GC_ADD_CARDS(System.Object val)
+    {
+        Messenger.Broadcast<C2004_GC_ADD_CARDS>(BattleEvent.CARD_ADD.ToString(), val as C2004_GC_ADD_CARDS);
+    }
+
+    /// <summary>
+    /// If this arrives before both the client and the server are ready, it is stored on PlayerVo
+    /// for later use instead of being broadcast; cards follow the same rule.
+    /// </summary>
+    private void GC_INIT_GENERAL(System.Object val)
+    {
+        if (GlobalData.IsBattleReady && GlobalData.IsServerInited)
+        {
+            Messenger.Broadcast<System.Object>(BattleEvent.GENERAL_INIT.ToString(), val);
+        }
+        else
+        {
+            CacheData cacheData = GlobalData.PlayerVo;
+            cacheData.initGeneralData = val;
+        }
+    }
+
+    private void GC_UPDATE_PROVISION( System.Object val )
+    {
+        C2004_GC_UPDATE_PROVISION msg = val as C2004_GC_UPDATE_PROVISION;
+        int lastprovision = msg.lastProvision;
+        int updateprovison = msg.updateProvision;
+        GlobalData.PlayerVo.Do_UpdateProvision( lastprovision, updateprovison );
+        // The provision values are boxed to object to match the broadcast overload that takes two
+        // object arguments.
+        Messenger.Broadcast( BattleEvent.UPDATE_PROVISION.ToString(), (System.Object)lastprovision, (System.Object)updateprovison );
+    }
+
+    private void GC_INIT_CARDS(System.Object val)
+    {
+        if (GlobalData.IsBattleReady && GlobalData.IsServerInited)
+        {
+            Messenger.Broadcast<System.Object>(BattleEvent.INIT_CARD_INFO.ToString(), val);
+        }
+        else
+        {
+            CacheData cacheData = GlobalData.PlayerVo;
+            cacheData.initCardsData = val;
+        }
+    }
+
+
+    private void GC_FRIEND_EMBATTLE(System.Object obj)
+    {
+        C2004_GC_ENEMY_EMBATTLE msg = (C2004_GC_ENEMY_EMBATTLE)obj;
+        if (msg.status != 0)
+        {
+            return;
+        }
+    }
+
+    private void GC_TROOP_DIALOG(System.Object obj)
+    {
+        C2004_GC_TROOP_DIALOG msg = (C2004_GC_TROOP_DIALOG)obj;
+        if (msg.status != 0)
+        {
+            return;
+        }
+        Messenger.Broadcast<C2004_GC_TROOP_DIALOG>(BattleEvent.UPDATE_CHAT_MESSAGE.ToString(), msg);
+    }
+
+    private void GC_ENEMY_CARD(System.Object obj)
+    {
+        C2004_GC_ENEMY_CARD msg = (C2004_GC_ENEMY_CARD)obj;
+        if (msg.status != 0)
+        {
+            return;
+        }
+        GlobalData.SceneVo.AddEnemyAction(msg);
+        Messenger.Broadcast(BattleEvent.BATTLE_ANALYTICAL_ENEMY_CARD.ToString());
+    }
+
+    private void GC_ENEMY_SKILL(System.Object obj)
+    {
+        C2004_GC_ENEMY_SKILL msg = (C2004_GC_ENEMY_SKILL)obj;
+        if (msg.status != 0)
+        {
+            return;
+        }
+        GlobalData.SceneVo.AddEnemyAction(msg);
+        Messenger.Broadcast(BattleEvent.BATTLE_ANALYTICAL_ENEMY_SKILL.ToString());
+    }
+
+    private void GC_ENEMY_GENERAL(System.Object obj)
+    {
+        C2004_GC_ENEMY_GENERAL msg = (C2004_GC_ENEMY_GENERAL)obj;
+        if (msg.status != 0)
+        {
+            return;
+        }
+        GlobalData.SceneVo.EnemyGaneralId = msg.generalId;
+        GlobalData.SceneVo.EnemyGeneralStar = msg.star;
+        Messenger.Broadcast(BattleEvent.BATTLE_ANALYTICAL_ENEMY_GENERAL.ToString());
+    }
+
+    /// <summary>
+    /// Shows a guide that arrived before the battle started, then clears it so it shows only once.
+    /// </summary>
+    private void OnBattleStart()
+    {
+        if (guideId > 0)
+        {
+            openBattleGuide(guideId);
+            guideId = -1;
+        }
+    }
+    //收到战斗结束，清空引导ID
+    private void OnBattleEnd()
+    {
+        guideId = -1;
+    }
+
+    /// <summary>
+    /// Before the battle starts the guide id is only stored and OnBattleStart shows it; once the
+    /// battle is running it is shown at once.
+    /// </summary>
+    private void GC_GUIDANCE_START(System.Object obj)
+    {
+        C2004_GC_GUIDANCE_START msg = (C2004_GC_GUIDANCE_START)obj;
+        Debug.Log("FightModel.GC_GUIDANCE_START(object obj) ---->:"+guideId);
+        if (!GlobalData.IsBattleStart)
+        {
+            guideId = msg.guidanceId;
+        }
+        else
+        {
+            guideId = -1;
+            openBattleGuide(msg.guidanceId);
+        }
+        Messenger.Broadcast(BattleEvent.BATTLE_GUIDE_START.ToString());
+    }
+
+    /// <summary>
+    /// Does nothing without positive id, guide text, a current WarInstance scene or a guide panel.
+    /// </summary>
+    private void openBattleGuide(int guideId)
+    {
+        if (guideId <= 0) return;
+        string infoStr = LoadGuideInfo(guideId);
+        if (infoStr == null || infoStr.Equals(string.Empty)) return;
+
+        var sceneinstance = ApplicationGlobal.gameController.GetSceneInstance();
+        WarInstance instance = sceneinstance as WarInstance;
+        if (instance == null) return;
+
+        if (instance.battleGuidePanel != null)
+        {
+            instance.battleGuidePanel.Show(guideId, infoStr);
+        }
+    }
+
+    /// <summary>
+    /// Parses guide.xml once on first use and caches it; a duplicate id throws ArgumentException,
+    /// and an index not in the file throws KeyNotFoundException.
+    /// </summary>
+    private string LoadGuideInfo(int index)
+    {
+        if (this.guideDictionary == null)
+        {
+            guideDictionary = new System.Collections.Generic.Dictionary<int, string>();
+            System.Security.SecurityElement se = GameTool.LoadXmlFile(ResPath.ConfigPath + "/guide.xml");
+            for (int i = 0; i < se.Children.Count; i++)
+            {
+                System.Security.SecurityElement subSp = (System.Security.SecurityElement)se.Children[i];
+                int subId = Int32.Parse(subSp.Attribute("id"));
+                guideDictionary.Add(subId, subSp.Text);
+            }
+        }
+        return guideDictionary[index];
+    }
+
+    private void GC_GUIDANCE_END(System.Object obj)
+    {
+        Log(" GC_GUIDANCE_END ");
+        C2004_GC_GUIDANCE_END msg = (C2004_GC_GUIDANCE_END)obj;
+
+        if (msg.status != 0)
+        {
+            ApplicationGlobal.alert.Alert.ShowSingleButtonWin(LS.Str("file_cs_FightModel_0"));
+            return;
+        }
+    }
+
+    private void GC_BETRAY(System.Object obj)
+    {
+    }
+
+    private void GC_UPDATE_WAVE(System.Object obj)
+    {
+    }
+
+    public void CG_BATTLE_WIN()
+    {
+        NetService.Send(new C2004_CG_BATTLE_WIN_1056());
+    }
+
+    public void CG_BUFF_USE(int skillBuffId)
+    {
+        C2004_CG_BUFF_USE_1063 buffUse = new C2004_CG_BUFF_USE_1063();
+        buffUse.id = skillBuffId;
+        NetService.Send(buffUse);
+    }
+
+    /// <summary>
+    /// Calls are compiled out unless TRACE_ON is defined, so their arguments are not evaluated
+    /// either.
+    /// </summary>
+    [System.Diagnostics.Conditional("TRACE_ON")]
+    protected void Log(System.Object msg)
+    {
+        UnityEngine.Debug.Log(Time.time + " **    FightModel: " + msg);
+    }
+
+    /// <summary>
+    /// Sends the skill only for an attacker of the HERO force, but removes the stored skill
+    /// whenever skill is non-null, even if nothing was sent.
+    /// </summary>
+    public void SendSkill(Puppet attacker, Puppet target,  C2004_GC_CAN_TRIGGER_SKILL skill)
+    {
+        if (attacker != null && target != null && skill != null && attacker.VO.BelongForce == Civil.Const.Force.HERO)
+        {
+            NetService.Send(new C2004_CG_TRIGGER_SKILL_1053()
+            {
+                attackId = attacker.Id,
+                targetId = target.Id,
+                triggerSkillId = skill.moduleSkillModelId,
+            });
+        }
+
+        if (skill != null)
+        {
+            Simulator.Instance.RemoveSkill(skill.attackId);
+        }
+    }
+
+    public void SendAttack(Puppet attacker, Puppet target)
+    {
+        if (attacker != null && target != null && attacker.VO.BelongForce == Civil.Const.Force.HERO)
+        {
+            NetService.Send(new C2004_CG_CASE_ATTACK_1004()
+            {
+                attackId = attacker.Id,
+                targetId = target.Id,
+                dX = target.Position.z, //客户端的z轴与服务器的x轴对应
+                dY = target.Position.x
+            });
+        }
+    }
+
+}

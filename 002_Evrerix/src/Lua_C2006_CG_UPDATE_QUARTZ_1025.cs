@@ -1,0 +1,27 @@
+/// <summary>
+/// Lua binding for a message with no own fields; scripts can only construct it and use the
+/// ProtocolBase members.
+/// </summary>
+public class Lua_C2006_CG_UPDATE_QUARTZ_1025 : SLua.LuaObject
+{
+ public Lua_C2006_CG_UPDATE_QUARTZ_1025() {}
+ [LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))] static public int constructor(System.IntPtr l)
+ {
+  try
+  {
+   C2006_CG_UPDATE_QUARTZ_1025 o = new C2006_CG_UPDATE_QUARTZ_1025();
+   SLua.LuaObject.pushValue(l,o);
+   return 1;
+  }
+  catch(System.Exception e)
+  {
+   LuaInterface.LuaDLL.luaL_error(l, e.ToString());
+   return 0;
+  }
+ }
+ static public void reg(System.IntPtr l)
+ {
+  SLua.LuaObject.getTypeTable(l,"C2006_CG_UPDATE_QUARTZ_1025");
+  SLua.LuaObject.createTypeMetatable(l,constructor, typeof(C2006_CG_UPDATE_QUARTZ_1025),typeof(Net.Package.ProtocolBase));
+ }
+}

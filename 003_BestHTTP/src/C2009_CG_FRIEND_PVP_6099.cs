@@ -1,0 +1,38 @@
+using Net.Package;
+using System.Reflection;
+using System;
+
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2009_CG_FRIEND_PVP_6099 : ProtocolBase
+{
+    /// <summary>
+    /// This request carries only the Int64 playerId of the opponent and defines no CmdKey.
+    /// </summary>
+    public C2009_CG_FRIEND_PVP_6099()
+    {
+    }
+    
+    public Int64 playerId
+    {
+        get;set;
+    }   
+    
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        // Read consumes the two leading shorts, then playerId.
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+        playerId = rnp.ReadLong();
+        
+    }
+    
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+            wnp.Write((Int16)2009);
+            wnp.Write((Int16)6099);
+            wnp.Write(playerId);
+    }
+}

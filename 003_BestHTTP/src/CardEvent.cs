@@ -1,0 +1,18 @@
+/// <summary>
+/// Implicit values from zero in declaration order.
+/// </summary>
+public enum CardEvent
+{
+	ce_add_troop,
+	ce_delete_troop,
+	ce_select_card,
+	ce_cancel_card,
+	ce_use_card,
+	ce_sort_card,
+    ce_set_area,
+	ce_use_card_ok,
+    ce_add_card,
+    ce_reset_card,
+    ce_update_red_dot,
+
+}

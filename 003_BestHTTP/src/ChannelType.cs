@@ -1,0 +1,11 @@
+/// <summary>
+/// ChanenelWorld is zero, ChannelGang one, ChannelPrivate two, ChannelSystem three; the first name
+/// is kept as written.
+/// </summary>
+public enum ChannelType
+{
+    ChanenelWorld,
+    ChannelGang,
+    ChannelPrivate,
+    ChannelSystem
+}

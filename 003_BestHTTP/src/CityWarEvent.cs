@@ -1,0 +1,27 @@
+/// <summary>
+/// City war event identifiers with implicit values from zero in declaration order; new events
+/// belong at the end.
+/// </summary>
+public enum CityWarEvent
+{
+	cwe_Select_Strategos,
+	cwe_GC_GET_HOLD_STRATEGOS,
+	cwe_GC_ATTACK_CITY,
+	cwe_GC_SET_HOLD_STRATEGOS,
+	cwe_GC_GET_CITY_SHOW,
+	cwe_GC_CITY_PRAISE,
+	cwe_GC_SET_CITY_NOTICE,
+	cwe_Select_Card,
+	cwe_Delete_Card,
+	cwe_GC_PUSH_CITY_ATTACK,
+	cwe_GC_PUSH_PRAISE,
+	cwe_FIGHTING,
+	cwe_CAPTURE,
+	cwe_DRAG_CARD,
+	cwe_GC_CITY_REVENUE,
+	cwe_GC_CITY_ADD_DIAMOND,
+	cwe_GC_UPDATE_REVENUE_TIME,
+	cwe_GC_SET_CITY_ICON,
+	cwe_GC_PUSH_CITY_ICON,
+	cwe_Player_Icon,
+}

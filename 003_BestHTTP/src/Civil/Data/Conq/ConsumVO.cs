@@ -1,0 +1,11 @@
+namespace Civil.Data.Conq {
+
+    /// <summary>
+    /// Holds no data.
+    /// </summary>
+    public class ConsumVO {
+        public ConsumVO() {
+
+        }
+    }
+}

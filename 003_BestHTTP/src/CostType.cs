@@ -1,0 +1,8 @@
+/// <summary>
+/// Gold is zero and Diamond one.
+/// </summary>
+public enum CostType
+{
+    Gold,
+    Diamond
+}
