@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using UnityEngine.Events;
 using KXSGCodec;
 // 发现的详细弹窗界面
 public class CityDiscoveryPanel : DomamolDialogBase {

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Civil.Data;
 using Civil;
-using DG.Tweening;
 using DestMath;
 using Model.Common;
 using Game.Logic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Data.PLAYER;
 using DataModel;
 using Jallavan.Core;
-using DG.Tweening;
 using System;
 using System.Linq;
 using Civil.Data.Strategos;

@@ -7,7 +7,6 @@ using Assets.Scripts.Model.Common;
 using Assets.Scripts.UI.Tool;
 using Assets.Scripts.UI.Window;
 using Assets.Scripts.UI.Window.Type;
-using DG.Tweening;
 using UnityEngine;
 using Assets.scripts.Model.PlayerModel;
 using Assets.Scripts.UI.Window.Widget.FestivalActivityModule;

@@ -208,6 +208,8 @@ public class UIPanel : UIRect
             return new[] { new Vector3(x0, y0), new Vector3(x0, y1), new Vector3(x1, y1), new Vector3(x1, y0) };
         }
     }
+    public float width => mClipping == UIDrawCall.Clipping.None ? Screen.width : mClipRange.z;
+    public float height => mClipping == UIDrawCall.Clipping.None ? Screen.height : mClipRange.w;
     public Vector2 GetViewSize() => new Vector2(mClipRange.z, mClipRange.w);
     public void Refresh() { }
     public void RebuildAllDrawCalls() { }

@@ -28,3 +28,9 @@ namespace LuaInterface
         }
     }
 }
+
+/// <summary>LuaDLL as the bindings that name it without a namespace reach it (a file may import both SLua and LuaInterface).</summary>
+public static class LuaDLL
+{
+    public static int luaL_error(IntPtr l, string message) => LuaInterface.LuaDLL.luaL_error(l, message);
+}

@@ -264,8 +264,25 @@ namespace UnityEngine
         public int value;
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static int NameToLayer(string name) => name == "UI" ? 5 : name == "Default" ? 0 : -1;
-        public static string LayerToName(int layer) => layer == 5 ? "UI" : layer == 0 ? "Default" : "";
+        // Unity's built-in layers; a layer the game names gets the next free user layer (8 up) the first time it is asked for.
+        static readonly System.Collections.Generic.List<string> layers = new System.Collections.Generic.List<string>
+            { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+        public static int NameToLayer(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return -1;
+            int i = layers.IndexOf(name);
+            if (i >= 0) return i;
+            if (layers.Count >= 32) return -1;
+            layers.Add(name);
+            return layers.Count - 1;
+        }
+        public static string LayerToName(int layer) => layer >= 0 && layer < layers.Count ? layers[layer] : "";
+        public static int GetMask(params string[] names)
+        {
+            int mask = 0;
+            foreach (var n in names) { int l = NameToLayer(n); if (l >= 0) mask |= 1 << l; }
+            return mask;
+        }
     }
 
     public static class Mathf
