@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The reply or push 2001/112: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2001_GC_UPDATE_DIAMOND : ProtocolBase
+{
+    public const int CmdKey = 20010112;
+    public C2001_GC_UPDATE_DIAMOND()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2001);
+        wnp.Write((Int16)112);
+    }
+}

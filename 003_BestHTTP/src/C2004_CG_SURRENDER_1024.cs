@@ -1,0 +1,28 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2004/1024: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2004_CG_SURRENDER_1024 : ProtocolBase
+{
+    public C2004_CG_SURRENDER_1024()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2004);
+        wnp.Write((Int16)1024);
+    }
+}

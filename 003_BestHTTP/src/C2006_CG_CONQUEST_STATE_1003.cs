@@ -1,0 +1,28 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2006/1003: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2006_CG_CONQUEST_STATE_1003 : ProtocolBase
+{
+    public C2006_CG_CONQUEST_STATE_1003()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2006);
+        wnp.Write((Int16)1003);
+    }
+}

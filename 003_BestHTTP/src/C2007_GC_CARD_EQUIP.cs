@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The reply or push 2007/6044: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2007_GC_CARD_EQUIP : ProtocolBase
+{
+    public const int CmdKey = 20076044;
+    public C2007_GC_CARD_EQUIP()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2007);
+        wnp.Write((Int16)6044);
+    }
+}

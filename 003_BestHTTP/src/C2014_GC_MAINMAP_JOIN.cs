@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The reply or push 2014/6602: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2014_GC_MAINMAP_JOIN : ProtocolBase
+{
+    public const int CmdKey = 20146602;
+    public C2014_GC_MAINMAP_JOIN()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2014);
+        wnp.Write((Int16)6602);
+    }
+}

@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The reply or push 2015/6712: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2015_GC_TECH_OPEN_CORPS : ProtocolBase
+{
+    public const int CmdKey = 20156712;
+    public C2015_GC_TECH_OPEN_CORPS()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2015);
+        wnp.Write((Int16)6712);
+    }
+}

@@ -1,0 +1,28 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2055/1005: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2055_CG_CONVERT_BANANA_ONE_1005 : ProtocolBase
+{
+    public C2055_CG_CONVERT_BANANA_ONE_1005()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2055);
+        wnp.Write((Int16)1005);
+    }
+}

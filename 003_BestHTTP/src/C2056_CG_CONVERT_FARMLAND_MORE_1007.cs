@@ -1,0 +1,28 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2056/1007: its header only.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2056_CG_CONVERT_FARMLAND_MORE_1007 : ProtocolBase
+{
+    public C2056_CG_CONVERT_FARMLAND_MORE_1007()
+    {
+    }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2056);
+        wnp.Write((Int16)1007);
+    }
+}
