@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/122: its header only.
+/// The reply or push 2001/122, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2001_GC_PLAYER_UPDATE_NAME : ProtocolBase
     {
     }
 
+    public Int64 playerId { get; set; }
+    public string name { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        playerId = rnp.ReadLong();
+        name = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2001_GC_PLAYER_UPDATE_NAME : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)122);
+        wnp.Write(playerId);
+        wnp.Write(name);
     }
 }

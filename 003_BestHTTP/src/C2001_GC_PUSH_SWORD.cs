@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/140: its header only.
+/// The reply or push 2001/140, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_PUSH_SWORD : ProtocolBase
     {
     }
 
+    public Int32 sword { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        sword = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_PUSH_SWORD : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)140);
+        wnp.Write(sword);
     }
 }

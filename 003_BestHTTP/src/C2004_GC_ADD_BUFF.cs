@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1012: its header only.
+/// The reply or push 2004/1012, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2004_GC_ADD_BUFF : ProtocolBase
     {
     }
 
+    public Int32 ownerId { get; set; }
+    public Int32 rootSkillId { get; set; }
+    public Int32 currentSkillModelId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        ownerId = rnp.ReadInt();
+        rootSkillId = rnp.ReadInt();
+        currentSkillModelId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2004_GC_ADD_BUFF : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1012);
+        wnp.Write(ownerId);
+        wnp.Write(rootSkillId);
+        wnp.Write(currentSkillModelId);
     }
 }

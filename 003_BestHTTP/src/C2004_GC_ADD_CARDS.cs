@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1020: its header only.
+/// The reply or push 2004/1020, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2004_GC_ADD_CARDS : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public listFightCard[] fightCardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        int fightCardList_length = rnp.ReadShort();
+        fightCardList = new listFightCard[fightCardList_length];
+        for (int i = 0; i < fightCardList_length; i++)
+        {
+            fightCardList[i] = new listFightCard();
+            fightCardList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2004_GC_ADD_CARDS : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1020);
+        wnp.Write(status);
+        int fightCardList_length = fightCardList == null ? 0 : fightCardList.Length;
+        wnp.Write((Int16)fightCardList_length);
+        for (int i = 0; i < fightCardList_length; i++)
+        {
+            fightCardList[i].Write(wnp);
+        }
     }
 }

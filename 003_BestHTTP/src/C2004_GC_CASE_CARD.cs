@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1007: its header only.
+/// The reply or push 2004/1007, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2004_GC_CASE_CARD : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 cardId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        cardId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2004_GC_CASE_CARD : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1007);
+        wnp.Write(status);
+        wnp.Write(cardId);
     }
 }

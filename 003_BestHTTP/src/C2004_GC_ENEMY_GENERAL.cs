@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1039: its header only.
+/// The reply or push 2004/1039, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2004_GC_ENEMY_GENERAL : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 generalId { get; set; }
+    public Int32 star { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        generalId = rnp.ReadInt();
+        star = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2004_GC_ENEMY_GENERAL : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1039);
+        wnp.Write(status);
+        wnp.Write(generalId);
+        wnp.Write(star);
     }
 }

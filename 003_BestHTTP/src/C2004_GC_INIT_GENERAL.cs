@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1021: its header only.
+/// The reply or push 2004/1021, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2004_GC_INIT_GENERAL : ProtocolBase
     {
     }
 
+    public Int32 generalId { get; set; }
+    public listFightGeneral[] fightGeneralList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        generalId = rnp.ReadInt();
+        int fightGeneralList_length = rnp.ReadShort();
+        fightGeneralList = new listFightGeneral[fightGeneralList_length];
+        for (int i = 0; i < fightGeneralList_length; i++)
+        {
+            fightGeneralList[i] = new listFightGeneral();
+            fightGeneralList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2004_GC_INIT_GENERAL : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1021);
+        wnp.Write(generalId);
+        int fightGeneralList_length = fightGeneralList == null ? 0 : fightGeneralList.Length;
+        wnp.Write((Int16)fightGeneralList_length);
+        for (int i = 0; i < fightGeneralList_length; i++)
+        {
+            fightGeneralList[i].Write(wnp);
+        }
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1055: its header only.
+/// The reply or push 2004/1055, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2004_GC_NEXT_FIGHT_STATE : ProtocolBase
     {
     }
 
+    public Int32 objectId { get; set; }
+    public Int32 state { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        objectId = rnp.ReadInt();
+        state = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2004_GC_NEXT_FIGHT_STATE : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1055);
+        wnp.Write(objectId);
+        wnp.Write(state);
     }
 }

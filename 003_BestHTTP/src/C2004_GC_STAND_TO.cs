@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1028: its header only.
+/// The reply or push 2004/1028, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2004_GC_STAND_TO : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2004_GC_STAND_TO : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1028);
+        wnp.Write(status);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1015: its header only.
+/// The reply or push 2004/1015, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2004_GC_TROOP_ATTR : ProtocolBase
     {
     }
 
+    public Int32 visualId { get; set; }
+    public listAttr[] troopAttrList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        visualId = rnp.ReadInt();
+        int troopAttrList_length = rnp.ReadShort();
+        troopAttrList = new listAttr[troopAttrList_length];
+        for (int i = 0; i < troopAttrList_length; i++)
+        {
+            troopAttrList[i] = new listAttr();
+            troopAttrList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2004_GC_TROOP_ATTR : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1015);
+        wnp.Write(visualId);
+        int troopAttrList_length = troopAttrList == null ? 0 : troopAttrList.Length;
+        wnp.Write((Int16)troopAttrList_length);
+        for (int i = 0; i < troopAttrList_length; i++)
+        {
+            troopAttrList[i].Write(wnp);
+        }
     }
 }

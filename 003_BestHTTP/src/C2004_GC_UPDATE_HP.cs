@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1018: its header only.
+/// The reply or push 2004/1018, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2004_GC_UPDATE_HP : ProtocolBase
     {
     }
 
+    public Int32 visualId { get; set; }
+    public Int32 hp { get; set; }
+    public Int32 maxHp { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        visualId = rnp.ReadInt();
+        hp = rnp.ReadInt();
+        maxHp = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2004_GC_UPDATE_HP : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1018);
+        wnp.Write(visualId);
+        wnp.Write(hp);
+        wnp.Write(maxHp);
     }
 }

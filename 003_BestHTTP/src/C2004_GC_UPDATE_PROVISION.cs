@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1023: its header only.
+/// The reply or push 2004/1023, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2004_GC_UPDATE_PROVISION : ProtocolBase
     {
     }
 
+    public Int32 lastProvision { get; set; }
+    public Int32 updateProvision { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        lastProvision = rnp.ReadInt();
+        updateProvision = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2004_GC_UPDATE_PROVISION : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1023);
+        wnp.Write(lastProvision);
+        wnp.Write(updateProvision);
     }
 }

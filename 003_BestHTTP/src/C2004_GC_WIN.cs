@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2004/1026: its header only.
+/// The reply or push 2004/1026, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2004_GC_WIN : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 battle_id { get; set; }
+    public Int32 win_camp { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        battle_id = rnp.ReadInt();
+        win_camp = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2004_GC_WIN : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1026);
+        wnp.Write(status);
+        wnp.Write(battle_id);
+        wnp.Write(win_camp);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2006/1010: its header only.
+/// The reply or push 2006/1010, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,24 @@ public class C2006_GC_CONQUEST_OPPONENT : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public string playerName { get; set; }
+    public Int32 icon { get; set; }
+    public Int32 rank { get; set; }
+    public Int32 rankId { get; set; }
+    public Int32 sword { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        playerName = rnp.ReadString();
+        icon = rnp.ReadInt();
+        rank = rnp.ReadInt();
+        rankId = rnp.ReadInt();
+        sword = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +38,11 @@ public class C2006_GC_CONQUEST_OPPONENT : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1010);
+        wnp.Write(status);
+        wnp.Write(playerName);
+        wnp.Write(icon);
+        wnp.Write(rank);
+        wnp.Write(rankId);
+        wnp.Write(sword);
     }
 }

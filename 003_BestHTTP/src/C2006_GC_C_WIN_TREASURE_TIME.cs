@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2006/1028: its header only.
+/// The reply or push 2006/1028, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2006_GC_C_WIN_TREASURE_TIME : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int64 cwtbResetTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        cwtbResetTime = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2006_GC_C_WIN_TREASURE_TIME : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1028);
+        wnp.Write(status);
+        wnp.Write(cwtbResetTime);
     }
 }

@@ -1,8 +1,9 @@
 using Net.Package;
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The reply or push 2006/1018: its header only.
+/// The reply or push 2006/1018, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +14,23 @@ public class C2006_GC_RECEIVE_COUNTDOWN_TREASURE : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int64 cbResetTime { get; set; }
+    public List<int> rewardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        cbResetTime = rnp.ReadLong();
+        int rewardList_length = rnp.ReadShort();
+        rewardList = new List<Int32>();
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList.Add(rnp.ReadInt());
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +38,13 @@ public class C2006_GC_RECEIVE_COUNTDOWN_TREASURE : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1018);
+        wnp.Write(status);
+        wnp.Write(cbResetTime);
+        int rewardList_length = rewardList == null ? 0 : rewardList.Count;
+        wnp.Write((Int16)rewardList_length);
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            wnp.Write(rewardList[i]);
+        }
     }
 }

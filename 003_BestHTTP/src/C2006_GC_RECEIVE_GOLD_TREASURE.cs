@@ -1,8 +1,9 @@
 using Net.Package;
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The reply or push 2006/1016: its header only.
+/// The reply or push 2006/1016, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +14,21 @@ public class C2006_GC_RECEIVE_GOLD_TREASURE : ProtocolBase
     {
     }
 
+    public Int32 treasureId { get; set; }
+    public List<int> rewardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        treasureId = rnp.ReadInt();
+        int rewardList_length = rnp.ReadShort();
+        rewardList = new List<Int32>();
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList.Add(rnp.ReadInt());
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2006_GC_RECEIVE_GOLD_TREASURE : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1016);
+        wnp.Write(treasureId);
+        int rewardList_length = rewardList == null ? 0 : rewardList.Count;
+        wnp.Write((Int16)rewardList_length);
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            wnp.Write(rewardList[i]);
+        }
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2006/1026: its header only.
+/// The reply or push 2006/1026, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2006_GC_UPDATE_QUARTZ : ProtocolBase
     {
     }
 
+    public Int32 treasureId { get; set; }
+    public Int64 cbResetTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        treasureId = rnp.ReadInt();
+        cbResetTime = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2006_GC_UPDATE_QUARTZ : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1026);
+        wnp.Write(treasureId);
+        wnp.Write(cbResetTime);
     }
 }

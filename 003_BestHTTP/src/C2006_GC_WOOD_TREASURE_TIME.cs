@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2006/1027: its header only.
+/// The reply or push 2006/1027, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2006_GC_WOOD_TREASURE_TIME : ProtocolBase
     {
     }
 
+    public Int64 woodCDTime { get; set; }
+    public Int64 woodResetTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        woodCDTime = rnp.ReadLong();
+        woodResetTime = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2006_GC_WOOD_TREASURE_TIME : ProtocolBase
     {
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1027);
+        wnp.Write(woodCDTime);
+        wnp.Write(woodResetTime);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2021/8002: its header only.
+/// The reply or push 2021/8002, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2021_GC_LEVEL_INFO : ProtocolBase
     {
     }
 
+    public Int32 level { get; set; }
+    public Int32 currExp { get; set; }
+    public Int32 levelExp { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        level = rnp.ReadInt();
+        currExp = rnp.ReadInt();
+        levelExp = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2021_GC_LEVEL_INFO : ProtocolBase
     {
         wnp.Write((Int16)2021);
         wnp.Write((Int16)8002);
+        wnp.Write(level);
+        wnp.Write(currExp);
+        wnp.Write(levelExp);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2026/8031: its header only.
+/// The reply or push 2026/8031, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2026_GC_SETTING : ProtocolBase
     {
     }
 
+    public string setting { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        setting = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2026_GC_SETTING : ProtocolBase
     {
         wnp.Write((Int16)2026);
         wnp.Write((Int16)8031);
+        wnp.Write(setting);
     }
 }

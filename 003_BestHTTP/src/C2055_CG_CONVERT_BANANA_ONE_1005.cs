@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2055/1005: its header only.
+/// The request 2055/1005, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,14 @@ public class C2055_CG_CONVERT_BANANA_ONE_1005 : ProtocolBase
     {
     }
 
+    public Byte index { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        index = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +27,6 @@ public class C2055_CG_CONVERT_BANANA_ONE_1005 : ProtocolBase
     {
         wnp.Write((Int16)2055);
         wnp.Write((Int16)1005);
+        wnp.Write(index);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2057/1005: its header only.
+/// The request 2057/1005, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,14 @@ public class C2057_CG_CONVERT_JEWEL_ONE_1005 : ProtocolBase
     {
     }
 
+    public Byte index { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        index = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +27,6 @@ public class C2057_CG_CONVERT_JEWEL_ONE_1005 : ProtocolBase
     {
         wnp.Write((Int16)2057);
         wnp.Write((Int16)1005);
+        wnp.Write(index);
     }
 }

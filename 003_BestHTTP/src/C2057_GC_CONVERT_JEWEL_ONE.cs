@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2057/1006: its header only.
+/// The reply or push 2057/1006, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2057_GC_CONVERT_JEWEL_ONE : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Byte index { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        index = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2057_GC_CONVERT_JEWEL_ONE : ProtocolBase
     {
         wnp.Write((Int16)2057);
         wnp.Write((Int16)1006);
+        wnp.Write(status);
+        wnp.Write(index);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2058/1005: its header only.
+/// The reply or push 2058/1005, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH : ProtocolBase
     {
     }
 
+    public Int64 damage { get; set; }
+    public Int32 percentage { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        damage = rnp.ReadLong();
+        percentage = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH : ProtocolBase
     {
         wnp.Write((Int16)2058);
         wnp.Write((Int16)1005);
+        wnp.Write(damage);
+        wnp.Write(percentage);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2064/1003: its header only.
+/// The request 2064/1003, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,20 @@ public class C2064_CG_LAW_EQUIP_1003 : ProtocolBase
     {
     }
 
+    public Int32 lawId { get; set; }
+    public Int32 modelId { get; set; }
+    public Byte index { get; set; }
+    public Byte rune { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        lawId = rnp.ReadInt();
+        modelId = rnp.ReadInt();
+        index = rnp.ReadByte();
+        rune = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +33,9 @@ public class C2064_CG_LAW_EQUIP_1003 : ProtocolBase
     {
         wnp.Write((Int16)2064);
         wnp.Write((Int16)1003);
+        wnp.Write(lawId);
+        wnp.Write(modelId);
+        wnp.Write(index);
+        wnp.Write(rune);
     }
 }

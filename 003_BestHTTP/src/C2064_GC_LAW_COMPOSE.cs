@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2064/1008: its header only.
+/// The reply or push 2064/1008, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2064_GC_LAW_COMPOSE : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 modelId { get; set; }
+    public Int32 num { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        modelId = rnp.ReadInt();
+        num = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2064_GC_LAW_COMPOSE : ProtocolBase
     {
         wnp.Write((Int16)2064);
         wnp.Write((Int16)1008);
+        wnp.Write(status);
+        wnp.Write(modelId);
+        wnp.Write(num);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1040: its header only.
+/// The reply or push 3036/1040, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C3036_GC_CITY_REVENUE : ProtocolBase
     {
     }
 
+    public Int32 index { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        index = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C3036_GC_CITY_REVENUE : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1040);
+        wnp.Write(index);
     }
 }

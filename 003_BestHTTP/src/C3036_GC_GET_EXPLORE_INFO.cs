@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1048: its header only.
+/// The reply or push 3036/1048, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C3036_GC_GET_EXPLORE_INFO : ProtocolBase
     {
     }
 
+    public Int32 cityId { get; set; }
+    public Int32 exploreCount { get; set; }
+    public Int32 buyCount { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+        exploreCount = rnp.ReadInt();
+        buyCount = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C3036_GC_GET_EXPLORE_INFO : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1048);
+        wnp.Write(cityId);
+        wnp.Write(exploreCount);
+        wnp.Write(buyCount);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1054: its header only.
+/// The reply or push 3036/1054, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C3036_GC_PUSH_ADD_REVENUE : ProtocolBase
     {
     }
 
+    public Int32 cityId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C3036_GC_PUSH_ADD_REVENUE : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1054);
+        wnp.Write(cityId);
     }
 }

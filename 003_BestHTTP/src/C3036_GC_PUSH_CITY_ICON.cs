@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1046: its header only.
+/// The reply or push 3036/1046, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C3036_GC_PUSH_CITY_ICON : ProtocolBase
     {
     }
 
+    public listCityId[] cityIdList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int cityIdList_length = rnp.ReadShort();
+        cityIdList = new listCityId[cityIdList_length];
+        for (int i = 0; i < cityIdList_length; i++)
+        {
+            cityIdList[i] = new listCityId();
+            cityIdList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C3036_GC_PUSH_CITY_ICON : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1046);
+        int cityIdList_length = cityIdList == null ? 0 : cityIdList.Length;
+        wnp.Write((Int16)cityIdList_length);
+        for (int i = 0; i < cityIdList_length; i++)
+        {
+            cityIdList[i].Write(wnp);
+        }
     }
 }

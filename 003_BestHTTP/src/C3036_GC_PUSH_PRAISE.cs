@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1034: its header only.
+/// The reply or push 3036/1034, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C3036_GC_PUSH_PRAISE : ProtocolBase
     {
     }
 
+    public string playerName { get; set; }
+    public Int32 diamond { get; set; }
+    public Int32 tili { get; set; }
+    public Byte isPraise { get; set; }
+    public Int64 time { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        playerName = rnp.ReadString();
+        diamond = rnp.ReadInt();
+        tili = rnp.ReadInt();
+        isPraise = rnp.ReadByte();
+        time = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,10 @@ public class C3036_GC_PUSH_PRAISE : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1034);
+        wnp.Write(playerName);
+        wnp.Write(diamond);
+        wnp.Write(tili);
+        wnp.Write(isPraise);
+        wnp.Write(time);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1044: its header only.
+/// The reply or push 3036/1044, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C3036_GC_UPDATE_REVENUE_TIME : ProtocolBase
     {
     }
 
+    public Byte isCanRevenue { get; set; }
+    public Int32 revenueTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        isCanRevenue = rnp.ReadByte();
+        revenueTime = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C3036_GC_UPDATE_REVENUE_TIME : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1044);
+        wnp.Write(isCanRevenue);
+        wnp.Write(revenueTime);
     }
 }

@@ -1,0 +1,27 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// A record that messages carry in their lists; Read and Write take its fields in one order.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class listCityDungeon
+{
+    public Int32 id { get; set; }
+    public Byte star { get; set; }
+
+    [DoNotToLua]
+    public void Read(ReadNetPacket rnp)
+    {
+        id = rnp.ReadInt();
+        star = rnp.ReadByte();
+    }
+
+    [DoNotToLuaAttribute]
+    public void Write(WriteNetPacket wnp)
+    {
+        wnp.Write(id);
+        wnp.Write(star);
+    }
+}

@@ -1,0 +1,20 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// A record that messages carry in their lists; Read and Write take its fields in one order.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class listFightGeneral
+{
+    [DoNotToLua]
+    public void Read(ReadNetPacket rnp)
+    {
+    }
+
+    [DoNotToLuaAttribute]
+    public void Write(WriteNetPacket wnp)
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// A record that messages carry in their lists; Read and Write take its fields in one order.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class listStone
+{
+    public Int32 modelId { get; set; }
+
+    [DoNotToLua]
+    public void Read(ReadNetPacket rnp)
+    {
+        modelId = rnp.ReadInt();
+    }
+
+    [DoNotToLuaAttribute]
+    public void Write(WriteNetPacket wnp)
+    {
+        wnp.Write(modelId);
+    }
+}
