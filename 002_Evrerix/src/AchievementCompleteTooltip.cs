@@ -1,6 +1,3 @@
-using Assets.Scripts.Game.Services.Assets;
-using Assets.Scripts.Game.WindowCtrl;
-using Assets.Scripts.Game.CopyScene.ManagedSingleton;
 using Civil.CommonItem;
 using Config;
 using System.Collections;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataType;
 
 public class BagItem : BaseCustomItem{
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Assets.Scripts.utils;
-using com.dest.war;
 using Civil.Const;
 using Civil.Data.Card;
 using Civil.Data.Strategos;

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Evrerix.Entity;
-using Evrerix.Skill;
-using Evrerix.Skill.Template;
-using Evrerix.View;
-using Evrerix.Yitoo;
 
 
 	[CustomLuaClass]

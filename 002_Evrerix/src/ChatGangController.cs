@@ -1,5 +1,4 @@
 using UnityEngine;
-using KXSGCodec;
 
 /// <summary>
 /// 帮派聊天窗口

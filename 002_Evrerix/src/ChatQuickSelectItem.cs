@@ -1,6 +1,4 @@
 using UnityEngine;
-using Data;
-using Yd.Controller.Core;
 
 public class ChatQuickSelectItem : ScriptBehaviour
 {

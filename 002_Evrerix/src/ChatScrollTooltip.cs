@@ -1,4 +1,3 @@
-using Assets.Scripts.Game.WindowCtrl;
 using System.Collections.Generic;
 using UnityEngine;
 

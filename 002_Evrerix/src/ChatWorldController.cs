@@ -1,5 +1,4 @@
 using UnityEngine;
-using KXSGCodec;
 /// <summary>
 /// 聊天窗口世界聊天区域的控制器
 /// </summary>

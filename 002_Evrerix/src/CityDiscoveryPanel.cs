@@ -1,5 +1,4 @@
 using UnityEngine;
-using KXSGCodec;
 // 发现的详细弹窗界面
 public class CityDiscoveryPanel : DomamolDialogBase {
 	public CityDiscoveryPanel() {}

@@ -1,14 +1,9 @@
 using UnityEngine;
-using Civil.Data.Battle;
 using System.Collections.Generic;
-using NetLib;
 using Civil.Data.Strategos;
 using Civil.Const;
-using Civil.Data.MetaData;
 using Civil.Data.Card;
-using Civil.Util;
 using Civil.Data.Skill;
-using Civil.Data.Hero;
 using System.Linq;
 using System;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Civil.Data.City;
 using SimpleJson;
 using UnityEngine;
 

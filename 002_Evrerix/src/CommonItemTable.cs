@@ -1,7 +1,6 @@
 using UnityEngine;
 using Config;
 using System.Collections.Generic;
-using Table;
 
 /// <summary>
 /// Lays out one CommonItem per nonzero output id under the "Grid" child, cloned from the "item"

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Model;
 using Assets.Scripts.utils;
 
 public class ConquestCardItem : ScriptBehaviour {

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Model;
 using Assets.Scripts.utils;
 using UnityEngine;
 using Object = UnityEngine.Object;

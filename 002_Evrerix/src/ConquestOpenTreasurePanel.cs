@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.model;
 using Civil.Data.Scene;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LanguageMgr;
 
 public class CruciataSweepView : MonoBehaviour 
 {

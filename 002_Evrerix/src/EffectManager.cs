@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Civil.Misc;
 using Civil.Modules.Battle.Misc;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Civil.Data.Email;
 
 /// <summary>
 /// 邮件管理器

@@ -1,5 +1,4 @@
 using Civil.CommonItem;
-using Civil.Data.Email;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Civil.Data.Email;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
-using Civil.Data.Email;
 
 /// <summary>
 /// 邮件模块

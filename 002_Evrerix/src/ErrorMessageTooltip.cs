@@ -1,5 +1,3 @@
-using Assets.Scripts.Game.WindowCtrl;
-using MoonCommonLib;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Table;
 using StoneInfo = Config.StoneInfo;
 using Config;
 using Assets.Scripts.utils;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Config;
-using Table;
 
 public class ExchangeGiftPanel : MonoBehaviour
 {

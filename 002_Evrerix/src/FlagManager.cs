@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Civil.Const;
 using Civil.Modules.Battle.Mng;
-using DestMath;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using mdyx2;
 
 public class FriendInviteItemControl : BaseCustomItem
 {

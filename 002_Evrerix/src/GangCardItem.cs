@@ -1,6 +1,5 @@
 using UnityEngine;
 using Civil.Data.Card;
-using Common.Data;
 using System.Collections.Generic;
 using Civil.Const;
 

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Civil.CityLogic;
-using Civil.Command;
 using Civil.Const;
 using Civil.Data;
-using Civil.Logic;
-using Common.Data;
 using Object = UnityEngine.Object;
 
 /// <summary>

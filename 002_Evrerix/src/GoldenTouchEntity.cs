@@ -1,4 +1,3 @@
-using Civil.Data.GoldenTouch;
 
 	
 	public class GoldenTouchEntity:WindowControl

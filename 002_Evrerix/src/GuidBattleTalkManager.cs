@@ -1,6 +1,5 @@
 using System;
 using Civil.Modules.Battle.Mng;
-using DestMath;
 using UnityEngine;
 
 /// <summary>

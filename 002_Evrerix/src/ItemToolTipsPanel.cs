@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Civil.Data;
 using Civil;
-using Model.Common;
-using GameFramework;
-using Civil.Common;
-using Civil.UI.Skill;
 
 using Civil.Data.Card;
-using Civil.Data.Item;
 using Civil.Data.Skill;
-using Civil.Data.Stone;
 using Civil.CommonItem;
 /// <summary>
 /// 单件物品详情
@@ -262,12 +256,12 @@ public class ItemToolTipsPanel : WindowLayerBase
                     break;
                 case OutputType.Money:
                     lblItemOwn.text = string.Empty;
-                    SpriteProxy.SetSpriteProxy(itemIcon, Civil.Data.Format.AtlasType.UI_Consume);
+                    SpriteProxy.SetSpriteProxy(itemIcon, AtlasType.UI_Consume);
 
                     break;
                 case OutputType.Crystal:
                     lblItemOwn.text = string.Empty;
-                    SpriteProxy.SetSpriteProxy(itemIcon, Civil.Data.Format.AtlasType.UI_Consume2);
+                    SpriteProxy.SetSpriteProxy(itemIcon, AtlasType.UI_Consume2);
                     break;
                 case OutputType.Item:
                     offset = itemOffest;
@@ -317,7 +311,7 @@ public class ItemToolTipsPanel : WindowLayerBase
         }
         NGUITools.SetActive(lblItemLevel.gameObject, !string.IsNullOrEmpty(lblItemLevel.text));
    		
-        SpriteProxy.SetSpriteProxy(itemIcon, Civil.Data.Format.AtlasType.Rendering);
+        SpriteProxy.SetSpriteProxy(itemIcon, AtlasType.Rendering);
         // For enemy tips the award Id is used directly as the sprite name in the Rendering atlas.
         itemIcon.spriteName = vo.Id;
         spriteQuality.spriteName = Util.Instance.GetItemFrameSpriteNameByQualityV6(vo.Quality);
@@ -457,11 +451,11 @@ public class ItemToolTipsPanel : WindowLayerBase
         {
             case OutputType.Money:
                 lblItemOwn.text = string.Empty;
-                SpriteProxy.SetSpriteProxy(itemIcon, Civil.Data.Format.AtlasType.UI_Consume);
+                SpriteProxy.SetSpriteProxy(itemIcon, AtlasType.UI_Consume);
                 break;
             case OutputType.Crystal:
                 lblItemOwn.text = string.Empty;
-                SpriteProxy.SetSpriteProxy(itemIcon, Civil.Data.Format.AtlasType.UI_Consume2);
+                SpriteProxy.SetSpriteProxy(itemIcon, AtlasType.UI_Consume2);
                 break;
             case OutputType.Item:
                 // This item id shows the player's experience instead of a count.

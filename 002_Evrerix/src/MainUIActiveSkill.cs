@@ -1,9 +1,6 @@
 using UnityEngine;
 using Civil.Const;
-using Civil.Data.Room;
 using Civil.Modules.Battle;
-using Civil.Modules.Battle.Puppets;
-using Civil.Data.General;
 using Civil.Modules.Battle.Misc;
 
 /// <summary>

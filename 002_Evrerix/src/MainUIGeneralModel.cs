@@ -1,5 +1,3 @@
-using Assets.Scripts.model;
-using Assets.Scripts.manager;
 using Civil.Const;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Civil.Data.General;
 using UnityEngine;
 using Civil.Const;
 

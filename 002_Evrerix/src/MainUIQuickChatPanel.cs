@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.manager;
 using System.Collections.Generic;
 
 

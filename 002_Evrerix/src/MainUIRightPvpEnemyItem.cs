@@ -1,4 +1,3 @@
-using Assets.Scripts.model.dynamicVo;
 using UnityEngine;
 using Civil.Const;
 using Assets.Scripts.utils;

@@ -10,7 +10,7 @@ using UnityEngine;
 /// The connection to the game's server. Each message goes out as one frame: an Int32 (big-endian) byte count,
 /// then the message as its Write emits it. Received frames are queued by the socket's thread and handed out on
 /// the game's thread by Update (called each frame): the message is made with ProtocolFactory.CreateProtocol from
-/// its key, read, and given to every handler added for that key.
+/// its key, read, and given to every handler added for that key and to Messenger's protocol listeners.
 /// </summary>
 public static class NetService
 {
@@ -175,5 +175,6 @@ public static class NetService
         if (handlers.TryGetValue(key, out list))
             foreach (Action<object> h in list.ToArray())
                 h(msg);
+        Messenger.BroadcastProtocolAction(key.ToString(), msg);
     }
 }

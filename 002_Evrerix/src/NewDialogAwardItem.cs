@@ -1,6 +1,5 @@
 using Civil.CommonItem;
 using Civil.Data.Scene;
-using Civil.StoneMatrix;
 using UnityEngine;
 
 /// <summary>

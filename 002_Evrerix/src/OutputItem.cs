@@ -1,7 +1,3 @@
-using Assets.Scripts.Common.Component;
-using Assets.Scripts.Common.ResourceManager;
-using Assets.Scripts.Model;
-using Assets.Scripts.UI.Window.Type;
 using Civil.CommonItem;
 using UnityEngine;
 
@@ -54,7 +50,7 @@ public class OutputItem : MonoBehaviour
         if (state)
         {
             AwardVo awardVo = null;
-            awardVo = Assets.Scripts.UI.Tool.Util.Instance.PackageItemAward(goodsId);
+            awardVo = Util.Instance.PackageItemAward(goodsId);
             Messenger.Broadcast<AwardVo>(AwardEvent.SHOW_AWARD_TOOL_TIPS.ToString(), awardVo);
         }
         else

@@ -1,8 +1,5 @@
-using Assets.Scripts.Common.CControl;
 using UnityEngine;
-using NarlonLib.Core;
 using Civil.CommonItem;
-using Assets.Scripts.Common;
 using Assets.Scripts.utils;
 
 			/// <summary>

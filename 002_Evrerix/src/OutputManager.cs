@@ -1,5 +1,4 @@
 using UnityEngine;
-using NarlonLib.Core;
 	[CustomLuaClass]
 			public class OutputManager
 			{

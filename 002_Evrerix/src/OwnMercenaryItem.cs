@@ -1,8 +1,5 @@
 using UnityEngine;
-using Civil.Data.GoldenTouch;
-using Civil.Protocol;
 using Config;
-using SignalMgr;
 using Civil.Data.Card;
 using Civil.Const;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Civil.Core;
 using Civil.Modules.Battle;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using Civil.Data.Scene;
-using Civil.Data.Login;
-using Assets.Scripts.Game.Util;
 using UnityEngine;
 
 

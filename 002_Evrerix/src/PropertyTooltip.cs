@@ -1,5 +1,3 @@
-using Civil.Common;
-using Civil.Data.Format;
 using UnityEngine;
 using Civil.CommonItem;
 /// <summary>

@@ -3,10 +3,6 @@ using System.Linq;
 using UnityEngine;
 using Civil.Const;
 using Civil.Attack;
-using Evrerix.Entity;
-using Civil.Modules.Battle.VO;
-using Civil.Config;
-using Civil.Modules.Battle.Object;
 
 [CustomLuaClass]
 public class Puppet : BlockObj,IEntityBase

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Civil.Data.Login;
-using Civil.Protocol;
 using Config;
 using SimpleJson;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Civil.CommonItem;
 using SimpleJson;
-using Proto;
 
 #region 
 

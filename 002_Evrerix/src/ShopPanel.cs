@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Civil;
 using Civil.Data;
-using Civil.Data.Vip;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Civil.Data.Warrior;
 using System.Collections.Generic;
 using System.Linq;
 using Config;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Config;
-using DestMath;
 using UnityEngine;
 
 /// <summary>

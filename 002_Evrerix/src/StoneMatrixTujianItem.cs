@@ -1,6 +1,5 @@
 using System;
 using Civil.CommonItem;
-using Civil.CommonItem.Data;
 using Object = UnityEngine.Object;
 using UnityEngine;
 

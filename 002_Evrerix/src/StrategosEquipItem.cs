@@ -1,5 +1,4 @@
 using UnityEngine;
-using Civil.Item;
 using Civil.Data.Strategos;
 
 /// <summary>

@@ -1,14 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data.PLAYER;
-using DataModel;
-using Jallavan.Core;
 using System;
 using System.Linq;
 using Civil.Data.Strategos;
-using strategosdotdata;
 using Civil.Data;
-using Skills;
 
 /// <summary>
 /// 军师界面

@@ -1,4 +1,3 @@
-using Assets.Scripts.Function;
 using Assets.Scripts.utils;
 using Civil.Data;
 using Civil.Data.Strategos;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game;
 using Civil.Data;
 using Civil.Data.Strategos;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game.Item;
 using Config;
 using Assets.Scripts.utils;
 using Civil.Data.Strategos;

@@ -1,5 +1,4 @@
 using Civil.Data.Strategos;
-using Assets.Scripts.Game.Item;
 using System.Collections.Generic;
 using UnityEngine;
 

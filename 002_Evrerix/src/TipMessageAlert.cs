@@ -1,5 +1,4 @@
 using UnityEngine;
-using Util.JSON;
 [CustomLuaClass]
 /// <summary>
 /// 提示信息窗口（包括错误信息提示/确认操作）

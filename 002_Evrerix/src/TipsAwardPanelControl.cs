@@ -1,9 +1,7 @@
 using Config;
-using DataType;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Util.JSON;
 /// <summary>
 /// 政务中心扫荡奖励控制面板类
 /// </summary>

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using deponame;
-using cambrian;
 
 /// <summary>
 /// Reward tile that wraps a shared common item and shows one reward's icon, quality frame, glow and

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -97,10 +96,10 @@ public class CityDiscoveryDataManager : IDispose
         Dictionary<int,object> cityAwardData = (Dictionary<int,object>)DATA.GetItemsByFilename("city_award");
         var it = cityAwardData.GetEnumerator();
         CityDiscoveryAwardVo vo;
-        Assets.Scripts.Game.City_awardData data;
+        City_awardData data;
         while (it.MoveNext())
         {
-            data = (Assets.Scripts.Game.City_awardData)it.Current.Value;
+            data = (City_awardData)it.Current.Value;
             vo = new CityDiscoveryAwardVo();
             vo.ParseXML(data);
             // A duplicate city id in city_award throws on Add.

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game;
 using System;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using PrideTro.struct2;
 
 /// <summary>
 /// Holds the city conquest state: static tables loaded once in Initialize, then overlaid with

@@ -11,7 +11,7 @@ namespace UnityEngine
     /// Loads from the folder <see cref="Root"/> (the game's Resources folder, copied beside the game).
     /// A GameObject loads from a view, "path.view": one line per named object, "Name : Type, Type", nested by two
     /// spaces of indent; a name written "!Name" starts inactive. A TextAsset loads a file "path.*" as text and bytes.
-    /// Art (textures, sprites, materials, sounds, fonts) that has no file loads as a blank placeholder.
+    /// Art that has no file (a prefab with no view, a texture, sprite, material, sound or font) loads as a blank placeholder.
     /// </summary>
     public static class Resources
     {
@@ -46,13 +46,14 @@ namespace UnityEngine
             string file = FindFile(path);
             if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
-            if (type != typeof(Object) && type != typeof(GameObject) && type != typeof(TextAsset) && typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type))
-            {
-                var art = (Object)Activator.CreateInstance(type);
-                art.name = Path.GetFileName(path);
-                return art;
-            }
-            return null;
+            if (file != null || type == typeof(TextAsset) || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
+                return null;
+            // missing art: a blank placeholder (a prefab with no view is an empty object)
+            Debug.LogWarning("no resource " + path + ": blank placeholder");
+            if (type == typeof(Object) || type == typeof(GameObject)) return GameObject.CreateAsset(Path.GetFileName(path));
+            var art = (Object)Activator.CreateInstance(type);
+            art.name = Path.GetFileName(path);
+            return art;
         }
 
         static string FindFile(string path)

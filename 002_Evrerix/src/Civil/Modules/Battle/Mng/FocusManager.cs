@@ -1,4 +1,3 @@
-using Civil.Misc;
 using UnityEngine;
 
 namespace Civil.Modules.Battle.Mng

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Civil.Misc;
 
 namespace Civil.Modules.Battle.Mng
 {

@@ -1,0 +1,9 @@
+
+/// <summary>
+/// A full window of the stack.
+/// </summary>
+public class JallavanDialogBase : WindowBase
+{
+    /// <summary>Set by a window once its opening work is done.</summary>
+    public bool isAfterComplete;
+}

@@ -1,0 +1,45 @@
+using System;
+
+/// <summary>
+/// A window: its id, the class of its script (named like the window) and its view, Resources/UI/Window/Name.view,
+/// on the layer it opens on.
+/// </summary>
+public class WindowRes
+{
+    public const string ViewPath = "UI/Window/";
+
+    public WindowRes(int id, string name) : this(id, name, WindowLayerDefinition.Popup)
+    {
+    }
+
+    public WindowRes(int id, string name, int layer)
+    {
+        Id = id;
+        Name = name;
+        Layer = layer;
+    }
+
+    public int Id { get; private set; }
+    public string Name { get; private set; }
+    public int Layer { get; private set; }
+
+    public string Path
+    {
+        get { return ViewPath + Name; }
+    }
+
+    /// <summary>The window's script class, or null when the game has none of that name.</summary>
+    public Type WindowType
+    {
+        get
+        {
+            Type type = typeof(WindowRes).Assembly.GetType(Name);
+            return type != null && type.IsSubclassOf(typeof(WindowBase)) ? type : null;
+        }
+    }
+
+    public override string ToString()
+    {
+        return Name + "(" + Id + ")";
+    }
+}
