@@ -1,12 +1,32 @@
+using SLua;
 using UnityEngine;
 
 /// <summary>
 /// The base of the game's scripts on views. Find looks up a named object of the view below this one: its first
 /// component as the view lists them, or the GameObject itself where it lists none; a path "a/b" goes down by
-/// names, a plain name is searched at any depth. Null when there is no such object.
+/// names, a plain name is searched at any depth. Null when there is no such object. CallMethod calls a function
+/// of the script's Lua table (named by LuaTable, else by the script's class) in ScriptManager's Lua state.
 /// </summary>
 public class ScriptBehaviour : MonoBehaviour
 {
+    private string luaTable;
+
+    public string LuaTable
+    {
+        get { return string.IsNullOrEmpty(luaTable) ? GetType().Name : luaTable; }
+        set { luaTable = value; }
+    }
+
+    /// <summary>The function's first result; null where the table or the function is missing.</summary>
+    public object CallMethod(string function, params object[] args)
+    {
+        LuaTable table = ScriptManager.Instance.LuaState[LuaTable] as LuaTable;
+        if (table == null)
+            return null;
+        LuaFunction f = table[function] as LuaFunction;
+        return f == null ? null : f.call(args);
+    }
+
     protected virtual void Awake()
     {
     }

@@ -246,7 +246,7 @@ return helpers
         public static void pushValue(IntPtr l, double v) => Lua.FromIntPtr(l).PushNumber(v);
         public static void pushValue(IntPtr l, bool v) => Lua.FromIntPtr(l).PushBoolean(v);
         public static void pushValue(IntPtr l, string v) { if (v == null) Lua.FromIntPtr(l).PushNil(); else Lua.FromIntPtr(l).PushString(v); }
-        /// <summary>An array goes to Lua as a table with its elements at 1..n.</summary>
+        /// <summary>An array (and a List) goes to Lua as a table with its elements at 1..n.</summary>
         public static void pushValue(IntPtr l, Array a)
         {
             var L = Lua.FromIntPtr(l);
@@ -266,6 +266,10 @@ return helpers
                 case int or long or short or byte or sbyte or ushort or uint: L.PushInteger(System.Convert.ToInt64(o)); return;
                 case float or double or decimal or ulong: L.PushNumber(System.Convert.ToDouble(o)); return;
                 case Array a: pushValue(l, a); return;
+                case System.Collections.IList list when o.GetType().IsGenericType:
+                    L.NewTable();
+                    for (int i = 0; i < list.Count; i++) { pushValue(l, list[i]); L.RawSetInteger(-2, i + 1); }
+                    return;
                 case LuaVar v: v.Push(l); return;
                 case LuaCSFunction f: L.PushCFunction(Trampoline(f)); return;
             }
@@ -380,7 +384,7 @@ return helpers
             if (L.Type(p) != LuaType.Number) throw new ArgumentException($"expect number at argument {p}, got {L.TypeName(p)}");
             return L.ToNumber(p);
         }
-        /// <summary>An object, a LuaTable or LuaFunction, or an array read from a table's 1..n.</summary>
+        /// <summary>An object, a LuaTable or LuaFunction, or an array or List read from a table's 1..n.</summary>
         public static bool checkType<T>(IntPtr l, int p, out T v)
         {
             v = (T)ConvertArg(l, p, typeof(T));
@@ -417,6 +421,19 @@ return helpers
                     finally { L.Pop(1); }
                 }
                 return a;
+            }
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && lt == LuaType.Table)
+            {
+                var et = t.GetGenericArguments()[0];
+                var list = (System.Collections.IList)Activator.CreateInstance(t);
+                int n = (int)L.Length(p);
+                for (int i = 1; i <= n; i++)
+                {
+                    L.RawGetInteger(p, i);
+                    try { list.Add(ConvertArg(l, -1, et)); }
+                    finally { L.Pop(1); }
+                }
+                return list;
             }
             var o = UserDataObject(l, p);
             if (o != null && t.IsInstanceOfType(o)) return o;
