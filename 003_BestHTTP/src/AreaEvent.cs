@@ -9,4 +9,5 @@ public enum AreaEvent
     ae_close_area,
     ae_add_troop,
     ae_remove_troop,
+	CANCEL_TO_USER_CARD,
 }

@@ -12,4 +12,11 @@ public enum BagEvent
 	bag_gc_use,
 	bag_useOrSell,
 	bag_addGeneral,
+	AddItem,
+	SellItemSuccess,
+	UpdateGetItem,
+	UpdateItem,
+	UpdateItemNum,
+	UseItemSuccess,
+	VALUE_CHANGED,
 }

@@ -5,4 +5,5 @@ public enum BattleLineupEvent
 {
 	se_selected_strategos,
     be_card_drag,
+	LineupStrategosChange,
 }

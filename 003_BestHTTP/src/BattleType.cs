@@ -22,5 +22,14 @@ public enum BattleType
     Escort = 10016,
     Diamond = 10017,
     GangWar = 10018, 
-	GangWar_AI = 10019
+	GangWar_AI = 10019,
+	Battle_Cruciata,
+	CITY_WAR,
+	City,
+	ForDiamond,
+	MATCH_BATTLE,
+	WAR_TYPE_ESCORT,
+	bigsail,
+	guanYuAttack,
+	zhouYuAttack,
 }

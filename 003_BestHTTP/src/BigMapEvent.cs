@@ -33,5 +33,8 @@ public enum BigMapEvent
 
     ui_slider_in_out,
     ui_slider_in_out_finished,
+    FINISHED_CLOUD_SPLASH,
+    OnBigMapDisappear,
+    SHOW_BIGMAP,
 
 }

@@ -14,5 +14,13 @@ public enum CardEvent
     ce_add_card,
     ce_reset_card,
     ce_update_red_dot,
+	ADD_CARD,
+	ESTABLISH_HIS_REF,
+	SELECT_CARD,
+	SEND_CARD_REQ,
+	SORT_CARD,
+	USED_CARD_OK,
+	USE_CARD_OK,
+	USE_CARD_REQ,
 
 }

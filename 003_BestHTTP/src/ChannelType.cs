@@ -7,5 +7,10 @@ public enum ChannelType
     ChanenelWorld,
     ChannelGang,
     ChannelPrivate,
-    ChannelSystem
+    ChannelSystem,
+    COUNTRY,
+    GANG,
+    PRIVATE,
+    SYSTEM,
+    WORLD,
 }

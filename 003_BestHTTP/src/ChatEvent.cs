@@ -20,4 +20,10 @@ public enum ChatEvent
 	chat_goto_embattle,
 	chat_new_brocast,
 	chat_new_system_msg,
+	ACTION_URL_OPEN,
+	ADD_TO_PRIVATE,
+	NEW_CHAT_SYSTEMMSG,
+	SelectFriend,
+	UpdateChatPanel,
+	UpdateSystemTalkWindow,
 }

@@ -8,4 +8,5 @@ public enum ColosseumEvent
 	cs_GC_COLOSSEUM_BUFF,
 	cs_GC_NOTICE,
 	cs_GC_COLOSSEUM_DUN_RESULT,
+	INFO_UPDATE,
 }

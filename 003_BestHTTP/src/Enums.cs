@@ -1,7 +1,9 @@
 public enum EnemyActionType
 {
     Use_Skill,
-    Use_Card
+    Use_Card,
+    Card,
+    Skill,
 }
 public enum EquipType
 {
@@ -18,6 +20,8 @@ public enum EscortEvent
     es_GC_ESCORT_SYSTEM,
     es_GC_ESCORT_DUN,
     es_GC_ESCORT_DUN_RESULT,
+    OPEN_ESCORT,
+    UPDATA_DATA,
 }
 public enum OutputType
 {
@@ -26,16 +30,45 @@ public enum OutputType
     GENERAL_SKILL,
     ITEM,
     TROOP_SKILL,
+    ARM,
+    Card,
+    CardItem,
+    Crystal,
+    DJ,
+    EQUIP,
+    Equipment,
+    EquipmentDebris,
+    Item,
+    KNotVirtual,
+    Magic,
+    Money,
+    NONE,
+    PetVouchers,
+    Resource,
+    Skill,
+    SkillBook,
+    Treasure,
+    TroopSkill,
+    cards,
+    eq,
+    equip,
+    equipment,
+    hero,
+    il,
+    item,
 }
 public enum ScoopDiamondEvent
 {
     sd_BATTLE_DIGDIAMOND_SYSTEM,
     sd_GC_BATTLE_DIGDIAMOND,
     sd_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH,
+    SCOOP_SINGLE_RESULT,
+    UPDATE_DIAMOND_INFO,
 }
 public enum RelicEvent
 {
-    GC_GET_FUBEN_INFO
+    GC_GET_FUBEN_INFO,
+    UPDATE_FUBEN_INFO,
 }
 public enum PyramidMapEvent
 {
@@ -43,6 +76,8 @@ public enum PyramidMapEvent
     pm_PYRAMID_DUN,
     pm_PYRAMID_CHEST,
     pm_PYRAMID_DUN_RESULT,
+    Event1,
+    Event3,
 }
 public enum TouchStatus
 {
@@ -57,6 +92,10 @@ public enum TreasureEnum
     TreasureGlod,
     TreasureTimer,
     TreasureConWin,
+    COUNTDOWN_TREASURE,
+    CWIN_TREASURE,
+    GLOD_TREASURE,
+    WOOD_TREASURE,
 }
 public enum GangEvent
 {
@@ -78,7 +117,13 @@ public enum GangEvent
     gang_event_all_mercenary,
     GC_GANG_RENT_MERCENARY,
     gang_event_mercenary,
-    gang_event_update_apply_ourgang
+    gang_event_update_apply_ourgang,
+    GANG_I_APPLY,
+    GET_GANG_APPLY_INFO,
+    LevelUpMercenaryUpdate,
+    Mercenary_List_Update,
+    OwnMercenaryUpdate,
+    Reward,
 }
 /// <summary>
 /// Ranks carry explicit spaced values 10, 5 and 0; an integer other than these still casts to
@@ -106,6 +151,7 @@ public enum ExperienceEvent
     GC_TOWER_UPGRADE,
     //筹招
     ee_change_strategos,
+    ROUND_RESULT,
 }
 
 public enum GoldenTouchEvent
@@ -134,6 +180,18 @@ public enum GameEvent
     ge_sys_props_remote,
     ge_error_info_status,
     ge_error_info_string,
+    BATTLE_END,
+    BATTLE_START,
+    END_EFFECT,
+    GE_BATTLE_END,
+    GE_BATTLE_START,
+    GameReset,
+    INSTANCE_RESULT_CLOSE,
+    READ_till_BATTLE_END,
+    SCENE_BEFORE_HIDE,
+    UI_BROADCAST_NOTICE,
+    WC_CLOSE,
+    WM_CLOSE_WINDOW,
 }
 /// <summary>
 /// Values are implicit from GC_NEWGUID_REQUEST at 0, so add new events at the end to keep existing
@@ -177,7 +235,13 @@ public enum NewGuideEvent
     newguide_open_view,
 
     hide_guide,
-    show_guide
+    show_guide,
+    MOVE_TO_CITY,
+    MOVE_TO_CITY_COMPLETE,
+    MOVIECLIPDIALOGUEPANEL_OPEN,
+    NewerGuideFind,
+    OnCameraArrive,
+    OnMoveToTargetCoordinate,
 
 }
 public enum FirstRechargeEvent
@@ -185,7 +249,9 @@ public enum FirstRechargeEvent
     fre_gc_first_recharge_check,
     fre_gc_first_recharge_push,
     fre_gc_first_recharge_receive,
-    mainUI_gc_first_recharge_check
+    mainUI_gc_first_recharge_check,
+    FIRST_RECHARGE_PUSH,
+    FIRST_RECHARGE_RECEIVE_OK,
 }
 /// <summary>
 /// GuideType.MOVE_CAMERA is 6 while GuideActionType.MOVE_CAMERA is 2; same name in different enums,
@@ -325,6 +391,27 @@ public enum ItemType
     card_soul,
     card_equip_piece,
     matrixstone,
+    Arm,
+    Equip,
+    Horse,
+    ItemType_Fuwen,
+    STONE,
+    Stone,
+    Strategy,
+    TYPE_EQUIPINSCRIPTION,
+    TYPE_LORDSKIN_BG,
+    TYPE_LORDSKIN_CHARACTER,
+    TYPE_STONE,
+    TYPE_STONEBUSH,
+    TYPE_XMW_ARMOR,
+    TYPE_XMW_NECK,
+    TYPE_XMW_RING,
+    TYPE_XMW_WEAPON,
+    T_ARMS_PIECE,
+    T_ROLE_CARD_PIECE,
+    T_RUNE,
+    T_STONE_PLAN,
+    T_STRATEGOS,
 }
 public enum OperationType
 {
@@ -371,7 +458,29 @@ public enum MissionEvent
     DAILY_MISSION_CLOSE,
 
     me_select_strategos,
-    me_eye_effect
+    me_eye_effect,
+    CHECK_MISSION_FINISH,
+    COMMIT_MISSION,
+    DIALOGUE_FINISH,
+    GET_MISSION,
+    JUMP_DIALOGUE,
+    JUMP_DIALOGUE_WITH_REWARD,
+    JUMP_INPUT_NAME,
+    JUMP_VICTORY,
+    MISSION_CHANGED,
+    MISSION_DIALOGUE,
+    MISSION_DIALOG_CLOSE,
+    MISSION_TIP,
+    MOVECLIP_FADE_IN,
+    MissionMessage_GC_ACCEPT,
+    MissionMessage_GC_COMPLETE,
+    MissionMessage_GC_Reward,
+    OnGuideStart,
+    OnRoleArriveCity,
+    OnRoleGotoMission,
+    OnShowCityPanel,
+    SHOW_NEW_MISSION,
+    SHOW_SANSHOU_DIALOGUE_LAST,
 }
 public enum OutputGoToEvent
 {
@@ -391,6 +500,7 @@ public enum OutputGoToType
     Customs = 5,
     Others = 6,
     Bigsail = 7,
+    OutsideFort,
 }
 /// <summary>
 /// Handlers receive the payload as object and must cast it themselves.
@@ -400,7 +510,16 @@ public enum ResourceTipEvent
 {
     NoDiamond,
     NoGold,
-    NoPower
+    NoPower,
+    CLICK_ON_DIAMOND_SHOP,
+    CLICK_ON_GOLD_SHOP,
+    NoPowerToBuy,
+    OPEN_NOPOWER_VIEW,
+    OPEN_RESOURCE_TIP,
+    OnBuyDiamond,
+    OnBuyGold,
+    ShowDiamondTip,
+    ShowResourceTip,
 }
 /// <summary>
 /// NONE is 0, so an unset RewardType reads as NONE.
@@ -448,6 +567,14 @@ public enum RewardType
     /// 战功值
     /// </summary>
     GENERAL_EXP = 8,
+    Debris,
+    Diamond,
+    GangCoin,
+    Gold,
+    Junling,
+    Ration,
+    Stone,
+    Vit,
 }
 public enum QuickMsgType
 {
@@ -464,6 +591,8 @@ public enum RankEvent
 {
     rank_show_player_info,
     GC_RANKLIST_LIST,
+    Event1,
+    Event2,
 }
 public enum RoleEvent
 {
@@ -472,7 +601,17 @@ public enum RoleEvent
     GC_LEVEL_INFO,
     GC_VIP_GOODS_LIST ,
     GC_VIP_RECEIVE_GOODS,
-    GC_VIP_UPGRADE_PUSH
+    GC_VIP_UPGRADE_PUSH,
+    INITIATIVE_LEVEL_UP,
+    ROLE_EXP1,
+    ROLE_GC_INIT_INFO,
+    ROLE_GC_VIP_GOODS_LIST,
+    ROLE_GC_VIP_RECEIVE_GOODS,
+    ROLE_GC_VIP_UPGRADE_PUSH,
+    VIP_GOODS_LIST,
+    VIP_RECEIVE_GOODS,
+    VIP_UPGRADE_PUSH,
+    levelup,
 }
 public enum SDKLogStageType
 {
@@ -499,6 +638,13 @@ public enum UnifyAwardEvent
     HideItem = 10,
     ShowGoEffect = 11,
     HideGoEffect = 12,
+    UNIFYAWARD_ONCLICK_CARD,
+    UNIFYAWARD_ONCLICK_ITEM,
+    UNIFYAWARD_ONCLICK_SKILL,
+    UNIFYAWARD_UNCLICK_CARD,
+    UNIFYAWARD_UNCLICK_ITEM,
+    UNIFYAWARD_UNCLICK_SKILL,
+    UNIFY_AWARD,
 }
 public enum VipShopEvent
 {
@@ -508,7 +654,14 @@ public enum VipShopEvent
     vs_GC_VIP_SHOP_REFRESH,
     vs_GC_VIP_SHOP_CAN_BUY,
     vs_show_buy_item,
-    vs_show_shop_buy
+    vs_show_shop_buy,
+    VIP_SHOP_BUY_BUY,
+    VIP_SHOP_BUY_LEFTTIME,
+    VIP_SHOP_BUY_PANEL,
+    VIP_SHOP_BUY_REFERSH,
+    VIP_SHOP_BUY_RESIDENT,
+    VIP_SHOP_BUY_RESIDENT_FAILURE,
+    Vip_Relic_Open_Tips,
 }
 public enum PlayerEvent
 {
@@ -520,6 +673,12 @@ public enum PlayerEvent
     pe_update_facebook,
     pe_update_cdk,
     pe_update_player_name,
+    CALLBACK_DanGrading,
+    Diamond_Change,
+    EquipPlayerBack,
+    Gold_Change,
+    Power_Change,
+    UPDATE_CDK,
 }
 public enum PlayerInformationEvent
 {
@@ -534,6 +693,13 @@ public enum PlayerInformationEvent
     pie_Exit_Game,
     pie_Service,
     pie_BuyOrder,
+    BUY_STRENGTH,
+    Change_PlayerIcon,
+    Change_Player_Name,
+    EditorNameCallback,
+    UpdateIcon,
+    UpdateName,
+    refresh_heroInfo,
 }
 
 
@@ -550,6 +716,9 @@ public enum StoreEvent
     se_GC_STORE_BUY_GOODS,
 
     se_click_some_item,
+    GC_BUY_GOODS_SUCCESS,
+    GC_GET_GOODS_SUCCESS,
+    SHOW_BUY_PANEL,
 }
 public enum ShopEvent
 {
@@ -576,6 +745,8 @@ public enum ShopEvent
 
     /// <summary> 领取月卡 </summary>
     gc_receive_month_card,
+    SHOP_BUY_GOODS_SUCCEED,
+    SHOP_ENTER_SHOP,
 }
 /// <summary>
 /// Starts at 1; 0 is not a fort type.
@@ -601,6 +772,11 @@ public enum FortState
     opened = 1,
 
     capture = 2,
+    ALREADYGOT,
+    LOCK,
+    NOT_START,
+    Passed,
+    close,
 }
 public enum SettingEvent
 {
@@ -644,7 +820,16 @@ public enum SkillEvent
     se_reback_general_skill_prefab,
     se_shade_alpha_general_skill,
     se_show_skill_tip,
-    se_close_skill_tip
+    se_close_skill_tip,
+    CAST_SKILL,
+    CREATE_SKILL_ARM,
+    GENERAL_SKILL_CASTING_OVER,
+    GENERAL_SKILL_DAMAGE,
+    GENERAL_SKILL_IN_USE,
+    GENERAL_SKILL_PRESS_SEND,
+    GENERAL_SKILL_REBACK,
+    SKILL_DO_PLAY,
+    UseGeneralSkill,
 
 }
 public enum StrategosModuleEvent
@@ -692,6 +877,25 @@ public enum StrategosModuleEvent
     se_update_strengthen_exp,
     se_update_strengthen_info,
     se_update_strategos_equip,
+    ADD_STAR,
+    ADD_STRATEGOS,
+    ADD_STRATEGOS_EMBATTLE,
+    ALL_INFO,
+    COLSE_BUILD_VIEW,
+    CloseTips,
+    HIDE_SKILL_TIP,
+    LOCAL_UPDATE_STRENGTHEN_DATA,
+    PUSH_SELECTED_STRATEGOS,
+    SELECTED_STRATEGOS,
+    SHOW_SKILL_TIP,
+    STRATEGOS_MAIN,
+    ShowTips,
+    Strengthen_Changed_Strategos,
+    UPDATE_EMBATTLE_EQUIP,
+    UPDATE_STRATEGOS,
+    UPDATE_STRENGTHEN_VIEW,
+    UPGRADE_SKILL,
+    UpdateSkill,
 
 }
 public enum SoundEvent
@@ -703,7 +907,8 @@ public enum SoundEvent
     se_fight_add_buff,
     se_fight_clear_buff,
     se_fight_lose_blood,
-    se_fight_role_burn
+    se_fight_role_burn,
+    PLAYER_DEAD,
 }
 /// <summary>
 /// Not marked [Flags], yet uetOpenSecond (0x03) equals uetOpen | uetOpenNull, so a bit test for

@@ -10,6 +10,7 @@ public class UITool {
         Select,
         Skill,    
         Card,
+        NONE,
     }
     public static UiCameraState CAMERA_STATE = UiCameraState.Move;
     public static float DefaultScreenX = 1280f;

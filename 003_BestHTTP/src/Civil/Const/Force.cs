@@ -13,7 +13,18 @@ namespace Civil.Const
         Enemy = 0x4,
         NPC = 0x8,
 
-        UNKNOW = 0xFF
+        UNKNOW = 0xFF,
+        Defend = 0x10,
+        ENMY = 0x11,
+        HERO = 0x12,
+        LEFT = 0x13,
+        Own = 0x14,
+        Owner = 0x15,
+        PLAYER = 0x16,
+        ROBOTE = 0x17,
+        TEAM = 0x18,
+        enemy = 0x19,
+        friend = 0x1A,
     }
     public enum CarricerType
     {
@@ -45,6 +56,10 @@ namespace Civil.Const
         Persia = 2,//波斯
         Egypt = 3,//埃及
         Greece = 4,//希腊
+        QUN,
+        SHU,
+        WEI,
+        WU,
     }
     public enum AnimState
     {
@@ -56,6 +71,21 @@ namespace Civil.Const
         Death2 = 5,
         Cheer = 6,
         Skill = 7,
+        ATTACK,
+        ATTACK2,
+        ATTACK3,
+        DEAD,
+        DISPOSE,
+        Die,
+        IDLE,
+        MOVE,
+        attack1,
+        attack2,
+        cheer,
+        dead,
+        idle,
+        move,
+        skill,
     }
     /// <summary>
     /// Target coordinates and offsets are short, each limited to -32768 to 32767.
@@ -86,6 +116,21 @@ namespace Civil.Const
         Granary = 9,
         MainBuilding = 10,
         Effect = 11,
+        BEE,
+        BF_GATE,
+        BF_GATE_CAMP_MINIONTIP,
+        BF_PATH,
+        BUFF,
+        CORE,
+        DESTROY,
+        LONG,
+        MAGE,
+        MAIN_BUILDING,
+        MELEE,
+        MIXTURE,
+        Mainland,
+        NEAR,
+        WALL,
     }
     public enum BonusType
     {
@@ -114,6 +159,23 @@ namespace Civil.Const
         Skill = 2,
         Mercenary = 4,
         All = 3,
+        CARD,
+        CARD_GENERAL,
+        CARD_TYPE_MAGIC,
+        CARD_TYPE_TROOP,
+        EquipCard,
+        HERO,
+        Hero,
+        HeroCard,
+        Job,
+        SKILL,
+        SkillCard,
+        Soldier,
+        Spell,
+        TROOP,
+        TROOPS,
+        TYPE_CARD,
+        TroopCard,
     }
     public enum ChatType
     {
@@ -170,5 +232,11 @@ namespace Civil.Const
         Idle3 = 2,
         Attack1 = 3,
         Death1 = 4,
+        DEATH,
+        GRAY,
+        LIGHT,
+        SKILL,
+        ST_IDLE,
+        WIN_1,
     }
 }
