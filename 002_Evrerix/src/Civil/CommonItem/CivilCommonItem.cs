@@ -24,7 +24,7 @@ namespace Civil.CommonItem {
 
 
         public static void setMatrixStoneIcon(int itemId, UISprite spriteIcon, UISprite spriteMatrixStoneIcon) { 
-            var itemData = (Config.ItemData)DATA.GetItemInFileById("item", itemId); 
+            var itemData = (ItemData)DATA.GetItemInFileById("item", itemId); 
             // The quality is narrowed to a byte, so only values from 0 to 255 survive unchanged.
             var quality = (byte)itemData.quality;
             var name = itemData.name;

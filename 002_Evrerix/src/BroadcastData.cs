@@ -1,0 +1,24 @@
+using System;
+
+[Serializable]
+public class BroadcastData : DataBase
+{
+	public int id;
+	public string __info; private string _info; public string info { get { if ( _info == null ) { _info = LSTransfer.Get(__info); } return _info; } set { _info = value; } }
+	public int scope;
+
+	public override void Read(ReadData rd)
+	{
+		id = rd.ReadInt();
+		__info = rd.ReadString();
+		scope = rd.ReadInt();
+	}
+
+	public override void Write(WriteData wd)
+	{
+		wd.Write(id);
+		wd.Write(__info);
+		wd.Write(scope);
+	}
+
+}

@@ -1,0 +1,21 @@
+using System;
+
+[Serializable]
+public class Player_iconData : DataBase
+{
+	public int id;
+	public int icon_id;
+
+	public override void Read(ReadData rd)
+	{
+		id = rd.ReadInt();
+		icon_id = rd.ReadInt();
+	}
+
+	public override void Write(WriteData wd)
+	{
+		wd.Write(id);
+		wd.Write(icon_id);
+	}
+
+}
