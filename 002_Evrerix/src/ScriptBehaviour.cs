@@ -42,11 +42,17 @@ public class ScriptBehaviour : MonoBehaviour
 
     public static object FindIn(Transform root, string name)
     {
-        Transform t = name.Contains("/") ? root.Find(name) : FindDeep(root, name);
+        Transform t = FindTransform(root, name);
         if (t == null)
             return null;
         Component[] components = t.GetComponents<Component>();
         return components.Length > 1 ? (object)components[1] : t.gameObject;
+    }
+
+    /// <summary>The transform at a path "a/b" under root, or of that name at any depth.</summary>
+    public static Transform FindTransform(Transform root, string name)
+    {
+        return name.Contains("/") ? root.Find(name) : FindDeep(root, name);
     }
 
     private static Transform FindDeep(Transform root, string name)

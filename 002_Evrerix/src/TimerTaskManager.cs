@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Runs actions after a delay (Register) or every interval (RegisterLoop), on the frame loop; an action is
+/// registered once, and UnRegister drops it.
+/// </summary>
+public class TimerTaskManager : SingletonMono<TimerTaskManager>
+{
+    private readonly List<TimerTask> tasks = new List<TimerTask>();
+
+    public void Register(Action action, float delay)
+    {
+        Add(action, delay, false);
+    }
+
+    public void RegisterLoop(Action action, float interval)
+    {
+        Add(action, interval, true);
+    }
+
+    public void UnRegister(Action action)
+    {
+        tasks.RemoveAll(t => t.Action == action);
+    }
+
+    public bool IsRegistered(Action action)
+    {
+        return tasks.Exists(t => t.Action == action);
+    }
+
+    private void Add(Action action, float time, bool loop)
+    {
+        UnRegister(action);
+        tasks.Add(new TimerTask(action, time, loop, Time.time + time));
+    }
+
+    private void Update()
+    {
+        foreach (TimerTask task in tasks.ToArray())
+        {
+            if (!tasks.Contains(task) || task.Due > Time.time)
+                continue;
+            if (task.Loop)
+                task.Due += Mathf.Max(task.Interval, Time.deltaTime);
+            else
+                tasks.Remove(task);
+            task.Action();
+        }
+    }
+}

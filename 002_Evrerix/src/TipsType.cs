@@ -1,0 +1,8 @@
+
+/// <summary>
+/// Where an error tip shows.
+/// </summary>
+public enum TipsType
+{
+    TOP,
+}
