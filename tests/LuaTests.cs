@@ -1,5 +1,6 @@
 using System;
 using SLua;
+using UnityEngine;
 using Xunit;
 
 // The Lua bindings, registered at start into ScriptManager's Lua state, used from scripts.
@@ -71,5 +72,26 @@ public class LuaTests
         Lua.doString("progressMsg.progressList = { progressMsg.progressList[1], progressMsg.progressList[1] }");
         Assert.Equal(2, msg.progressList.Length);
         Assert.Same(msg.progressList[0], msg.progressList[1]);
+    }
+
+    [Fact]
+    public void ALuaFunctionOnAnItemIsCalledWhenTheGridFills()
+    {
+        var scroll = new GameObject("Scroll", typeof(UIPanel), typeof(UIScrollView));
+        scroll.GetComponent<UIPanel>().clipRange = new Vector4(0, 0, 300, 300);
+        var grid = NGUITools.AddChild<CustomGrid>(scroll);
+        var template = NGUITools.AddChild<BaseCustomItem>(scroll);
+        template.LuaOnSetItem = (LuaFunction)Lua.doString(
+            "seen = {}; return function(index, data) seen[#seen + 1] = index .. ':' .. tostring(data) end");
+        var data = (LuaTable)Lua.doString("return { 'a', 'b', 'c' }");
+        EngineLoop.Step();
+        grid.SetData(data, template.gameObject);
+        EngineLoop.Run(3);
+        Assert.Equal("0:a", Lua.doString("return seen[1]"));
+        Assert.Equal(3, grid.GetItemList().Length);
+        Assert.Equal(0, template.itemIndex);
+        Assert.Equal("a", template.data);
+        UnityEngine.Object.Destroy(scroll);
+        EngineLoop.Step();
     }
 }

@@ -4,7 +4,7 @@ using System;
 public class Card_star_levelData : DataBase
 {
 	public int id;
-	public int attributes;
+	public string attributes;
 	public int card_model_id;
 	public int grade;
 	public int quality;
@@ -13,7 +13,7 @@ public class Card_star_levelData : DataBase
 	public override void Read(ReadData rd)
 	{
 		id = rd.ReadInt();
-		attributes = rd.ReadInt();
+		attributes = rd.ReadString();
 		card_model_id = rd.ReadInt();
 		grade = rd.ReadInt();
 		quality = rd.ReadInt();

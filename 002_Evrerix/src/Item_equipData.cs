@@ -5,7 +5,7 @@ public class Item_equipData : DataBase
 {
 	public int id;
 	public string attack_growth;
-	public int attributes;
+	public string attributes;
 	public int base_model_id;
 	public string defense_growth;
 	public int level;
@@ -20,7 +20,7 @@ public class Item_equipData : DataBase
 	{
 		id = rd.ReadInt();
 		attack_growth = rd.ReadString();
-		attributes = rd.ReadInt();
+		attributes = rd.ReadString();
 		base_model_id = rd.ReadInt();
 		defense_growth = rd.ReadString();
 		level = rd.ReadInt();
