@@ -1,0 +1,9 @@
+
+/// <summary>
+/// Who steers a puppet of the battle.
+/// </summary>
+public enum ControlMode
+{
+    manual,
+    auto,
+}

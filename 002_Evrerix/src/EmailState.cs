@@ -1,0 +1,9 @@
+
+/// <summary>
+/// Whether an email has been read.
+/// </summary>
+public enum EmailState
+{
+    New,
+    Read,
+}

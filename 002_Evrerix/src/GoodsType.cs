@@ -1,0 +1,9 @@
+
+/// <summary>
+/// The goods that strengthen equipment: equipment itself, or refinement stones.
+/// </summary>
+public enum GoodsType
+{
+    EQUIP = 1,
+    EquipRfinementStone = 2,
+}
