@@ -1,0 +1,8 @@
+
+/// <summary>
+/// The kind of the last cruciata fight.
+/// </summary>
+public class CruciataResult
+{
+    public int FightType;
+}

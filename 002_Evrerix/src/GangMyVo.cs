@@ -1,0 +1,14 @@
+
+/// <summary>
+/// The player's gang, as the gang hall shows it.
+/// </summary>
+public class GangMyVo
+{
+    public string ChairmanName;
+    public int CurrentNum;
+    public int IconId;
+    public int Level;
+    public int MaxNum;
+    public string Name;
+    public int TotalContribute;
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// What a battle or a reward gave in total: resources, new cards and new items.
+/// </summary>
+public class OutputTotalVO
+{
+    public int Debris;
+    public int Diamond;
+    public int Exp;
+    public int GangCoin;
+    public int Gold;
+    public int Ration;
+    public int Source;
+    public List<Civil.Data.Card.CardVO> newCardList = new List<Civil.Data.Card.CardVO>();
+    public List<ItemVo> newItemList = new List<ItemVo>();
+}

@@ -1,0 +1,8 @@
+
+/// <summary>
+/// The cost of refreshing the VIP shop.
+/// </summary>
+public class VipShopRefersh
+{
+    public int consume_id;
+}
