@@ -13,6 +13,7 @@ public class ItemData : DataBase
 	public string sell;
 	public int sell_price;
 	public int type;
+	public int use_effect_num;
 
 	public override void Read(ReadData rd)
 	{
@@ -26,6 +27,7 @@ public class ItemData : DataBase
 		sell = rd.ReadString();
 		sell_price = rd.ReadInt();
 		type = rd.ReadInt();
+		use_effect_num = rd.ReadInt();
 	}
 
 	public override void Write(WriteData wd)
@@ -40,6 +42,7 @@ public class ItemData : DataBase
 		wd.Write(sell);
 		wd.Write(sell_price);
 		wd.Write(type);
+		wd.Write(use_effect_num);
 	}
 
 }

@@ -14,4 +14,20 @@ public class OutputTotalVO
     public int Source;
     public List<Civil.Data.Card.CardVO> newCardList = new List<Civil.Data.Card.CardVO>();
     public List<ItemVo> newItemList = new List<ItemVo>();
+
+    /// <summary>The conquest fight's result as the server sent it.</summary>
+    public C2006_GC_PVP_FINISH PvpFinish;
+
+    public void SetData(C2006_GC_PVP_FINISH finish)
+    {
+        PvpFinish = finish;
+    }
+
+    public void Clear()
+    {
+        Debris = Diamond = Exp = GangCoin = Gold = Ration = Source = 0;
+        newCardList.Clear();
+        newItemList.Clear();
+        PvpFinish = null;
+    }
 }

@@ -10,8 +10,10 @@ public class TaskData : DataBase
 	public string __name; private string _name; public string name { get { if ( _name == null ) { _name = LSTransfer.Get(__name); } return _name; } set { _name = value; } }
 	public int rewardOutPutId;
 	public int role_id;
+	public int show_num;
 	public string role_name;
 	public int talkId;
+	public int type;
 	public int where;
 
 	public override void Read(ReadData rd)
@@ -23,8 +25,10 @@ public class TaskData : DataBase
 		__name = rd.ReadString();
 		rewardOutPutId = rd.ReadInt();
 		role_id = rd.ReadInt();
+		show_num = rd.ReadInt();
 		role_name = rd.ReadString();
 		talkId = rd.ReadInt();
+		type = rd.ReadInt();
 		where = rd.ReadInt();
 	}
 
@@ -37,8 +41,10 @@ public class TaskData : DataBase
 		wd.Write(__name);
 		wd.Write(rewardOutPutId);
 		wd.Write(role_id);
+		wd.Write(show_num);
 		wd.Write(role_name);
 		wd.Write(talkId);
+		wd.Write(type);
 		wd.Write(where);
 	}
 

@@ -7,7 +7,7 @@ public class TroopVO
     public int Basic;
     public float Delay;
     public int Lua;
-    public float Size;
+    public int Size;
     public float Skill;
     public int Speed;
 }

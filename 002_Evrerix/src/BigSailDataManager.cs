@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The big sail's fixed data: its dungeons (channel_dun), the price of each bought fight (channel_buy_times_price),
+/// how many fights each VIP level may buy, and where its castles and entries lie on the map.
+/// </summary>
+public class BigSailDataManager : IDispose
+{
+    /// <summary>Fights a VIP level may buy: none below MinVipLevel, then one more per level.</summary>
+    public const int MinVipLevel = 2;
+
+    public Dictionary<int, Vector3> castleLocs = new Dictionary<int, Vector3>();
+    public Dictionary<int, Vector3> enterLocs = new Dictionary<int, Vector3>();
+
+    public Channel_dunData GetData(int id)
+    {
+        return DATA.GetItemInFileById("channel_dun", id) as Channel_dunData;
+    }
+
+    public Channel_buy_times_priceData GetBuyData(int times)
+    {
+        return DATA.GetItemInFileById("channel_buy_times_price", times) as Channel_buy_times_priceData;
+    }
+
+    public int BuyTime(int vipLevel)
+    {
+        return vipLevel < MinVipLevel ? 0 : vipLevel - MinVipLevel + 1;
+    }
+
+    /// <summary>The highest VIP level that may buy no fight.</summary>
+    public int LessVipLevel()
+    {
+        return MinVipLevel - 1;
+    }
+
+    public Vector3 GetMapLoc(int locId)
+    {
+        Vector3 v;
+        return castleLocs.TryGetValue(locId, out v) ? v : Vector3.zero;
+    }
+
+    public Vector3 GetMapLocByCityId(int cityId)
+    {
+        return GetMapLoc(cityId);
+    }
+
+    public Vector3 GetEnterLoc(int id)
+    {
+        Vector3 v;
+        return enterLocs.TryGetValue(id, out v) ? v : Vector3.zero;
+    }
+}

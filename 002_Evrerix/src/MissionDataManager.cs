@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Civil.Data.Mission;
+
+/// <summary>
+/// The player's missions, the dialogues of their talks, and the mission state changes the server pushed that are
+/// still to be handled ("missionId,state" each).
+/// </summary>
+public class MissionDataManager : IDispose
+{
+    public GcMissionVo GCMissionVo = new GcMissionVo();
+    public List<string> GC_MISSION_PUSH_STATUS_List = new List<string>();
+    public Dictionary<int, List<DialogueData>> Dialogues = new Dictionary<int, List<DialogueData>>();
+
+    /// <summary>The lines of a talk, empty when there are none.</summary>
+    public List<DialogueData> GetDialogueById(int talkId)
+    {
+        List<DialogueData> lines;
+        return Dialogues.TryGetValue(talkId, out lines) ? lines : new List<DialogueData>();
+    }
+
+    public TaskData GetMissionById(int missionId)
+    {
+        return DATA.GetItemInFileById("task", missionId) as TaskData;
+    }
+
+    /// <summary>The task of the player's main mission now (accepted or waiting to be submitted), or null.</summary>
+    public TaskData GetMainMission()
+    {
+        foreach (listMission m in GCMissionVo.GetMissionByType(GcMissionVo.MissionType_MAIN))
+            if (m.missionState == GcMissionVo.MissionState_ACCEPT || m.missionState == GcMissionVo.MissionState_WAIT_SUBMIT)
+                return GetMissionById(m.missionId);
+        return null;
+    }
+
+    public override void Dispose(bool gc = false)
+    {
+        GCMissionVo = new GcMissionVo();
+        GC_MISSION_PUSH_STATUS_List.Clear();
+    }
+}
