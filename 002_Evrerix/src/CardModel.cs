@@ -1,0 +1,33 @@
+
+/// <summary>
+/// Sends the requests of cards to the server.
+/// </summary>
+public class CardModel
+{
+    private static CardModel instance;
+
+    public static CardModel Instance
+    {
+        get { return instance ?? (instance = new CardModel()); }
+    }
+
+    public void CG_CARD_DEAL(int buyType, int isFree)
+    {
+        NetService.Send(new C2007_CG_CARD_DEAL_6047 { buyType = buyType, isFree = isFree });
+    }
+
+    public void CG_CARD_FREE_DEAL()
+    {
+        NetService.Send(new C2007_CG_CARD_FREE_DEAL_6045());
+    }
+
+    public void CG_CARD_INFO()
+    {
+        NetService.Send(new C2007_CG_CARD_INFO_6030());
+    }
+
+    public void CG_CARD_REMOVE_RED_DOT(int cardModelId)
+    {
+        NetService.Send(new C2007_CG_CARD_REMOVE_RED_DOT_6051 { cardModelId = cardModelId });
+    }
+}

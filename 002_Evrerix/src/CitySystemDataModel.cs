@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Sends the requests of cities and city war to the server.
+/// </summary>
+public class CitySystemDataModel
+{
+    private static CitySystemDataModel instance;
+
+    public static CitySystemDataModel Instance
+    {
+        get { return instance ?? (instance = new CitySystemDataModel()); }
+    }
+
+    public void CG_ATTACK_CITY(int cityId, int strategosId)
+    {
+        NetService.Send(new C3036_CG_ATTACK_CITY_1019 { cityId = cityId, strategosId = strategosId });
+    }
+
+    public void CG_CITY_ADD_DIAMOND(int cityId, int diamond)
+    {
+        NetService.Send(new C3036_CG_CITY_ADD_DIAMOND_1041 { cityId = cityId, diamond = diamond });
+    }
+
+    public void CG_CITY_DUNGEON(int dungeonId)
+    {
+        NetService.Send(new C3036_CG_CITY_DUNGEON_1005 { dungeonId = dungeonId });
+    }
+
+    public void CG_CITY_PRAISE(int cityId, int type)
+    {
+        NetService.Send(new C3036_CG_CITY_PRAISE_1025 { cityId = cityId, type = type });
+    }
+
+    public void CG_CITY_REVENUE(int cityId, int pos)
+    {
+        NetService.Send(new C3036_CG_CITY_REVENUE_1039 { cityId = cityId, pos = pos });
+    }
+
+    public void CG_CITY_SWEEP(int cityId, int times)
+    {
+        NetService.Send(new C3036_CG_CITY_SWEEP_1008 { cityId = cityId, times = times });
+    }
+
+    public void CG_EXPLORE(int cityId)
+    {
+        NetService.Send(new C3036_CG_EXPLORE_1003 { cityId = cityId });
+    }
+
+    public void CG_FIGHT_CONSUME_BUY(int num)
+    {
+        NetService.Send(new C3036_CG_FIGHT_CONSUME_BUY_1061 { num = num });
+    }
+
+    public void CG_GET_CITY_SHOW(int cityId)
+    {
+        NetService.Send(new C3036_CG_GET_CITY_SHOW_1023 { cityId = cityId });
+    }
+
+    public void CG_GET_EXPLORE_INFO(int cityId)
+    {
+        NetService.Send(new C3036_CG_GET_EXPLORE_INFO_1047 { cityId = cityId });
+    }
+
+    public void CG_GET_HOLD_STRATEGOS(int cityId)
+    {
+        NetService.Send(new C3036_CG_GET_HOLD_STRATEGOS_1017 { cityId = cityId });
+    }
+
+    public void CG_GET_REVENUES()
+    {
+        NetService.Send(new C3036_CG_GET_REVENUES_1051());
+    }
+
+    public void CG_GIVE_UP_CITY(int cityId)
+    {
+        NetService.Send(new C3036_CG_GIVE_UP_CITY_1055 { cityId = cityId });
+    }
+
+    public void CG_RECEIVE_CITY_CHEST(int chestId)
+    {
+        NetService.Send(new C3036_CG_RECEIVE_CITY_CHEST_1035 { chestId = chestId });
+    }
+
+    public void CG_SET_CITY_ICON(int iconId)
+    {
+        NetService.Send(new C3036_CG_SET_CITY_ICON_1037 { iconId = iconId });
+    }
+
+    public void CG_SET_HOLD_STRATEGOS(int cityId, int strategosId, List<int> cardList)
+    {
+        NetService.Send(new C3036_CG_SET_HOLD_STRATEGOS_1021 { cityId = cityId, strategosId = strategosId, cardList = cardList });
+    }
+
+    public void CG_UPDATE_CURRENT_CITY(int cityId)
+    {
+        NetService.Send(new C3036_CG_UPDATE_CURRENT_CITY_1099 { cityId = cityId });
+    }
+
+    public void CG_UPDATE_REVENUE_TIME(int cityId)
+    {
+        NetService.Send(new C3036_CG_UPDATE_REVENUE_TIME_1043 { cityId = cityId });
+    }
+}

@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2007/6045, then its fields.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2007_CG_CARD_FREE_DEAL_6045 : ProtocolBase
+{
+    public C2007_CG_CARD_FREE_DEAL_6045()
+    {
+    }
+
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2007);
+        wnp.Write((Int16)6045);
+    }
+}

@@ -1,0 +1,32 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2051/1003, then its fields.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2051_CG_CHANNEL_FIGHT_1003 : ProtocolBase
+{
+    public C2051_CG_CHANNEL_FIGHT_1003()
+    {
+    }
+
+    public Int32 cityId { get; set; }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2051);
+        wnp.Write((Int16)1003);
+        wnp.Write(cityId);
+    }
+}

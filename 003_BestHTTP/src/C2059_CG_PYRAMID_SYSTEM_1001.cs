@@ -1,0 +1,29 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 2059/1001, then its fields.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C2059_CG_PYRAMID_SYSTEM_1001 : ProtocolBase
+{
+    public C2059_CG_PYRAMID_SYSTEM_1001()
+    {
+    }
+
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)2059);
+        wnp.Write((Int16)1001);
+    }
+}

@@ -1,0 +1,35 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 3036/1019, then its fields.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C3036_CG_ATTACK_CITY_1019 : ProtocolBase
+{
+    public C3036_CG_ATTACK_CITY_1019()
+    {
+    }
+
+    public Int32 cityId { get; set; }
+    public Int32 strategosId { get; set; }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+        strategosId = rnp.ReadInt();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)3036);
+        wnp.Write((Int16)1019);
+        wnp.Write(cityId);
+        wnp.Write(strategosId);
+    }
+}

@@ -1,0 +1,35 @@
+using Net.Package;
+using System;
+
+/// <summary>
+/// The request 3036/1008, then its fields.
+/// </summary>
+[CustomLuaClassAttribute]
+[System.Reflection.ObfuscationAttribute(Exclude=true)]
+public class C3036_CG_CITY_SWEEP_1008 : ProtocolBase
+{
+    public C3036_CG_CITY_SWEEP_1008()
+    {
+    }
+
+    public Int32 cityId { get; set; }
+    public Int32 times { get; set; }
+
+    [DoNotToLua]
+    public override void Read(ReadNetPacket rnp)
+    {
+        Int16 ptCode = rnp.ReadShort();
+        Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+        times = rnp.ReadInt();
+    }
+
+    [DoNotToLuaAttribute]
+    public override void Write(WriteNetPacket wnp)
+    {
+        wnp.Write((Int16)3036);
+        wnp.Write((Int16)1008);
+        wnp.Write(cityId);
+        wnp.Write(times);
+    }
+}
