@@ -28,7 +28,7 @@ namespace Evrerix.AI.Battle
                 case 10006:
                     return new TBSelectMainBuild();
                 case 10007:
-                    return new TBBombermanAttack ();
+                    return new TBBomberman ();
                 case 0:
                     return new BehaviorTreeRoot().AddChild(new ReturnSuccess());
                 default:
