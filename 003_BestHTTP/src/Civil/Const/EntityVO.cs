@@ -21,7 +21,7 @@ namespace Civil.Const
         public bool IsCall;
         public bool IsAttackRotation;
         public bool isHasBroken;
-        public int attackTemple;
+        public string attackTemple;
         public byte direction;
         public float NoReviseX;
         public float NoReviseY;
