@@ -1,0 +1,31 @@
+
+/// <summary>
+/// Loads a battle scene: its prefab under Scene/Battle/ (the scene's art; a blank one where it is missing).
+/// </summary>
+public class WarSceneLoader : SceneLoader
+{
+    public const string ScenePath = "Scene/Battle/";
+
+    public string SceneName { get; private set; }
+    public LoadType LoadType { get; private set; }
+
+    public static string GetScenePath(string sceneName)
+    {
+        return ScenePath + sceneName;
+    }
+
+    public static WarSceneLoader CreateInstance(WarInstance instance, string sceneName, LoadType loadType)
+    {
+        WarSceneLoader loader = Create<WarSceneLoader>(instance);
+        loader.SceneName = sceneName;
+        loader.LoadType = loadType;
+        return loader;
+    }
+
+    protected override System.Collections.IEnumerator Load()
+    {
+        Asset asset = SingletonMono<AssetLoader>.Instance.SyncLoad(GetScenePath(SceneName));
+        asset.AddRef();
+        yield return null;
+    }
+}
