@@ -21,10 +21,10 @@ namespace Evrerix.AI.Battle
             root.AddChild(new ParallelNode().AddChild(createFindEnemy()).AddChild(createMoveTo()).AddChild(createFindPath()));
         }
 
-        /// <summary>While the unit follows an order of the player it only follows it.</summary>
+        /// <summary>While the unit goes for a target out of its reach (one the player may have ordered), it keeps going.</summary>
         protected virtual IBehaviorTreeNode createManual()
         {
-            return new SequenceNode().AddChild(new HasCurrEnemy()).AddChild(new ReverseValueNode().Proxy(new InAttackRadius())).AddChild(new FollowAction());
+            return new SequenceNode().AddChild(new HasCurrEnemy()).AddChild(new ReverseValueNode().Proxy(new InAttackRadius())).AddChild(new MoveToAction());
         }
 
         protected virtual IBehaviorTreeNode createAttack()
