@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Civil.Data;
 using UnityEngine;
-using Util = Assets.Scripts.utils.Util;
 
 /// <summary>
 /// Inventory dialog: a category-filtered item grid on one side and the selected item's details with

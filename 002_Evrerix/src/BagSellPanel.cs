@@ -1,7 +1,6 @@
 using Civil.Data;
 using UnityEngine;
 
-using Util = Assets.Scripts.utils.Util;
 
 /// <summary>
 /// Quantity dialog for using or selling one item stack. It shows the count, the total reward and

@@ -1,3 +1,4 @@
+using Civil.Const;
 using System.Collections.Generic;
 using Civil.Data.Card;
 using UnityEngine;

@@ -22,6 +22,10 @@ public class WindowControl : ScriptBehaviour
     {
     }
 
+    protected virtual void OnDisable()
+    {
+    }
+
     protected virtual void Update()
     {
     }

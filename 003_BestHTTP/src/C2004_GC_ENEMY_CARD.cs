@@ -15,12 +15,18 @@ public class C2004_GC_ENEMY_CARD : ProtocolBase
 
     public Int16 status { get; set; }
 
+    public Int32 cardModelId { get; set; }
+
+    public byte cardQuality { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
         status = rnp.ReadShort();
+        cardModelId = rnp.ReadInt();
+        cardQuality = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]

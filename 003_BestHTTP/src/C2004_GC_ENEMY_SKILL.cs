@@ -15,12 +15,15 @@ public class C2004_GC_ENEMY_SKILL : ProtocolBase
 
     public Int16 status { get; set; }
 
+    public Int32 skillId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
         status = rnp.ReadShort();
+        skillId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]

@@ -112,7 +112,7 @@ public class ChatVO : IDispose
 
         chatVo.isQuickMsg = true;
         // Quick messages set here always go to the world channel.
-        chatVo.ChannelType = global::Civil.Const.ChannelType.ChanenelWorld;
+        chatVo.ChannelType = global::ChannelType.ChanenelWorld;
 
         // fastData is null if the id is missing from the fast_chat table, and this line would then
         // throw.
@@ -302,7 +302,7 @@ public class ChatVO : IDispose
     /// <summary>
     /// Guild messages are stored in countryMsgs. Any unknown type reads the world list.
     /// </summary>
-    public LinkedList<ChatInfoData> GetMsgsByChannelType(global::Civil.Const.ChannelType type)
+    public LinkedList<ChatInfoData> GetMsgsByChannelType(global::ChannelType type)
     {
         LinkedList<ChatInfoData> tm = null;
         switch (type)

@@ -8,13 +8,23 @@ using System;
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
 public class listFightGeneral
 {
+    public byte position { get; set; }
+    public Int32 skillId { get; set; }
+    public byte isOpen { get; set; }
+
     [DoNotToLua]
     public void Read(ReadNetPacket rnp)
     {
+        position = rnp.ReadByte();
+        skillId = rnp.ReadInt();
+        isOpen = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
     public void Write(WriteNetPacket wnp)
     {
+        wnp.Write(position);
+        wnp.Write(skillId);
+        wnp.Write(isOpen);
     }
 }

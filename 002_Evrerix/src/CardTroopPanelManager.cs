@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Civil.Const;
+using Civil.Data.Card;
+using UnityEngine;
+
+/// <summary>
+/// The troop tab of the card panel: while shown, its grid lists the player's troop cards with the
+/// "CardItem" template.
+/// </summary>
+public class CardTroopPanelManager : WindowControl
+{
+    public CardPanel troopCardPanl;
+    protected CardDataType cardType = CardDataType.Troop;
+    protected CustomGrid grid;
+    protected GameObject itemTemplate;
+
+    public override void Initialize()
+    {
+        base.Initialize();
+        grid = Find("Grid") as CustomGrid;
+        itemTemplate = Find("CardItem") as GameObject;
+    }
+
+    public void ShowTroopView()
+    {
+        ShowCards();
+    }
+
+    public void HideTroopPanel()
+    {
+        gameObject.SetActive(false);
+    }
+
+    protected void ShowCards()
+    {
+        gameObject.SetActive(true);
+        if (grid == null || itemTemplate == null)
+            return;
+        List<object> cards = new List<object>();
+        foreach (CardVO card in GlobalData.PlayerVo.GetCardsList())
+        {
+            if (card.FixedData != null && (card.FixedData.CardType & cardType) != 0)
+                cards.Add(card);
+        }
+        grid.SetData(cards, itemTemplate);
+    }
+}

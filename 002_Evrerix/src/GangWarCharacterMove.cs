@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Walks the player's figure to a map point: tells the server the move starts, moves at
+/// <see cref="Speed"/> map units a second, and on arrival tells the server and stands there.
+/// </summary>
+public class GangWarCharacterMove : MonoBehaviour
+{
+    public const float Speed = 120f;
+    private GangWarMap map;
+    private GangWarCharacter character;
+    private int target = -1;
+
+    public bool IsMoving { get { return target >= 0; } }
+
+    public void SetMap(GangWarMap gangWarMap)
+    {
+        map = gangWarMap;
+        character = GetComponent<GangWarCharacter>();
+    }
+
+    public void SetMove(int loc)
+    {
+        target = loc;
+        C2062_CG_GANG_WAR_START_MOVE_1007 request = new C2062_CG_GANG_WAR_START_MOVE_1007();
+        request.point = loc;
+        NetService.Send(request);
+    }
+
+    public void Idle()
+    {
+        target = -1;
+    }
+
+    /// <summary>Stops the figure where it is; true when it was already standing.</summary>
+    public bool Stop()
+    {
+        bool standing = !IsMoving;
+        target = -1;
+        return standing;
+    }
+
+    void Update()
+    {
+        if (!IsMoving || map == null)
+            return;
+        GangWarMapInfo.Point point = map.mapInfo.points[target];
+        Vector3 goal = new Vector3(point.x, point.y, 0);
+        transform.localPosition = Vector3.MoveTowards(transform.localPosition, goal, Speed * Time.deltaTime);
+        if (transform.localPosition != goal)
+            return;
+        character.curLoc = target;
+        target = -1;
+        NetService.Send(new C2062_CG_GANG_WAR_END_MOVE_1009());
+    }
+}

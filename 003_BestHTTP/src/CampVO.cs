@@ -1,0 +1,6 @@
+/// <summary>
+/// A camp whose troops arrived before the battle scene loaded.
+/// </summary>
+public class CampVO
+{
+}

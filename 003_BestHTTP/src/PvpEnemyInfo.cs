@@ -1,0 +1,6 @@
+/// <summary>
+/// The PvP opponent the battle reports, kept by the scene data.
+/// </summary>
+public class PvpEnemyInfo
+{
+}
