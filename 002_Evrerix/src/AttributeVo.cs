@@ -31,6 +31,12 @@ public class AttributeVo
         return GetAttributeValueVo(KeyOfId(id));
     }
 
+    /// <summary>The keys that have a value, in the order they were set.</summary>
+    public IEnumerable<string> Keys
+    {
+        get { return values.Keys; }
+    }
+
     public void SetData(string attributes)
     {
         values.Clear();

@@ -7,7 +7,7 @@ public class AwardVo {
     /// The type argument is stored as SkillType and atlas as AwardType; argument order differs from
     /// property names.
     /// </summary>
-    public AwardVo(string id, OutputType atlas, string name, string count, string info, string level, string price, string type, string sellType,byte quality,string extra)
+    public AwardVo(string id, OutputType atlas, string name, string count, string info, string level, string price, string type, string sellType,byte quality,string extra = "")
     {
         this.Name = name;
         this.Count = count;

@@ -1,3 +1,4 @@
+using Civil.Data;
 using UnityEngine;
 
 /// <summary>
@@ -19,6 +20,6 @@ public class BigMapEnterRelic : WindowLayerBase
         if (GlobalData.FunctionOpenVO.GetState(EFunctions.EgyptMap))
             WindowStack.Instance.OpenWindow(WindowResId.PyramidMapPanel);
         else
-            GlobalData.FunctionOpenVO.NotOpenTips(EFunctions.EgyptMap);
+            ApplicationGlobal.tooltip.TooltipErrorMessage(GlobalData.FunctionOpenVO.NotOpenTips(EFunctions.EgyptMap));
     }
 }

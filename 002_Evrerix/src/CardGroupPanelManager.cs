@@ -1,3 +1,4 @@
+using System.Collections;
 using Civil.Const;
 
 /// <summary>
@@ -12,9 +13,10 @@ public class CardGroupPanelManager : CardTroopPanelManager
         cardType = CardDataType.All;
     }
 
-    public void ShowCardGroupPanel()
+    public IEnumerator ShowCardGroupPanel()
     {
         ShowCards();
+        yield return null;
     }
 
     public void HideCardGoupPanel()

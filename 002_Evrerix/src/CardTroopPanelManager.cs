@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Civil.Const;
 using Civil.Data.Card;
@@ -21,9 +22,10 @@ public class CardTroopPanelManager : WindowControl
         itemTemplate = Find("CardItem") as GameObject;
     }
 
-    public void ShowTroopView()
+    public IEnumerator ShowTroopView()
     {
         ShowCards();
+        yield return null;
     }
 
     public void HideTroopPanel()

@@ -15,6 +15,7 @@ public class CityData : DataBase
 	public int revenue_count;
 	public int sweep_output_id;
 	public int sweep_ration;
+	public int att_consume_id;
 
 	public override void Read(ReadData rd)
 	{
@@ -30,6 +31,7 @@ public class CityData : DataBase
 		revenue_count = rd.ReadInt();
 		sweep_output_id = rd.ReadInt();
 		sweep_ration = rd.ReadInt();
+		att_consume_id = rd.ReadInt();
 	}
 
 	public override void Write(WriteData wd)
@@ -46,6 +48,7 @@ public class CityData : DataBase
 		wd.Write(revenue_count);
 		wd.Write(sweep_output_id);
 		wd.Write(sweep_ration);
+		wd.Write(att_consume_id);
 	}
 
 }

@@ -62,7 +62,7 @@ public class CitySweepAwardControl : MonoBehaviour
             Law_stone_attrData stoneData = GlobalData.StoneDataMng.GetData(id);
             string qualityLetter = string.Empty;
             SpriteProxy.SetSpriteProxy(this.sprite_icon, ItemData.altasType);
-            sprite_icon.spriteName = StoneMatrixBagItem.BgSprite(quality,(StoneMatrixBagItem.StoneType)stoneData.runeType, out qualityLetter);
+            sprite_icon.spriteName = StoneMatrixBagItem.BgSprite(quality, stoneData.runeType, out qualityLetter);
             string[] str2 = stoneData.attributes.Split(new char[] { '_' });
             string sAttrId = str2[0];
             SpriteProxy.SetSpriteProxy(this.sprite_fuwenIcon, ItemData.altasType);

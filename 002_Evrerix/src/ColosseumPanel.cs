@@ -100,7 +100,7 @@ public class ColosseumPanel : JallavanDialogBase {
 		leftTimes = freeTimes - userTimes;
 		// Cooldown arrives in milliseconds; integer division gives whole seconds and the added
 		// second keeps a sub-second remainder, e.g. 1500 ms gives 1 then 2.
-		long cdTime = (GlobalData.ColosseumManager.CdTimes) / 1000;
+		long cdTime = (long)(GlobalData.ColosseumManager.CdTimes / 1000);
 		// Cooldown wins over the count check, so the button stays disabled until the clock
 		// finishes even with tries left.
 		if (cdTime > 0)

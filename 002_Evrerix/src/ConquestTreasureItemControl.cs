@@ -87,7 +87,7 @@ public class ConquestTreasureItemControl : WindowControl
         itemNum.text = " *" + reward.count;
         qualitySp.spriteName = Util.Instance.GetItemFrameSpriteNameByQualityV6((byte)itemData.quality);
 
-        if (itemData.type == ItemType.T_ARMS_PIECE)
+        if (itemData.type == (int)ItemType.T_ARMS_PIECE)
         {
             int num = GlobalData.ItemDataMng.GetItemNumByModelId(reward.id);
             int needNum = GlobalData.PlayerVo.GetCardVoByCardSoulId(reward.id).RisingStarNum;
@@ -95,7 +95,7 @@ public class ConquestTreasureItemControl : WindowControl
             slider.value = (float)num / (float)needNum;
             sliderLabel.text = num + "/" + needNum;
         }
-        if (itemData.type == ItemType.T_STRATEGOS)
+        if (itemData.type == (int)ItemType.T_STRATEGOS)
         {
             int num = GlobalData.ItemDataMng.GetItemNumByModelId(reward.id);
             int needNum = GlobalData.Strategosvo.GetStrategosByItemId(reward.id).StrategosItemNeedNum;
@@ -108,14 +108,14 @@ public class ConquestTreasureItemControl : WindowControl
         qualitySp.spriteName = Util.Instance.GetArmFrameSpriteNameByQualityType((byte)itemData.quality, itemData.type);
         // Piece, plan and strategos items keep the plain icon. Runes swap the icon for a level and
         // type background plus an overlay of their first attribute.
-        if (itemData.type == ItemType.T_STONE_PLAN ||
-            itemData.type == ItemType.T_STRATEGOS ||
-            itemData.type == ItemType.T_ARMS_PIECE ||
-            itemData.type == ItemType.T_ROLE_CARD_PIECE)
+        if (itemData.type == (int)ItemType.T_STONE_PLAN ||
+            itemData.type == (int)ItemType.T_STRATEGOS ||
+            itemData.type == (int)ItemType.T_ARMS_PIECE ||
+            itemData.type == (int)ItemType.T_ROLE_CARD_PIECE)
         {
             //do nothing;
         }
-        else if (itemData.type == ItemType.T_RUNE)
+        else if (itemData.type == (int)ItemType.T_RUNE)
         {
             var stone = GlobalData.StoneDataMng.GetData(reward.id);
             string type;
@@ -161,7 +161,7 @@ public class ConquestTreasureItemControl : WindowControl
 
         yield return new WaitForSeconds(0.2f);
         itemNum.gameObject.SetActive(true);
-        if (itemData.type == ItemType.T_ARMS_PIECE || itemData.type == ItemType.T_STRATEGOS)
+        if (itemData.type == (int)ItemType.T_ARMS_PIECE || itemData.type == (int)ItemType.T_STRATEGOS)
         {
             yield return new WaitForSeconds(0.1f);
             slider.gameObject.SetActive(true);

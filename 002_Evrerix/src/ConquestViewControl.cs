@@ -1312,7 +1312,7 @@ public class ConquestViewControl : WindowControl
 
 	private void UpdateWoodTreasureData(C2006_GC_RECEIVE_WOOD_TREASURE data)
 	{
-		List<int> rewardList = data.rewardList;
+		RewardList[] rewardList = data.rewardList;
 		ConquestOpenTreasurePanel openTreasurePanel = WindowStack.Instance.OpenWindow(WindowResId.ConquestOpenTreasurePanel, conquestPanel) as ConquestOpenTreasurePanel;
 		openTreasurePanel.conquestViewControl = this;
 		openTreasurePanel.SetTreasureData(TreasureEnum.WOOD_TREASURE, rewardList);
@@ -1343,7 +1343,7 @@ public class ConquestViewControl : WindowControl
 
 	private void UpdateGoldTreasureData(C2006_GC_RECEIVE_GOLD_TREASURE data)
 	{
-		List<int> rewardList = data.rewardList;
+		RewardList[] rewardList = data.rewardList;
 		ConquestOpenTreasurePanel openTreasurePanel = WindowStack.Instance.OpenWindow(WindowResId.ConquestOpenTreasurePanel, conquestPanel) as ConquestOpenTreasurePanel;
 		openTreasurePanel.conquestViewControl = this;
 		openTreasurePanel.SetTreasureData(TreasureEnum.GLOD_TREASURE, rewardList);
@@ -1375,7 +1375,7 @@ public class ConquestViewControl : WindowControl
 		// The countdown is restarted first, as the timed chest just opened means no chest of that
 		// kind remains.
 		InitCountDownState();
-		List<int> rewardList = data.rewardList;
+		RewardList[] rewardList = data.rewardList;
 		ConquestOpenTreasurePanel openTreasurePanel = WindowStack.Instance.OpenWindow(WindowResId.ConquestOpenTreasurePanel, conquestPanel) as ConquestOpenTreasurePanel;
 		openTreasurePanel.conquestViewControl = this;
 		openTreasurePanel.SetTreasureData(TreasureEnum.COUNTDOWN_TREASURE, rewardList);
@@ -1385,7 +1385,7 @@ public class ConquestViewControl : WindowControl
 
 	private void UpdateWinTreasureData(C2006_GC_RECEIVE_C_WIN_TREASURE data)
 	{
-		List<int> rewardList = data.rewardList;
+		RewardList[] rewardList = data.rewardList;
 		ConquestOpenTreasurePanel openTreasurePanel = WindowStack.Instance.OpenWindow(WindowResId.ConquestOpenTreasurePanel, conquestPanel) as ConquestOpenTreasurePanel;
 		openTreasurePanel.conquestViewControl = this;
 		openTreasurePanel.SetTreasureData(TreasureEnum.CWIN_TREASURE, rewardList);

@@ -1,8 +1,6 @@
-
 /// <summary>
-/// The kind of the last cruciata fight.
+/// The result panel after a cruciata (crusade) fight; it shows and closes as the simple result does.
 /// </summary>
-public class CruciataResult
+public class CruciataResult : SimplyResult
 {
-    public int FightType;
 }

@@ -25,7 +25,7 @@ public static class DATA
     }
 
     /// <summary>The row of that id, or null.</summary>
-    public static object GetItemInFileById(string table, int id)
+    public static dynamic GetItemInFileById(string table, int id)
     {
         object row;
         return Load(table).TryGetValue(id, out row) ? row : null;

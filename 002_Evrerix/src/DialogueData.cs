@@ -5,6 +5,7 @@
 public class DialogueData
 {
     public int audio;
+    public int dialogue_type;
     public int bg_id;
     public string content;
     public int icon_id;

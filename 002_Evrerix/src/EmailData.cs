@@ -12,6 +12,6 @@ public class EmailData
     public int MillisecondDate;
     public int RemainDay;
     public string SendDate;
-    public int State;
+    public EmailState State;
     public string Title;
 }

@@ -275,7 +275,7 @@ public class FightModel
         }
         else
         {
-            CacheData cacheData = GlobalData.PlayerVo;
+            var cacheData = GlobalData.PlayerVo;
             cacheData.initGeneralData = val;
         }
     }
@@ -299,7 +299,7 @@ public class FightModel
         }
         else
         {
-            CacheData cacheData = GlobalData.PlayerVo;
+            var cacheData = GlobalData.PlayerVo;
             cacheData.initCardsData = val;
         }
     }

@@ -19,4 +19,5 @@ public static class FightType
     public const int PetBattle = 12;
     public const int RushCity = 13;
     public const int ScoopDiamondBattle = 14;
+    public const int StealBattle = 15;
 }

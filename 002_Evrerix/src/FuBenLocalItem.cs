@@ -10,5 +10,5 @@ public class FuBenLocalItem
     public string fuBenInfo;
     public int fuBenMaxCount;
     public string fuBenName;
-    public int fuBenType;
+    public FuBenType fuBenType;
 }

@@ -1,3 +1,4 @@
+using Civil.Data;
 
 /// <summary>
 /// The function of each dungeon collection entry: the same ids as EFunctions.

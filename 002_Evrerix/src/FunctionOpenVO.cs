@@ -1,7 +1,8 @@
+using Civil.Data;
 using System.Collections.Generic;
 
 /// <summary>
-/// Which of the game's functions are open to the player: the server sends them (Open); NotOpenTips tells the
+/// Which of the game's functions are open to the player: the server sends them (Open); NotOpenTips gives the text telling the
 /// player what a closed one needs, from the function_open table.
 /// </summary>
 public class FunctionOpenVO : IDispose
@@ -18,10 +19,10 @@ public class FunctionOpenVO : IDispose
         return open.Contains((int)function);
     }
 
-    public void NotOpenTips(EFunctions function)
+    public string NotOpenTips(EFunctions function)
     {
         Function_openData data = DATA.GetItemInFileById("function_open", (int)function) as Function_openData;
-        ApplicationGlobal.tooltip.TooltipErrorMessage(data != null ? data.info : LS.Str("function_not_open"));
+        return data != null ? data.info : LS.Str("function_not_open");
     }
 
     public override void Dispose(bool gc = false)

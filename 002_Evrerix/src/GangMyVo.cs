@@ -5,6 +5,10 @@
 public class GangMyVo
 {
     public string ChairmanName;
+    public int GangCoin;
+    public string Notice;
+    public int Job;
+    public bool HasApply;
     public int CurrentNum;
     public int IconId;
     public int Level;

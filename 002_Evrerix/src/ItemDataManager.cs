@@ -80,6 +80,17 @@ public class ItemDataManager : IDispose
         return list;
     }
 
+    /// <summary>The player's items of any of the kinds, by item id.</summary>
+    public List<ItemVo> GetItems(List<int> types)
+    {
+        List<ItemVo> list = new List<ItemVo>();
+        foreach (ItemVo vo in items.Values)
+            if (types.Contains(vo.type))
+                list.Add(vo);
+        list.Sort((a, b) => a.itemId.CompareTo(b.itemId));
+        return list;
+    }
+
     /// <summary>The player's items of a kind that are equipment of that equip type.</summary>
     public List<ItemVo> GetItems(int type, int equipType)
     {

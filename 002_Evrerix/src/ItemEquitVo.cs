@@ -14,6 +14,15 @@ public class ItemEquitVo : IAttribute
 
     public Item_equipData Data { get; private set; }
 
+    /// <summary>The equipment's attributes as text, one "name +value" per line (or separated as given), the name localised from "attr_" + key.</summary>
+    public string GetStrDate(string separator = null)
+    {
+        System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+        foreach (string key in attributes.Keys)
+            lines.Add(LS.Str("attr_" + key) + " +" + attributes.GetAttributeValueVo(key).GetTotalValue());
+        return string.Join(separator ?? "\n", lines);
+    }
+
     public AttributeValueVo GetAttrValue(string type)
     {
         return attributes.GetAttributeValueVo(type);

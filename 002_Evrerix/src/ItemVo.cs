@@ -5,6 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class ItemVo
 {
+    public int pos;
     public int AttType;
     public float AttValue;
     public Dictionary<int, int> AttrDic = new Dictionary<int, int>();

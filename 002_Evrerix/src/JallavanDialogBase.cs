@@ -6,4 +6,10 @@ public class JallavanDialogBase : WindowBase
 {
     /// <summary>Set by a window once its opening work is done.</summary>
     public bool isAfterComplete;
+
+    /// <summary>Marks the window's opening work as done.</summary>
+    protected void AfterComplete()
+    {
+        isAfterComplete = true;
+    }
 }

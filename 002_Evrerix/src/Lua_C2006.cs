@@ -719,7 +719,8 @@ public class Lua_C2006_GC_RECEIVE_COUNTDOWN_TREASURE : LuaObject {
 	static public int get_rewardList(IntPtr l) {
 		try {
 			C2006_GC_RECEIVE_COUNTDOWN_TREASURE self=(C2006_GC_RECEIVE_COUNTDOWN_TREASURE)checkSelf(l);
-			// The list is pushed as a whole, as one value: a table of the reward ids.
+			// The array is pushed as a whole, as one value. Elements are RewardList objects, so
+			// reading them from scripts needs RewardList to have its own binding.
 			pushValue(l,self.rewardList);
 			return 1;
 		}
@@ -733,9 +734,9 @@ public class Lua_C2006_GC_RECEIVE_COUNTDOWN_TREASURE : LuaObject {
 	static public int set_rewardList(IntPtr l) {
 		try {
 			C2006_GC_RECEIVE_COUNTDOWN_TREASURE self=(C2006_GC_RECEIVE_COUNTDOWN_TREASURE)checkSelf(l);
-			System.Collections.Generic.List<int> v;
-			// The script must supply something checkType can turn into a list of ids. The whole
-			// list reference is then replaced; it is not merged with the old one.
+			RewardList[] v;
+			// The script must supply something checkType can turn into RewardList[]. The whole
+			// array reference is then replaced; it is not merged with the old one.
 			checkType(l,2,out v);
 			self.rewardList=v;
 			return 0;

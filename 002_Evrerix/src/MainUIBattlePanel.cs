@@ -105,7 +105,7 @@ public class MainUIBattlePanel : WindowControl
 
     void OnSurrenderConfirm()
     {
-        Messenger.Broadcast(Civil.Const.BattleEvent.SURRENDER.ToString());
+        Messenger.Broadcast(BattleEvent.SURRENDER.ToString());
     }
 
     void OnSurrenderCancel()

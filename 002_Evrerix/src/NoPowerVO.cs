@@ -1,3 +1,4 @@
+using Civil.Data;
 /// <summary>
 /// One way out when the player lacks energy (Up 1: buy orders, gang, near city, order items) or
 /// level (Up 2: missions, sweep); lit when the player can take it now.

@@ -5,7 +5,7 @@
 public class OutputDataBaseVO
 {
     public int Id;
-    public int ItemType;
+    public OutputType ItemType;
     public string Name;
     public string Number;
     public byte Quality;

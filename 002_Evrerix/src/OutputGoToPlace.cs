@@ -1,3 +1,4 @@
+using Civil.Data;
 using UnityEngine;
 
 public class OutputGoToPlace : MonoBehaviour

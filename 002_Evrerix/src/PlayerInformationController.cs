@@ -81,6 +81,15 @@ public class PlayerInformationController
 		}
 
 		/// <summary>
+		/// Shows the player's name and power on the panel.
+		/// </summary>
+		public void UpdateInfo()
+		{
+				playerInformationPanel.nameLabel.text = ((ScenePlayerVO)GlobalData.PlayerVo).playerName;
+				onFightingValueChange(null);
+		}
+
+		/// <summary>
 		/// 点击vip
 		/// </summary>
 		public void OnClickVip()

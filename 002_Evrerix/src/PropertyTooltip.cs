@@ -27,6 +27,12 @@ public class PropertyTooltip : WindowControl
     }
 
 
+    /// <summary>Shows a consumable (ration, gold, diamond) with its icon from the consume atlas.</summary>
+    public void Show(Vector3 pos, string iconName, string info1, string info2)
+    {
+        Show(pos, iconName, info1, info2, (int)AtlasType.UI_Consume);
+    }
+
     public void Show(Vector3 pos, string iconName, string info1, string info2, int atlasType, bool dymic = false)
     {
         if (!this.gameObject.activeSelf)

@@ -563,7 +563,7 @@ public class SceneCityPanel : WindowLayerBase
             {
                 // For jumpEvent 1004, arrival opens the city panel through the camera and role
                 // arrival flags. Other missions only report OnRoleArriveCity.
-                if (mission.jumpEvent == 1004)
+                if ((int)mission.jumpEvent == 1004)
                 {
                     HideAllPanel();
                     if (!roleControl.IsMoving && pro.Id == GlobalData.CitySystemVo.CurrentCity)

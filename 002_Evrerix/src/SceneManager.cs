@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using CSharpQuadTree;
 using System;
 using Evrerix.AI.Battle;
+using DestMath;
 using Civil.Modules.Battle.Misc;
 using Civil.Modules.Battle.Mng;
 using Civil.Const;

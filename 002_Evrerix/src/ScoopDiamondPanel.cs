@@ -91,7 +91,7 @@ public class ScoopDiamondPanel : JallavanDialogBase
         lastTime = freeTimes - userTimes;
         // CDTimes is in milliseconds. For example 65400 gives 65 seconds, counted from 66 so the
         // shown time does not reach zero early.
-        long cdTime = GlobalData.ScoopDiamondVo.CDTimes / 1000;
+        long cdTime = (long)(GlobalData.ScoopDiamondVo.CDTimes / 1000);
 
         if (cdTime > 0)
         {

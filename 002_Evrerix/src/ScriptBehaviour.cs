@@ -35,7 +35,8 @@ public class ScriptBehaviour : MonoBehaviour
     {
     }
 
-    public object Find(string name)
+    /// <summary>The named part, typed at run time, so callers may assign it to the component they expect.</summary>
+    public dynamic Find(string name)
     {
         return FindIn(transform, name);
     }

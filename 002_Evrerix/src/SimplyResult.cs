@@ -1,3 +1,4 @@
+using Civil.Data;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

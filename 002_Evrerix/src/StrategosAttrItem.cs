@@ -1,3 +1,4 @@
+using Civil.Data;
 using UnityEngine;
 using Civil.Data.Strategos;
 

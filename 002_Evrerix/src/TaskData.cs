@@ -5,7 +5,7 @@ public class TaskData : DataBase
 {
 	public int id;
 	public string __info; private string _info; public string info { get { if ( _info == null ) { _info = LSTransfer.Get(__info); } return _info; } set { _info = value; } }
-	public int jumpEvent;
+	public MissionEvent jumpEvent;
 	public int mission_icon;
 	public string __name; private string _name; public string name { get { if ( _name == null ) { _name = LSTransfer.Get(__name); } return _name; } set { _name = value; } }
 	public int rewardOutPutId;
@@ -20,7 +20,7 @@ public class TaskData : DataBase
 	{
 		id = rd.ReadInt();
 		__info = rd.ReadString();
-		jumpEvent = rd.ReadInt();
+		jumpEvent = (MissionEvent)rd.ReadInt();
 		mission_icon = rd.ReadInt();
 		__name = rd.ReadString();
 		rewardOutPutId = rd.ReadInt();
@@ -36,7 +36,7 @@ public class TaskData : DataBase
 	{
 		wd.Write(id);
 		wd.Write(__info);
-		wd.Write(jumpEvent);
+		wd.Write((int)jumpEvent);
 		wd.Write(mission_icon);
 		wd.Write(__name);
 		wd.Write(rewardOutPutId);

@@ -4,20 +4,25 @@ using UnityEngine;
 
 /// <summary>
 /// Runs actions after a delay (Register) or every interval (RegisterLoop), on the frame loop; an action is
-/// registered once, and UnRegister drops it.
+/// registered once, and UnRegister drops it (by the action or the task that registering returned).
 /// </summary>
 public class TimerTaskManager : SingletonMono<TimerTaskManager>
 {
     private readonly List<TimerTask> tasks = new List<TimerTask>();
 
-    public void Register(Action action, float delay)
+    public TimerTask Register(Action action, float delay)
     {
-        Add(action, delay, false);
+        return Add(action, delay, false);
     }
 
-    public void RegisterLoop(Action action, float interval)
+    public TimerTask RegisterLoop(Action action, float interval)
     {
-        Add(action, interval, true);
+        return Add(action, interval, true);
+    }
+
+    public void UnRegister(TimerTask task)
+    {
+        tasks.Remove(task);
     }
 
     public void UnRegister(Action action)
@@ -30,10 +35,12 @@ public class TimerTaskManager : SingletonMono<TimerTaskManager>
         return tasks.Exists(t => t.Action == action);
     }
 
-    private void Add(Action action, float time, bool loop)
+    private TimerTask Add(Action action, float time, bool loop)
     {
         UnRegister(action);
-        tasks.Add(new TimerTask(action, time, loop, Time.time + time));
+        TimerTask task = new TimerTask(action, time, loop, Time.time + time);
+        tasks.Add(task);
+        return task;
     }
 
     private void Update()

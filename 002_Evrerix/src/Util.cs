@@ -175,7 +175,7 @@ public class Util
     {
         List<UnifyAwardPanel.UnifyAwardVo> progressList = new List<UnifyAwardPanel.UnifyAwardVo>();
 
-        Civil.Data.Common.OutputDataVO outputVo = GlobalData.OutputDataMng.GetNewOutPut(outputId.ToString());
+        OutputDataVO outputVo = GlobalData.OutputDataMng.GetNewOutPut(outputId.ToString());
         for (int k = 0, outputListCount = outputVo.NewOwnLists.Count; k < outputListCount; k++)
         {
             // Card maps to 1, Skill to 2, Item below 900000 to 3, Item from 900000 up to 0, and
@@ -803,8 +803,8 @@ public class Util
     {
         // Level data is always read at level 1, and that level number is shown in the cooldown
         // field.
-        Civil.Data.Strategos_skillData skillData = GlobalData.Strategosvo.GetSkillDataById(skillModuleId);
-        Civil.Data.Strategos_skill_levelData skilllvData = GlobalData.Strategosvo.GetSkillLevelDataById(skillModuleId, 1);
+        Strategos_skillData skillData = GlobalData.Strategosvo.GetSkillDataById(skillModuleId);
+        Strategos_skill_levelData skilllvData = GlobalData.Strategosvo.GetSkillLevelDataById(skillModuleId, 1);
 
         string outputId = skillData.id.ToString();								// id
         OutputType outputType = OutputType.Skill;								// 出产类型

@@ -6,7 +6,32 @@ using System.Collections.Generic;
 public class VipManager : IDispose
 {
     public int CurrentVipLevel;
-    public List<int> CanGetRewardVips = new List<int>();
+    public List<VipVO> CanGetRewardVips = new List<VipVO>();
+    private List<VipVO> vips;
+
+    /// <summary>The VIP levels of the vip_level table by level (index level - 1): the diamonds that reach each and the step from the one before; privileges (lines of its text) and gift from the level's row of vip_goods.</summary>
+    public List<VipVO> Vips
+    {
+        get
+        {
+            if (vips != null)
+                return vips;
+            vips = new List<VipVO>();
+            Dictionary<int, object> rows = DATA.GetItemsByFilename("vip_level") as Dictionary<int, object>;
+            if (rows == null)
+                return vips;
+            List<int> levels = new List<int>(rows.Keys);
+            levels.Sort();
+            int previous = 0;
+            foreach (int level in levels)
+            {
+                Vip_levelData row = (Vip_levelData)rows[level];
+                vips.Add(new VipVO { Level = row.id, ReachPay = row.diamond, UpgradeVipPay = row.diamond - previous });
+                previous = row.diamond;
+            }
+            return vips;
+        }
+    }
 
     public override void Dispose(bool gc = false)
     {

@@ -8,7 +8,12 @@ public static class WindowLayer
     /// <summary>A copy of the view at path with its script T, its panels at the layer's depth; not yet placed under the layer.</summary>
     public static T Builder<T>(string path, int layer) where T : Component
     {
-        GameObject go = ResourceLoader.Instantiate(path);
+        return Builder<T>(ResourceLoader.Instantiate(path), layer);
+    }
+
+    /// <summary>Like the path form, for an object the caller already made.</summary>
+    public static T Builder<T>(GameObject go, int layer) where T : Component
+    {
         T script = go.GetComponent<T>();
         if (script == null)
             script = go.AddComponent<T>();

@@ -106,6 +106,12 @@ public class WindowStack
         return GetWindow(res) != null;
     }
 
+    /// <summary>Whether any window is open.</summary>
+    public bool IsWindowExist()
+    {
+        return windows.Exists(w => w != null);
+    }
+
     public WindowBase Top
     {
         get { return windows.Count == 0 ? null : windows[windows.Count - 1]; }

@@ -16,7 +16,7 @@ public class C2006_GC_RECEIVE_COUNTDOWN_TREASURE : ProtocolBase
 
     public Int16 status { get; set; }
     public Int64 cbResetTime { get; set; }
-    public List<int> rewardList { get; set; }
+    public RewardList[] rewardList { get; set; }
 
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
@@ -26,10 +26,11 @@ public class C2006_GC_RECEIVE_COUNTDOWN_TREASURE : ProtocolBase
         status = rnp.ReadShort();
         cbResetTime = rnp.ReadLong();
         int rewardList_length = rnp.ReadShort();
-        rewardList = new List<Int32>();
+        rewardList = new RewardList[rewardList_length];
         for (int i = 0; i < rewardList_length; i++)
         {
-            rewardList.Add(rnp.ReadInt());
+            rewardList[i] = new RewardList();
+            rewardList[i].Read(rnp);
         }
     }
 
@@ -40,11 +41,11 @@ public class C2006_GC_RECEIVE_COUNTDOWN_TREASURE : ProtocolBase
         wnp.Write((Int16)1018);
         wnp.Write(status);
         wnp.Write(cbResetTime);
-        int rewardList_length = rewardList == null ? 0 : rewardList.Count;
+        int rewardList_length = rewardList == null ? 0 : rewardList.Length;
         wnp.Write((Int16)rewardList_length);
         for (int i = 0; i < rewardList_length; i++)
         {
-            wnp.Write(rewardList[i]);
+            rewardList[i].Write(wnp);
         }
     }
 }

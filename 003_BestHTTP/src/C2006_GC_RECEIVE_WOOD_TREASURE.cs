@@ -15,7 +15,7 @@ public class C2006_GC_RECEIVE_WOOD_TREASURE : ProtocolBase
     }
 
     public Int32 treasureId { get; set; }
-    public List<int> rewardList { get; set; }
+    public RewardList[] rewardList { get; set; }
 
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
@@ -24,10 +24,11 @@ public class C2006_GC_RECEIVE_WOOD_TREASURE : ProtocolBase
         Int16 ptLen = rnp.ReadShort();
         treasureId = rnp.ReadInt();
         int rewardList_length = rnp.ReadShort();
-        rewardList = new List<Int32>();
+        rewardList = new RewardList[rewardList_length];
         for (int i = 0; i < rewardList_length; i++)
         {
-            rewardList.Add(rnp.ReadInt());
+            rewardList[i] = new RewardList();
+            rewardList[i].Read(rnp);
         }
     }
 
@@ -37,11 +38,11 @@ public class C2006_GC_RECEIVE_WOOD_TREASURE : ProtocolBase
         wnp.Write((Int16)2006);
         wnp.Write((Int16)1012);
         wnp.Write(treasureId);
-        int rewardList_length = rewardList == null ? 0 : rewardList.Count;
+        int rewardList_length = rewardList == null ? 0 : rewardList.Length;
         wnp.Write((Int16)rewardList_length);
         for (int i = 0; i < rewardList_length; i++)
         {
-            wnp.Write(rewardList[i]);
+            rewardList[i].Write(wnp);
         }
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2035/1017: its header only.
+/// The request 2035/1017, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,16 @@ public class C2035_CG_SET_INFO_1017 : ProtocolBase
     {
     }
 
+    public Int32 iconId { get; set; }
+    public string gangNotice { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        iconId = rnp.ReadInt();
+        gangNotice = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +29,7 @@ public class C2035_CG_SET_INFO_1017 : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1017);
+        wnp.Write(iconId);
+        wnp.Write(gangNotice);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2064/1011: its header only.
+/// The request 2064/1011, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,14 @@ public class C2064_CG_LAW_CLEAR_EQUIP_1011 : ProtocolBase
     {
     }
 
+    public Int32 lawId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        lawId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +27,6 @@ public class C2064_CG_LAW_CLEAR_EQUIP_1011 : ProtocolBase
     {
         wnp.Write((Int16)2064);
         wnp.Write((Int16)1011);
+        wnp.Write(lawId);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2064/1007: its header only.
+/// The request 2064/1007, then its fields; the stones go as a count, then each stone.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,21 @@ public class C2064_CG_LAW_COMPOSE_1007 : ProtocolBase
     {
     }
 
+    public listStone[] stoneList { get; set; }
+    public Int32 num { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        stoneList = new listStone[rnp.ReadShort()];
+        for (int i = 0; i < stoneList.Length; i++)
+        {
+            stoneList[i] = new listStone();
+            stoneList[i].Read(rnp);
+        }
+        num = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +34,9 @@ public class C2064_CG_LAW_COMPOSE_1007 : ProtocolBase
     {
         wnp.Write((Int16)2064);
         wnp.Write((Int16)1007);
+        wnp.Write((Int16)stoneList.Length);
+        foreach (listStone stone in stoneList)
+            stone.Write(wnp);
+        wnp.Write(num);
     }
 }

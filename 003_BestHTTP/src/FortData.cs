@@ -14,6 +14,6 @@ public class FortData
     public int output;
     public int power;
     public int star;
-    public int state;
+    public FortState state;
     public int zoneId;
 }

@@ -9,23 +9,26 @@ using System.Collections.Generic;
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
 public class listSweep
 {
-    public List<int> rewardList { get; set; }
+    public RewardList[] rewardList { get; set; }
 
     [DoNotToLua]
     public void Read(ReadNetPacket rnp)
     {
         int rewardList_length = rnp.ReadShort();
-        rewardList = new List<int>();
+        rewardList = new RewardList[rewardList_length];
         for (int i = 0; i < rewardList_length; i++)
-            rewardList.Add(rnp.ReadInt());
+        {
+            rewardList[i] = new RewardList();
+            rewardList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
     public void Write(WriteNetPacket wnp)
     {
-        int rewardList_length = rewardList == null ? 0 : rewardList.Count;
+        int rewardList_length = rewardList == null ? 0 : rewardList.Length;
         wnp.Write((Int16)rewardList_length);
         for (int i = 0; i < rewardList_length; i++)
-            wnp.Write(rewardList[i]);
+            rewardList[i].Write(wnp);
     }
 }

@@ -9,13 +9,13 @@ using System;
 public class listValue
 {
     public Int32 type { get; set; }
-    public Int32 value { get; set; }
+    public string value { get; set; }
 
     [DoNotToLua]
     public void Read(ReadNetPacket rnp)
     {
         type = rnp.ReadInt();
-        value = rnp.ReadInt();
+        value = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]

@@ -7,20 +7,10 @@ namespace Civil.Const
     /// may be placed, its attributes, its talent skill, and its skill by quality ("quality_skill" pairs separated
     /// by commas in skills).
     /// </summary>
-    public class CardSkillDataVO : IAttribute
+    public class CardSkillDataVO : CardFixedVO, IAttribute
     {
         private readonly AttributeVo attributes = new AttributeVo();
 
-        public int CardId;
-        public int CardItemId;
-        public CardDataType CardType;
-        public string Name;
-        public int QualityLevel;
-        public int Star;
-        public int Provision;
-        public int MaxCount;
-        public int BackGroundImage;
-        public int TalentSkill;
         public Dictionary<int, int> SkillsDataDic = new Dictionary<int, int>();
 
         public void Parse(CardData data)

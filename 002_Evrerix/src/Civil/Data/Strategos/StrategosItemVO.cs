@@ -53,6 +53,20 @@ namespace Civil.Data.Strategos
             return HoldCards;
         }
 
+        /// <summary>The lowest star at which the card slot at index opens (its row's embattle_max_numb is above the index); -1 if none does.</summary>
+        public int GetStarByCardIndex(int index)
+        {
+            int best = -1;
+            Dictionary<int, object> rows = DATA.GetItemsByFilename("strategos_star") as Dictionary<int, object>;
+            foreach (object row in rows.Values)
+            {
+                Strategos_starData data = (Strategos_starData)row;
+                if (data.strategos_id == StrategosId && data.embattle_max_numb > index && (best < 0 || data.star < best))
+                    best = data.star;
+            }
+            return best;
+        }
+
         public List<object> GetSkillList()
         {
             return Skills;

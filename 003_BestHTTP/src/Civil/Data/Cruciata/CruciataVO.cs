@@ -1,3 +1,4 @@
+using Civil.Data;
 using System;
 using UnityEngine;
 using System.Collections.Generic;

@@ -168,7 +168,7 @@ namespace Civil.Data.Scene
 		{
 			// Clearing first means the GetCardVoByModelId call below always returns null, so every
 			// card is rebuilt as a new object.
-			cards.Clear ();
+			this.cards.Clear ();
 
             
 			// This local shadows the field; unqualified "cards" below means the returned list and
