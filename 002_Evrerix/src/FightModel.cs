@@ -1,3 +1,4 @@
+using Civil.Modules.Battle.Mng;
 using Civil;
 using Civil.Const;
 using Config;

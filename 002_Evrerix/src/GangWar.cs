@@ -126,7 +126,7 @@ public class GangWar : DomamolDialogBase
 		
 		if(info.status != 0)
 		{
-			Comm.ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
+			ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
 			return;
 		}
 
@@ -142,7 +142,7 @@ public class GangWar : DomamolDialogBase
 		C2062_GC_EXIT_GANG_WAR_SECEN info = (C2062_GC_EXIT_GANG_WAR_SECEN)obj;
 		if(info.status != 0)
 		{
-			Comm.ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
+			ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
 			return;
 		}
 	}
@@ -155,7 +155,7 @@ public class GangWar : DomamolDialogBase
 	{
 		if(!isBaoming)
 		{
-			Comm.ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("gang_war_NiMeiBaoMingCanJia"));
+			ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("gang_war_NiMeiBaoMingCanJia"));
 			Close();
 			return;
 		}
@@ -175,7 +175,7 @@ public class GangWar : DomamolDialogBase
 	{
 		if(!isBaoming)
 		{
-			Comm.ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("gang_war_NiMeiBaoMingCanJia"));
+			ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("gang_war_NiMeiBaoMingCanJia"));
 			Close();
 			return;
 		}
@@ -231,7 +231,7 @@ public class GangWar : DomamolDialogBase
 
 		if(info.status != 0)
 		{
-			Comm.ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
+			ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
 			return;
 		}
 		

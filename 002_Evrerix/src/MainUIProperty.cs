@@ -203,7 +203,7 @@ public class MainUIProperty : WindowLayerBase
 
     private void OnBuyGold()
     {
-        MonoBase.WindowStack.Instance.OpenWindow(WindowResId.GoldenTouchPanel);
+        WindowStack.Instance.OpenWindow(WindowResId.GoldenTouchPanel);
     }
 
     /// <summary>
@@ -219,7 +219,7 @@ public class MainUIProperty : WindowLayerBase
         }
 
         AudioManager.Play(AudioEnum.Audio_First_Window); //购买钻石 播充值界面的打开音效
-        MonoBase.WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);//充值页面
+        WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);//充值页面
     }
 
     /// <summary>
@@ -251,7 +251,7 @@ public class MainUIProperty : WindowLayerBase
                     }
 
                     AudioManager.Play(AudioEnum.Audio_First_Window); //购买钻石 播充值界面的打开音效
-                    MonoBase.WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);//充值页面
+                    WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);//充值页面
                 });
             }
             else
@@ -268,7 +268,7 @@ public class MainUIProperty : WindowLayerBase
         AudioManager.Play(AudioEnum.Audio_Tips_Window);
         // The cast result is used without a null check, so the window registered under
         // NoPowerTipPanel must be a NoPowerTipPanel.
-        NoPowerTipPanel panel = MonoBase.WindowStack.Instance.OpenWindow(WindowResId.NoPowerTipPanel) as NoPowerTipPanel;
+        NoPowerTipPanel panel = WindowStack.Instance.OpenWindow(WindowResId.NoPowerTipPanel) as NoPowerTipPanel;
         panel.SetData();
     }
 

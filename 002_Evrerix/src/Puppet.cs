@@ -1,3 +1,4 @@
+using Civil.Modules.Battle.Mng;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

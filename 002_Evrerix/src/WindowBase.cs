@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A window opened through WindowStack from its WindowRes: it is built from its view, then Initialize, then
 /// Show; Close hides it, disposes it and destroys its objects. With allowMaskClick, a click on the view's object
-/// "Mask" closes it.
+/// "Mask" closes it, unless the window listens to OnClick.
 /// </summary>
 public class WindowBase : ScriptBehaviour
 {
@@ -16,6 +16,15 @@ public class WindowBase : ScriptBehaviour
     public WindowBase ParentWindow { get; internal set; }
 
     public bool IsShowing { get; private set; }
+
+    /// <summary>Clicks on the mask; when a window listens, they reach it instead of closing the window.</summary>
+    protected event UIEventListener.VoidDelegate OnClick;
+
+    /// <summary>The window's own transform.</summary>
+    protected Transform trans
+    {
+        get { return transform; }
+    }
 
     protected virtual void Initialize()
     {
@@ -73,7 +82,9 @@ public class WindowBase : ScriptBehaviour
 
     private void OnMaskClick(GameObject go)
     {
-        if (allowMaskClick)
+        if (OnClick != null)
+            OnClick(go);
+        else if (allowMaskClick)
             Close();
     }
 }

@@ -10,13 +10,12 @@ namespace UnityEngine
     {
         /// <summary>Where the log goes; the player prints it, a test may read it.</summary>
         public static TextWriter Out = Console.Out;
-        public static event Action<string, LogType> logMessageReceived;
         public static bool isDebugBuild => true;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";
             Out.WriteLine(type == LogType.Log ? text : type + ": " + text);
-            logMessageReceived?.Invoke(text, type);
+            Application.Log(text, type);
         }
         public static void Log(object message) => Write(LogType.Log, message);
         public static void Log(object message, Object context) => Write(LogType.Log, message);
@@ -48,6 +47,9 @@ namespace UnityEngine
 
     public static class Application
     {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        internal static void Log(string text, LogType type) => logMessageReceived?.Invoke(text, "", type);
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isPlaying => true;
         public static bool isEditor => false;
