@@ -7,7 +7,7 @@ using Civil.Data.Mission;
 /// </summary>
 public class MissionDataManager : IDispose
 {
-    public GcMissionVo GCMissionVo = new GcMissionVo();
+    public GcMissionVo GCMissionVo;
     public List<string> GC_MISSION_PUSH_STATUS_List = new List<string>();
     public Dictionary<int, List<DialogueData>> Dialogues = new Dictionary<int, List<DialogueData>>();
 
@@ -26,6 +26,8 @@ public class MissionDataManager : IDispose
     /// <summary>The task of the player's main mission now (accepted or waiting to be submitted), or null.</summary>
     public TaskData GetMainMission()
     {
+        if (GCMissionVo == null)
+            return null;
         foreach (listMission m in GCMissionVo.GetMissionByType(GcMissionVo.MissionType_MAIN))
             if (m.missionState == GcMissionVo.MissionState_ACCEPT || m.missionState == GcMissionVo.MissionState_WAIT_SUBMIT)
                 return GetMissionById(m.missionId);
@@ -34,7 +36,7 @@ public class MissionDataManager : IDispose
 
     public override void Dispose(bool gc = false)
     {
-        GCMissionVo = new GcMissionVo();
+        GCMissionVo = null;
         GC_MISSION_PUSH_STATUS_List.Clear();
     }
 }

@@ -112,7 +112,28 @@ public sealed class GameServerStandIn : IDisposable
     {
         int port = int.TryParse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT"), out int p) ? p : 7001;
         using var server = new GameServerStandIn(port);
+        GameServerLogin.AnswerLogin(server);
         Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
         Thread.Sleep(Timeout.Infinite);
+    }
+}
+
+/// <summary>What the start needs from the server: the login answer, a new player named after the account.</summary>
+public static class GameServerLogin
+{
+    public static void AnswerLogin(GameServerStandIn server)
+    {
+        server.Answer(20010108, request =>
+        {
+            var login = (C2001_CG_LOGIN_108)request;
+            return new ProtocolBase[]
+            {
+                new C2001_GC_LOGIN
+                {
+                    playerId = Math.Abs((long)login.userId.GetHashCode()), playerName = login.userId, level = 1, country = 1,
+                    ration = 100, max_ration = 100, server = 1,
+                },
+            };
+        });
     }
 }

@@ -205,11 +205,13 @@ namespace UnityEngine
     /// <summary>The Android bridge: not on this platform, so static calls do nothing and return defaults.</summary>
     public class AndroidJavaObject : IDisposable
     {
+        /// <summary>The device's native classes by name: what a static call on the class does (none: nothing).</summary>
+        public static readonly Dictionary<string, Action<string, object[]>> Natives = new Dictionary<string, Action<string, object[]>>();
         public AndroidJavaObject(string className, params object[] args) { ClassName = className; }
         public string ClassName { get; }
         public void Call(string method, params object[] args) { }
         public T Call<T>(string method, params object[] args) => default;
-        public void CallStatic(string method, params object[] args) { }
+        public void CallStatic(string method, params object[] args) { if (Natives.TryGetValue(ClassName, out var native)) native(method, args); }
         public T CallStatic<T>(string method, params object[] args) => default;
         public T GetStatic<T>(string field) => default;
         public void Dispose() { }

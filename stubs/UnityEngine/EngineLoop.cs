@@ -46,6 +46,8 @@ namespace UnityEngine
         static readonly List<Action> frameActions = new List<Action>();
 
         public static int FrameCount { get; private set; }
+        /// <summary>Real milliseconds each frame waits, so other threads (the network) keep pace; 0: frames run at once.</summary>
+        public static int SleepMs = 0;
 
         /// <summary>Runs an action on the game's thread at the start of each frame (used by code that must not run on other threads).</summary>
         public static void OnFrame(Action a) { lock (frameActions) frameActions.Add(a); }
@@ -60,6 +62,7 @@ namespace UnityEngine
 
         public static void Step()
         {
+            if (SleepMs > 0) System.Threading.Thread.Sleep(SleepMs);
             FrameCount++;
             Time.Advance(FrameTime);
             Action[] acts; lock (frameActions) acts = frameActions.ToArray();

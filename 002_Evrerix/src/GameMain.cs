@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
+/// controller, the Lua state with its bindings and the battle's Lua support), enters the login scene, and
+/// each frame hands the server's messages to their handlers.
+/// </summary>
+public class GameMain : MonoBehaviour
+{
+    public const string LoadingAlertPath = "UI/Alert/LoadingAlert";
+
+    void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+        ApplicationGlobal.UIRoot = LayerHolder.UIRoot;
+        ApplicationGlobal.MainUICamera = ApplicationGlobal.UIRoot.GetComponentInChildren<Camera>();
+        if (ApplicationGlobal.MainUICamera == null)
+            ApplicationGlobal.MainUICamera = NGUITools.AddChild(ApplicationGlobal.UIRoot).AddComponent<Camera>();
+        ApplicationGlobal.loadingAlert = ResourceLoader.Instantiate(LoadingAlertPath, ApplicationGlobal.UIRoot);
+        ApplicationGlobal.gameController = SingletonMono<GameController>.Instance;
+        SingletonMono<ScriptManager>.GetInstance();
+        ApplicationGlobal.battleLuaSupport = gameObject.AddComponent<BattleLuaSupport>();
+    }
+
+    void Start()
+    {
+        ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdLogin, null, LoadType.ltNormal, true);
+    }
+
+    void Update()
+    {
+        NetService.Update();
+    }
+}
