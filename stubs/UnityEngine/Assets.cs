@@ -36,7 +36,8 @@ namespace UnityEngine
             return Directory.GetFiles(dir).Select(f => Load<T>(Path.Combine(path, Path.GetFileNameWithoutExtension(f)))).Where(o => o != null).ToArray();
         }
         public static void UnloadAsset(Object o) { }
-        public static void UnloadUnusedAssets() { }
+        /// <summary>Drops the loaded assets; the next Load reads the files again.</summary>
+        public static void UnloadUnusedAssets() => cache.Clear();
 
         static Object LoadNew(string path, Type type)
         {

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The core classes as the game's files use them: tables and texts from Resources/Data, the Messenger events a
+// red-dot script listens to (and stops listening to), and the rules of the no-energy ways out.
+[Collection("game")]
+public class CoreTests
+{
+    static void WriteTable(string table, params DataBase[] rows)
+    {
+        var wd = new WriteData();
+        foreach (var row in rows) row.Write(wd);
+        File.WriteAllBytes(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"), wd.GetData());
+    }
+
+    static void Reload()
+    {
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+    }
+
+    [Fact]
+    public void TableRowsAndLocalisedTextsComeFromTheirFiles()
+    {
+        try
+        {
+            WriteTable("localization",
+                new LocalizationData { id = 1, name = "err_gold", content = "Not enough gold" },
+                new LocalizationData { id = 2, name = "hello", content = "Hi" });
+            WriteTable("errorCode", new ErrorCodeData { id = 7, __tip = "err_gold" });
+            Reload();
+
+            Assert.Equal("Hi", LS.Str("hello"));
+            Assert.Equal("no_such_key", LS.Str("no_such_key"));
+            var row = Assert.IsType<ErrorCodeData>(DATA.GetItemInFileById("errorCode", 7));
+            Assert.Equal("Not enough gold", row.tip);
+            Assert.Equal("Not enough gold", ErrorInfo.GetInfo(7));
+            Assert.Null(DATA.GetItemInFileById("errorCode", 8));
+            Assert.Equal("8", ErrorInfo.GetInfo(8));
+        }
+        finally
+        {
+            WriteTable("localization");
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "errorCode.bytes"));
+            Reload();
+        }
+    }
+
+    [Fact]
+    public void RedDotFollowsGangEventsUntilItsObjectGoes()
+    {
+        GlobalData.GangDataMng.gangId = 5;
+        var gang = GlobalData.GangDataMng.GetGangInfo();
+        gang.Job = 1;
+        gang.HasApply = true;
+        var go = new GameObject("GangButton");
+        var hint = new GameObject("SpriteHint");
+        hint.transform.SetParent(go.transform, false);
+        go.AddComponent<RedTipsGang>();
+        Assert.False(hint.activeSelf);
+
+        Messenger.Broadcast(GangEvent.GET_GANG_APPLY_INFO.ToString());
+        Assert.True(hint.activeSelf);
+
+        UnityEngine.Object.DestroyImmediate(go);
+        gang.HasApply = false;
+        Messenger.Broadcast(GangEvent.GET_GANG_APPLY_INFO.ToString());
+        Assert.True(hint.activeSelf);
+
+        GlobalData.GangDataMng.gangId = 0;
+    }
+
+    [Fact]
+    public void NoEnergyWaysOutLightByWhatThePlayerHas()
+    {
+        GlobalData.PlayerVo.RemainingPurchaseFatigueTime = 0;
+        var vo = new NoPowerVO();
+        Assert.False(vo.GetPowerLight(1));
+        GlobalData.PlayerVo.RemainingPurchaseFatigueTime = 2;
+        Assert.True(vo.GetPowerLight(1));
+        Assert.True(vo.GetPowerLight(3));
+        Assert.False(vo.GetPowerLight(4));
+        Assert.True(vo.GetLevelLight(1));
+        Assert.Equal(GlobalData.FunctionOpenVO.GetState(Civil.Data.EFunctions.EFunctionCitySweepButton), vo.GetLevelLight(2));
+    }
+}
