@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -51,5 +52,39 @@ public class StartTests
     {
         Assert.Throws<ArgumentNullException>(() => WindowStack.Instance.OpenWindow(null));
         Assert.Null(WindowStack.Instance.OpenWindow(new WindowRes(999, "NoSuchPanel")));
+    }
+}
+
+// Every window whose view ships opens through the stack from its view, runs, and closes, logging no error.
+[Collection("game")]
+public class WindowViewTests
+{
+    public static System.Collections.Generic.IEnumerable<object[]> Views() =>
+        System.IO.Directory.GetFiles(System.IO.Path.Combine(UnityEngine.Resources.Root, "UI", "Window"), "*.view")
+            .Select(f => new object[] { System.IO.Path.GetFileNameWithoutExtension(f) });
+
+    [Theory]
+    [MemberData(nameof(Views))]
+    public void OpensFromItsViewAndCloses(string name)
+    {
+        var res = (WindowRes)typeof(WindowResId).GetField(name).GetValue(null);
+        var errors = new System.Collections.Generic.List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            var window = WindowStack.Instance.OpenWindow(res);
+            EngineLoop.Run(3);
+            Assert.NotNull(window);
+            Assert.True(window.IsShowing);
+            window.Close();
+            EngineLoop.Run(1);
+            Assert.False(WindowStack.Instance.IsWindowExist(res));
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.Empty(errors);
     }
 }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// A window: its id, the class of its script (named like the window) and its view, Resources/UI/Window/Name.view,
+/// A window: its id, the class of its script (named like the window, or like it without "Panel") and its view, Resources/UI/Window/Name.view,
 /// on the layer it opens on.
 /// </summary>
 public class WindowRes
@@ -28,14 +28,22 @@ public class WindowRes
         get { return ViewPath + Name; }
     }
 
-    /// <summary>The window's script class, or null when the game has none of that name.</summary>
+    /// <summary>The window's script class (named like the window, or like it without "Panel"), or null when the game has none.</summary>
     public Type WindowType
     {
         get
         {
-            Type type = typeof(WindowRes).Assembly.GetType(Name);
-            return type != null && type.IsSubclassOf(typeof(WindowBase)) ? type : null;
+            Type type = WindowClass(Name);
+            if (type == null && Name.EndsWith("Panel"))
+                type = WindowClass(Name.Substring(0, Name.Length - "Panel".Length));
+            return type;
         }
+    }
+
+    private static Type WindowClass(string name)
+    {
+        Type type = typeof(WindowRes).Assembly.GetType(name);
+        return type != null && type.IsSubclassOf(typeof(WindowBase)) ? type : null;
     }
 
     public override string ToString()
