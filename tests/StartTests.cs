@@ -26,6 +26,8 @@ public class StartTests
             Assert.Equal(NativeSdk.NativeBridge.Account, login.userId);
             Assert.Equal(NativeSdk.NativeBridge.Account, GlobalData.PlayerVo.playerName);
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton);
+            Assert.NotNull(SingletonMono<ScriptManager>.Instance.LuaState);
+            Assert.NotNull(ApplicationGlobal.battleLuaSupport);
         }
         finally
         {

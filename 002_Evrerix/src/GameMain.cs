@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
-/// controller, the Lua state with its bindings and the battle's Lua support), enters the login scene, and
-/// each frame hands the server's messages to their handlers.
+/// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle
+/// and of the first recharge), enters the login scene, and each frame hands the server's messages to their
+/// handlers.
 /// </summary>
 public class GameMain : MonoBehaviour
 {
@@ -20,6 +21,8 @@ public class GameMain : MonoBehaviour
         ApplicationGlobal.gameController = SingletonMono<GameController>.Instance;
         SingletonMono<ScriptManager>.GetInstance();
         ApplicationGlobal.battleLuaSupport = gameObject.AddComponent<BattleLuaSupport>();
+        FightModel.Instance.Init();
+        FirstRechargeModel.Instance.Init();
     }
 
     void Start()
