@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,19 +9,31 @@ using Xunit;
 [Collection("game")]
 public class StartTests
 {
-    [Fact]
-    public void StartSignsInLogsInAndReachesTheBigMap()
+    /// <summary>Starts the game against the server stand-in and runs frames until the big map's main window exists.</summary>
+    public static bool StartGame(GameServerStandIn server)
     {
-        using var server = new GameServerStandIn(0);
         GameServerLogin.AnswerLogin(server);
         NetService.Host = "127.0.0.1";
         NetService.Port = server.Port;
         NativeSdk.NativeBridge.Install();
         EngineLoop.SleepMs = 5;
+        new GameObject("GameMain").AddComponent<GameMain>();
+        return EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<MainUIPanel>() != null, 600);
+    }
+
+    public static void StopGame()
+    {
+        EngineLoop.SleepMs = 0;
+        NetService.Close();
+    }
+
+    [Fact]
+    public void StartSignsInLogsInAndReachesTheBigMap()
+    {
+        using var server = new GameServerStandIn(0);
         try
         {
-            new GameObject("GameMain").AddComponent<GameMain>();
-            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<MainUIPanel>() != null, 600));
+            Assert.True(StartGame(server));
             Assert.Equal(SceneDefinition.sdBigMap, ApplicationGlobal.gameController.sceneDefinition);
             var login = Assert.IsType<C2001_CG_LOGIN_108>(server.NextRequest());
             Assert.Equal(NativeSdk.NativeBridge.Account, login.userId);
@@ -31,8 +44,53 @@ public class StartTests
         }
         finally
         {
-            EngineLoop.SleepMs = 0;
-            NetService.Close();
+            StopGame();
+        }
+    }
+
+    [Fact]
+    public void BattleTheServerStartsBuildsItsSceneAndUi()
+    {
+        string root = UnityEngine.Resources.Root;
+        var table = new WriteData();
+        new BattleData { id = 1, win = "win", xy0 = "3 5 2", xy1 = "3 5 6", enemies = 3 }.Write(table);
+        File.WriteAllBytes(Path.Combine(root, "Data", "battle.bytes"), table.GetData());
+        Directory.CreateDirectory(Path.Combine(root, "Config"));
+        using (var config = File.Create(Path.Combine(root, "Config", "9001.bytes")))
+#pragma warning disable SYSLIB0011
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(config,
+                new SceneInfo { model = "battle1", mask = "", cameras = { new CameraInfo { name = "Camera0" } } });
+#pragma warning restore SYSLIB0011
+        Directory.CreateDirectory(Path.Combine(root, "Scene", "Battle"));
+        File.WriteAllText(Path.Combine(root, "Scene", "Battle", "battle1.view"), "Cameras\n  Camera0 : Camera\n  Camera1 : Camera\n");
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartGame(server));
+            long me = GlobalData.PlayerVo.playerId;
+            server.Push(new C2004_GC_FIGHT_INIT
+            {
+                fightType = FightType.NormalBattle, mapId = 1, mapModelId = 9001,
+                controlInitList = new[] { new listControlInit { playerId = me, campId = 2, controlId = 7, vidiconId = 0 } },
+            });
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.Instance != null && SceneManager.Instance.SceneCamera != null, 300));
+            Assert.Equal(SceneDefinition.sdBattle, ApplicationGlobal.gameController.sceneDefinition);
+            Assert.Equal("Camera0", SceneManager.Instance.SceneCamera.name);
+            Assert.Null(GameObject.Find("Camera1"));
+            Assert.Equal(1, GlobalData.SceneVo.BattleId);
+            Assert.Equal(2, GlobalData.SceneVo.TroopDirection);
+            Assert.Equal(7, GlobalData.PlayerVo.controlId);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MainUIBattlePanel>());
+        }
+        finally
+        {
+            StopGame();
+            File.Delete(Path.Combine(root, "Data", "battle.bytes"));
+            UnityEngine.Resources.UnloadUnusedAssets();
+            DATA.Reset();
         }
     }
 

@@ -1,6 +1,8 @@
+using UnityEngine;
 
 /// <summary>
-/// Loads a battle scene: its prefab under Scene/Battle/ (the scene's art; a blank one where it is missing).
+/// Loads a battle scene: its prefab under Scene/Battle/ (the scene's art and cameras; a blank one where it is
+/// missing), placed under the battle's instance.
 /// </summary>
 public class WarSceneLoader : SceneLoader
 {
@@ -26,6 +28,13 @@ public class WarSceneLoader : SceneLoader
     {
         Asset asset = SingletonMono<AssetLoader>.Instance.SyncLoad(GetScenePath(SceneName));
         asset.AddRef();
+        GameObject scene = asset.mainObject as GameObject;
+        if (scene != null)
+        {
+            GameObject placed = (GameObject)Instantiate(scene);
+            placed.name = SceneName;
+            placed.transform.parent = instance.transform;
+        }
         yield return null;
     }
 }

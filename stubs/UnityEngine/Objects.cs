@@ -62,7 +62,10 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (var c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
             }
-            return found.ToArray();
+            // an array of the asked type, so "as Camera[]" works as in Unity
+            var array = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(array);
+            return array;
         }
     }
 
