@@ -62,6 +62,25 @@ public class NetworkTests
     }
 
     [Fact]
+    public void ReceivedMessageReachesTheProtocolEventsOfItsNamedKey()
+    {
+        object got = null;
+        Callback<object> listener = m => got = m;
+        Messenger.AddListenerProtocol(Protocol.GC_BATTLE_TIP.ToString(), listener);
+        try
+        {
+            var w = new WriteNetPacket();
+            new C2004_GC_BATTLE_TIP().Write(w);
+            NetService.Dispatch(w.GetData());
+            Assert.IsType<C2004_GC_BATTLE_TIP>(got);
+        }
+        finally
+        {
+            Messenger.RemoveListenerProtocol(Protocol.GC_BATTLE_TIP.ToString(), listener);
+        }
+    }
+
+    [Fact]
     public void PushReachesItsHandlerAndRequestReachesTheServer()
     {
         using var server = new GameServerStandIn();

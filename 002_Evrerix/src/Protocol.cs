@@ -1,8 +1,9 @@
 
 /// <summary>
-/// Battle messages named as events, broadcast through Messenger.
+/// Battle messages by name: each is the message's key, so its ToString is the key that Messenger's protocol
+/// events use.
 /// </summary>
-public enum Protocol
+public static class Protocol
 {
-    GC_BATTLE_TIP,
+    public const int GC_BATTLE_TIP = C2004_GC_BATTLE_TIP.CmdKey;
 }
