@@ -17,8 +17,13 @@ public class StartTests
         NetService.Port = server.Port;
         NativeSdk.NativeBridge.Install();
         EngineLoop.SleepMs = 5;
+        var before = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
         new GameObject("GameMain").AddComponent<GameMain>();
-        return EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<MainUIPanel>() != null, 600);
+        return EngineLoop.RunUntil(() =>
+        {
+            var panel = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+            return panel != null && panel != before;
+        }, 600);
     }
 
     public static void StopGame()
@@ -91,6 +96,58 @@ public class StartTests
             File.Delete(Path.Combine(root, "Data", "battle.bytes"));
             UnityEngine.Resources.UnloadUnusedAssets();
             DATA.Reset();
+        }
+    }
+
+    static void WriteTable(string table, params DataBase[] rows)
+    {
+        var wd = new WriteData();
+        foreach (var row in rows) row.Write(wd);
+        File.WriteAllBytes(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"), wd.GetData());
+    }
+
+    [Fact]
+    public void CityListFillsTheCitySystemAndTheMapPlacesItsCities()
+    {
+        WriteTable("city_group", new City_groupData { id = 1 });
+        WriteTable("city",
+            new CityData { id = 101, group = 1, coordinate_id = 7, city_background = "", __name = "c101" },
+            new CityData { id = 102, group = 1, coordinate_id = 8, city_background = "", __name = "c102" });
+        WriteTable("city_dungeon", new City_dungeonData { id = 1001, city = 101, enemies = "", icon = "", __info = "", __name = "d" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.CitySystemVo.Initialize();
+        BigMapCoordinate.Map[7] = new Vector3(100, 200, 0);
+        BigMapCoordinate.Map[8] = new Vector3(300, 200, 0);
+
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartGame(server));
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<SceneCityEntity>().Length > 0, 100));
+            var cities = UnityEngine.Object.FindObjectsOfType<SceneCityEntity>();
+            Assert.Equal(new[] { "101", "102" }, cities.Select(c => c.name).OrderBy(n => n));
+            Assert.Equal(new Vector3(300, 200, 0), cities.Single(c => c.name == "102").transform.localPosition);
+
+            server.Push(new C3036_GC_GET_CITY
+            {
+                currentCity = 101,
+                citysList = new[] { new listCity { id = 101, castellanName = "" } },
+                cityGroupList = new[] { new listCityGroup { group = 1 } },
+                cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 } },
+                cityChestList = new cityChestList[0],
+            });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 101, 200));
+            Assert.True(GlobalData.CitySystemVo.CityGroupDictionary[1].IsOpen);
+        }
+        finally
+        {
+            StopGame();
+            foreach (var table in new[] { "city_group", "city", "city_dungeon" })
+                WriteTable(table);
+            UnityEngine.Resources.UnloadUnusedAssets();
+            DATA.Reset();
+            GlobalData.CitySystemVo.Initialize();
         }
     }
 

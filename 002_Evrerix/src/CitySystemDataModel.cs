@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Sends the requests of cities and city war to the server.
+/// Sends the requests of cities and city war to the server, and hands its answers on: the city list fills the
+/// city system (CitySystemVo) before the map hears of it, the city war's answers go to their events with the
+/// message.
 /// </summary>
 public class CitySystemDataModel
 {
@@ -10,6 +12,29 @@ public class CitySystemDataModel
     public static CitySystemDataModel Instance
     {
         get { return instance ?? (instance = new CitySystemDataModel()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C3036_GC_GET_CITY.CmdKey, m =>
+        {
+            GlobalData.CitySystemVo.SetData((C3036_GC_GET_CITY)m);
+            Messenger.Broadcast(CitySystemModuleEvent.GC_GET_CITY.ToString());
+        });
+        NetService.Add(C3036_GC_CITY_ADD_DIAMOND.CmdKey, m => Messenger.Broadcast(CityWarEvent.GC_CITY_ADD_DIAMOND.ToString()));
+        Forward<C3036_GC_SET_CITY_ICON>(C3036_GC_SET_CITY_ICON.CmdKey, CityWarEvent.GC_SET_CITY_ICON);
+        Forward<C3036_GC_PUSH_CITY_ICON>(C3036_GC_PUSH_CITY_ICON.CmdKey, CityWarEvent.GC_PUSH_CITY_ICON);
+        Forward<C3036_GC_CITY_PRAISE>(C3036_GC_CITY_PRAISE.CmdKey, CityWarEvent.CG_CITY_PRAISE);
+        Forward<C3036_GC_PUSH_PRAISE>(C3036_GC_PUSH_PRAISE.CmdKey, CityWarEvent.GC_PUSH_PRAISE);
+        Forward<C3036_GC_CITY_REVENUE>(C3036_GC_CITY_REVENUE.CmdKey, CityWarEvent.GC_CITY_REVENUE);
+        Forward<C3036_GC_UPDATE_REVENUE_TIME>(C3036_GC_UPDATE_REVENUE_TIME.CmdKey, CityWarEvent.GC_UPDATE_REVENUE_TIME);
+        Forward<C3036_GC_GET_CITY_SHOW>(C3036_GC_GET_CITY_SHOW.CmdKey, CityWarEvent.CG_GET_CITY_SHOW);
+        Forward<C3036_GC_GET_HOLD_STRATEGOS>(C3036_GC_GET_HOLD_STRATEGOS.CmdKey, CityWarEvent.CW_HOLD_STRATEGOS_GET);
+    }
+
+    private static void Forward<T>(int key, CityWarEvent evt) where T : Net.Package.ProtocolBase
+    {
+        NetService.Add(key, m => Messenger.Broadcast<T>(evt.ToString(), (T)m));
     }
 
     public void CG_ATTACK_CITY(int cityId, int strategosId)

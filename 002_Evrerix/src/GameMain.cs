@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
-/// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle
-/// and of the first recharge), enters the login scene, and each frame hands the server's messages to their
+/// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle,
+/// the first recharge and the cities), enters the login scene, and each frame hands the server's messages to their
 /// handlers.
 /// </summary>
 public class GameMain : MonoBehaviour
@@ -23,6 +23,7 @@ public class GameMain : MonoBehaviour
         ApplicationGlobal.battleLuaSupport = gameObject.AddComponent<BattleLuaSupport>();
         FightModel.Instance.Init();
         FirstRechargeModel.Instance.Init();
+        CitySystemDataModel.Instance.Init();
     }
 
     void Start()
