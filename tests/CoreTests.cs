@@ -86,3 +86,29 @@ public class CoreTests
         Assert.Equal(GlobalData.FunctionOpenVO.GetState(Civil.Data.EFunctions.EFunctionCitySweepButton), vo.GetLevelLight(2));
     }
 }
+
+// The lineup: cards placed into and taken out of a strategos's lineup, and the mercenary rule of the city war.
+[Collection("game")]
+public class LineupTests
+{
+    [Fact]
+    public void CardsGoIntoTheLineupAndRentedOnesStayOutOfTheCityWar()
+    {
+        var strategos = new Civil.Data.Strategos.StrategosItemVO(new StrategosData { id = 3, attributes = "" });
+        var card = new Civil.Data.Card.CardVO();
+        var rented = new Civil.Data.Card.CardVO { IsRent = 1 };
+
+        BattleLineDataModel.Instance.EmbattleWithMercenary(3, card, strategos.GetCardList(), true);
+        BattleLineDataModel.Instance.EmbattleWithMercenary(3, rented, strategos.GetCardList(), true);
+        Assert.Equal(2, strategos.CardsNumber);
+
+        BattleLineDataModel.Instance.EmbattleWithOutMercenary(3, rented, strategos.GetHoldCardList(), true);
+        Assert.Equal(0, strategos.HoldCardsNumber);
+        BattleLineDataModel.Instance.EmbattleWithOutMercenary(3, card, strategos.GetHoldCardList(), true);
+        Assert.Equal(1, strategos.HoldCardsNumber);
+
+        BattleLineDataModel.Instance.EmbattleWithMercenary(3, card, strategos.GetCardList(), false);
+        Assert.Equal(1, strategos.CardsNumber);
+        Assert.Same(rented, strategos.GetCardList()[0]);
+    }
+}

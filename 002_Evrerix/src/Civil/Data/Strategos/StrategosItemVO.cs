@@ -32,15 +32,16 @@ namespace Civil.Data.Strategos
             StrategosAttrs.SetData(row.attributes);
         }
 
-        /// <summary>How many cards the lineup may hold: the open positions of its star row, else of its table row.</summary>
+        /// <summary>How many cards stand in the lineup.</summary>
         public int CardsNumber
         {
-            get { return StarData != null ? StarData.embattle_max_numb : BaseData.Row.open_active_pos_numb; }
+            get { return Cards.FindAll(c => c != null).Count; }
         }
 
+        /// <summary>How many cards hold the city in the city war.</summary>
         public int HoldCardsNumber
         {
-            get { return CardsNumber; }
+            get { return HoldCards.FindAll(c => c != null).Count; }
         }
 
         public List<object> GetCardList()
