@@ -1,24 +1,10 @@
-using UnityEngine;
-
 /// <summary>
-/// The rank effect shown when the player enters a new rank: plays the state at <see cref="index"/>.
+/// The rank effect shown when the player enters a new rank: plays the state at index, like a treasure model.
 /// </summary>
-public class DistanceInToModel : ReplaceWindowModel
+public class DistanceInToModel : TreasureWindowModel
 {
-    public int index;
-    protected Animator animator;
-
-    protected override void CallbackModelResourceComplete(Object gameobject)
-    {
-        base.CallbackModelResourceComplete(gameobject);
-        animator = modeHolder.GetComponentInChildren<Animator>();
-        PlayAinmationState(index);
-    }
-
     public void PlayAinmationState(int state)
     {
-        index = state;
-        if (animator != null)
-            animator.SetInteger("state", state);
+        PlayAnimationState(state);
     }
 }

@@ -1,26 +1,15 @@
-using System.Collections.Generic;
 
 namespace Evrerix.AI.Battle
 {
     /// <summary>
     /// The root of a unit's behaviour tree: Tick runs its children in order, as a sequence.
     /// </summary>
-    public class BehaviorTreeRoot : IBehaviorTreeNode
+    public class BehaviorTreeRoot : SequenceNode
     {
-        protected readonly List<IBehaviorTreeNode> children = new List<IBehaviorTreeNode>();
-
-        public BehaviorTreeRoot AddChild(IBehaviorTreeNode node)
+        public new BehaviorTreeRoot AddChild(IBehaviorTreeNode node)
         {
-            children.Add(node);
+            base.AddChild(node);
             return this;
-        }
-
-        public bool Execute(BehaviorTreeContext context)
-        {
-            foreach (IBehaviorTreeNode child in children)
-                if (!child.Execute(context))
-                    return false;
-            return true;
         }
 
         public bool Tick(BehaviorTreeContext context)
