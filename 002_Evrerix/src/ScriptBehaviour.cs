@@ -63,7 +63,7 @@ public class ScriptBehaviour : MonoBehaviour
             return direct;
         for (int i = 0; i < root.childCount; i++)
         {
-            Transform found = FindDeep(root.GetChild(i), name);
+            Transform found = GameTool.FindByName(root.GetChild(i), name);
             if (found != null)
                 return found;
         }
