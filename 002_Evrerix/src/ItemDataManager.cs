@@ -72,20 +72,20 @@ public class ItemDataManager : IDispose
     /// <summary>The player's items of a kind (type 0: all), in item id order.</summary>
     public List<ItemVo> GetItems(int type)
     {
-        List<ItemVo> list = new List<ItemVo>();
-        foreach (ItemVo vo in items.Values)
-            if (type == 0 || vo.type == type)
-                list.Add(vo);
-        list.Sort((a, b) => a.itemId.CompareTo(b.itemId));
-        return list;
+        return ItemsWhere(vo => type == 0 || vo.type == type);
     }
 
     /// <summary>The player's items of any of the kinds, by item id.</summary>
     public List<ItemVo> GetItems(List<int> types)
     {
+        return ItemsWhere(vo => types.Contains(vo.type));
+    }
+
+    private List<ItemVo> ItemsWhere(System.Predicate<ItemVo> match)
+    {
         List<ItemVo> list = new List<ItemVo>();
         foreach (ItemVo vo in items.Values)
-            if (types.Contains(vo.type))
+            if (match(vo))
                 list.Add(vo);
         list.Sort((a, b) => a.itemId.CompareTo(b.itemId));
         return list;
