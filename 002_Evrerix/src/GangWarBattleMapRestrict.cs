@@ -8,9 +8,15 @@ public class GangWarBattleMapRestrict : MonoBehaviour
 {
     public Vector2 mapSize = new Vector2(2048, 1536);
 
+    private UIPanel panel;
+
+    void Start()
+    {
+        panel = NGUITools.FindInParents<UIPanel>(gameObject);
+    }
+
     void LateUpdate()
     {
-        UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
         if (panel == null)
             return;
         Vector4 clip = panel.finalClipRegion;
