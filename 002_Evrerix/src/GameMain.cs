@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
 /// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle,
-/// the first recharge and the cities), enters the login scene, and each frame hands the server's messages to their
+/// the first recharge, the cities and the player), enters the login scene, and each frame hands the server's messages to their
 /// handlers.
 /// </summary>
 public class GameMain : MonoBehaviour
@@ -24,6 +24,7 @@ public class GameMain : MonoBehaviour
         FightModel.Instance.Init();
         FirstRechargeModel.Instance.Init();
         CitySystemDataModel.Instance.Init();
+        PlayerModel.Instance.Init();
     }
 
     void Start()

@@ -8,6 +8,7 @@ public class MainUIPanel : WindowLayerBase
 	public BigMapInstance instance;
 	public MainUIProperty mainUIProperty;
     public MainUIButton mainUIButton;
+    public RedManager redManager;
     public MainUILeftTipButton mainUIButtonLeftTip;
     public MainUITooltip mainUITooltip;
     public FunctionOpen mainUIFunctionOpen;
@@ -27,6 +28,11 @@ public class MainUIPanel : WindowLayerBase
         mainUIProperty.Initialize();
         mainUIButton = ScriptManager.Instance.WrapperScriptBehaviour<MainUIButton>(Find("MainUIButton") as GameObject);
         mainUIButton.Initialize();
+        redManager = mainUIButton.gameObject.AddMissingComponent<RedManager>();
+        redManager.mainUIButton = mainUIButton;
+        redManager.Initialize();
+        redManager.CheckFriendInviteList();
+        redManager.CheckEmailRed();
         mainUIButtonLeftTip = ScriptManager.Instance.WrapperScriptBehaviour<MainUILeftTipButton>(Find("MainUILeftTipButton") as GameObject);
         mainUIButtonLeftTip.Initialize();
         mainUITooltip = ScriptManager.Instance.WrapperScriptBehaviour<MainUITooltip>(Find("MainUITooltip") as GameObject);
@@ -36,8 +42,16 @@ public class MainUIPanel : WindowLayerBase
     }
 
     /// <summary>
-    /// Child parts are not disposed here; each one removes its own listeners in its own Dispose.
+    /// The parts remove their own listeners in their own Dispose, which runs when the main screen goes (OnDestroy),
+    /// so a main screen left for a battle or another scene no longer takes the player's events.
     /// </summary>
+    protected override void OnDestroy()
+    {
+        foreach (WindowControl part in new WindowControl[] { mainUIProperty, mainUIButton, mainUIButtonLeftTip, mainUITooltip, mainUIFunctionOpen })
+            if ((object)part != null)
+                part.Dispose();
+    }
+
     public override void Dispose()
     {
 		return;

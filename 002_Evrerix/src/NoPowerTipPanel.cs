@@ -13,6 +13,16 @@ public class NoPowerTipPanel : DomamolDialogBase
     private CustomItemList customList;
     public static string noPowerTipItem = "UI/BigMap/NoPowerTipItem";
 
+    protected override void Initialize()
+    {
+        base.Initialize();
+        lblTitle = Find("lblTitle") as UILabel;
+        lblTip = Find("lblTip") as UILabel;
+        btnClose = Find("btnClose") as UIButton;
+        customList = Find("customList") as CustomItemList;
+        UIEventListener.Get(btnClose.gameObject).onClick = OnClickClose;
+    }
+
     public void SetData()
     {
         List<NoPowerVO> LightList = new List<NoPowerVO>();
@@ -45,8 +55,6 @@ public class NoPowerTipPanel : DomamolDialogBase
         {
             list.Add(UnLightList[i]);
         }
-        // Unlike NoLevelTipPanel there is no Initialize here, so the labels and close button are
-        // never found or wired.
         customList.SetItemData(list, noPowerTipItem, SetCoustomListData);
     }
 

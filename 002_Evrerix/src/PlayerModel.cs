@@ -1,6 +1,7 @@
 
 /// <summary>
-/// Sends the requests of the player to the server.
+/// Sends the requests of the player to the server, and takes its answers about the player's gold, diamonds,
+/// stamina, rank score, level and experience into <see cref="GlobalData.PlayerVo"/>, telling the main screen.
 /// </summary>
 public class PlayerModel
 {
@@ -13,6 +14,61 @@ public class PlayerModel
 
     /// <summary>Whether a request of this model waits for its answer.</summary>
     public bool isRequest;
+
+    /// <summary>Registers the answers; called once at start.</summary>
+    public void Init()
+    {
+        NetService.Add(C2001_GC_UPDATE_GOLD.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.gold = ((C2001_GC_UPDATE_GOLD)m).gold;
+            Messenger.Broadcast<int>(PlayerEvent.Gold_Change.ToString(), GlobalData.PlayerVo.gold);
+        });
+        NetService.Add(C2001_GC_UPDATE_DIAMOND.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.diamond = ((C2001_GC_UPDATE_DIAMOND)m).diamond;
+            Messenger.Broadcast<int>(PlayerEvent.Diamond_Change.ToString(), GlobalData.PlayerVo.diamond);
+        });
+        NetService.Add(C2001_GC_UPDATE_RATION.CmdKey, m =>
+        {
+            C2001_GC_UPDATE_RATION msg = (C2001_GC_UPDATE_RATION)m;
+            GlobalData.PlayerVo.MaxPower = msg.max_ration;
+            PowerChange(msg.ration, false);
+        });
+        NetService.Add(C2001_GC_BUY_RATIONS.CmdKey, m =>
+        {
+            C2001_GC_BUY_RATIONS msg = (C2001_GC_BUY_RATIONS)m;
+            GlobalData.PlayerVo.RemainingPurchaseFatigueTime = msg.times;
+            PowerChange(msg.ration, true);
+        });
+        NetService.Add(C2001_GC_BASIS.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.Basis = ((C2001_GC_BASIS)m).basis;
+            Messenger.Broadcast(PlayerEvent.CALLBACK_DanGrading.ToString());
+        });
+        NetService.Add(C2021_GC_LEVEL_INFO.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.InitExp((C2021_GC_LEVEL_INFO)m);
+            LevelChange(false);
+        });
+        NetService.Add(C2021_GC_LEVEL_GET_EXP.CmdKey, m =>
+        {
+            C2021_GC_LEVEL_GET_EXP msg = (C2021_GC_LEVEL_GET_EXP)m;
+            GlobalData.PlayerVo.UpdateExp(msg);
+            LevelChange(msg.upgrade != 0);
+        });
+    }
+
+    private void PowerChange(int ration, bool bought)
+    {
+        GlobalData.PlayerVo.CurrPower = ration;
+        Messenger.Broadcast(PlayerEvent.Power_Change.ToString(), GlobalData.PlayerVo.CurrPower, GlobalData.PlayerVo.MaxPower, bought);
+    }
+
+    private void LevelChange(bool upgrade)
+    {
+        GlobalData.FunctionOpenVO.OpenByLevel(GlobalData.PlayerVo.Level);
+        Messenger.Broadcast<bool>(RoleEvent.ROLE_EXP1.ToString(), upgrade);
+    }
 
     public void CG_BUY_RATIONS()
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The base of the game's scripts on views. Find looks up a named object of the view below this one: its first
-/// component as the view lists them, or the GameObject itself where it lists none; a path "a/b" goes down by
+/// component as the view lists them, or the GameObject itself where it lists none or lists GameObject first; a path "a/b" goes down by
 /// names, a plain name is searched at any depth. Null when there is no such object. CallMethod calls a function
 /// of the script's Lua table (named by LuaTable, else by the script's class) in ScriptManager's Lua state.
 /// </summary>
@@ -47,7 +47,7 @@ public class ScriptBehaviour : MonoBehaviour
         if (t == null)
             return null;
         Component[] components = t.GetComponents<Component>();
-        return components.Length > 1 ? (object)components[1] : t.gameObject;
+        return components.Length > 1 && !(components[1] is ViewObject) ? (object)components[1] : t.gameObject;
     }
 
     /// <summary>The transform at a path "a/b" under root, or of that name at any depth.</summary>

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/113: its header only.
+/// The reply or push 2001/113, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_BASIS : ProtocolBase
     {
     }
 
+    public Int32 basis { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        basis = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_BASIS : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)113);
+        wnp.Write(basis);
     }
 }

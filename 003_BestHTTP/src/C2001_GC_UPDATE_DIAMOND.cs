@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/112: its header only.
+/// The reply or push 2001/112, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_UPDATE_DIAMOND : ProtocolBase
     {
     }
 
+    public Int32 diamond { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        diamond = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_UPDATE_DIAMOND : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)112);
+        wnp.Write(diamond);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/111: its header only.
+/// The reply or push 2001/111, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_UPDATE_GOLD : ProtocolBase
     {
     }
 
+    public Int32 gold { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        gold = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_UPDATE_GOLD : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)111);
+        wnp.Write(gold);
     }
 }

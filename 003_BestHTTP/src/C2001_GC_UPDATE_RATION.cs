@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/117: its header only.
+/// The reply or push 2001/117, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2001_GC_UPDATE_RATION : ProtocolBase
     {
     }
 
+    public Int32 ration { get; set; }
+    public Int32 max_ration { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        ration = rnp.ReadInt();
+        max_ration = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2001_GC_UPDATE_RATION : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)117);
+        wnp.Write(ration);
+        wnp.Write(max_ration);
     }
 }

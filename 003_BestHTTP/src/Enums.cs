@@ -511,15 +511,16 @@ public enum ResourceTipEvent
     NoDiamond,
     NoGold,
     NoPower,
-    CLICK_ON_DIAMOND_SHOP,
-    CLICK_ON_GOLD_SHOP,
     NoPowerToBuy,
-    OPEN_NOPOWER_VIEW,
-    OPEN_RESOURCE_TIP,
     OnBuyDiamond,
     OnBuyGold,
-    ShowDiamondTip,
-    ShowResourceTip,
+    // the same events under the names their senders use
+    OPEN_NOPOWER_VIEW = NoPowerToBuy,
+    CLICK_ON_DIAMOND_SHOP = OnBuyDiamond,
+    OPEN_RESOURCE_TIP = OnBuyDiamond,
+    ShowDiamondTip = OnBuyDiamond,
+    CLICK_ON_GOLD_SHOP = OnBuyGold,
+    ShowResourceTip = OnBuyGold,
 }
 /// <summary>
 /// NONE is 0, so an unset RewardType reads as NONE.

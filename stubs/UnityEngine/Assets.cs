@@ -10,7 +10,7 @@ namespace UnityEngine
     /// <summary>
     /// Loads from the folder <see cref="Root"/> (the game's Resources folder, copied beside the game).
     /// A GameObject loads from a view, "path.view": one line per named object, "Name : Type, Type", nested by two
-    /// spaces of indent; a name written "!Name" starts inactive. A TextAsset loads a file "path.*" as text and bytes.
+    /// spaces of indent; a name written "!Name" starts inactive; "GameObject" listed first makes it found as its GameObject. A TextAsset loads a file "path.*" as text and bytes.
     /// Art that has no file (a prefab with no view, a texture, sprite, material, sound or font) loads as a blank placeholder.
     /// </summary>
     public static class Resources
@@ -95,7 +95,7 @@ namespace UnityEngine
                 if (inactive) go.SetActive(false);
                 if (parts.Length > 1)
                     foreach (var tn in parts[1].Split(',').Select(x => x.Trim()).Where(x => x.Length > 0))
-                        go.AddComponent(ResolveType(tn));
+                        go.AddComponent(tn == "GameObject" ? typeof(ViewObject) : ResolveType(tn));
                 stack.Add((indent, go));
             }
             return root;
@@ -109,6 +109,11 @@ namespace UnityEngine
             if (t == null) throw new ArgumentException("view names an unknown component type: " + name);
             return types[name] = t;
         }
+    }
+
+    /// <summary>Marks a view line that lists "GameObject" first: a script finds that object as its GameObject, not as its first component.</summary>
+    public sealed class ViewObject : Component
+    {
     }
 
     public class TextAsset : Object

@@ -76,7 +76,7 @@ namespace UnityEngine
             {
                 invokes.Remove(inv);
                 if (!inv.mb) continue;
-                if (inv.repeat >= 0) invokes.Add((inv.mb, inv.method, inv.at + Math.Max(inv.repeat, FrameTime), inv.repeat));
+                if (inv.repeat > 0) invokes.Add((inv.mb, inv.method, inv.at + Math.Max(inv.repeat, FrameTime), inv.repeat)); // a repeat rate of 0 calls once
                 Messages.Call(inv.mb, inv.method);
             }
             foreach (var b in behaviours.ToArray())

@@ -1,0 +1,114 @@
+using System.IO;
+using Civil.Data;
+using Net.Package;
+using UnityEngine;
+using Xunit;
+
+// The main screen as a player uses it: its entries open their windows (the gated ones through their unlock),
+// the resource bar follows the server's answers, check messages and confirms show, and functions open by level.
+[Collection("game")]
+public class MainScreenTests
+{
+    static void WriteTable(string table, params DataBase[] rows)
+    {
+        var wd = new WriteData();
+        foreach (var row in rows) row.Write(wd);
+        File.WriteAllBytes(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"), wd.GetData());
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+    }
+
+    static MainUIPanel MainScreen() => Object.FindObjectOfType<MainUIPanel>();
+
+    static GameObject Entry(string name) => MainUIButton.FindTransform(MainScreen().mainUIButton.transform, name).gameObject;
+
+    static T Tip<T>() where T : Component => Object.FindObjectOfType<T>();
+
+    static Transform Part(Component root, string name) => MainUIButton.FindTransform(root.transform, name);
+
+    static string Text(Component root, string name) => Part(root, name).GetComponent<UILabel>().text;
+
+    [Fact]
+    public void AnEntryOpensItsWindow()
+    {
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartTests.StartGame(server));
+            Assert.False(Entry("friendRedHint").activeSelf);
+            Assert.True(UICamera.Click(Entry("BagPanel")));
+            Assert.IsType<BagPanel>(WindowStack.Instance.GetWindow(WindowResId.BagPanel));
+        }
+        finally
+        {
+            WindowStack.Instance.CloseWindow(WindowResId.BagPanel);
+            StartTests.StopGame();
+        }
+    }
+
+    [Fact]
+    public void TheServersAnswersChangeTheResourceBar()
+    {
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartTests.StartGame(server));
+            MainUIProperty bar = MainScreen().mainUIProperty;
+            Assert.True(bar.gameObject.activeInHierarchy);
+            server.Push(new C2001_GC_UPDATE_GOLD { gold = 1234 });
+            server.Push(new C2001_GC_UPDATE_DIAMOND { diamond = 500 });
+            Assert.True(EngineLoop.RunUntil(() => Text(bar, "labelDiamond") == "500", 200));
+            Assert.Equal("1234", Text(bar, "labelGold"));
+            Assert.Equal(1234, GlobalData.PlayerVo.gold);
+
+            // buying stamina: the confirm sends the request, its answer fills the bar
+            server.Answer(20010126, r => new ProtocolBase[] { new C2001_GC_BUY_RATIONS { ration = 160, times = 4 } });
+            UICamera.Click(Part(bar, "goBuyPower").gameObject);
+            TipMessageAlert alert = ApplicationGlobal.alert.Alert;
+            Assert.True(alert.gameObject.activeSelf);
+            UICamera.Click(Part(alert, "SecondButton").gameObject);
+            Assert.False(alert.gameObject.activeSelf);
+            Assert.True(EngineLoop.RunUntil(() => Text(bar, "labelPowerCur") == "160", 200));
+            Assert.Equal(4, GlobalData.PlayerVo.RemainingPurchaseFatigueTime);
+
+            server.Push(new C2021_GC_LEVEL_GET_EXP { level = 7, exp = 30, currExp = 30, levelExp = 100, upgrade = 1 });
+            Assert.True(EngineLoop.RunUntil(() => Text(bar, "playerLevelLabel") == "7", 200));
+        }
+        finally
+        {
+            StartTests.StopGame();
+        }
+    }
+
+    [Fact]
+    public void ALockedModuleShowsItsCheckMessageUntilTheLevelOpensIt()
+    {
+        WriteTable("localization", new LocalizationData { id = 1, name = "ex_sc_errorCode_tip_28", content = "Not open yet" });
+        WriteTable("function_open", new Function_openData { id = (int)EFunctions.STORE, condition = "5", info = "", postType = 0, type = 0, index = 0 });
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartTests.StartGame(server));
+            UICamera.Click(Entry("StorePanel"));
+            Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.StorePanel));
+            var tip = Tip<ErrorMessageTooltip>();
+            Assert.NotNull(tip);
+            Assert.Equal("Not open yet", Text(tip, "Label"));
+            EngineLoop.Run(200);
+            Assert.Equal(0f, Part(tip, "Background").GetComponent<UISprite>().alpha);
+
+            server.Push(new C2021_GC_LEVEL_GET_EXP { level = 5, upgrade = 1 });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.FunctionOpenVO.GetState(EFunctions.STORE), 200));
+            UICamera.Click(Entry("StorePanel"));
+            Assert.True(WindowStack.Instance.IsWindowExist(WindowResId.StorePanel));
+        }
+        finally
+        {
+            WindowStack.Instance.CloseWindow(WindowResId.StorePanel);
+            StartTests.StopGame();
+            GlobalData.FunctionOpenVO.Dispose();
+            WriteTable("function_open");
+            WriteTable("localization");
+        }
+    }
+}
