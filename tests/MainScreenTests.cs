@@ -111,4 +111,44 @@ public class MainScreenTests
             WriteTable("localization");
         }
     }
+
+    [Fact]
+    public void AnOutputGivesItsTableRowsAndARewardAnswerShowsItsSummary()
+    {
+        WriteTable("output",
+            new OutputData { id = 1, outputId = 7, type = (int)OutputType.Item, itemId = 100015, __name = "", number = "2", quality = 3 },
+            new OutputData { id = 2, outputId = 8, type = (int)OutputType.Card, itemId = 301, __name = "", number = "1", quality = 4 },
+            new OutputData { id = 3, outputId = 7, type = (int)OutputType.Item, itemId = 900102, __name = "", number = "500", quality = 1 });
+        WriteTable("item",
+            new ItemData { id = 100015, __info = "", __name = "", sell = "False", quality = 3 },
+            new ItemData { id = 900102, __info = "", __name = "", sell = "False", quality = 1 });
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            var chest = GlobalData.OutputDataMng.GetNewOutPut("7").NewOwnLists;
+            Assert.Equal(new[] { 100015, 900102 }, chest.ConvertAll(e => e.outputid));
+            Assert.Equal("500", chest[1].Number);
+            Assert.Empty(GlobalData.OutputDataMng.GetNewOutPut("9").NewOwnLists);
+
+            Assert.True(StartTests.StartGame(server));
+            server.Push(new C2001_GC_OUTPUT_REWARD
+            {
+                outputId = 7,
+                rewardList = new[] { new RewardList { type = (byte)RewardType.ITEM, id = 100015, count = 2 }, new RewardList { type = (byte)RewardType.GOLD, id = 0, count = 500 } },
+            });
+            Assert.True(EngineLoop.RunUntil(() => Tip<UnifyAwardPanel>() != null, 200));
+            UnifyAwardPanel summary = Tip<UnifyAwardPanel>();
+            Assert.Equal(new[] { "100015", "900102" }, summary.Awards.ConvertAll(a => a.IconSpriteName));
+            Assert.Equal(new[] { "2", "500" }, summary.Awards.ConvertAll(a => a.Count));
+            Assert.Equal(500, GlobalData.OutputDataMng.OutputTotal.Gold);
+            UICamera.Click(Part(summary, "Mask").gameObject);
+            Assert.False(summary.gameObject.activeSelf);
+        }
+        finally
+        {
+            StartTests.StopGame();
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "item.bytes"));
+            WriteTable("output");
+        }
+    }
 }

@@ -123,9 +123,10 @@ public class BigMapInstance : SceneInstance
             WindowStack.Instance.OpenWindow(ApplicationGlobal.gameController.LastSceneWindow);
             ApplicationGlobal.gameController.LastSceneWindow = null;
         }
-        // Sent only after every panel exists, so listeners can use any of them. The function-open
-        // check is sent last.
+        // Sent only after every panel exists, so listeners can use any of them; then the queued pop-ups
+        // (rewards, level-up) may show. The function-open check is sent last.
         Messenger.Broadcast("initBigmapFinish");
+        SingletonMono<UIPriorityManager>.Instance.StartWork();
         // 一切初始化之后开始检测功能权限
         Messenger.Broadcast("fo_need_check_function_open");
     }

@@ -10,13 +10,63 @@ public class OutPutDataManager : IDispose
     public OutputTotalVO ConquestTotal = new OutputTotalVO();
     private readonly Dictionary<string, OutputDataVO> outputs = new Dictionary<string, OutputDataVO>();
 
-    /// <summary>The entries of the output, or an output with none.</summary>
+    /// <summary>The entries of the output: those set for it, else its rows of the output table (none for an unknown id).</summary>
     public OutputDataVO GetNewOutPut(string outputId)
     {
         OutputDataVO vo;
         if (outputId != null && outputs.TryGetValue(outputId, out vo))
             return vo;
-        return new OutputDataVO();
+        vo = new OutputDataVO();
+        int id;
+        if (outputId == null || !int.TryParse(outputId, out id))
+            return vo;
+        foreach (object row in ((Dictionary<int, object>)DATA.GetItemsByFilename("output")).Values)
+        {
+            OutputData data = (OutputData)row;
+            if (data.outputId != id)
+                continue;
+            vo.NewOwnLists.Add(new OutputDataBaseVO
+            {
+                Id = data.id, ItemType = (OutputType)data.type, Name = data.name, Number = data.number,
+                Quality = (byte)data.quality, outputid = data.itemId,
+            });
+        }
+        return vo;
+    }
+
+    /// <summary>Adds what the server's reward list gave to the totals the battle results and the reward summary show.</summary>
+    public void AddRewards(OutputTotalVO total, RewardList[] rewards)
+    {
+        foreach (RewardList reward in rewards ?? new RewardList[0])
+        {
+            switch ((RewardType)reward.type)
+            {
+                case RewardType.ITEM:
+                    total.newItemList.Add(new ItemVo { itemModelId = reward.id, numb = reward.count });
+                    break;
+                case RewardType.GOLD:
+                    total.Gold += reward.count;
+                    break;
+                case RewardType.DIAMOND:
+                    total.Diamond += reward.count;
+                    break;
+                case RewardType.EXP:
+                    total.Exp += reward.count;
+                    break;
+                case RewardType.CARD:
+                    total.newCardList.Add(new Civil.Data.Card.CardVO { CardModelId = reward.id });
+                    break;
+                case RewardType.GANG_COIN:
+                    total.GangCoin += reward.count;
+                    break;
+                case RewardType.Ration:
+                    total.Ration += reward.count;
+                    break;
+                case RewardType.Debris:
+                    total.Debris += reward.count;
+                    break;
+            }
+        }
     }
 
     public void SetOutput(string outputId, OutputDataVO vo)

@@ -1,7 +1,8 @@
 
 /// <summary>
 /// Sends the requests of the player to the server, and takes its answers about the player's gold, diamonds,
-/// stamina, rank score, level and experience into <see cref="GlobalData.PlayerVo"/>, telling the main screen.
+/// stamina, rank score, level and experience into <see cref="GlobalData.PlayerVo"/>, telling the main screen, and its
+/// rewards into the output totals, which a battle's result and the reward summary show.
 /// </summary>
 public class PlayerModel
 {
@@ -56,6 +57,16 @@ public class PlayerModel
             GlobalData.PlayerVo.UpdateExp(msg);
             LevelChange(msg.upgrade != 0);
         });
+        NetService.Add(C2001_GC_OUTPUT.CmdKey, m => GlobalData.OutputDataMng.AddRewards(GlobalData.OutputDataMng.OutputTotal, ((C2001_GC_OUTPUT)m).rewardList));
+        NetService.Add(C2001_GC_REWARDS.CmdKey, m => Rewards(((C2001_GC_REWARDS)m).rewardList, 0));
+        NetService.Add(C2001_GC_OUTPUT_REWARD.CmdKey, m => Rewards(((C2001_GC_OUTPUT_REWARD)m).rewardList, ((C2001_GC_OUTPUT_REWARD)m).outputId));
+    }
+
+    private void Rewards(RewardList[] rewards, int outputId)
+    {
+        GlobalData.OutputDataMng.OutputTotal.Clear();
+        GlobalData.OutputDataMng.AddRewards(GlobalData.OutputDataMng.OutputTotal, rewards);
+        Messenger.Broadcast<int>(UnifyAwardEvent.UNIFY_AWARD.ToString(), outputId);
     }
 
     private void PowerChange(int ration, bool bought)

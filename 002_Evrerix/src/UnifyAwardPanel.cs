@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Lists rewards in one row of award tiles; a tap on the mask closes it.
+/// Lists rewards in one row of award tiles; a tap on the mask closes it and lets the next queued pop-up show.
 /// </summary>
 public class UnifyAwardPanel : MonoBehaviour
 {
@@ -49,6 +49,10 @@ public class UnifyAwardPanel : MonoBehaviour
             layout.Reposition();
         Transform mask = transform.Find("Mask");
         if (mask != null)
-            UIEventListener.Get(mask.gameObject).onClick = go => gameObject.SetActive(false);
+            UIEventListener.Get(mask.gameObject).onClick = go =>
+            {
+                gameObject.SetActive(false);
+                SingletonMono<UIPriorityManager>.Instance.busy = false;
+            };
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/115: its header only.
+/// The reply or push 2001/115, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2001_GC_OUTPUT : ProtocolBase
     {
     }
 
+    public RewardList[] rewardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int rewardList_length = rnp.ReadShort();
+        rewardList = new RewardList[rewardList_length];
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList[i] = new RewardList();
+            rewardList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C2001_GC_OUTPUT : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)115);
+        int rewardList_length = rewardList == null ? 0 : rewardList.Length;
+        wnp.Write((Int16)rewardList_length);
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList[i].Write(wnp);
+        }
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/144: its header only.
+/// The reply or push 2001/144, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2001_GC_OUTPUT_REWARD : ProtocolBase
     {
     }
 
+    public Int32 outputId { get; set; }
+    public RewardList[] rewardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        outputId = rnp.ReadInt();
+        int rewardList_length = rnp.ReadShort();
+        rewardList = new RewardList[rewardList_length];
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList[i] = new RewardList();
+            rewardList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2001_GC_OUTPUT_REWARD : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)144);
+        wnp.Write(outputId);
+        int rewardList_length = rewardList == null ? 0 : rewardList.Length;
+        wnp.Write((Int16)rewardList_length);
+        for (int i = 0; i < rewardList_length; i++)
+        {
+            rewardList[i].Write(wnp);
+        }
     }
 }
