@@ -151,4 +151,40 @@ public class MainScreenTests
             WriteTable("output");
         }
     }
+
+    [Fact]
+    public void TheLineupStartsTheFightItsModeSet()
+    {
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartTests.StartGame(server));
+            server.NextRequest();
+            server.Answer(20086019, r => new ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 0, strategosId = 3 } });
+            int saved = 0;
+            Callback onSaved = () => saved++;
+            Messenger.AddListener(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString(), onSaved);
+            var strategos = new Civil.Data.Strategos.StrategosItemVO(new StrategosData { id = 3 });
+            strategos.Cards.Add(new Civil.Data.Card.CardVO { CardModelId = 301 });
+            GlobalData.Strategosvo.CurrentStrategos = strategos;
+            GlobalData.StartFightFun = () => ColosseumModel.Instance.CG_COLOSSEUM_DUN();
+            var lineup = Assert.IsType<BattleLineupPanel>(WindowStack.Instance.OpenWindow(WindowResId.BattleLineupPanel));
+            EngineLoop.Run(3);
+
+            UICamera.Click(Part(lineup, "Button_Start").gameObject);
+            var save = Assert.IsType<C2008_CG_EMBATTLE_UPDATE_6019>(server.NextRequest());
+            Assert.Equal(3, save.strategosId);
+            Assert.Equal(301, Assert.Single(save.cardList).cardModelId);
+            Assert.NotNull(server.NextRequest() as C2060_CG_COLOSSEUM_DUN_1003);
+            Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.BattleLineupPanel));
+            Assert.True(EngineLoop.RunUntil(() => saved == 1, 200));
+            Messenger.RemoveListener(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString(), onSaved);
+        }
+        finally
+        {
+            GlobalData.Strategosvo.CurrentStrategos = null;
+            GlobalData.StartFightFun = null;
+            StartTests.StopGame();
+        }
+    }
 }

@@ -3,11 +3,34 @@ using Civil.Data.Card;
 
 /// <summary>
 /// Puts cards into a strategos's lineup and takes them out: the lineup is the strategos's card
-/// list (held cards in the city war), one entry per placed card.
+/// list (held cards in the city war), one entry per placed card. Save sends the lineup to the server; its answer
+/// tells the strategos window, or shows the error.
 /// </summary>
 public class BattleLineDataModel
 {
     public static readonly BattleLineDataModel Instance = new BattleLineDataModel();
+
+    /// <summary>Registers the embattle answer; called once at start.</summary>
+    public void Init()
+    {
+        NetService.Add(C2008_GC_EMBATTLE_UPDATE.CmdKey, m =>
+        {
+            C2008_GC_EMBATTLE_UPDATE msg = (C2008_GC_EMBATTLE_UPDATE)m;
+            if (msg.status != 0)
+                ApplicationGlobal.alert.Alert.AlertError(msg.status);
+            else
+                Messenger.Broadcast(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString());
+        });
+    }
+
+    /// <summary>Sends the strategos's lineup, its cards in slot order.</summary>
+    public void Save(int strategosId, List<object> list)
+    {
+        List<listEmbattleCard> cards = new List<listEmbattleCard>();
+        foreach (object card in list)
+            cards.Add(new listEmbattleCard { cardModelId = ((CardVO)card).CardModelId });
+        NetService.Send(new C2008_CG_EMBATTLE_UPDATE_6019 { strategosId = strategosId, cardList = cards.ToArray() });
+    }
 
     /// <summary>Adds (or, with add false, removes) the card; rented mercenaries may be placed.</summary>
     public void EmbattleWithMercenary(int strategosId, CardVO card, List<object> list, bool add)

@@ -7,7 +7,8 @@ using UnityEngine;
 /// <summary>
 /// The lineup window: the current strategos's placed cards in numbered slots ("Slot1".."SlotN"
 /// under "EquipedCards"), and the player's troop and skill cards to place ("TroopContainer",
-/// "SkillContainer", template "CardItem"). Placing or removing a card refreshes both.
+/// "SkillContainer", template "CardItem"). Placing or removing a card refreshes both. "Button_Start" saves the
+/// lineup and starts the fight the opening mode set (GlobalData.StartFightFun); "Button_Close" closes it.
 /// </summary>
 public class BattleLineupPanel : JallavanDialogBase
 {
@@ -24,8 +25,15 @@ public class BattleLineupPanel : JallavanDialogBase
         troopContainer = Container("TroopContainer");
         skillContainer = Container("SkillContainer");
         cardItem = Find("CardItem") as GameObject;
+        UIEventListener.Get((Find("Button_Start") as UIButton).gameObject).onClick = OnStart;
+        UIEventListener.Get((Find("Button_Close") as UIButton).gameObject).onClick = go => Close();
+    }
+
+    /// <summary>Wraps the numbered slots once the window shows, when their controls are awake.</summary>
+    private void BuildSlots()
+    {
         Transform equiped = FindTransform(transform, "EquipedCards");
-        if (equiped == null)
+        if (equiped == null || slots.Count > 0)
             return;
         for (int i = 1; ; i++)
         {
@@ -41,6 +49,7 @@ public class BattleLineupPanel : JallavanDialogBase
     protected override void Show()
     {
         base.Show();
+        BuildSlots();
         Refresh();
     }
 
@@ -49,6 +58,17 @@ public class BattleLineupPanel : JallavanDialogBase
     {
         strategosIds = ids ?? new List<int>();
         Refresh();
+    }
+
+    private void OnStart(GameObject go)
+    {
+        StrategosItemVO strategos = CurrentStrategos();
+        if (strategos != null)
+            BattleLineDataModel.Instance.Save(strategos.StrategosId, LineupList());
+        System.Action fight = GlobalData.StartFightFun;
+        Close();
+        if (fight != null)
+            fight();
     }
 
     public void OnEquipCard(BattleLineupCardControl control)

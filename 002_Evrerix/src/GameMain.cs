@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
 /// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle,
-/// the first recharge, the cities and the player, the queue of pop-ups and the reward summary), enters the login scene, and each frame hands the server's messages to their
+/// the first recharge, the cities, the player and the lineup, the queue of pop-ups and the reward summary), enters the login scene, and each frame hands the server's messages to their
 /// handlers.
 /// </summary>
 public class GameMain : MonoBehaviour
@@ -25,6 +25,7 @@ public class GameMain : MonoBehaviour
         FirstRechargeModel.Instance.Init();
         CitySystemDataModel.Instance.Init();
         PlayerModel.Instance.Init();
+        BattleLineDataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
