@@ -73,6 +73,14 @@ public class MainScreenTests
 
             server.Push(new C2021_GC_LEVEL_GET_EXP { level = 7, exp = 30, currExp = 30, levelExp = 100, upgrade = 1 });
             Assert.True(EngineLoop.RunUntil(() => Text(bar, "playerLevelLabel") == "7", 200));
+
+            // out of stamina (as a flag's march sends it): the ways out list, the buy among them
+            Messenger.Broadcast(ResourceTipEvent.OPEN_NOPOWER_VIEW.ToString());
+            var noPower = Assert.IsType<NoPowerTipPanel>(WindowStack.Instance.GetWindow(WindowResId.NoPowerTipPanel));
+            EngineLoop.Run(3);
+            Assert.Equal(4, noPower.GetComponentsInChildren<NoPowerTipItem>().Length);
+            UICamera.Click(Part(noPower, "btnClose").gameObject);
+            Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.NoPowerTipPanel));
         }
         finally
         {

@@ -96,6 +96,8 @@ namespace UnityEngine
                 if (parts.Length > 1)
                     foreach (var tn in parts[1].Split(',').Select(x => x.Trim()).Where(x => x.Length > 0))
                         go.AddComponent(tn == "GameObject" ? typeof(ViewObject) : ResolveType(tn));
+                // a widget's box collider is the widget's size, as the editor's auto-adjust makes it
+                foreach (var c in go.components.ToArray()) c.GetType().GetMethod("ResizeCollider", Type.EmptyTypes)?.Invoke(c, null);
                 stack.Add((indent, go));
             }
             return root;
