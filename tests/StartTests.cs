@@ -88,7 +88,14 @@ public class StartTests
             Assert.Equal(1, GlobalData.SceneVo.BattleId);
             Assert.Equal(2, GlobalData.SceneVo.TroopDirection);
             Assert.Equal(7, GlobalData.PlayerVo.controlId);
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MainUIBattlePanel>());
+            var battleUi = UnityEngine.Object.FindObjectOfType<MainUIBattlePanel>();
+            Assert.NotNull(battleUi);
+
+            // surrendering: the button's confirm sends the request
+            while (server.NextRequest(100) != null) { }
+            UICamera.Click(ScriptBehaviour.FindTransform(battleUi.transform, "Button_Surrender").gameObject);
+            UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+            Assert.IsType<C2004_CG_SURRENDER_1024>(server.NextRequest());
         }
         finally
         {

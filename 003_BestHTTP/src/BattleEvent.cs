@@ -156,7 +156,6 @@ public enum BattleEvent {
 	SHOW_HITPOWER,
 	SHOW_HP,
 	START_BATTLE_UI,
-	SURRENDER,
 	TROOP_DEAD,
 	UPDATE_CHAT_MESSAGE,
 	UPDATE_PROVESION,
@@ -164,4 +163,6 @@ public enum BattleEvent {
 	UPDATE_TROOP_HP_BAR,
 	USE_CARD,
 	UserEnemySkill,
+	// the battle UI's confirmed surrender, under the name the fight model listens to
+	SURRENDER = BATTLE_CLICK_SURRENDER,
 }
