@@ -8,12 +8,7 @@ using Xunit;
 [Collection("game")]
 public class CoreTests
 {
-    static void WriteTable(string table, params DataBase[] rows)
-    {
-        var wd = new WriteData();
-        foreach (var row in rows) row.Write(wd);
-        File.WriteAllBytes(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"), wd.GetData());
-    }
+    static void WriteTable(string table, params DataBase[] rows) => StartTests.WriteTable(table, rows);
 
     static void Reload()
     {

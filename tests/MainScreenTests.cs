@@ -11,16 +11,14 @@ public class MainScreenTests
 {
     static void WriteTable(string table, params DataBase[] rows)
     {
-        var wd = new WriteData();
-        foreach (var row in rows) row.Write(wd);
-        File.WriteAllBytes(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"), wd.GetData());
+        StartTests.WriteTable(table, rows);
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
     }
 
     static MainUIPanel MainScreen() => Object.FindObjectOfType<MainUIPanel>();
 
-    static GameObject Entry(string name) => MainUIButton.FindTransform(MainScreen().mainUIButton.transform, name).gameObject;
+    static GameObject Entry(string name) => Part(MainScreen().mainUIButton, name).gameObject;
 
     static T Tip<T>() where T : Component => Object.FindObjectOfType<T>();
 

@@ -106,7 +106,8 @@ public class StartTests
         }
     }
 
-    static void WriteTable(string table, params DataBase[] rows)
+    /// <summary>Writes a data table's file from its rows (none: an empty table); callers reset DATA to read it.</summary>
+    public static void WriteTable(string table, params DataBase[] rows)
     {
         var wd = new WriteData();
         foreach (var row in rows) row.Write(wd);

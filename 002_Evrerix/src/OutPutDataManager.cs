@@ -35,8 +35,9 @@ public class OutPutDataManager : IDispose
     }
 
     /// <summary>Adds what the server's reward list gave to the totals the battle results and the reward summary show.</summary>
-    public void AddRewards(OutputTotalVO total, RewardList[] rewards)
+    public void AddRewards(RewardList[] rewards)
     {
+        OutputTotalVO total = OutputTotal;
         foreach (RewardList reward in rewards ?? new RewardList[0])
         {
             switch ((RewardType)reward.type)

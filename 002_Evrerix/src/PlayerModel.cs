@@ -57,7 +57,7 @@ public class PlayerModel
             GlobalData.PlayerVo.UpdateExp(msg);
             LevelChange(msg.upgrade != 0);
         });
-        NetService.Add(C2001_GC_OUTPUT.CmdKey, m => GlobalData.OutputDataMng.AddRewards(GlobalData.OutputDataMng.OutputTotal, ((C2001_GC_OUTPUT)m).rewardList));
+        NetService.Add(C2001_GC_OUTPUT.CmdKey, m => GlobalData.OutputDataMng.AddRewards(((C2001_GC_OUTPUT)m).rewardList));
         NetService.Add(C2001_GC_REWARDS.CmdKey, m => Rewards(((C2001_GC_REWARDS)m).rewardList, 0));
         NetService.Add(C2001_GC_OUTPUT_REWARD.CmdKey, m => Rewards(((C2001_GC_OUTPUT_REWARD)m).rewardList, ((C2001_GC_OUTPUT_REWARD)m).outputId));
     }
@@ -65,7 +65,7 @@ public class PlayerModel
     private void Rewards(RewardList[] rewards, int outputId)
     {
         GlobalData.OutputDataMng.OutputTotal.Clear();
-        GlobalData.OutputDataMng.AddRewards(GlobalData.OutputDataMng.OutputTotal, rewards);
+        GlobalData.OutputDataMng.AddRewards(rewards);
         Messenger.Broadcast<int>(UnifyAwardEvent.UNIFY_AWARD.ToString(), outputId);
     }
 
