@@ -177,6 +177,13 @@ public class MainScreenTests
             var lineup = Assert.IsType<BattleLineupPanel>(WindowStack.Instance.OpenWindow(WindowResId.BattleLineupPanel));
             EngineLoop.Run(3);
 
+            // a card held down shows its tip, let go hides it
+            lineup.OnShowCard(new Civil.Data.Card.CardVO { CardModelId = 301, CardGrade = 4 }, true);
+            var cardTip = Tip<TooltipCardInfo>();
+            Assert.Equal("4", Text(cardTip, "Label_Level"));
+            lineup.OnShowCard(null, false);
+            Assert.False(cardTip.gameObject.activeSelf);
+
             UICamera.Click(Part(lineup, "Button_Start").gameObject);
             var save = Assert.IsType<C2008_CG_EMBATTLE_UPDATE_6019>(server.NextRequest());
             Assert.Equal(3, save.strategosId);
