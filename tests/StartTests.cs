@@ -96,6 +96,8 @@ public class StartTests
             UICamera.Click(ScriptBehaviour.FindTransform(battleUi.transform, "Button_Surrender").gameObject);
             UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
             Assert.IsType<C2004_CG_SURRENDER_1024>(server.NextRequest());
+            ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBigMap);
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.Instance == null, 300));
         }
         finally
         {

@@ -1,13 +1,19 @@
 using System.Collections.Generic;
+using Civil.Const;
 
 /// <summary>
-/// The drops of the running battle: the rewards the server sent, handed out to the enemies that die
-/// (Allocation) one at a time.
+/// The drops of the running battle: the rewards the server sent, shared out among the battle's enemies
+/// (Allocation gives their count) as each dies; the right panel counts the drops each death gives.
 /// </summary>
 public class DropVO : IDispose
 {
     private readonly List<RewardList> rewards = new List<RewardList>();
-    private readonly Dictionary<int, RewardList> allocated = new Dictionary<int, RewardList>();
+    private int enemies;
+
+    public override void Initialize()
+    {
+        Messenger.AddListener<Puppet>(BattleEvent.MESSAGE_TROOP_DEATH.ToString(), OnTroopDeath);
+    }
 
     public void SetData(RewardList[] list)
     {
@@ -16,24 +22,35 @@ public class DropVO : IDispose
             rewards.AddRange(list);
     }
 
-    /// <summary>Gives the next reward not yet given to the dying enemy of that id.</summary>
-    public void Allocation(int visualId)
+    /// <summary>Makes room for the drops of that many enemies.</summary>
+    public void Allocation(int enemyCount)
     {
-        if (rewards.Count == 0 || allocated.ContainsKey(visualId))
+        enemies = enemyCount;
+    }
+
+    /// <summary>A dying enemy (not one called in) gives its share of the drops left: those left over the enemies left.</summary>
+    private void OnTroopDeath(Puppet troop)
+    {
+        if (troop.VO.BelongForce != Force.Enemy || troop.VO.IsCall || enemies <= 0)
             return;
-        allocated[visualId] = rewards[0];
-        rewards.RemoveAt(0);
-        Messenger.Broadcast<object>(BattleEvent.SHOW_BOX_DROP_NUMBER.ToString(), allocated[visualId]);
+        int share = (rewards.Count + enemies - 1) / enemies;
+        enemies--;
+        if (share == 0)
+            return;
+        RewardList first = rewards[0];
+        rewards.RemoveRange(0, share);
+        Messenger.Broadcast(BattleEvent.BATTLE_ONDROPNUMBER.ToString(), (object)first.type, (object)share);
     }
 
     public void Clear()
     {
         rewards.Clear();
-        allocated.Clear();
     }
 
     public override void Dispose(bool gc = false)
     {
+        Messenger.RemoveListener<Puppet>(BattleEvent.MESSAGE_TROOP_DEATH.ToString(), OnTroopDeath);
         Clear();
+        enemies = 0;
     }
 }

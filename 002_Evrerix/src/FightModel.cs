@@ -60,9 +60,12 @@ public class FightModel
     public void Init()
     {
         // The skill script registers its own handlers, so it must be created here before any
-        // battle message can reach it.
-        fss = new FightSkillScript();
-        fss.Init();
+        // battle message can reach it; once, as this model's own handlers are registered once.
+        if (fss == null)
+        {
+            fss = new FightSkillScript();
+            fss.Init();
+        }
 
         NetService.Add(20041001, GC_FIGHT_INIT);
         NetService.Add(20041021, GC_INIT_GENERAL);
@@ -70,6 +73,11 @@ public class FightModel
         NetService.Add(20041020, GC_ADD_CARDS);
         NetService.Add(20041023, GC_UPDATE_PROVISION);
         NetService.Add(20041002, GC_ADD_CONTROL);
+        NetService.Add(20021006, GC_ADD_TROOP);
+        NetService.Add(20041031, GC_SKILL_ADD_TROOP);
+        NetService.Add(20021002, GC_MOVE);
+        NetService.Add(20021004, GC_STOP);
+        NetService.Add(20021005, GC_DELETE_VISUAL);
         NetService.Add(20041032, GC_FIGHT_INIT_END);
         NetService.Add(20041028, GC_STAND_TO);
         NetService.Add(20041029, GC_BEGIN_FIGHT);
@@ -222,6 +230,82 @@ public class FightModel
 
     private void GC_ADD_CONTROL(System.Object val)
     {
+        C2004_GC_ADD_CONTROL msg = (C2004_GC_ADD_CONTROL)val;
+        GlobalData.SceneVo.AddControl(new listControlInit { playerId = msg.playerId, campId = msg.campId, controlId = msg.controlId, vidiconId = msg.vidiconId });
+    }
+
+    private void GC_ADD_TROOP(System.Object val)
+    {
+        C2002_GC_ADD_TROOP msg = (C2002_GC_ADD_TROOP)val;
+        AddTroop(msg.visualId, msg.controlId, msg.troopId, msg.attrId, msg.level, msg.x, msg.y, msg.hp, msg.maxHp, msg.troopAttrList, false);
+    }
+
+    // a troop a skill calls in
+    private void GC_SKILL_ADD_TROOP(System.Object val)
+    {
+        C2004_GC_SKILL_ADD_TROOP msg = (C2004_GC_SKILL_ADD_TROOP)val;
+        AddTroop(msg.visualId, msg.controlId, msg.troopId, msg.attrId, msg.level, msg.x, msg.y, msg.hp, msg.maxHp, msg.troopAttrList, true);
+    }
+
+    /// <summary>
+    /// A troop the server placed becomes a unit of the battle: its side from its control (the player's own,
+    /// its camp's or the enemy's), its kind, AI and attack from the troop table, its warning and view radii
+    /// from attr. Server cells are half units and the server's x is the client's z, as in path moves.
+    /// </summary>
+    private void AddTroop(int visualId, int controlId, int troopId, int attrId, int level, int x, int y, int hp, int maxHp, listAttr[] attrs, bool isCall)
+    {
+        TroopData troop = DATA.GetItemInFileById("troop", troopId) as TroopData;
+        AttrData attr = DATA.GetItemInFileById("attr", attrId) as AttrData;
+        listControlInit control = GlobalData.SceneVo.GetControlVO(controlId);
+        EntityVO vo = new EntityVO();
+        vo.VisualId = visualId;
+        vo.BaseId = attrId;
+        vo.TroopBaseId = troopId;
+        vo.Level = level;
+        vo.IsCall = isCall;
+        vo.CampId = control != null ? control.campId : 0;
+        vo.BelongForce = control != null && control.playerId == GlobalData.PlayerVo.playerId ? Force.Mine
+            : control != null && control.campId == GlobalData.PlayerVo.camp ? Force.Ally : Force.Enemy;
+        vo.Name = troop != null ? troop.name : string.Empty;
+        if (troop != null)
+        {
+            vo.TroopAiId = troop.ai;
+            vo.BType = (BForce)troop.troop_type;
+            vo.attackTemple = troop.skill_code;
+            vo.isHasBroken = troop.broken != 0;
+        }
+        vo.IsBuilding = vo.BType == BForce.ArrowTower || vo.BType == BForce.Granary || vo.BType == BForce.MainBuilding;
+        if (attr != null)
+        {
+            vo.Wd = attr.wd;
+            vo.Vi = attr.vi;
+        }
+        vo.NoReviseX = x * 0.5f;
+        vo.NoReviseY = y * 0.5f;
+        vo.SetTroopHP(hp, maxHp);
+        vo.SetTroopAttribut(attrs, true);
+        Messenger.Broadcast<EntityVO>(BattleEvent.be_add_troop_ref.ToString(), vo);
+    }
+
+    // the server moved a unit to a cell: it is put there
+    private void GC_MOVE(System.Object val)
+    {
+        C2002_GC_MOVE msg = (C2002_GC_MOVE)val;
+        Messenger.Broadcast(BattleEvent.BE_REVISE_POSITION.ToString(), (System.Object)msg.visualId, (System.Object)(msg.y * 0.5f), (System.Object)(msg.x * 0.5f));
+    }
+
+    // the server stopped a unit at a cell
+    private void GC_STOP(System.Object val)
+    {
+        C2002_GC_STOP msg = (C2002_GC_STOP)val;
+        Messenger.Broadcast(BattleEvent.BE_INTERRUPT_POSITION.ToString(), (System.Object)msg.visualId, (System.Object)(msg.y * 0.5f), (System.Object)(msg.x * 0.5f));
+    }
+
+    private void GC_DELETE_VISUAL(System.Object val)
+    {
+        int visualId = ((C2002_GC_DELETE_VISUAL)val).visualId;
+        Messenger.Broadcast<int>(BattleEvent.BE_REMOVE_TROOP.ToString(), visualId);
+        Messenger.Broadcast<int>(BattleEvent.REMOVE_TROOP.ToString(), visualId);
     }
 
     /// <summary>

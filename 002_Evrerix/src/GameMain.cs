@@ -20,7 +20,9 @@ public class GameMain : MonoBehaviour
         ApplicationGlobal.loadingAlert = ResourceLoader.Instantiate(LoadingAlertPath, ApplicationGlobal.UIRoot);
         ApplicationGlobal.gameController = SingletonMono<GameController>.Instance;
         SingletonMono<ScriptManager>.GetInstance();
-        ApplicationGlobal.battleLuaSupport = gameObject.AddComponent<BattleLuaSupport>();
+        // on its own object: a battle turns it on and off (SceneManager), which must not stop the game's loop
+        ApplicationGlobal.battleLuaSupport = new GameObject("BattleLuaSupport").AddComponent<BattleLuaSupport>();
+        DontDestroyOnLoad(ApplicationGlobal.battleLuaSupport.gameObject);
         FightModel.Instance.Init();
         FirstRechargeModel.Instance.Init();
         CitySystemDataModel.Instance.Init();

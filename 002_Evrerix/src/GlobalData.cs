@@ -164,6 +164,8 @@ public static class GlobalData
     /// <summary>Forgets the last battle's state.</summary>
     public static void ClearBattleData()
     {
+        IsServerInited = false;
+        IsHandclasp = false;
         IsBattleLoaded = false;
         IsBattleReady = false;
         IsBattleStart = false;
@@ -171,6 +173,8 @@ public static class GlobalData
         StartFightFun = null;
         if (PlayerVo != null)
             PlayerVo.ClearBattleData();
+        if (SceneVo != null)
+            SceneVo.Clear();
     }
 
     /// <summary>Tells the battle it may start once the scene has loaded and the server has sent its set-up.</summary>

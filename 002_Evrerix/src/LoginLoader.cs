@@ -68,7 +68,6 @@ public class LoginLoader : SceneLoader
         NetService.Remove(LoginAnswerKey, OnGameLogin);
         GlobalData.PlayerVo.setPlayerBaseData((C2001_GC_LOGIN)message);
         GlobalData.FunctionOpenVO.OpenByLevel(GlobalData.PlayerVo.Level);
-        GlobalData.IsServerInited = true;
         ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBigMap);
     }
 }

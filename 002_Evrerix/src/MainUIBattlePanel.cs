@@ -204,6 +204,17 @@ public class MainUIBattlePanel : WindowControl
 		topRightPosition.enabled = true;
     }
 
+    /// <summary>
+    /// The parts remove their own listeners in their own Dispose, which runs when the battle UI goes, so a left
+    /// battle's hand, skills and clock no longer take the next battle's events.
+    /// </summary>
+    protected override void OnDestroy()
+    {
+        foreach (WindowControl part in new WindowControl[] { mainUIButtomCardListPanel, mainUIButtomProvision, mainUISkillPanel, mainUIRightPvePanel, mainUIQuickChatPanel })
+            if ((object)part != null)
+                part.Dispose();
+    }
+
 	public override void Dispose()
     {
         Messenger.RemoveListener(GameEvent.SCENE_BEFORE_HIDE.ToString(), OnBattleStart);

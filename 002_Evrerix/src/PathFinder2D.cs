@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The path grid of the battle map: cells Tilesize wide from MapStartPosition, blocked where the mask says '1'.
-/// FindPath gives the cells of a shortest way between two points (A*, diagonal steps when MoveDiagonal).
+/// Loading the grid tells the battle its scene is ready ("path_finder_ok"). FindPath gives the cells of a shortest way between two points (A*, diagonal steps when MoveDiagonal).
 /// </summary>
 public class PathFinder2D : MonoBehaviour
 {
@@ -36,6 +36,7 @@ public class PathFinder2D : MonoBehaviour
             for (int x = 0; x < rows[y].Length; x++)
                 blocked[x, y] = rows[y][x] == '1';
         Current = this;
+        Messenger.Broadcast("path_finder_ok");
     }
 
     public Node ToGrid(Vector3 world)

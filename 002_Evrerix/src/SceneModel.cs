@@ -10,6 +10,6 @@ public class SceneModel
 
     public void SendCG_STOP(int objectId, Vector3 position)
     {
-        NetService.Send(new C2004_CG_STAND_TO_1027 { objectId = objectId, dX = position.z, dY = position.x });
+        NetService.Send(new C2002_CG_STOP_1003 { objectId = objectId, dX = position.z, dY = position.x });
     }
 }

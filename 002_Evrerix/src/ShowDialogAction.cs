@@ -65,7 +65,7 @@ class ShowDialogAction : BasicAction {
         dialogueData.lay = 8;
         dialogueData.battleGuid = true;
         dialogueData.dialogueList = list;
-        var introDialoguePanelResult = WindowStack.Instance.OpenWindow(WindowResId.GeneralDialoguePanel) as IntroDialoguePanel;
+        var introDialoguePanelResult = WindowStack.Instance.OpenWindow(WindowResId.IntroDialoguePanel) as IntroDialoguePanel;
         introDialoguePanelResult.SetData(dialogueData);
     }
 }

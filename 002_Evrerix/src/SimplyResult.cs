@@ -317,6 +317,8 @@ public class SimplyResult : WindowControl
         itemReward.SetActive(false);
         itemReward2.SetActive(false);
         reward.SetActive(true);
+        ExpText.text = GlobalData.OutputDataMng.OutputTotal.Exp.ToString();
+        GoldText.text = GlobalData.OutputDataMng.OutputTotal.Gold.ToString();
 
        
 

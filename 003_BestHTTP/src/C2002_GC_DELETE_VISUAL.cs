@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2002/1005: its header only.
+/// The reply or push 2002/1005, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2002_GC_DELETE_VISUAL : ProtocolBase
     {
     }
 
+    public Int32 visualId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        visualId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2002_GC_DELETE_VISUAL : ProtocolBase
     {
         wnp.Write((Int16)2002);
         wnp.Write((Int16)1005);
+        wnp.Write(visualId);
     }
 }

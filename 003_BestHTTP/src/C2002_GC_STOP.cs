@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2002/1004: its header only.
+/// The reply or push 2002/1004, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2002_GC_STOP : ProtocolBase
     {
     }
 
+    public Int32 visualId { get; set; }
+    public Int32 x { get; set; }
+    public Int32 y { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        visualId = rnp.ReadInt();
+        x = rnp.ReadInt();
+        y = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2002_GC_STOP : ProtocolBase
     {
         wnp.Write((Int16)2002);
         wnp.Write((Int16)1004);
+        wnp.Write(visualId);
+        wnp.Write(x);
+        wnp.Write(y);
     }
 }

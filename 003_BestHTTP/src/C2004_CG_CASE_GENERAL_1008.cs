@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2004/1008: its header only.
+/// The request 2004/1008, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,11 +12,18 @@ public class C2004_CG_CASE_GENERAL_1008 : ProtocolBase
     {
     }
 
+    public Int32 generalSkillId { get; set; }
+    public Single dX { get; set; }
+    public Single dY { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        generalSkillId = rnp.ReadInt();
+        dX = rnp.ReadFloat();
+        dY = rnp.ReadFloat();
     }
 
     [DoNotToLuaAttribute]
@@ -24,5 +31,8 @@ public class C2004_CG_CASE_GENERAL_1008 : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1008);
+        wnp.Write(generalSkillId);
+        wnp.Write(dX);
+        wnp.Write(dY);
     }
 }

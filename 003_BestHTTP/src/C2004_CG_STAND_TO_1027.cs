@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The request 2004/1027, then its fields.
+/// The request 2004/1027: its header only.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -12,18 +12,11 @@ public class C2004_CG_STAND_TO_1027 : ProtocolBase
     {
     }
 
-    public Int32 objectId { get; set; }
-    public Single dX { get; set; }
-    public Single dY { get; set; }
-
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
-        objectId = rnp.ReadInt();
-        dX = rnp.ReadFloat();
-        dY = rnp.ReadFloat();
     }
 
     [DoNotToLuaAttribute]
@@ -31,8 +24,5 @@ public class C2004_CG_STAND_TO_1027 : ProtocolBase
     {
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1027);
-        wnp.Write(objectId);
-        wnp.Write(dX);
-        wnp.Write(dY);
     }
 }

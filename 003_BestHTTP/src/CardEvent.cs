@@ -19,8 +19,8 @@ public enum CardEvent
 	SELECT_CARD,
 	SEND_CARD_REQ,
 	SORT_CARD,
-	USED_CARD_OK,
 	USE_CARD_OK,
 	USE_CARD_REQ,
-
+	// a card sent to the server, under the guide's name
+	USED_CARD_OK = USE_CARD_OK,
 }

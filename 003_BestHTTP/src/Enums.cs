@@ -183,15 +183,16 @@ public enum GameEvent
     BATTLE_END,
     BATTLE_START,
     END_EFFECT,
-    GE_BATTLE_END,
-    GE_BATTLE_START,
     GameReset,
     INSTANCE_RESULT_CLOSE,
-    READ_till_BATTLE_END,
     SCENE_BEFORE_HIDE,
     UI_BROADCAST_NOTICE,
     WC_CLOSE,
     WM_CLOSE_WINDOW,
+    // the battle's start (GC_BEGIN_FIGHT) and end under the names their listeners take
+    GE_BATTLE_START = BATTLE_START,
+    READ_till_BATTLE_END = BATTLE_START,
+    GE_BATTLE_END = BATTLE_END,
 }
 /// <summary>
 /// Values are implicit from GC_NEWGUID_REQUEST at 0, so add new events at the end to keep existing
@@ -826,12 +827,12 @@ public enum SkillEvent
     CREATE_SKILL_ARM,
     GENERAL_SKILL_CASTING_OVER,
     GENERAL_SKILL_DAMAGE,
-    GENERAL_SKILL_IN_USE,
     GENERAL_SKILL_PRESS_SEND,
     GENERAL_SKILL_REBACK,
     SKILL_DO_PLAY,
-    UseGeneralSkill,
-
+	// a cast general skill: the button's cooldown and the skill's play
+	GENERAL_SKILL_IN_USE = CREATE_SKILL_ARM,
+	UseGeneralSkill = SKILL_DO_PLAY,
 }
 public enum StrategosModuleEvent
 {

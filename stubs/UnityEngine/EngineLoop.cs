@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's frame loop: Start/Update/LateUpdate, coroutines, Invoke and Destroy, stepped with a fixed time step so runs repeat.
+// Stand-in for the Unity player's frame loop: Start/FixedUpdate/Update/LateUpdate, coroutines, Invoke and Destroy, stepped with a fixed time step so runs repeat.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +33,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// The player's loop. Step() runs one frame: Start for new scripts, Update, coroutines and Invokes, LateUpdate,
+    /// The player's loop. Step() runs one frame: Start for new scripts, FixedUpdate, Update, coroutines and Invokes, LateUpdate,
     /// end-of-frame coroutines, then the frame's Destroy calls. Each frame advances Time by FrameTime.
     /// </summary>
     public static class EngineLoop
@@ -69,6 +69,8 @@ namespace UnityEngine
             foreach (var a in acts) a();
             foreach (var b in behaviours.ToArray())
                 if (!b.started && Live(b)) { b.started = true; if (b is MonoBehaviour mb) Messages.Call(mb, "Start"); }
+            foreach (var b in behaviours.ToArray())
+                if (b.started && Live(b) && b is MonoBehaviour mb) Messages.Call(mb, "FixedUpdate"); // one fixed step a frame
             foreach (var b in behaviours.ToArray())
                 if (b.started && Live(b) && b is MonoBehaviour mb) Messages.Call(mb, "Update");
             StepCoroutines(false);

@@ -15,16 +15,16 @@ namespace Civil.Const
 
         UNKNOW = 0xFF,
         Defend = 0x10,
-        ENMY = 0x11,
-        HERO = 0x12,
+        ENMY = Enemy,
+        HERO = Mine,
         LEFT = 0x13,
-        Own = 0x14,
-        Owner = 0x15,
-        PLAYER = 0x16,
+        Own = Mine,
+        Owner = Mine,
+        PLAYER = Mine,
         ROBOTE = 0x17,
-        TEAM = 0x18,
-        enemy = 0x19,
-        friend = 0x1A,
+        TEAM = Ally,
+        enemy = Enemy,
+        friend = Ally,
     }
     public enum CarricerType
     {
@@ -125,12 +125,13 @@ namespace Civil.Const
         DESTROY,
         LONG,
         MAGE,
-        MAIN_BUILDING,
         MELEE,
         MIXTURE,
-        Mainland,
         NEAR,
         WALL,
+        // the main building under the names the battle code uses
+        MAIN_BUILDING = MainBuilding,
+        Mainland = MainBuilding,
     }
     public enum BonusType
     {

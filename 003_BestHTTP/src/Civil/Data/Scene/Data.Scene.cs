@@ -623,6 +623,12 @@ namespace Civil.Data.Scene
 			return config;
 		}
 
+		/// <summary>A control that joins after the battle's start, known from then on by its id.</summary>
+		public void AddControl (listControlInit con)
+		{
+			ControlMap [con.controlId] = con;
+		}
+
 		public listControlInit GetControlVO (int id)
 		{
 			if (ControlMap.ContainsKey (id)) {
