@@ -201,6 +201,8 @@ public class BattleTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => skill.IsUse, 50));
         var seconds = ScriptBehaviour.FindTransform(button, "Label_Time").GetComponent<UILabel>();
         Assert.True(EngineLoop.RunUntil(() => seconds.text == "20", 50));
+        // the skill plays: its banner names it
+        Assert.Equal("s", GameObject.Find("UiGeneralSkill").transform.Find("SkillName").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -245,5 +247,37 @@ public class BattleTests : IDisposable
         EngineLoop.Run(80);
         UICamera.Click(bg);
         Assert.True(EngineLoop.RunUntil(() => ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBigMap && SceneManager.Instance == null, 300));
+    }
+
+    [Fact]
+    public void TheBattleGuideRunsItsDialogueStepAndReportsItDone()
+    {
+        string guide = Path.Combine(UnityEngine.Resources.Root, "Config", "guide.xml.txt");
+        File.WriteAllText(guide, "<guides><guide id=\"6\">[{\"action\":\"dialogue\",\"timer\":\"0\",\"data\":"
+            + "[{\"icon\":\"1\",\"name\":\"n\",\"content\":\"hold the gate\",\"audio\":\"0\",\"side\":\"0\"}]}]</guide></guides>");
+        try
+        {
+            EnterBattle();
+            Begin();
+            server.Push(new C2004_GC_GUIDANCE_START { guidanceId = 6 });
+            IntroDialoguePanel dialogue = null;
+            Assert.True(EngineLoop.RunUntil(() => (dialogue = UnityEngine.Object.FindObjectOfType<IntroDialoguePanel>()) != null, 100));
+            var content = ScriptBehaviour.FindTransform(dialogue.transform, "Label_Content").GetComponent<UILabel>();
+            Assert.True(EngineLoop.RunUntil(() => content.text == "hold the gate", 200));
+
+            // read through: the step ends and the server hears the guide is done
+            var mask = ScriptBehaviour.FindTransform(dialogue.transform, "Mask").gameObject;
+            C2004_CG_END_GUIDANCE_1045 done = null;
+            for (int i = 0; i < 5 && done == null; i++)
+            {
+                UICamera.Click(mask);
+                done = Next<C2004_CG_END_GUIDANCE_1045>();
+            }
+            Assert.Equal(6, done.guidanceId);
+        }
+        finally
+        {
+            File.Delete(guide);
+        }
     }
 }

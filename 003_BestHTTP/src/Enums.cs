@@ -470,7 +470,6 @@ public enum MissionEvent
     JUMP_VICTORY,
     MISSION_CHANGED,
     MISSION_DIALOGUE,
-    MISSION_DIALOG_CLOSE,
     MISSION_TIP,
     MOVECLIP_FADE_IN,
     MissionMessage_GC_ACCEPT,
@@ -482,6 +481,8 @@ public enum MissionEvent
     OnShowCityPanel,
     SHOW_NEW_MISSION,
     SHOW_SANSHOU_DIALOGUE_LAST,
+    // a finished dialogue, under the name the battle guide's dialogue step takes
+    MISSION_DIALOG_CLOSE = DIALOGUE_FINISH,
 }
 public enum OutputGoToEvent
 {
