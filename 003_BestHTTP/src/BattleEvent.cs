@@ -87,15 +87,12 @@ public enum BattleEvent {
 	be_guidance_start,
 	ADD_CARDS,
 	ARMY_PROVISION_CHANGE,
-	BATTLE_ADD_ENEMRY_SKILL,
-	BATTLE_ADD_ENEMY_CARD,
 	BATTLE_ANALYTICAL_ENEMY_CARD,
 	BATTLE_ANALYTICAL_ENEMY_GENERAL,
 	BATTLE_ANALYTICAL_ENEMY_SKILL,
 	BATTLE_CLICK_HAND,
 	BATTLE_CLICK_SURRENDER,
 	BATTLE_ENEMY_DELEATE_TROOP,
-	BATTLE_FINISH,
 	BATTLE_GENERAL_SKILL_REFLECT,
 	BATTLE_GUIDE_CLEAR,
 	BATTLE_GUIDE_END,
@@ -149,7 +146,6 @@ public enum BattleEvent {
 	UPDATE_PROVESION,
 	UPDATE_PROVISION,
 	UPDATE_TROOP_HP_BAR,
-	UserEnemySkill,
 	// the battle UI's confirmed surrender, under the name the fight model listens to
 	SURRENDER = BATTLE_CLICK_SURRENDER,
 	// one event each, under the sender's and the listener's names (ready, troops, hand, card played, skills, end, result, guide)
@@ -166,4 +162,9 @@ public enum BattleEvent {
 	RESULT = BE_BATTLE_RESULT_ENABLE,
 	PLAY_GENERAL_STATE = EVENT_GENERAL_CHANGE_STATE,
 	BE_GUIDANCE_START = BATTLE_GUIDE_START,
+	// the enemy's card and skill (its action list, the skill's banner) and the battle's end (the clock stops)
+	BATTLE_ADD_ENEMY_CARD = BATTLE_ANALYTICAL_ENEMY_CARD,
+	BATTLE_ADD_ENEMRY_SKILL = BATTLE_ANALYTICAL_ENEMY_SKILL,
+	UserEnemySkill = BATTLE_ANALYTICAL_ENEMY_SKILL,
+	BATTLE_FINISH = MESSAGE_GE_END,
 }
