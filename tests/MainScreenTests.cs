@@ -126,8 +126,8 @@ public class MainScreenTests
             new OutputData { id = 2, outputId = 8, type = (int)OutputType.Card, itemId = 301, __name = "", number = "1", quality = 4 },
             new OutputData { id = 3, outputId = 7, type = (int)OutputType.Item, itemId = 900102, __name = "", number = "500", quality = 1 });
         WriteTable("item",
-            new ItemData { id = 100015, __info = "", __name = "", sell = "False", quality = 3 },
-            new ItemData { id = 900102, __info = "", __name = "", sell = "False", quality = 1 });
+            new ItemData { id = 100015, __info = "", __name = "", sell = "False", use = "False", quality = 3 },
+            new ItemData { id = 900102, __info = "", __name = "", sell = "False", use = "False", quality = 1 });
         using var server = new GameServerStandIn(0);
         try
         {

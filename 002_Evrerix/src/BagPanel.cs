@@ -202,19 +202,19 @@ public class BagPanel : DomamolDialogBase
     {
         switch(go.name)
         {
-            case "TabBtn1":
+            case "tabBtn1":
                 type = -1;
                 break;
-            case "TabBtn2":
+            case "tabBtn2":
                 type = 0;
                 break;
-                case "TabBtn3":
+                case "tabBtn3":
                 type = 5;
                 break;
-                case "TabBtn4":
+                case "tabBtn4":
                 type = 1;
                 break;
-                case "TabBtn5":
+                case "tabBtn5":
                 type = 6;
                 break;
         }
@@ -585,15 +585,11 @@ public class BagPanel : DomamolDialogBase
     /// </summary>
     void UpdateUseItem(ItemVo item)
     {
-        ItemDataList.Add(item);
-        for (int i = 0, length = ItemDataList.Count; i < length; i++)
-        {
-            if (ItemDataList[i]==null)
-            {
-                ItemDataList[i] = item;
-                break;
-            }
-        }
+        int empty = ItemDataList.IndexOf(null);
+        if (empty >= 0)
+            ItemDataList[empty] = item;
+        else
+            ItemDataList.Add(item);
         this.itemsListGrid.UpdateData(ItemDataList);
         SetTipState();
     }

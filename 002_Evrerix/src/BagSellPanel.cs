@@ -77,8 +77,7 @@ public class BagSellPanel : DomamolDialogBase {
     }
     
     /// <summary>
-    /// Minus stops at 1 and add stops at the stack size. Any other button, the max button included,
-    /// resets the quantity to 1.
+    /// Minus stops at 1 and add stops at the stack size; the max button takes the whole stack.
     /// </summary>
     void ClickHandler(GameObject go)
     {
@@ -99,7 +98,7 @@ public class BagSellPanel : DomamolDialogBase {
         }
         else
         {
-            num = 1;
+            num = item.numb;
         }
 
         UpdatePrice();

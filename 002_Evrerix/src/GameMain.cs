@@ -28,6 +28,7 @@ public class GameMain : MonoBehaviour
         CitySystemDataModel.Instance.Init();
         PlayerModel.Instance.Init();
         BattleLineDataModel.Instance.Init();
+        BagDataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -14,6 +14,9 @@ public class ItemData : DataBase
 	public int sell_price;
 	public int type;
 	public int use_effect_num;
+	public string use;
+	public int use_effect_type;
+	public int use_limit_level;
 
 	public override void Read(ReadData rd)
 	{
@@ -28,6 +31,9 @@ public class ItemData : DataBase
 		sell_price = rd.ReadInt();
 		type = rd.ReadInt();
 		use_effect_num = rd.ReadInt();
+		use = rd.ReadString();
+		use_effect_type = rd.ReadInt();
+		use_limit_level = rd.ReadInt();
 	}
 
 	public override void Write(WriteData wd)
@@ -43,6 +49,9 @@ public class ItemData : DataBase
 		wd.Write(sell_price);
 		wd.Write(type);
 		wd.Write(use_effect_num);
+		wd.Write(use);
+		wd.Write(use_effect_type);
+		wd.Write(use_limit_level);
 	}
 
 }

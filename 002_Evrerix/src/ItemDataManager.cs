@@ -24,7 +24,14 @@ public class ItemDataManager : IDispose
             vo.atlasType = data.altasType;
             vo.money_type = data.money_type;
             vo.sell_price = data.sell_price;
+            vo.use = string.Equals(data.use, "True", System.StringComparison.OrdinalIgnoreCase);
+            vo.sell = string.Equals(data.sell, "True", System.StringComparison.OrdinalIgnoreCase);
+            vo.use_effect_num = data.use_effect_num;
+            vo.use_effect_type = data.use_effect_type;
+            vo.use_limit_level = data.use_limit_level;
         }
+        ItemEquitVo equip = GetItemEquitById(modelId);
+        vo.equipDesc = equip != null ? equip.GetStrDate("@") : string.Empty;
         return vo;
     }
 
@@ -69,10 +76,10 @@ public class ItemDataManager : IDispose
         return n;
     }
 
-    /// <summary>The player's items of a kind (type 0: all), in item id order.</summary>
+    /// <summary>The player's items of a kind (type -1: all, as the bag's "all" tab asks), in item id order.</summary>
     public List<ItemVo> GetItems(int type)
     {
-        return ItemsWhere(vo => type == 0 || vo.type == type);
+        return ItemsWhere(vo => type == -1 || vo.type == type);
     }
 
     /// <summary>The player's items of any of the kinds, by item id.</summary>
@@ -97,11 +104,11 @@ public class ItemDataManager : IDispose
         return GetItems(type).FindAll(vo => vo.EquipType == equipType);
     }
 
-    /// <summary>Whether items of the kind came since the bag last showed it (kind 0: any); asking clears it.</summary>
+    /// <summary>Whether items of the kind came since the bag last showed it (kind -1: any); asking clears it.</summary>
     public bool GetItemTip(int type)
     {
-        bool tip = type == 0 ? newItemTypes.Count > 0 : newItemTypes.Contains(type);
-        if (type == 0)
+        bool tip = type == -1 ? newItemTypes.Count > 0 : newItemTypes.Contains(type);
+        if (type == -1)
             newItemTypes.Clear();
         else
             newItemTypes.Remove(type);

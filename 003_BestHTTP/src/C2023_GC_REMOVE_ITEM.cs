@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2023/1005: its header only.
+/// The reply or push 2023/1005, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2023_GC_REMOVE_ITEM : ProtocolBase
     {
     }
 
+    public Int32 itemId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        itemId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2023_GC_REMOVE_ITEM : ProtocolBase
     {
         wnp.Write((Int16)2023);
         wnp.Write((Int16)1005);
+        wnp.Write(itemId);
     }
 }

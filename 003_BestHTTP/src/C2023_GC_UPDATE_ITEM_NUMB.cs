@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2023/1003: its header only.
+/// The reply or push 2023/1003, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2023_GC_UPDATE_ITEM_NUMB : ProtocolBase
     {
     }
 
+    public Int32 itemId { get; set; }
+    public Int32 numb { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        itemId = rnp.ReadInt();
+        numb = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2023_GC_UPDATE_ITEM_NUMB : ProtocolBase
     {
         wnp.Write((Int16)2023);
         wnp.Write((Int16)1003);
+        wnp.Write(itemId);
+        wnp.Write(numb);
     }
 }
