@@ -14,7 +14,14 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("item",
             new ItemData { id = 2001, type = 0, sell_price = 25, __name = "", __info = "", sell = "True", use = "True" },
             new ItemData { id = 2002, type = 6, sell_price = 90, __name = "", __info = "", sell = "True", use = "False" });
-        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.JianBao, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+        StartTests.WriteTable("function_open",
+            new Function_openData { id = (int)Civil.Data.EFunctions.JianBao, condition = "0", info = "", postType = 0, type = 0, index = 0 },
+            new Function_openData { id = (int)Civil.Data.EFunctions.STORE, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+        StartTests.WriteTable("store_model", new Store_modelData { id = 1, __title = "", __info = "", refreshLimitCount = 2, refreshConsumeIds = "5", refreshTime = "9:00" });
+        StartTests.WriteTable("store_goods", new Store_goodsData { id = 31, consumeId = 5, outputId = 7, storeType = 1 });
+        StartTests.WriteTable("output", new OutputData { id = 1, outputId = 7, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 });
+        StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
+        StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -25,12 +32,18 @@ public class ItemsShopTests : IDisposable
     {
         WindowStack.Instance.CloseWindow(WindowResId.BagSellPanel);
         WindowStack.Instance.CloseWindow(WindowResId.BagPanel);
+        WindowStack.Instance.CloseWindow(WindowResId.BuyItemPanel);
+        WindowStack.Instance.CloseWindow(WindowResId.StorePanel);
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
         GlobalData.ItemDataMng.Dispose();
         StartTests.WriteTable("function_open");
-        System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", "item.bytes"));
+        StartTests.WriteTable("output");
+        StartTests.WriteTable("consume");
+        StartTests.WriteTable("store_talk");
+        foreach (var table in new[] { "item", "store_model", "store_goods" })
+            System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
     }
@@ -91,5 +104,34 @@ public class ItemsShopTests : IDisposable
         server.Push(new C2023_GC_REMOVE_ITEM { itemId = 11 });
         Assert.True(EngineLoop.RunUntil(() => Shown().SequenceEqual(new[] { 12 }), 200));
         Assert.Null(GlobalData.ItemDataMng.GetItemById(11));
+    }
+
+    [Fact]
+    public void TheStoreShowsItsGoodsAndABuySendsItsSlot()
+    {
+        server.Push(new C2001_GC_UPDATE_GOLD { gold = 1000 });
+        Open("StorePanel");
+        var store = UnityEngine.Object.FindObjectOfType<StorePanel>();
+        Assert.NotNull(store);
+        var get = Assert.IsType<C2046_CG_STORE_GET_GOODS_1001>(server.NextRequest());
+        Assert.Equal(1, get.storeType);
+        // no refresh before the store's goods come
+        Assert.False(UICamera.Click(Part(store, "RefreshBtn").gameObject));
+
+        server.Push(new C2046_GC_STORE_GET_GOODS { storeType = 1, times = 2, goodsList = new[] { new listStoreGoods { index = 0, goodsId = 31 }, new listStoreGoods { index = 1, goodsId = 31, isBuy = 1 } } });
+        StoreItemControl cell = null;
+        Assert.True(EngineLoop.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<StoreItemControl>().FirstOrDefault(c => c.data != null && c.itemIndex == 0)) != null, 100));
+        Assert.Equal("2", Text(cell, "Label_Num"));
+        Assert.Equal("100", Text(cell, "Label"));
+
+        UICamera.Click(cell.gameObject);
+        var buy = UnityEngine.Object.FindObjectOfType<BuyItemPanel>();
+        Assert.NotNull(buy);
+        UICamera.Click(Part(buy, "CompoundButton").gameObject);
+        var request = Assert.IsType<C2046_CG_STORE_BUY_GOODS_1003>(server.NextRequest());
+        Assert.Equal(31, request.goodsId);
+        Assert.Equal(0, request.index);
+        server.Push(new C2046_GC_STORE_BUY_GOODS { status = 0, index = 0 });
+        Assert.True(EngineLoop.RunUntil(() => Part(cell, "Sprite_Mask").gameObject.activeSelf, 100));
     }
 }

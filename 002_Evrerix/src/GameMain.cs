@@ -29,6 +29,7 @@ public class GameMain : MonoBehaviour
         PlayerModel.Instance.Init();
         BattleLineDataModel.Instance.Init();
         BagDataModel.Instance.Init();
+        StoreDataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

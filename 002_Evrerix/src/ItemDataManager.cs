@@ -30,8 +30,7 @@ public class ItemDataManager : IDispose
             vo.use_effect_type = data.use_effect_type;
             vo.use_limit_level = data.use_limit_level;
         }
-        ItemEquitVo equip = GetItemEquitById(modelId);
-        vo.equipDesc = equip != null ? equip.GetStrDate("@") : string.Empty;
+        vo.equipDesc = GetItemEquitById(modelId).GetStrDate("@");
         return vo;
     }
 
@@ -115,11 +114,11 @@ public class ItemDataManager : IDispose
         return tip;
     }
 
-    /// <summary>The equipment data of an item model, or null when it is no equipment.</summary>
+    /// <summary>The equipment data of an item model; an item that is no equipment has none (no attributes).</summary>
     public ItemEquitVo GetItemEquitById(int modelId)
     {
         Item_equipData data = DATA.GetItemInFileById("item_equip", modelId) as Item_equipData;
-        return data == null ? null : new ItemEquitVo(data);
+        return new ItemEquitVo(data ?? new Item_equipData { id = modelId });
     }
 
     /// <summary>The player's item worn in a strategos equipment slot (item id), or null.</summary>

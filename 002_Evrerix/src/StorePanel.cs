@@ -73,6 +73,9 @@ public class StorePanel:JallavanDialogBase
 		UIEventListener.Get(this.backBtn.gameObject).onClick += OnClickBack;
 		
 		UIEventListener.Get(this.refreshBtn.gameObject).onClick += OnRefreshStore;
+		// the store shown until its goods come: no refresh left to spend
+		currentStore = GlobalData.StoresBaseVO.CurrentStore;
+		refreshBtn.isEnabled = currentStore.Times > 0;
 
         UIEventListener.Get(this.storerTexture).onClick += OnChangeTalk;
 

@@ -5,12 +5,28 @@ using UnityEngine;
 
 /// <summary>
 /// The tips of the game, each a control built once from its view under Resources/UI/Tooltip/ on the alert layer:
-/// error messages, the property tip, card and skill tips of the battle, the chat scroller and achievement tips.
+/// error messages, the property tip, card and skill tips of the battle, the chat scroller, achievement tips and the
+/// tip of an item, card or skill held down.
 /// </summary>
 public class TooltipManager
 {
     public const string ViewPath = "UI/Tooltip/";
     private readonly Dictionary<string, WindowControl> tips = new Dictionary<string, WindowControl>();
+
+    public TooltipManager()
+    {
+        Messenger.AddListener<AwardVo>(AwardEvent.AWAED_ITEM_INFORMATION.ToString(), OnItemInformation);
+    }
+
+    /// <summary>The item tip is built on the first item, card or skill held down; built, it takes the event itself.</summary>
+    private void OnItemInformation(AwardVo award)
+    {
+        WindowControl tip;
+        if (tips.TryGetValue(typeof(ItemToolTipsPanel).Name, out tip) && tip != null)
+            return;
+        Get<ItemToolTipsPanel>();
+        Messenger.Broadcast<AwardVo>(AwardEvent.AWAED_ITEM_INFORMATION.ToString(), award);
+    }
 
     private T Get<T>() where T : WindowControl
     {

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2046/1002: its header only.
+/// The reply or push 2046/1002, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,24 @@ public class C2046_GC_STORE_GET_GOODS : ProtocolBase
     {
     }
 
+    public Int16 storeType { get; set; }
+    public Int32 times { get; set; }
+    public listStoreGoods[] goodsList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        storeType = rnp.ReadShort();
+        times = rnp.ReadInt();
+        int goodsList_length = rnp.ReadShort();
+        goodsList = new listStoreGoods[goodsList_length];
+        for (int i = 0; i < goodsList_length; i++)
+        {
+            goodsList[i] = new listStoreGoods();
+            goodsList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +38,13 @@ public class C2046_GC_STORE_GET_GOODS : ProtocolBase
     {
         wnp.Write((Int16)2046);
         wnp.Write((Int16)1002);
+        wnp.Write(storeType);
+        wnp.Write(times);
+        int goodsList_length = goodsList == null ? 0 : goodsList.Length;
+        wnp.Write((Int16)goodsList_length);
+        for (int i = 0; i < goodsList_length; i++)
+        {
+            goodsList[i].Write(wnp);
+        }
     }
 }
