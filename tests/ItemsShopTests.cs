@@ -24,6 +24,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
+        GlobalData.ResetPlayer(); // the consume table is read when the player's models are made
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
     }
