@@ -12,14 +12,18 @@ public class ItemsShopTests : IDisposable
     public ItemsShopTests()
     {
         StartTests.WriteTable("item",
-            new ItemData { id = 2001, type = 0, sell_price = 25, __name = "", __info = "", sell = "True", use = "True" },
+            new ItemData { id = 2001, type = 0, sell_price = 25, __name = "bread", __info = "", sell = "True", use = "True" },
             new ItemData { id = 2002, type = 6, sell_price = 90, __name = "", __info = "", sell = "True", use = "False" });
         StartTests.WriteTable("function_open",
             new Function_openData { id = (int)Civil.Data.EFunctions.JianBao, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.STORE, condition = "0", info = "", postType = 0, type = 0, index = 0 });
         StartTests.WriteTable("store_model", new Store_modelData { id = 1, __title = "", __info = "", refreshLimitCount = 2, refreshConsumeIds = "5", refreshTime = "9:00" });
         StartTests.WriteTable("store_goods", new Store_goodsData { id = 31, consumeId = 5, outputId = 7, storeType = 1 });
-        StartTests.WriteTable("output", new OutputData { id = 1, outputId = 7, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 });
+        StartTests.WriteTable("output",
+            new OutputData { id = 1, outputId = 7, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 },
+            new OutputData { id = 2, outputId = 8, type = (int)OutputType.Item, itemId = 2001, __name = "bread", number = "5", quality = 2 });
+        StartTests.WriteTable("vip_level", new Vip_levelData { id = 1, diamond = 100 }, new Vip_levelData { id = 2, diamond = 300 });
+        StartTests.WriteTable("vip_goods", new Vip_goodsData { id = 1, outputId = 8, __info = "Perk A\nPerk B" }, new Vip_goodsData { id = 2, outputId = 8, __info = "Perk C" });
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -35,6 +39,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.BagPanel);
         WindowStack.Instance.CloseWindow(WindowResId.BuyItemPanel);
         WindowStack.Instance.CloseWindow(WindowResId.StorePanel);
+        WindowStack.Instance.CloseWindow(WindowResId.VipPanel);
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
@@ -43,7 +48,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("output");
         StartTests.WriteTable("consume");
         StartTests.WriteTable("store_talk");
-        foreach (var table in new[] { "item", "store_model", "store_goods" })
+        foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods" })
             System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -134,5 +139,38 @@ public class ItemsShopTests : IDisposable
         Assert.Equal(0, request.index);
         server.Push(new C2046_GC_STORE_BUY_GOODS { status = 0, index = 0 });
         Assert.True(EngineLoop.RunUntil(() => Part(cell, "Sprite_Mask").gameObject.activeSelf, 100));
+    }
+
+    [Fact]
+    public void TheVipWindowShowsALevelsPerksAndGiftAndFollowsTheUpgradePush()
+    {
+        server.Push(new C2024_GC_VIP_UPGRADE_PUSH { vipLevel = 1, rechargeDiamond = 150 });
+        server.Push(new C2024_GC_VIP_GOODS_LIST { vipGoodsList = new[] { new listVipGoods { vipLevel = 1 } } });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.VipMng.CanGetRewardVips.Count == 1, 100));
+        Open("VipPanel");
+        var vip = UnityEngine.Object.FindObjectOfType<VipPanel>();
+        Assert.NotNull(vip);
+        EngineLoop.Run(3);
+        var perks = Part(vip, "GridInfo").GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
+        Assert.Equal(new[] { "Perk A", "Perk B" }, perks);
+        var gift = Part(vip, "GridGoods").GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_Num");
+        Assert.Equal(" *5", gift.text);
+
+        // the gift held down shows its tip
+        UICamera.Notify(gift.transform.parent.gameObject, "OnPress", true);
+        var tip = UnityEngine.Object.FindObjectOfType<ItemToolTipsPanel>();
+        Assert.NotNull(tip);
+        Assert.Contains("bread", Text(tip, "Label_Name_Item"));
+        UICamera.Notify(gift.transform.parent.gameObject, "OnPress", false);
+
+        UICamera.Click(Part(vip, "BtnGetReward").gameObject);
+        Assert.Equal(1, Assert.IsType<C2024_CG_VIP_RECEIVE_GOODS_8009>(server.NextRequest()).vipLevel);
+        server.Push(new C2024_GC_VIP_RECEIVE_GOODS { status = 0, vipLevel = 1 });
+        Assert.True(EngineLoop.RunUntil(() => !Part(vip, "BtnGetReward").GetComponent<Collider>().enabled, 100));
+
+        // the upgrade reaches the window and the main screen
+        server.Push(new C2024_GC_VIP_UPGRADE_PUSH { vipLevel = 2, rechargeDiamond = 300 });
+        Assert.True(EngineLoop.RunUntil(() => Text(vip, "LevelNow") == "2", 100));
+        Assert.Equal("2", Text(UnityEngine.Object.FindObjectOfType<MainUIPanel>(), "playerVipLabel"));
     }
 }

@@ -186,6 +186,8 @@ public class StartTests
 [Collection("game")]
 public class WindowViewTests
 {
+    static void WriteTable(string table, params DataBase[] rows) => StartTests.WriteTable(table, rows);
+
     public static System.Collections.Generic.IEnumerable<object[]> Views() =>
         System.IO.Directory.GetFiles(System.IO.Path.Combine(UnityEngine.Resources.Root, "UI", "Window"), "*.view")
             .Select(f => new object[] { System.IO.Path.GetFileNameWithoutExtension(f) });
@@ -195,6 +197,13 @@ public class WindowViewTests
     public void OpensFromItsViewAndCloses(string name)
     {
         var res = (WindowRes)typeof(WindowResId).GetField(name).GetValue(null);
+        if (name == "VipPanel") // the VIP window shows a level of the vip_level table
+        {
+            WriteTable("vip_level", new Vip_levelData { id = 1, diamond = 100 });
+            WriteTable("vip_goods");
+            DATA.Reset();
+            GlobalData.ResetPlayer();
+        }
         var errors = new System.Collections.Generic.List<string>();
         Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(text); };
         Application.logMessageReceived += onLog;
@@ -211,6 +220,8 @@ public class WindowViewTests
         finally
         {
             Application.logMessageReceived -= onLog;
+            foreach (var table in new[] { "vip_level", "vip_goods" })
+                System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         }
         Assert.Empty(errors);
     }

@@ -30,6 +30,7 @@ public class GameMain : MonoBehaviour
         BattleLineDataModel.Instance.Init();
         BagDataModel.Instance.Init();
         StoreDataModel.Instance.Init();
+        VipModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

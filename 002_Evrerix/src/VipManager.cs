@@ -26,7 +26,14 @@ public class VipManager : IDispose
             foreach (int level in levels)
             {
                 Vip_levelData row = (Vip_levelData)rows[level];
-                vips.Add(new VipVO { Level = row.id, ReachPay = row.diamond, UpgradeVipPay = row.diamond - previous });
+                VipVO vip = new VipVO { Level = row.id, ReachPay = row.diamond, UpgradeVipPay = row.diamond - previous };
+                Vip_goodsData goods = DATA.GetItemInFileById("vip_goods", row.id) as Vip_goodsData;
+                if (goods != null)
+                {
+                    vip.OutputId = goods.outputId;
+                    vip.Description.AddRange(goods.info.Split('\n'));
+                }
+                vips.Add(vip);
                 previous = row.diamond;
             }
             return vips;

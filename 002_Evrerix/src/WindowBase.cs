@@ -57,6 +57,12 @@ public class WindowBase : ScriptBehaviour
         WindowStack.Instance.CloseWindow(this);
     }
 
+    protected override void Awake()
+    {
+        base.Awake();
+        DoInitialize();
+    }
+
     internal void DoInitialize()
     {
         GameObject mask = Find("Mask") as GameObject;

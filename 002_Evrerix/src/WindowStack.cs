@@ -78,8 +78,7 @@ public class WindowStack
             window.ParentWindow = parent;
             windows.Add(window);
             Notify(WindowEvent.weOpen, window);
-            window.DoInitialize();
-            go.SetActive(true);
+            go.SetActive(true); // Awake initializes the window, active, before its OnEnable
         }
         else
         {

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2024/8010: its header only.
+/// The reply or push 2024/8010, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2024_GC_VIP_RECEIVE_GOODS : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 vipLevel { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        vipLevel = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2024_GC_VIP_RECEIVE_GOODS : ProtocolBase
     {
         wnp.Write((Int16)2024);
         wnp.Write((Int16)8010);
+        wnp.Write(status);
+        wnp.Write(vipLevel);
     }
 }
