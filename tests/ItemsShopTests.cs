@@ -21,7 +21,8 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("store_goods", new Store_goodsData { id = 31, consumeId = 5, outputId = 7, storeType = 1 });
         StartTests.WriteTable("output",
             new OutputData { id = 1, outputId = 7, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 },
-            new OutputData { id = 2, outputId = 8, type = (int)OutputType.Item, itemId = 2001, __name = "bread", number = "5", quality = 2 });
+            new OutputData { id = 2, outputId = 8, type = (int)OutputType.Item, itemId = 2001, __name = "bread", number = "5", quality = 2 },
+            new OutputData { id = 3, outputId = 9, type = (int)OutputType.Item, itemId = 2002, __name = "", number = "1", quality = 3 });
         StartTests.WriteTable("vip_level", new Vip_levelData { id = 1, diamond = 100 }, new Vip_levelData { id = 2, diamond = 300 });
         StartTests.WriteTable("vip_goods", new Vip_goodsData { id = 1, outputId = 8, __info = "Perk A\nPerk B" }, new Vip_goodsData { id = 2, outputId = 8, __info = "Perk C" });
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
@@ -40,6 +41,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.BuyItemPanel);
         WindowStack.Instance.CloseWindow(WindowResId.StorePanel);
         WindowStack.Instance.CloseWindow(WindowResId.VipPanel);
+        WindowStack.Instance.CloseWindow(WindowResId.BananaExchangePanel);
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
@@ -172,5 +174,25 @@ public class ItemsShopTests : IDisposable
         server.Push(new C2024_GC_VIP_UPGRADE_PUSH { vipLevel = 2, rechargeDiamond = 300 });
         Assert.True(EngineLoop.RunUntil(() => Text(vip, "LevelNow") == "2", 100));
         Assert.Equal("2", Text(UnityEngine.Object.FindObjectOfType<MainUIPanel>(), "playerVipLabel"));
+    }
+
+    [Fact]
+    public void ABananaExchangeOffersThreeBoxesAndThePickedOneShowsItsReward()
+    {
+        Open("BananaExchangePanel");
+        var exchange = UnityEngine.Object.FindObjectOfType<ExchangeGiftPanel>();
+        Assert.NotNull(exchange);
+        EngineLoop.Run(2);
+        server.Push(new C2055_GC_CONVERT_BANANA { status = 0, outputList = new[] { new listOutput { outputId = 8 }, new listOutput { outputId = 9 }, new listOutput { outputId = 7 } } });
+        var box2 = Part(exchange, "Box2");
+        Assert.True(EngineLoop.RunUntil(() => Text(box2, "Label").Contains(" x1"), 100));
+        EngineLoop.Run(100);
+
+        UICamera.Click(box2.gameObject);
+        Assert.Equal(1, Assert.IsType<C2055_CG_CONVERT_BANANA_ONE_1005>(server.NextRequest()).index);
+        server.Push(new C2055_GC_CONVERT_BANANA_ONE { status = 0, index = 1 });
+        Assert.True(EngineLoop.RunUntil(() => Part(box2, "AlreadyGet").gameObject.activeInHierarchy, 100));
+        Assert.Equal("", Text(box2, "Label_Num"));
+        Assert.Contains("bread x5", Text(Part(exchange, "Box1"), "Label"));
     }
 }

@@ -1,8 +1,10 @@
+using System;
 using UnityEngine;
 
 /// <summary>
-/// The exchange of bananas, farm deeds or jewels for gift boxes: hands itself to the gift panel
-/// under it, which listens for the answers of the exchange of <see cref="exchangeType"/>.
+/// The exchange window's part that knows its kind: it hands the gift boxes their kind and their answers, and
+/// while it is open the server's boxes of a banana exchange (the exchange's answer, or the system's) give the
+/// three boxes their outputs.
 /// </summary>
 public class ExchangePanel : MonoBehaviour
 {
@@ -18,10 +20,38 @@ public class ExchangePanel : MonoBehaviour
             return;
         giftPanel.SetExchangeModule(this);
         giftPanel.AddListener();
+        if (exchangeType == ExchangeType.Banana)
+        {
+            Messenger.AddListenerProtocol(C2055_GC_CONVERT_BANANA.CmdKey.ToString(), GC_CONVERT_BANANA);
+            Messenger.AddListenerProtocol(C2055_GC_CONVERT_BANANA_SYSTEM.CmdKey.ToString(), GC_CONVERT_BANANA_SYSTEM);
+        }
+    }
+
+    private void GC_CONVERT_BANANA(object val)
+    {
+        C2055_GC_CONVERT_BANANA msg = (C2055_GC_CONVERT_BANANA)val;
+        if (msg.status != 0)
+        {
+            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            return;
+        }
+        ShowBoxes(msg.outputList);
+    }
+
+    private void GC_CONVERT_BANANA_SYSTEM(object val)
+    {
+        ShowBoxes(((C2055_GC_CONVERT_BANANA_SYSTEM)val).outputList);
+    }
+
+    private void ShowBoxes(listOutput[] outputs)
+    {
+        giftPanel.ShowBox(Array.ConvertAll(outputs, o => o.outputId));
     }
 
     public void removeEventListener()
     {
+        Messenger.RemoveListenerProtocol(C2055_GC_CONVERT_BANANA.CmdKey.ToString(), GC_CONVERT_BANANA);
+        Messenger.RemoveListenerProtocol(C2055_GC_CONVERT_BANANA_SYSTEM.CmdKey.ToString(), GC_CONVERT_BANANA_SYSTEM);
         if (giftPanel != null)
             giftPanel.RemoveListener();
         giftPanel = null;
