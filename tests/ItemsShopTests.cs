@@ -26,6 +26,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("vip_level", new Vip_levelData { id = 1, diamond = 100 }, new Vip_levelData { id = 2, diamond = 300 });
         StartTests.WriteTable("vip_goods", new Vip_goodsData { id = 1, outputId = 8, __info = "Perk A\nPerk B" }, new Vip_goodsData { id = 2, outputId = 8, __info = "Perk C" });
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
+        StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -42,6 +43,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.StorePanel);
         WindowStack.Instance.CloseWindow(WindowResId.VipPanel);
         WindowStack.Instance.CloseWindow(WindowResId.BananaExchangePanel);
+        WindowStack.Instance.CloseWindow(WindowResId.ShopPanel);
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
@@ -50,6 +52,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("output");
         StartTests.WriteTable("consume");
         StartTests.WriteTable("store_talk");
+        StartTests.WriteTable("recharge");
         foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods" })
             System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -194,5 +197,28 @@ public class ItemsShopTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Part(box2, "AlreadyGet").gameObject.activeInHierarchy, 100));
         Assert.Equal("", Text(box2, "Label_Num"));
         Assert.Contains("bread x5", Text(Part(exchange, "Box1"), "Label"));
+    }
+
+    [Fact]
+    public void TheDiamondShopListsTheServersGoodsAndARechargeGoesToTheSdkUnpaid()
+    {
+        int paid = 0;
+        Callback onPaid = () => paid++;
+        Messenger.AddListener(ShopEvent.SHOP_BUY_GOODS_SUCCEED.ToString(), onPaid);
+        Open("ShopPanel");
+        var shop = UnityEngine.Object.FindObjectOfType<ShopPanel>();
+        Assert.NotNull(shop);
+        Assert.IsType<C2018_CG_SHOP_JOIN_1099>(server.NextRequest());
+        server.Push(new C2018_GC_GET_GOODS { diamond = 50, shopGoodsList = new System.Collections.Generic.List<listShopGoods> { new listShopGoods { goodsId = 1 } } });
+        ShopItem goods = null;
+        Assert.True(EngineLoop.RunUntil(() => (goods = UnityEngine.Object.FindObjectsOfType<ShopItem>().FirstOrDefault(i => i.data != null)) != null, 100));
+        Assert.Equal("60 diamonds", Text(goods, "Label_GoodsName"));
+
+        int unpaid = NativeSdk.NativeBridge.UnpaidPurchases;
+        UICamera.Click(goods.gameObject);
+        Assert.Equal(unpaid + 1, NativeSdk.NativeBridge.UnpaidPurchases);
+        EngineLoop.Run(10);
+        Assert.Equal(0, paid);
+        Messenger.RemoveListener(ShopEvent.SHOP_BUY_GOODS_SUCCEED.ToString(), onPaid);
     }
 }

@@ -31,6 +31,7 @@ public class GameMain : MonoBehaviour
         BagDataModel.Instance.Init();
         StoreDataModel.Instance.Init();
         VipModel.Instance.Init();
+        ShopModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
