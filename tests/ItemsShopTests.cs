@@ -26,6 +26,8 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("vip_level", new Vip_levelData { id = 1, diamond = 100 }, new Vip_levelData { id = 2, diamond = 300 });
         StartTests.WriteTable("vip_goods", new Vip_goodsData { id = 1, outputId = 8, __info = "Perk A\nPerk B" }, new Vip_goodsData { id = 2, outputId = 8, __info = "Perk C" });
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
+        StartTests.WriteTable("vip_shop", new Vip_shopData { id = 41, output_id = 8, consume_id = 5 });
+        StartTests.WriteTable("vip_shop_refresh", new Vip_shop_refreshData { id = 1, times = 1, consume_id = 5 });
         StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -44,6 +46,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.VipPanel);
         WindowStack.Instance.CloseWindow(WindowResId.BananaExchangePanel);
         WindowStack.Instance.CloseWindow(WindowResId.ShopPanel);
+        WindowStack.Instance.CloseWindow(WindowResId.VipShopPanel);
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
@@ -53,6 +56,8 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("consume");
         StartTests.WriteTable("store_talk");
         StartTests.WriteTable("recharge");
+        StartTests.WriteTable("vip_shop");
+        StartTests.WriteTable("vip_shop_refresh");
         foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods" })
             System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -220,5 +225,27 @@ public class ItemsShopTests : IDisposable
         EngineLoop.Run(10);
         Assert.Equal(0, paid);
         Messenger.RemoveListener(ShopEvent.SHOP_BUY_GOODS_SUCCEED.ToString(), onPaid);
+    }
+
+    [Fact]
+    public void TheVipShopShowsItsGoodsOnceOpenAndABuyMarksTheSlot()
+    {
+        server.Push(new C2001_GC_UPDATE_GOLD { gold = 1000 });
+        Open("VipShopPanel");
+        var shop = UnityEngine.Object.FindObjectOfType<VipShopPanel>();
+        Assert.NotNull(shop);
+        Assert.IsType<C2063_CG_VIP_SHOP_INFO_1001>(server.NextRequest());
+        server.Push(new C2063_GC_VIP_SHOP_INFO { isBuy = 1, leftRefreshTime = 2, itemList = new[] { new listVipShopItem { index = 0, itemId = 41 }, new listVipShopItem { index = 1, itemId = 41, state = 1 } } });
+        VipShopItemControl[] cells = null;
+        Assert.True(EngineLoop.RunUntil(() => (cells = UnityEngine.Object.FindObjectsOfType<VipShopItemControl>()).Length == 2, 100));
+        Assert.Equal("100", Text(cells[0], "Label_Cost"));
+        Assert.False(Part(shop, "Mask").gameObject.activeSelf);
+        Assert.True(Part(cells[1], "Sprite_Buyed").gameObject.activeSelf);
+
+        UICamera.Click(cells[0].gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BuyItemPanel>(), "CompoundButton").gameObject);
+        Assert.Equal(0, Assert.IsType<C2063_CG_VIP_SHOP_BUY_1003>(server.NextRequest()).index);
+        server.Push(new C2063_GC_VIP_SHOP_BUY { status = 0, index = 0 });
+        Assert.True(EngineLoop.RunUntil(() => Part(cells[0], "Sprite_Buyed").gameObject.activeSelf, 100));
     }
 }

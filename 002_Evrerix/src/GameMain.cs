@@ -32,6 +32,7 @@ public class GameMain : MonoBehaviour
         StoreDataModel.Instance.Init();
         VipModel.Instance.Init();
         ShopModel.Instance.Init();
+        VipShopModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
