@@ -28,6 +28,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
         StartTests.WriteTable("vip_shop", new Vip_shopData { id = 41, output_id = 8, consume_id = 5 });
         StartTests.WriteTable("vip_shop_refresh", new Vip_shop_refreshData { id = 1, times = 1, consume_id = 5 });
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 50, function_name = "Store", target_id = 2001, target_name = "the store", icon_id = 3 });
         StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -47,6 +48,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.BananaExchangePanel);
         WindowStack.Instance.CloseWindow(WindowResId.ShopPanel);
         WindowStack.Instance.CloseWindow(WindowResId.VipShopPanel);
+        WindowStack.Instance.DestoryAll();
         StartTests.StopGame();
         server.Dispose();
         GlobalData.FunctionOpenVO.Dispose();
@@ -58,7 +60,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("recharge");
         StartTests.WriteTable("vip_shop");
         StartTests.WriteTable("vip_shop_refresh");
-        foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods" })
+        foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods", "output_goto" })
             System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -247,5 +249,22 @@ public class ItemsShopTests : IDisposable
         Assert.Equal(0, Assert.IsType<C2063_CG_VIP_SHOP_BUY_1003>(server.NextRequest()).index);
         server.Push(new C2063_GC_VIP_SHOP_BUY { status = 0, index = 0 });
         Assert.True(EngineLoop.RunUntil(() => Part(cells[0], "Sprite_Buyed").gameObject.activeSelf, 100));
+    }
+
+    [Fact]
+    public void WhereToGetAnItemListsItsPlacesAndAPlaceOpensIt()
+    {
+        var ways = (CardGetWayPanel)WindowStack.Instance.OpenWindow(WindowResId.CardGetWayPanel);
+        ways.ShowGetWayPanel(new Civil.Data.Card.CardVO { FixedData = new Civil.Const.CardSkillDataVO { CardItemId = 2001 } }, true, false);
+        var places = UnityEngine.Object.FindObjectOfType<OutputGotoPanel>();
+        Assert.NotNull(places);
+        var row = UnityEngine.Object.FindObjectOfType<OutputGoToItem>();
+        Assert.Equal("Store", Text(row, "Label_Name"));
+        var place = UnityEngine.Object.FindObjectOfType<OutputGoToPlace>();
+        Assert.Equal("the store", Text(place, "Label_Name"));
+
+        UICamera.Click(place.gameObject);
+        Assert.True(WindowStack.Instance.IsWindowExist(WindowResId.StorePanel));
+        Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.OutputGotoPanel));
     }
 }
