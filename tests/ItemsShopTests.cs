@@ -29,7 +29,8 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("vip_shop", new Vip_shopData { id = 41, output_id = 8, consume_id = 5 });
         StartTests.WriteTable("vip_shop_refresh", new Vip_shop_refreshData { id = 1, times = 1, consume_id = 5 });
         StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 50, function_name = "Store", target_id = 2001, target_name = "the store", icon_id = 3 });
-        StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1 });
+        StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1, buyRewardId = 8 });
+        StartTests.WriteTable("recharge_gift", new Recharge_giftData { id = 1, goodsId = 1, giftName = "Big gift", giftInfo = "", giftDesc = "left {0}@more", font_site = "0,0,20|0,-20,20", icon = "g1", panelType = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -60,7 +61,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("recharge");
         StartTests.WriteTable("vip_shop");
         StartTests.WriteTable("vip_shop_refresh");
-        foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods", "output_goto" })
+        foreach (var table in new[] { "item", "store_model", "store_goods", "vip_level", "vip_goods", "output_goto", "recharge_gift" })
             System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -267,4 +268,25 @@ public class ItemsShopTests : IDisposable
         Assert.True(WindowStack.Instance.IsWindowExist(WindowResId.StorePanel));
         Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.OutputGotoPanel));
     }
+
+    [Fact]
+    public void ARechargeGiftOnOfferOpensItsWindowAndABuyTakesItOffTheList()
+    {
+        server.Push(new C2066_GC_GET_RECHARGE_GIFTS { giftList = new[] { new listRechargeGift { giftId = 1, endTime = TimeManager.Instance.serverTimeNow + 3600000 } } });
+        RechargeGiftSmallItem offer = null;
+        Assert.True(EngineLoop.RunUntil(() => (offer = UnityEngine.Object.FindObjectOfType<RechargeGiftSmallItem>()) != null, 100));
+        Assert.Equal("g1", Sprite(offer, "SpriteIcon"));
+
+        UICamera.Click(Part(offer, "Button").gameObject);
+        var gift = UnityEngine.Object.FindObjectOfType<RechargeGiftPanel>();
+        Assert.NotNull(gift);
+        Assert.Equal("Big gift", Text(gift, "Label_Title"));
+        Assert.Equal(" *5", Text(Part(gift, "GridGoods"), "LabelBuy"));
+        UICamera.Click(Part(gift, "ButtonBuy").gameObject);
+        Assert.Equal(1, Assert.IsType<C2066_CG_BUY_RECHARGE_GIFT_1003>(server.NextRequest()).giftId);
+        server.Push(new C2066_GC_BUY_RECHARGE_GIFT { status = 0, giftId = 1 });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<RechargeGiftSmallItem>() == null, 100));
+    }
+
+    static string Sprite(Component root, string name) => Part(root, name).GetComponent<UISprite>().spriteName;
 }

@@ -33,6 +33,7 @@ public class GameMain : MonoBehaviour
         VipModel.Instance.Init();
         ShopModel.Instance.Init();
         VipShopModel.Instance.Init();
+        RechargeGiftController.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

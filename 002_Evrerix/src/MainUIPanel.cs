@@ -39,6 +39,8 @@ public class MainUIPanel : WindowLayerBase
         mainUITooltip.Initialize();
         mainUIFunctionOpen = ScriptManager.Instance.WrapperScriptBehaviour<FunctionOpen>(Find("MainUIFunctionOpen") as GameObject);
         mainUIFunctionOpen.Initialize();
+        // the recharge gifts on offer, each opening its gift window
+        ScriptManager.Instance.WrapperScriptBehaviour<RechargeGiftSmallPanel>(Find("RechargeGiftSmallPanel") as GameObject).Initialize();
     }
 
     /// <summary>

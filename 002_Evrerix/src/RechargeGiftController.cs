@@ -1,6 +1,8 @@
 
 /// <summary>
-/// Sends the requests of recharge gifts to the server.
+/// The recharge gifts' requests and answers: the gifts on offer and a new one reach the main screen's gift list
+/// ("recharge_gift_get", "recharge_gift_add"); a bought gift leaves it ("recharge_gift_delete"). Init registers
+/// the answers once, from GameMain.
 /// </summary>
 public class RechargeGiftController
 {
@@ -9,6 +11,35 @@ public class RechargeGiftController
     public static RechargeGiftController Instance
     {
         get { return instance ?? (instance = new RechargeGiftController()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2066_GC_GET_RECHARGE_GIFTS.CmdKey, GC_GET_RECHARGE_GIFTS);
+        NetService.Add(C2066_GC_ADD_RECHARGE_GIFT.CmdKey, GC_ADD_RECHARGE_GIFT);
+        NetService.Add(C2066_GC_BUY_RECHARGE_GIFT.CmdKey, GC_BUY_RECHARGE_GIFT);
+    }
+
+    private void GC_GET_RECHARGE_GIFTS(object val)
+    {
+        Messenger.Broadcast<listRechargeGift[]>("recharge_gift_get", ((C2066_GC_GET_RECHARGE_GIFTS)val).giftList);
+    }
+
+    private void GC_ADD_RECHARGE_GIFT(object val)
+    {
+        C2066_GC_ADD_RECHARGE_GIFT msg = (C2066_GC_ADD_RECHARGE_GIFT)val;
+        Messenger.Broadcast<listRechargeGift>("recharge_gift_add", new listRechargeGift { giftId = msg.giftId, endTime = msg.endTime });
+    }
+
+    private void GC_BUY_RECHARGE_GIFT(object val)
+    {
+        C2066_GC_BUY_RECHARGE_GIFT msg = (C2066_GC_BUY_RECHARGE_GIFT)val;
+        if (msg.status != 0)
+        {
+            ApplicationGlobal.alert.Alert.ShowSingleButtonWin(ErrorInfo.GetInfo(msg.status));
+            return;
+        }
+        Messenger.Broadcast<int>("recharge_gift_delete", msg.giftId);
     }
 
     public void CG_BUY_RECHARGE_GIFT(int giftId)

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2066/1006: its header only.
+/// The reply or push 2066/1006, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2066_GC_ADD_RECHARGE_GIFT : ProtocolBase
     {
     }
 
+    public Int32 giftId { get; set; }
+    public Int64 endTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        giftId = rnp.ReadInt();
+        endTime = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2066_GC_ADD_RECHARGE_GIFT : ProtocolBase
     {
         wnp.Write((Int16)2066);
         wnp.Write((Int16)1006);
+        wnp.Write(giftId);
+        wnp.Write(endTime);
     }
 }

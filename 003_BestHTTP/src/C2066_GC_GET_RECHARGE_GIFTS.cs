@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2066/1002: its header only.
+/// The reply or push 2066/1002, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2066_GC_GET_RECHARGE_GIFTS : ProtocolBase
     {
     }
 
+    public listRechargeGift[] giftList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int giftList_length = rnp.ReadShort();
+        giftList = new listRechargeGift[giftList_length];
+        for (int i = 0; i < giftList_length; i++)
+        {
+            giftList[i] = new listRechargeGift();
+            giftList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C2066_GC_GET_RECHARGE_GIFTS : ProtocolBase
     {
         wnp.Write((Int16)2066);
         wnp.Write((Int16)1002);
+        int giftList_length = giftList == null ? 0 : giftList.Length;
+        wnp.Write((Int16)giftList_length);
+        for (int i = 0; i < giftList_length; i++)
+        {
+            giftList[i].Write(wnp);
+        }
     }
 }
