@@ -49,6 +49,7 @@ public class ItemsShopTests : IDisposable
         WindowStack.Instance.CloseWindow(WindowResId.BananaExchangePanel);
         WindowStack.Instance.CloseWindow(WindowResId.ShopPanel);
         WindowStack.Instance.CloseWindow(WindowResId.VipShopPanel);
+        WindowStack.Instance.CloseWindow(WindowResId.GoldenTouchPanel);
         WindowStack.Instance.DestoryAll();
         StartTests.StopGame();
         server.Dispose();
@@ -289,4 +290,23 @@ public class ItemsShopTests : IDisposable
     }
 
     static string Sprite(Component root, string name) => Part(root, name).GetComponent<UISprite>().spriteName;
+
+    [Fact]
+    public void TheGoldenTouchShowsTodaysOfferAndAUseShowsTheNext()
+    {
+        Open("GoldenTouchPanel");
+        var touch = UnityEngine.Object.FindObjectOfType<GoldenTouchEntity>();
+        Assert.NotNull(touch);
+        Assert.IsType<C2034_CG_GOLDENTOUCH_MAIN_6570>(server.NextRequest());
+        server.Push(new C2034_GC_GOLDENTOUCH_MAIN { diamond = 10, gold = 5000, multiple = 1 });
+        Assert.True(EngineLoop.RunUntil(() => Text(touch, "lblGold") == "5000", 100));
+        Assert.False(Part(touch, "lblMultiple").gameObject.activeSelf);
+
+        UICamera.Click(Part(touch, "btnUse").gameObject);
+        Assert.IsType<C2034_CG_GOLDENTOUCH_USE_6572>(server.NextRequest());
+        server.Push(new C2034_GC_GOLDENTOUCH_USE { status = 0, diamond = 20, gold = 6000, multiple = 2 });
+        Assert.True(EngineLoop.RunUntil(() => Text(touch, "lblGold") == "6000", 100));
+        Assert.Equal("20", Text(touch, "lblDiamond"));
+        Assert.True(Part(touch, "lblMultiple").gameObject.activeSelf);
+    }
 }

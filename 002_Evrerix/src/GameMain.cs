@@ -34,6 +34,7 @@ public class GameMain : MonoBehaviour
         ShopModel.Instance.Init();
         VipShopModel.Instance.Init();
         RechargeGiftController.Instance.Init();
+        GoldenTouchModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

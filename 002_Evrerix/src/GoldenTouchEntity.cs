@@ -1,18 +1,44 @@
+using UnityEngine;
 
 	
-	public class GoldenTouchEntity:WindowControl
+	/// <summary>
+	/// The golden touch window (its view's root names it): today's offer of gold for diamonds, asked for when it
+	/// shows; its use button spends it and the answer shows the next offer.
+	/// </summary>
+	public class GoldenTouchEntity:WindowBase
 	{
 		    private UILabel labelDimond;//钻石数量
             private UILabel labelGold;//金币数量
             private UILabel labelMultiple;//倍率
-            public override void Initialize()
+            protected override void Initialize()
             {
+                UIEventListener.Get(base.Find("btnUse") as GameObject).onClick = go => GoldenTouchModel.Instance.CG_GOLDENTOUCH_USE();
+                Messenger.AddListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_MAIN.ToString(), SetGoldenTouch);
+                Messenger.AddListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_USE.ToString(), SetGoldenTouch);
+                Messenger.AddListener<int>(GoldenTouchEvent.GC_ErroCode.ToString(), OnError);
                 this.labelDimond = base.Find("lblDiamond") as UILabel;
                 this.labelGold = base.Find("lblGold") as UILabel;
                 this.labelMultiple = base.Find("lblMultiple") as UILabel;
                 (base.Find("lblUse") as UILabel).text = LS.Str("goldentouch_use");
                 (base.Find("lblConversion") as UILabel).text =LS.Str("goldentouch_exchange");
             }
+            protected override void Show()
+            {
+                GoldenTouchModel.Instance.CG_GOLDENTOUCH_MAIN();
+            }
+
+            protected override void Dispose()
+            {
+                Messenger.RemoveListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_MAIN.ToString(), SetGoldenTouch);
+                Messenger.RemoveListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_USE.ToString(), SetGoldenTouch);
+                Messenger.RemoveListener<int>(GoldenTouchEvent.GC_ErroCode.ToString(), OnError);
+            }
+
+            private void OnError(int status)
+            {
+                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+            }
+
             /// <summary>
             /// 设置数据
             /// </summary>

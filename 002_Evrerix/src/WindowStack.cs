@@ -66,14 +66,16 @@ public class WindowStack
         if (window == null)
         {
             Type type = res.WindowType;
-            if (type == null)
+            GameObject go = ResourceLoader.Instantiate(res.Path, LayerHolder.GetLayerRootObject(res.Layer));
+            go.SetActive(false);
+            // a window whose class has another name carries it on its view's root
+            window = type != null ? (WindowBase)(go.GetComponent(type) ?? go.AddComponent(type)) : go.GetComponent<WindowBase>();
+            if (window == null)
             {
+                UnityEngine.Object.Destroy(go);
                 Debug.LogError("WindowStack: no window class for " + res);
                 return null;
             }
-            GameObject go = ResourceLoader.Instantiate(res.Path, LayerHolder.GetLayerRootObject(res.Layer));
-            go.SetActive(false);
-            window = (WindowBase)(go.GetComponent(type) ?? go.AddComponent(type));
             window.Res = res;
             window.ParentWindow = parent;
             windows.Add(window);

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2034/6573: its header only.
+/// The reply or push 2034/6573, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2034_GC_GOLDENTOUCH_USE : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 diamond { get; set; }
+    public Int32 gold { get; set; }
+    public Int32 multiple { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        diamond = rnp.ReadInt();
+        gold = rnp.ReadInt();
+        multiple = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,9 @@ public class C2034_GC_GOLDENTOUCH_USE : ProtocolBase
     {
         wnp.Write((Int16)2034);
         wnp.Write((Int16)6573);
+        wnp.Write(status);
+        wnp.Write(diamond);
+        wnp.Write(gold);
+        wnp.Write(multiple);
     }
 }
