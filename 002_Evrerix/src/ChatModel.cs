@@ -2,6 +2,12 @@
 /// <summary>
 /// Sends the requests of chat to the server.
 /// </summary>
+/// <summary>
+/// The chat's requests and answers: a message (world, gang or private) goes into ChatVO and redraws its channel's
+/// window (UpdateChatPanel); a system message goes into the system list, its window and the main screen's banner;
+/// a quick message goes to the world list, or in a battle to the battle's face bubbles. Refused sends show their
+/// check message. Init registers the answers once, from GameMain.
+/// </summary>
 public class ChatModel
 {
     private static ChatModel instance;
@@ -9,6 +15,57 @@ public class ChatModel
     public static ChatModel Instance
     {
         get { return instance ?? (instance = new ChatModel()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2010_GC_CHAT_PUSH.CmdKey, GC_CHAT_PUSH);
+        NetService.Add(C2010_GC_CHAT_SYSTEM_PUSH.CmdKey, GC_CHAT_SYSTEM_PUSH);
+        NetService.Add(C2010_GC_SEND_FAST_CHAT.CmdKey, GC_SEND_FAST_CHAT);
+        NetService.Add(C2010_GC_CHAT_SEND.CmdKey, val => Refused(((C2010_GC_CHAT_SEND)val).status));
+        NetService.Add(C2010_GC_CHAT_CRYPTOLALIA.CmdKey, val => Refused(((C2010_GC_CHAT_CRYPTOLALIA)val).status));
+        NetService.Add(C2010_GC_RESPONSE_FAST_CHAT.CmdKey, val => Refused(((C2010_GC_RESPONSE_FAST_CHAT)val).status));
+    }
+
+    private void GC_CHAT_PUSH(object val)
+    {
+        C2010_GC_CHAT_PUSH msg = (C2010_GC_CHAT_PUSH)val;
+        if (Refused(msg.status))
+            return;
+        ChatInfoData data = GlobalData.Chatvo.SetMsgData(msg);
+        Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
+    }
+
+    private void GC_CHAT_SYSTEM_PUSH(object val)
+    {
+        C2010_GC_CHAT_SYSTEM_PUSH msg = (C2010_GC_CHAT_SYSTEM_PUSH)val;
+        if (Refused(msg.status))
+            return;
+        ChatSystemData data = GlobalData.Chatvo.SetSystemData(msg);
+        Messenger.Broadcast(ChatEvent.UpdateSystemTalkWindow.ToString());
+        Messenger.Broadcast<ChatSystemData>(ChatEvent.NEW_CHAT_SYSTEMMSG.ToString(), data);
+    }
+
+    private void GC_SEND_FAST_CHAT(object val)
+    {
+        C2010_GC_SEND_FAST_CHAT msg = (C2010_GC_SEND_FAST_CHAT)val;
+        if (Refused(msg.status))
+            return;
+        if (ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBattle)
+        {
+            Messenger.Broadcast<object>(MainUIQuickChatPanel.NewMsgEvent, GlobalData.Chatvo.SetQuickBattleMsg(msg));
+            return;
+        }
+        ChatInfoData data = GlobalData.Chatvo.SetQuickWorldMsg(msg);
+        Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
+    }
+
+    private bool Refused(short status)
+    {
+        if (status == 0)
+            return false;
+        ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+        return true;
     }
 
     public void CG_CHAT_CRYPTOLALIA(long playerId, string msgContent)

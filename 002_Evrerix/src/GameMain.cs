@@ -35,6 +35,7 @@ public class GameMain : MonoBehaviour
         VipShopModel.Instance.Init();
         RechargeGiftController.Instance.Init();
         GoldenTouchModel.Instance.Init();
+        ChatModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -8,9 +8,10 @@ public enum ChannelType
     ChannelGang,
     ChannelPrivate,
     ChannelSystem,
-    COUNTRY,
-    GANG,
-    PRIVATE,
-    SYSTEM,
-    WORLD,
+    // the channels under the names the chat windows use
+    COUNTRY = ChannelGang,
+    GANG = ChannelGang,
+    PRIVATE = ChannelPrivate,
+    SYSTEM = ChannelSystem,
+    WORLD = ChanenelWorld,
 }

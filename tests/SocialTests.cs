@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Social, each from the main screen: chat, friends, mail, the player's information.
+[Collection("game")]
+public class SocialTests : IDisposable
+{
+    readonly GameServerStandIn server = new GameServerStandIn(0);
+
+    public SocialTests()
+    {
+        StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
+        StartTests.WriteTable("broadcast", new BroadcastData { id = 3, __info = "the gate fell", scope = 1 });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        Assert.True(StartTests.StartGame(server));
+        while (server.NextRequest(100) != null) { }
+    }
+
+    public void Dispose()
+    {
+        WindowStack.Instance.DestoryAll();
+        StartTests.StopGame();
+        server.Dispose();
+        StartTests.WriteTable("player_icon");
+        File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "broadcast.bytes"));
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+    }
+
+    static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
+
+    static string Text(Component root, string name) => Part(root, name).GetComponent<UILabel>().text;
+
+    static void Open(string entry) => UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, entry).gameObject);
+
+    [Fact]
+    public void ChatShowsAPushedWorldMessageAndSendsOnItsChannel()
+    {
+        server.Push(new C2021_GC_LEVEL_GET_EXP { level = 10, upgrade = 1 });
+        Open("ChatPanel");
+        var chat = UnityEngine.Object.FindObjectOfType<ChatPanel>();
+        Assert.NotNull(chat);
+        ChatWorldController world = null;
+        Assert.True(EngineLoop.RunUntil(() => (world = UnityEngine.Object.FindObjectOfType<ChatWorldController>()) != null, 100));
+
+        server.Push(new C2010_GC_CHAT_PUSH { status = 0, icon = 1, sendId = 99, sendName = "Ann", msgContent = "hello", msgType = 0 });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChatItem>().Any(i => Text(i, "othersMsg") == "hello"), 100));
+
+        Part(chat, "msgInput").GetComponent<UIInput>().value = "hi all";
+        UICamera.Click(Part(chat, "countrySendBtn").gameObject);
+        var sent = Assert.IsType<C2010_CG_CHAT_SEND_6305>(server.NextRequest());
+        Assert.Equal((byte)ChannelType.ChanenelWorld, sent.msgType);
+        Assert.Equal("hi all", sent.msgContent);
+
+        // a system message reaches the system tab and the main screen's banner
+        UICamera.Click(Part(chat, "systemButton").gameObject);
+        server.Push(new C2010_GC_CHAT_SYSTEM_PUSH { status = 0, templateModelId = 3, valueList = new listValue[0] });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChstSystemItem>().Any(i => Text(i, "contentLabel") == "the gate fell"), 100));
+    }
+}
