@@ -23,6 +23,7 @@ public class SocialTests : IDisposable
     public void Dispose()
     {
         WindowStack.Instance.DestoryAll();
+        GlobalData.Chatvo.Dispose();
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");

@@ -10,7 +10,7 @@ namespace UnityEngine
     /// <summary>
     /// Loads from the folder <see cref="Root"/> (the game's Resources folder, copied beside the game).
     /// A GameObject loads from a view, "path.view": one line per named object, "Name : Type, Type", nested by two
-    /// spaces of indent; a name written "!Name" starts inactive; "GameObject" listed first makes it found as its GameObject. A TextAsset loads a file "path.*" as text and bytes.
+    /// spaces of indent; a name written "!Name" starts inactive; "Type{member=value; …}" sets a component's members; "GameObject" listed first makes it found as its GameObject. A TextAsset loads a file "path.*" as text and bytes.
     /// Art that has no file (a prefab with no view, a texture, sprite, material, sound or font) loads as a blank placeholder.
     /// </summary>
     public static class Resources
@@ -95,12 +95,29 @@ namespace UnityEngine
                 if (inactive) go.SetActive(false);
                 if (parts.Length > 1)
                     foreach (var tn in parts[1].Split(',').Select(x => x.Trim()).Where(x => x.Length > 0))
-                        go.AddComponent(tn == "GameObject" ? typeof(ViewObject) : ResolveType(tn));
+                    {
+                        // "Type{member=value; …}" sets serialized members, as a prefab holds them
+                        int brace = tn.IndexOf('{');
+                        string typeName = brace < 0 ? tn : tn.Substring(0, brace).Trim();
+                        var c = go.AddComponent(typeName == "GameObject" ? typeof(ViewObject) : ResolveType(typeName));
+                        if (brace >= 0)
+                            foreach (var kv in tn.Substring(brace + 1).TrimEnd('}').Split(';').Select(x => x.Split('=')).Where(x => x.Length == 2))
+                                SetMember(c, kv[0].Trim(), kv[1].Trim());
+                    }
                 // a widget's box collider is the widget's size, as the editor's auto-adjust makes it
                 foreach (var c in go.components.ToArray()) c.GetType().GetMethod("ResizeCollider", Type.EmptyTypes)?.Invoke(c, null);
                 stack.Add((indent, go));
             }
             return root;
+        }
+
+        static void SetMember(object target, string name, string text)
+        {
+            var t = target.GetType();
+            var p = t.GetProperty(name);
+            Type type = p != null ? p.PropertyType : t.GetField(name).FieldType;
+            object value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+            if (p != null) p.SetValue(target, value); else t.GetField(name).SetValue(target, value);
         }
 
         public static Type ResolveType(string name)
