@@ -24,6 +24,7 @@ public class SocialTests : IDisposable
     {
         WindowStack.Instance.DestoryAll();
         GlobalData.Chatvo.Dispose();
+        GlobalData.FriendManager.Dispose();
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");
@@ -61,5 +62,32 @@ public class SocialTests : IDisposable
         UICamera.Click(Part(chat, "systemButton").gameObject);
         server.Push(new C2010_GC_CHAT_SYSTEM_PUSH { status = 0, templateModelId = 3, valueList = new listValue[0] });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChstSystemItem>().Any(i => Text(i, "contentLabel") == "the gate fell"), 100));
+    }
+
+    [Fact]
+    public void FriendsShowThePushedListAndAnAcceptedInviteBecomesAFriend()
+    {
+        Open("FriendPanel");
+        var friends = UnityEngine.Object.FindObjectOfType<FriendPanel>();
+        Assert.NotNull(friends);
+        Assert.IsType<C2009_CG_FRIEND_6076>(server.NextRequest());
+        Assert.IsType<C2009_CG_FRIEND_ADD_LIST_6092>(server.NextRequest());
+        server.Push(new C2009_GC_FRIEND { status = 0, friendList = new[] { new listFriend { playerId = 5, playerName = "Bo", level = 12, vipLevel = 1, icon = 1, onLineType = 1 } } });
+        server.Push(new C2009_GC_FRIEND_ADD_LIST { status = 0, friendMsgList = new[] { new listFriendMsg { playerId = 6, playerName = "Cy", icon = 1 } } });
+        FriendNewItemControl bo = null;
+        Assert.True(EngineLoop.RunUntil(() => (bo = UnityEngine.Object.FindObjectsOfType<FriendNewItemControl>().FirstOrDefault(f => f.data != null)) != null, 100));
+        Assert.Equal("Bo", Text(bo, "Sprite_Name/NameLabel"));
+        Assert.Equal(Color.black, Part(bo, "Background").GetComponent<UISprite>().color); // off line
+        Assert.Equal("1/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
+
+        UICamera.Click(Part(friends, "InviteButton").gameObject);
+        FriendInviteItemControl cy = null;
+        Assert.True(EngineLoop.RunUntil(() => (cy = UnityEngine.Object.FindObjectsOfType<FriendInviteItemControl>().FirstOrDefault(f => f.data != null)) != null, 100));
+        UICamera.Click(Part(cy, "Button_Accept").gameObject);
+        Assert.Equal(6, Assert.IsType<C2009_CG_FRIEND_ADD_AGREE_6087>(server.NextRequest()).playerId);
+        server.Push(new C2009_GC_FRIEND_ADD_AGREE { status = 0, playerId = 6, playerName = "Cy", level = 3, icon = 1 });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 2, 100));
+        Assert.Equal("0/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
+        Assert.Equal("2/50", Text(Part(friends, "FriendSprite"), "NumLabel"));
     }
 }

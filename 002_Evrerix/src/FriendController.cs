@@ -2,6 +2,11 @@
 /// <summary>
 /// Sends the requests of friends to the server.
 /// </summary>
+/// <summary>
+/// The friends' requests and answers: the friend list, the invites, agreements, refusals, removals and the
+/// friends' coming on and off line fill FriendManager and redraw the open friend window (FriendViewControl) and the
+/// main screen's friend dot. Init registers the answers once, from GameMain.
+/// </summary>
 public class FriendController
 {
     private static FriendController instance;
@@ -9,6 +14,144 @@ public class FriendController
     public static FriendController Instance
     {
         get { return instance ?? (instance = new FriendController()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2009_GC_FRIEND.CmdKey, GC_FRIEND);
+        NetService.Add(C2009_GC_FRIEND_ADD_LIST.CmdKey, GC_FRIEND_ADD_LIST);
+        NetService.Add(C2009_GC_FRIEND_ADD_PUSH.CmdKey, GC_FRIEND_ADD_PUSH);
+        NetService.Add(C2009_GC_FRIEND_ADD_AGREE.CmdKey, GC_FRIEND_ADD_AGREE);
+        NetService.Add(C2009_GC_FRIEND_ADD_REFUSE.CmdKey, val => RemoveInvite(((C2009_GC_FRIEND_ADD_REFUSE)val).status, ((C2009_GC_FRIEND_ADD_REFUSE)val).playerId));
+        NetService.Add(C2009_GC_FRIEND_ADD_REFUSE_PUSH.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD_REFUSE_PUSH)val).status));
+        NetService.Add(C2009_GC_FRIEND_CLEAR_ADD_LIST.CmdKey, GC_FRIEND_CLEAR_ADD_LIST);
+        NetService.Add(C2009_GC_FRIEND_REMOVE.CmdKey, val => RemoveFriend(((C2009_GC_FRIEND_REMOVE)val).status, ((C2009_GC_FRIEND_REMOVE)val).playerId));
+        NetService.Add(C2009_GC_FRIEND_REMOVE_PUSH.CmdKey, val => RemoveFriend(((C2009_GC_FRIEND_REMOVE_PUSH)val).status, ((C2009_GC_FRIEND_REMOVE_PUSH)val).playerId));
+        NetService.Add(C2009_GC_FRIEND_LINE_ON.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_ON)val).playerId, FriendManager.OnLine));
+        NetService.Add(C2009_GC_FRIEND_LINE_DOWN.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_DOWN)val).playerId, FriendManager.OffLine));
+        NetService.Add(C2009_GC_FRIEND_ADD.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD)val).status));
+    }
+
+    // the open friend window's view, or null
+    private FriendViewControl View
+    {
+        get
+        {
+            FriendPanel panel = WindowStack.Instance.GetWindow(WindowResId.FriendPanel) as FriendPanel;
+            return panel != null ? panel.ViewControl : null;
+        }
+    }
+
+    private bool Refused(short status)
+    {
+        if (status == 0)
+            return false;
+        ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+        return true;
+    }
+
+    private static FriendItemData Friend(long playerId, string name, int icon, int level, int vipLevel, int sword, int onLineType)
+    {
+        return new FriendItemData { PlayerId = playerId, PlayerName = name, Icon = icon, Level = level, VipLevel = vipLevel, Potency = sword, OnLineState = onLineType };
+    }
+
+    private void GC_FRIEND(object val)
+    {
+        C2009_GC_FRIEND msg = (C2009_GC_FRIEND)val;
+        if (Refused(msg.status))
+            return;
+        FriendManager friends = GlobalData.FriendManager;
+        friends.FriendList.Clear();
+        foreach (listFriend f in msg.friendList)
+            friends.FriendList.Add(Friend(f.playerId, f.playerName, f.icon, f.level, f.vipLevel, f.sword, f.onLineType));
+        friends.IsInitData = true;
+        FriendViewControl view = View;
+        if (view != null)
+            view.StartCoroutine(view.InitViewControl());
+    }
+
+    private void GC_FRIEND_ADD_LIST(object val)
+    {
+        C2009_GC_FRIEND_ADD_LIST msg = (C2009_GC_FRIEND_ADD_LIST)val;
+        if (Refused(msg.status))
+            return;
+        GlobalData.FriendManager.InviteList.Clear();
+        foreach (listFriendMsg m in msg.friendMsgList)
+            GlobalData.FriendManager.InviteList.Add(new FriendInviteData { PlayerId = m.playerId, PlayerName = m.playerName, Icon = m.icon });
+        InvitesChanged();
+    }
+
+    private void GC_FRIEND_ADD_PUSH(object val)
+    {
+        C2009_GC_FRIEND_ADD_PUSH msg = (C2009_GC_FRIEND_ADD_PUSH)val;
+        if (Refused(msg.status))
+            return;
+        GlobalData.FriendManager.InviteList.RemoveAll(i => i.PlayerId == msg.playerId);
+        GlobalData.FriendManager.InviteList.Add(new FriendInviteData { PlayerId = msg.playerId, PlayerName = msg.playerName, Icon = msg.icon });
+        InvitesChanged();
+    }
+
+    // a friend added: from an accepted invite, or the other side accepting
+    private void GC_FRIEND_ADD_AGREE(object val)
+    {
+        C2009_GC_FRIEND_ADD_AGREE msg = (C2009_GC_FRIEND_ADD_AGREE)val;
+        if (Refused(msg.status))
+            return;
+        FriendManager friends = GlobalData.FriendManager;
+        friends.InviteList.RemoveAll(i => i.PlayerId == msg.playerId);
+        friends.FriendList.RemoveAll(f => f.PlayerId == msg.playerId);
+        friends.FriendList.Add(Friend(msg.playerId, msg.playerName, msg.icon, msg.level, msg.vipLevel, msg.sword, msg.onLineType));
+        InvitesChanged();
+        FriendViewControl view = View;
+        if (view != null)
+            view.UpdateFriendNum();
+    }
+
+    private void RemoveInvite(short status, long playerId)
+    {
+        if (Refused(status))
+            return;
+        GlobalData.FriendManager.InviteList.RemoveAll(i => i.PlayerId == playerId);
+        InvitesChanged();
+    }
+
+    private void GC_FRIEND_CLEAR_ADD_LIST(object val)
+    {
+        if (Refused(((C2009_GC_FRIEND_CLEAR_ADD_LIST)val).status))
+            return;
+        GlobalData.FriendManager.InviteList.Clear();
+        InvitesChanged();
+    }
+
+    private void RemoveFriend(short status, long playerId)
+    {
+        if (Refused(status))
+            return;
+        GlobalData.FriendManager.FriendList.RemoveAll(f => f.PlayerId == playerId);
+        FriendViewControl view = View;
+        if (view != null)
+            view.UpdateFriendList();
+    }
+
+    private void SetOnLine(long playerId, int state)
+    {
+        FriendItemData friend = GlobalData.FriendManager.GetFriendById(playerId);
+        if (friend == null)
+            return;
+        friend.OnLineState = state;
+        FriendViewControl view = View;
+        if (view != null)
+            view.UpdateFriend();
+    }
+
+    private void InvitesChanged()
+    {
+        FriendViewControl view = View;
+        if (view != null)
+            view.UpdateInviteList();
+        MainUIPanel main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        if (main != null)
+            main.mainUIButton.GetComponent<RedManager>().CheckFriendInviteList();
     }
 
     public void CG_FRIEND()

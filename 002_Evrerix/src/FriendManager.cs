@@ -6,7 +6,9 @@ using System.Collections.Generic;
 /// </summary>
 public class FriendManager : IDispose
 {
-    public const int OnLine = 1;
+    // a friend's line state as the friend item reads it (1: off line)
+    public const int OnLine = 0;
+    public const int OffLine = 1;
 
     public List<FriendItemData> FriendList = new List<FriendItemData>();
     public List<FriendInviteData> InviteList = new List<FriendInviteData>();

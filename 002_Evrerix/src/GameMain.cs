@@ -36,6 +36,7 @@ public class GameMain : MonoBehaviour
         RechargeGiftController.Instance.Init();
         GoldenTouchModel.Instance.Init();
         ChatModel.Instance.Init();
+        FriendController.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
