@@ -25,6 +25,7 @@ public class SocialTests : IDisposable
         WindowStack.Instance.DestoryAll();
         GlobalData.Chatvo.Dispose();
         GlobalData.FriendManager.Dispose();
+        GlobalData.EmailMng.Dispose();
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");
@@ -89,5 +90,38 @@ public class SocialTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 2, 100));
         Assert.Equal("0/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
         Assert.Equal("2/50", Text(Part(friends, "FriendSprite"), "NumLabel"));
+    }
+
+    [Fact]
+    public void MailListsThePushedMailsAndAClaimSendsItsRequest()
+    {
+        var bag = new listEmail { emailId = 21, title = "Gift", content = "for you", addresser = "GM", sendTime = 1700000000000, goodsList = new[] { new listItemModelId { itemModelId = 2001, num = 3 } } };
+        var note = new listEmail { emailId = 22, title = "Hello", content = "hi", addresser = "GM", sendTime = 1700000001000, state = 1, goodsList = new listItemModelId[0] };
+        server.Push(new C2029_GC_EMAIL_LIST { emailList = new[] { bag, note } });
+        var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        Assert.True(EngineLoop.RunUntil(() => Part(main, "emailRedHint").gameObject.activeSelf, 100));
+        Open("EmailPanel");
+        var mail = UnityEngine.Object.FindObjectOfType<EmailPanel>();
+        Assert.NotNull(mail);
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Length == 2, 100));
+
+        // nothing selected: the read button sends nothing
+        UICamera.Click(Part(mail, "ButtonRead").gameObject);
+        Assert.Null(server.NextRequest(200));
+
+        var gift = UnityEngine.Object.FindObjectsOfType<EmailItem>().Single(i => i.Properties.Guid == 21);
+        UICamera.Click(gift.gameObject);
+        var read = Assert.IsType<C2029_CG_EMAIL_DELETE_8104>(server.NextRequest());
+        Assert.Equal((int)EmailOpType.Read, read.opType);
+        Assert.Equal("for you", Text(mail, "LabelContent_Goods"));
+        server.Push(new C2029_GC_EMAIL_DELETE { status = 0, emailId = 21, opType = (int)EmailOpType.Read });
+        Assert.True(EngineLoop.RunUntil(() => !Part(main, "emailRedHint").gameObject.activeSelf, 100));
+
+        UICamera.Click(Part(mail, "ButtonRead").gameObject);
+        var claim = Assert.IsType<C2029_CG_EMAIL_DELETE_8104>(server.NextRequest());
+        Assert.Equal(21, claim.emailId);
+        Assert.Equal((int)EmailOpType.Delete, claim.opType);
+        server.Push(new C2029_GC_EMAIL_DELETE { status = 0, emailId = 21, opType = (int)EmailOpType.Delete });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Length == 1, 100));
     }
 }

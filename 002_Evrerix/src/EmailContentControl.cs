@@ -76,6 +76,7 @@ public class EmailContentControl : WindowControl
         if (curId == -1)
         {
             Debug.LogError("错误：未选择邮件");
+            return;
         }
         // One request covers both cases: a mail with rewards is claimed and a plain mail is
         // removed after reading.

@@ -23,6 +23,11 @@ public class EmailManager : IDispose
         emails.Insert(0, email);
     }
 
+    public void Remove(long guid)
+    {
+        emails.RemoveAll(e => e.Guid == guid);
+    }
+
     public bool HasUnread
     {
         get { return emails.Exists(e => e.State == (int)EmailState.New); }

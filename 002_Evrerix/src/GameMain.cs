@@ -37,6 +37,7 @@ public class GameMain : MonoBehaviour
         GoldenTouchModel.Instance.Init();
         ChatModel.Instance.Init();
         FriendController.Instance.Init();
+        EmailController.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2029/8101: its header only.
+/// The reply or push 2029/8101, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2029_GC_EMAIL_NUM : ProtocolBase
     {
     }
 
+    public Int32 num { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        num = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2029_GC_EMAIL_NUM : ProtocolBase
     {
         wnp.Write((Int16)2029);
         wnp.Write((Int16)8101);
+        wnp.Write(num);
     }
 }

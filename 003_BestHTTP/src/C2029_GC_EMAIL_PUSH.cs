@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2029/8106: its header only.
+/// The reply or push 2029/8106, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2029_GC_EMAIL_PUSH : ProtocolBase
     {
     }
 
+    public listEmail[] emailList { get; set; }
+    public Int64 removedId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int emailList_length = rnp.ReadShort();
+        emailList = new listEmail[emailList_length];
+        for (int i = 0; i < emailList_length; i++)
+        {
+            emailList[i] = new listEmail();
+            emailList[i].Read(rnp);
+        }
+        removedId = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2029_GC_EMAIL_PUSH : ProtocolBase
     {
         wnp.Write((Int16)2029);
         wnp.Write((Int16)8106);
+        int emailList_length = emailList == null ? 0 : emailList.Length;
+        wnp.Write((Int16)emailList_length);
+        for (int i = 0; i < emailList_length; i++)
+        {
+            emailList[i].Write(wnp);
+        }
+        wnp.Write(removedId);
     }
 }
