@@ -13,6 +13,7 @@ public class SocialTests : IDisposable
     public SocialTests()
     {
         StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
+        StartTests.WriteTable("filter_name_string");
         StartTests.WriteTable("broadcast", new BroadcastData { id = 3, __info = "the gate fell", scope = 1 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -29,7 +30,8 @@ public class SocialTests : IDisposable
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");
-        File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "broadcast.bytes"));
+        foreach (var table in new[] { "broadcast", "filter_name_string" })
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
     }
@@ -123,5 +125,39 @@ public class SocialTests : IDisposable
         Assert.Equal((int)EmailOpType.Delete, claim.opType);
         server.Push(new C2029_GC_EMAIL_DELETE { status = 0, emailId = 21, opType = (int)EmailOpType.Delete });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Length == 1, 100));
+    }
+
+    [Fact]
+    public void ThePlayersInformationShowsHimAndARenameReachesTheMainScreen()
+    {
+        server.Push(new C2021_GC_LEVEL_INFO { level = 7, currExp = 30, levelExp = 120 });
+        server.Push(new C2026_GC_SETTING { setting = "True,False,True" });
+        server.Push(new C2001_GC_UPDATE_DIAMOND { diamond = 100 });
+        EngineLoop.Run(5);
+        Open("PlayerInformationPanel");
+        var info = UnityEngine.Object.FindObjectOfType<PlayerInformationPanel>();
+        Assert.NotNull(info);
+        Assert.Equal(GlobalData.PlayerVo.playerId.ToString(), Text(info, "Label_Id"));
+        Assert.Equal("7", Text(info, "Label_Level"));
+        Assert.Equal("30/120", Text(info, "Label_ExpPercent"));
+
+        UICamera.Click(Part(info, "Button_NameEditor").gameObject);
+        Part(info, "Input_Name").GetComponent<UIInput>().value = "Hero";
+        UICamera.Click(Part(info, "Button_Editor").gameObject);
+        Assert.Equal("Hero", Assert.IsType<C2001_CG_PLAYER_UPDATE_NAME_121>(server.NextRequest()).playerName);
+        server.Push(new C2001_GC_PLAYER_UPDATE_NAME { playerId = GlobalData.PlayerVo.playerId, name = "Hero" });
+        var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        Assert.True(EngineLoop.RunUntil(() => Text(main, "playerNameLabel") == "Hero", 100));
+        Assert.Equal("Hero", Text(info, "Label_Name"));
+
+        // the sound switch starts from the settings (on): one click turns it off
+        UICamera.Click(Part(info, "Sprite_Sound").gameObject);
+        Assert.False(GlobalData.SettingVo.IsOpenSound);
+
+        // closing removes the panel's listeners
+        UICamera.Click(Part(info, "Button_Back").gameObject);
+        Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.PlayerInformationPanel));
+        server.Push(new C2001_GC_PLAYER_UPDATE_NAME { playerId = GlobalData.PlayerVo.playerId, name = "Hero2" });
+        Assert.True(EngineLoop.RunUntil(() => Text(main, "playerNameLabel") == "Hero2", 100));
     }
 }

@@ -38,6 +38,7 @@ public class GameMain : MonoBehaviour
         ChatModel.Instance.Init();
         FriendController.Instance.Init();
         EmailController.Instance.Init();
+        SettingModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -23,6 +23,9 @@ public class PlayerInformationController
 		public PlayerInformationController(PlayerInformationPanel mModule)
 		{
 				playerInformationPanel = mModule;
+				// the switches start from the player's settings
+				isOpenSound = GlobalData.SettingVo.IsOpenSound;
+				isOpenMusic = GlobalData.SettingVo.IsOpenMusic;
 				AddEventListener();
 		}
 
@@ -81,11 +84,18 @@ public class PlayerInformationController
 		}
 
 		/// <summary>
-		/// Shows the player's name and power on the panel.
+		/// Shows the player's id, name, level, VIP level, experience, icon and power on the panel.
 		/// </summary>
 		public void UpdateInfo()
 		{
-				playerInformationPanel.nameLabel.text = ((ScenePlayerVO)GlobalData.PlayerVo).playerName;
+				PlayerVO vo = GlobalData.PlayerVo;
+				playerInformationPanel.idLabel.text = vo.playerId.ToString();
+				playerInformationPanel.nameLabel.text = ((ScenePlayerVO)vo).playerName;
+				playerInformationPanel.levelLabel.text = vo.Level.ToString();
+				playerInformationPanel.vipLabel.text = GlobalData.VipMng.CurrentVipLevel.ToString();
+				playerInformationPanel.expPrecentLabel.text = vo.Experience + "/" + vo.UpgradeExp;
+				playerInformationPanel.expSlider.value = vo.UpgradeExp > 0 ? (float)vo.Experience / vo.UpgradeExp : 0;
+				UpdateIcon();
 				onFightingValueChange(null);
 		}
 

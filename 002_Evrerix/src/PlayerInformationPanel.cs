@@ -258,7 +258,7 @@ public class PlayerInformationPanel : JallavanDialogBase {
 		ChangeMusicState();
 	}
 
-	public void Dispose(bool gc = false) {
+	protected override void Dispose() {
 		base.Dispose();
 		Messenger.RemoveListener(PlayerEvent.UPDATE_CDK.ToString(), OnUpdateCDK);
 		controller.onDispose();
@@ -275,7 +275,6 @@ public class PlayerInformationPanel : JallavanDialogBase {
 	#endregion
 	private void OnClose(GameObject go) {
 		base.Close();
-		Dispose();
 	}
 
 	//改名
@@ -295,8 +294,9 @@ public class PlayerInformationPanel : JallavanDialogBase {
 	private void OnClickCloseBtn(GameObject go) {
 		// Closes the window before telling the controller, so the controller runs with the panel
 		// already closed.
+		PlayerInformationController closing = controller; // closing disposes the panel's controller
 		base.Close();
-		controller.OnClickCloseBtn();
+		closing.OnClickCloseBtn();
 	}
 
 	//昵称取消

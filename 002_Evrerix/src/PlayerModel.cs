@@ -57,6 +57,26 @@ public class PlayerModel
             GlobalData.PlayerVo.UpdateExp(msg);
             LevelChange(msg.upgrade != 0);
         });
+        NetService.Add(C2001_GC_PLAYER_UPDATE_NAME.CmdKey, m =>
+        {
+            C2001_GC_PLAYER_UPDATE_NAME msg = (C2001_GC_PLAYER_UPDATE_NAME)m;
+            if (msg.playerId != GlobalData.PlayerVo.playerId)
+                return;
+            GlobalData.PlayerVo.playerName = msg.name;
+            Messenger.Broadcast(PlayerInformationEvent.EditorNameCallback.ToString());
+            Messenger.Broadcast(PlayerInformationEvent.Change_Player_Name.ToString());
+        });
+        NetService.Add(C2001_GC_PLAYER_UPDATE_ICON.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.playerIconId = ((C2001_GC_PLAYER_UPDATE_ICON)m).iconId;
+            Messenger.Broadcast(PlayerInformationEvent.UpdateIcon.ToString());
+        });
+        NetService.Add(C2001_GC_PUSH_SWORD.CmdKey, m => GlobalData.PlayerVo.UpdateSword((C2001_GC_PUSH_SWORD)m));
+        NetService.Add(C2001_GC_CDK.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.CDK = ((C2001_GC_CDK)m).isOpen == 1;
+            Messenger.Broadcast(PlayerEvent.UPDATE_CDK.ToString());
+        });
         NetService.Add(C2001_GC_OUTPUT.CmdKey, m => GlobalData.OutputDataMng.AddRewards(((C2001_GC_OUTPUT)m).rewardList));
         NetService.Add(C2001_GC_REWARDS.CmdKey, m => Rewards(((C2001_GC_REWARDS)m).rewardList, 0));
         NetService.Add(C2001_GC_OUTPUT_REWARD.CmdKey, m => Rewards(((C2001_GC_OUTPUT_REWARD)m).rewardList, ((C2001_GC_OUTPUT_REWARD)m).outputId));

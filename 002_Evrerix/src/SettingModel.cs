@@ -1,6 +1,7 @@
 
 /// <summary>
-/// Sends the requests of settings to the server.
+/// The settings' requests and answers: the player's settings (sound, music) reach SettingVO; a redeemed CDK shows
+/// its result. Init registers the answers once, from GameMain.
 /// </summary>
 public class SettingModel
 {
@@ -9,6 +10,17 @@ public class SettingModel
     public static SettingModel Instance
     {
         get { return instance ?? (instance = new SettingModel()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2026_GC_SETTING.CmdKey, m => GlobalData.SettingVo.SetSetting((C2026_GC_SETTING)m));
+        NetService.Add(C2026_GC_CDKEY.CmdKey, m =>
+        {
+            short status = ((C2026_GC_CDKEY)m).status;
+            if (status != 0)
+                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+        });
     }
 
     public void CG_CDKEY(string cdkey)

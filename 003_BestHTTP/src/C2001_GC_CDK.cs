@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/146: its header only.
+/// The reply or push 2001/146, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_CDK : ProtocolBase
     {
     }
 
+    public Byte isOpen { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        isOpen = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_CDK : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)146);
+        wnp.Write(isOpen);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/120: its header only.
+/// The reply or push 2001/120, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_PLAYER_UPDATE_ICON : ProtocolBase
     {
     }
 
+    public Int32 iconId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        iconId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_PLAYER_UPDATE_ICON : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)120);
+        wnp.Write(iconId);
     }
 }

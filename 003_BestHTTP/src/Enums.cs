@@ -701,9 +701,10 @@ public enum PlayerInformationEvent
     Change_PlayerIcon,
     Change_Player_Name,
     EditorNameCallback,
-    UpdateIcon,
-    UpdateName,
     refresh_heroInfo,
+    // the icon and the name changed, under the names the information panel and the main screen take
+    UpdateIcon = Change_PlayerIcon,
+    UpdateName = Change_Player_Name,
 }
 
 
