@@ -24,6 +24,7 @@ public class BattleTests : IDisposable
         StartTests.WriteTable("attr", new AttrData { id = 1, wd = 2000, vi = 2000, attributes = "", effects = "" });
         StartTests.WriteTable("card", new CardData { id = 3917, provision = 1, card_type = 1, __name = "c", skills = "", attributes = "" });
         StartTests.WriteTable("strategos_skill_level", new Strategos_skill_levelData { id = 4917, skill_id = 41, __tips = "", __info = "", __name = "s" });
+        StartTests.WriteTable("fast_chat", new Fast_chatData { id = 101, contentSelect = "", __content = "grr", btnContent = "", iconName = "face_" });
         StartTests.WriteTable("strategos_skill", new Strategos_skillData { id = 41, iconid = 7, __name = "s" });
         Directory.CreateDirectory(Path.Combine(root, "Config"));
         string mask = string.Join("\n", Enumerable.Repeat(new string('0', 40), 40));
@@ -49,7 +50,7 @@ public class BattleTests : IDisposable
         }
         StartTests.StopGame();
         server.Dispose();
-        foreach (var table in new[] { "battle", "troop", "attr", "card", "strategos_skill_level", "strategos_skill" })
+        foreach (var table in new[] { "battle", "troop", "attr", "card", "strategos_skill_level", "strategos_skill", "fast_chat" })
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -279,5 +280,21 @@ public class BattleTests : IDisposable
         {
             File.Delete(guide);
         }
+    }
+
+    [Fact]
+    public void QuickChatFacesArePickedSentAndShownAsBubbles()
+    {
+        EnterBattle();
+        Begin();
+        var face = Part("faceBtn").gameObject;
+        Assert.True(face.activeSelf);
+        UICamera.Click(face);
+        Transform grr = null;
+        Assert.True(EngineLoop.RunUntil(() => (grr = Part("101")) != null, 10));
+        UICamera.Click(grr.gameObject);
+        Assert.Equal(101, Next<C2010_CG_SEND_FAST_CHAT_6311>().modelId);
+        server.Push(new C2010_GC_SEND_FAST_CHAT { status = 0, playerId = me, playerName = "me", modelId = 101, fastChatParamList = new listFastChatParam[0] });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<MainUIQuickChatItem>() != null, 50));
     }
 }

@@ -14,6 +14,7 @@ public class SocialTests : IDisposable
     {
         StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
         StartTests.WriteTable("filter_name_string");
+        StartTests.WriteTable("fast_chat", new Fast_chatData { id = 1, contentSelect = "Charge!", __content = "charge", btnContent = "", iconName = "" });
         StartTests.WriteTable("broadcast", new BroadcastData { id = 3, __info = "the gate fell", scope = 1 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -30,7 +31,7 @@ public class SocialTests : IDisposable
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");
-        foreach (var table in new[] { "broadcast", "filter_name_string" })
+        foreach (var table in new[] { "broadcast", "filter_name_string", "fast_chat" })
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -159,5 +160,36 @@ public class SocialTests : IDisposable
         Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.PlayerInformationPanel));
         server.Push(new C2001_GC_PLAYER_UPDATE_NAME { playerId = GlobalData.PlayerVo.playerId, name = "Hero2" });
         Assert.True(EngineLoop.RunUntil(() => Text(main, "playerNameLabel") == "Hero2", 100));
+    }
+
+    [Fact]
+    public void APickedFriendGetsAPrivateMessageAndAQuickMessageGoesOut()
+    {
+        server.Push(new C2021_GC_LEVEL_GET_EXP { level = 10, upgrade = 1 });
+        server.Push(new C2009_GC_FRIEND { status = 0, friendList = new[] { new listFriend { playerId = 5, playerName = "Bo", icon = 1, onLineType = 0 } } });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 1, 100));
+        Open("ChatPanel");
+        var chat = UnityEngine.Object.FindObjectOfType<ChatPanel>();
+        UICamera.Click(Part(chat, "privateButton").gameObject);
+        var secret = UnityEngine.Object.FindObjectOfType<ChatPrivateController>();
+        Assert.NotNull(secret);
+        UICamera.Click(Part(secret, "Button").gameObject);
+        Transform bo = null;
+        Assert.True(EngineLoop.RunUntil(() => (bo = Part(secret, "5")) != null, 50));
+        UICamera.Click(bo.gameObject);
+        Assert.Equal("Bo", Text(secret, "LabelChannel"));
+        Part(secret, "Input_Msg").GetComponent<UIInput>().value = "psst";
+        UICamera.Click(Part(secret, "Button_Send").gameObject);
+        var whisper = Assert.IsType<C2010_CG_CHAT_CRYPTOLALIA_6308>(server.NextRequest());
+        Assert.Equal(5, whisper.playerId);
+        Assert.Equal("psst", whisper.msgContent);
+
+        UICamera.Click(Part(chat, "worldButton").gameObject);
+        UICamera.Click(Part(chat, "quickSpriteBtn").gameObject);
+        ChatQuickSelectItem quick = null;
+        Assert.True(EngineLoop.RunUntil(() => (quick = UnityEngine.Object.FindObjectOfType<ChatQuickSelectItem>()) != null, 50));
+        Assert.Equal("Charge!", Text(quick, "infoLabel"));
+        UICamera.Click(Part(quick, "sendBtn").gameObject);
+        Assert.Equal(1, Assert.IsType<C2010_CG_SEND_FAST_CHAT_6311>(server.NextRequest()).modelId);
     }
 }

@@ -23,7 +23,8 @@ public enum ChatEvent
 	ACTION_URL_OPEN,
 	ADD_TO_PRIVATE,
 	NEW_CHAT_SYSTEMMSG,
-	SelectFriend,
 	UpdateChatPanel,
 	UpdateSystemTalkWindow,
+	// a friend picked for a private chat, under the name the private chat takes
+	SelectFriend = ADD_TO_PRIVATE,
 }
