@@ -50,7 +50,8 @@ public class BattleTests : IDisposable
         }
         StartTests.StopGame();
         server.Dispose();
-        foreach (var table in new[] { "battle", "troop", "attr", "card", "strategos_skill_level", "strategos_skill", "fast_chat" })
+        StartTests.WriteTable("fast_chat");
+        foreach (var table in new[] { "battle", "troop", "attr", "card", "strategos_skill_level", "strategos_skill" })
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();

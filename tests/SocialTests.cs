@@ -31,7 +31,9 @@ public class SocialTests : IDisposable
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("player_icon");
-        foreach (var table in new[] { "broadcast", "filter_name_string", "fast_chat" })
+        StartTests.WriteTable("fast_chat");
+        ChatPanel.sendTime = -1f; // the world channel's send wait
+        foreach (var table in new[] { "broadcast", "filter_name_string" })
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
