@@ -194,4 +194,27 @@ public class SocialTests : IDisposable
         UICamera.Click(Part(quick, "sendBtn").gameObject);
         Assert.Equal(1, Assert.IsType<C2010_CG_SEND_FAST_CHAT_6311>(server.NextRequest()).modelId);
     }
+
+    [Fact]
+    public void ANameInChatOffersAPrivateChatAndAddingAFriend()
+    {
+        Open("ChatPanel");
+        server.Push(new C2010_GC_CHAT_PUSH { status = 0, icon = 1, sendId = 77, sendName = "Dee", msgContent = "yo", msgType = 0 });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChatItem>().Length > 0, 100));
+        // the name's link in a message
+        Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+        var select = UnityEngine.Object.FindObjectOfType<ChatSelectPanel>();
+        Assert.NotNull(select);
+        UICamera.Click(Part(select, "addFriendBtn").gameObject);
+        Assert.Equal(77, Assert.IsType<C2009_CG_FRIEND_ADD_6084>(server.NextRequest()).playerId);
+
+        Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+        select = UnityEngine.Object.FindObjectOfType<ChatSelectPanel>();
+        UICamera.Click(Part(select, "privateChatBtn").gameObject);
+        ChatPrivateController secret = null;
+        Assert.True(EngineLoop.RunUntil(() => (secret = UnityEngine.Object.FindObjectOfType<ChatPrivateController>()) != null && Text(secret, "LabelChannel").StartsWith("Dee"), 100));
+        Part(secret, "Input_Msg").GetComponent<UIInput>().value = "hey";
+        UICamera.Click(Part(secret, "Button_Send").gameObject);
+        Assert.Equal(77, Assert.IsType<C2010_CG_CHAT_CRYPTOLALIA_6308>(server.NextRequest()).playerId);
+    }
 }
