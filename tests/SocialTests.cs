@@ -95,6 +95,15 @@ public class SocialTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 2, 100));
         Assert.Equal("0/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
         Assert.Equal("2/50", Text(Part(friends, "FriendSprite"), "NumLabel"));
+
+        // removing the chosen friend: confirmed, sent, gone
+        UICamera.Click(Part(friends, "FriendButton").gameObject);
+        EngineLoop.Run(2);
+        UICamera.Click(Part(friends, "Button_Delete").gameObject);
+        UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+        long removed = Assert.IsType<C2009_CG_FRIEND_REMOVE_6096>(server.NextRequest()).playerId;
+        server.Push(new C2009_GC_FRIEND_REMOVE { status = 0, playerId = removed });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 1, 100));
     }
 
     [Fact]
@@ -216,5 +225,27 @@ public class SocialTests : IDisposable
         Part(secret, "Input_Msg").GetComponent<UIInput>().value = "hey";
         UICamera.Click(Part(secret, "Button_Send").gameObject);
         Assert.Equal(77, Assert.IsType<C2010_CG_CHAT_CRYPTOLALIA_6308>(server.NextRequest()).playerId);
+    }
+
+    [Fact]
+    public void WithNoFriendsTheServersSuggestionsShowAndASearchFindsAPlayer()
+    {
+        Open("FriendPanel");
+        var friends = UnityEngine.Object.FindObjectOfType<FriendPanel>();
+        while (server.NextRequest(100) != null) { }
+        UICamera.Click(Part(friends, "IntroduceButton").gameObject);
+        Assert.IsType<C2009_CG_FRIEND_RECOMMEND_6078>(server.NextRequest());
+        server.Push(new C2009_GC_FRIEND_RECOMMEND { status = 0, recommendFriendList = new[] { new listFriend { playerId = 8, playerName = "Eve", level = 9 } } });
+        FriendIntroduceControl eve = null;
+        Assert.True(EngineLoop.RunUntil(() => (eve = UnityEngine.Object.FindObjectsOfType<FriendIntroduceControl>().FirstOrDefault(c => c.data != null)) != null, 100));
+        Assert.Equal("Eve", Text(eve, "Label_name"));
+        UICamera.Click(Part(eve, "Button_Add").gameObject);
+        Assert.Equal(8, Assert.IsType<C2009_CG_FRIEND_ADD_6084>(server.NextRequest()).playerId);
+
+        Part(friends, "IntroduceContainer").Find("Input").GetComponent<UIInput>().value = "Fay";
+        UICamera.Click(Part(friends, "FindButton").gameObject);
+        Assert.Equal("Fay", Assert.IsType<C2009_CG_FRIEND_FIND_6117>(server.NextRequest()).playerName);
+        server.Push(new C2009_GC_FRIEND_FIND { status = 0, friendList = new[] { new listFriend { playerId = 9, playerName = "Fay" } } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<FriendIntroduceControl>().Any(c => c.data is FriendItemData f && f.PlayerId == 9), 100));
     }
 }

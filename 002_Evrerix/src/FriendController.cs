@@ -30,6 +30,37 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_LINE_ON.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_ON)val).playerId, FriendManager.OnLine));
         NetService.Add(C2009_GC_FRIEND_LINE_DOWN.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_DOWN)val).playerId, FriendManager.OffLine));
         NetService.Add(C2009_GC_FRIEND_ADD.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD)val).status));
+        NetService.Add(C2009_GC_FRIEND_RECOMMEND.CmdKey, GC_FRIEND_RECOMMEND);
+        NetService.Add(C2009_GC_FRIEND_FIND.CmdKey, GC_FRIEND_FIND);
+    }
+
+    private void GC_FRIEND_RECOMMEND(object val)
+    {
+        C2009_GC_FRIEND_RECOMMEND msg = (C2009_GC_FRIEND_RECOMMEND)val;
+        if (Refused(msg.status))
+            return;
+        Players(GlobalData.FriendManager.IntroduceList, msg.recommendFriendList);
+        FriendViewControl view = View;
+        if (view != null)
+            view.InitIntroduceList();
+    }
+
+    private void GC_FRIEND_FIND(object val)
+    {
+        C2009_GC_FRIEND_FIND msg = (C2009_GC_FRIEND_FIND)val;
+        if (Refused(msg.status))
+            return;
+        Players(GlobalData.FriendManager.PlayerList, msg.friendList);
+        FriendViewControl view = View;
+        if (view != null)
+            view.InitFindView();
+    }
+
+    private static void Players(System.Collections.Generic.List<object> list, listFriend[] players)
+    {
+        list.Clear();
+        foreach (listFriend f in players)
+            list.Add(Friend(f.playerId, f.playerName, f.icon, f.level, f.vipLevel, f.sword, f.onLineType));
     }
 
     // the open friend window's view, or null

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6118: its header only.
+/// The reply or push 2009/6118, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2009_GC_FRIEND_FIND : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public listFriend[] friendList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        int friendList_length = rnp.ReadShort();
+        friendList = new listFriend[friendList_length];
+        for (int i = 0; i < friendList_length; i++)
+        {
+            friendList[i] = new listFriend();
+            friendList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2009_GC_FRIEND_FIND : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6118);
+        wnp.Write(status);
+        int friendList_length = friendList == null ? 0 : friendList.Length;
+        wnp.Write((Int16)friendList_length);
+        for (int i = 0; i < friendList_length; i++)
+        {
+            friendList[i].Write(wnp);
+        }
     }
 }
