@@ -2,6 +2,10 @@
 /// <summary>
 /// Sends the requests of cards to the server.
 /// </summary>
+/// <summary>
+/// The cards' requests and answers: the player's cards fill PlayerVO (SetCardListDataFromServer) and tell the card
+/// window (CARD_INFO). Init registers the answers once, from GameMain.
+/// </summary>
 public class CardModel
 {
     private static CardModel instance;
@@ -9,6 +13,15 @@ public class CardModel
     public static CardModel Instance
     {
         get { return instance ?? (instance = new CardModel()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2007_GC_CARD_INFO.CmdKey, m =>
+        {
+            GlobalData.PlayerVo.SetCardListDataFromServer((C2007_GC_CARD_INFO)m);
+            Messenger.Broadcast(CardSystemEvent.CARD_INFO.ToString());
+        });
     }
 
     public void CG_CARD_DEAL(int buyType, int isFree)

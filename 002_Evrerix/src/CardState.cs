@@ -8,5 +8,6 @@ public static class CardState
     public const int CanDraw = 2;
     public const int FragmentCanMake = 3;
     public const int Gone = 4;
-    public const int CARD_STATE_ADVANCE = 5;
+    // CardVO.State()'s value for an owned card with the pieces to raise it
+    public const int CARD_STATE_ADVANCE = 3;
 }

@@ -20,6 +20,8 @@ public class CardTroopPanelManager : WindowControl
         base.Initialize();
         grid = Find("Grid") as CustomGrid;
         itemTemplate = Find("CardItem") as GameObject;
+        if (itemTemplate != null)
+            itemTemplate.AddMissingComponent<CardItemControl>();
     }
 
     public IEnumerator ShowTroopView()

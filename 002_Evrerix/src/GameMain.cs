@@ -39,6 +39,7 @@ public class GameMain : MonoBehaviour
         FriendController.Instance.Init();
         EmailController.Instance.Init();
         SettingModel.Instance.Init();
+        CardModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
