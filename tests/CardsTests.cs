@@ -16,7 +16,9 @@ public class CardsTests : IDisposable
         StartTests.WriteTable("card",
             new CardData { id = 5101, card_type = 1, item_id = 6101, __name = "Spears", skills = "", attributes = "" },
             new CardData { id = 5201, card_type = 2, __name = "Fire", skills = "", attributes = "" });
-        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.CARD, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+        StartTests.WriteTable("function_open",
+            new Function_openData { id = (int)Civil.Data.EFunctions.CARD, condition = "0", info = "", postType = 0, type = 0, index = 0 },
+            new Function_openData { id = (int)Civil.Data.EFunctions.BAG, condition = "0", info = "", postType = 0, type = 0, index = 0 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -65,5 +67,32 @@ public class CardsTests : IDisposable
 
         UICamera.Click(Part(cards, "goSkill").gameObject);
         Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5201 }), 100));
+    }
+
+    [Fact]
+    public void AFreeGoldDrawSendsItsPoolAndTheDrawnCardShows()
+    {
+        server.Push(new C2007_GC_CARD_INFO { cardList = new[] { Card(5101, 0, 0, 5) } });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.PlayerVo.GetCardVoByModelId(5101) != null, 100));
+        Open("CardBagPanel");
+        var bag = UnityEngine.Object.FindObjectOfType<CardBagPanel>();
+        Assert.NotNull(bag);
+        Assert.IsType<C2007_CG_CARD_FREE_DEAL_6045>(server.NextRequest());
+        server.Push(new C2007_GC_CARD_FREE_DEAL { diamondTime = 600, diamondCount = 1, goldTime = 0, goldCount = 2 });
+        Assert.True(EngineLoop.RunUntil(() => Part(bag, "spriteGoldfree").gameObject.activeSelf, 100));
+        Assert.False(Part(bag, "spriteFreeIcon").gameObject.activeSelf);
+
+        UICamera.Click(Part(bag, "textureGold").gameObject);
+        EngineLoop.Run(30); // a draw click waits 0.8 s after the last
+        UICamera.Click(Part(bag, "btnBuyOne").gameObject);
+        var draw = Assert.IsType<C2007_CG_CARD_DEAL_6047>(server.NextRequest());
+        Assert.Equal(2, draw.buyType);
+        Assert.Equal(1, draw.isFree);
+        server.Push(new C2007_GC_CARD_DEAL { cardAddList = new[] { new listAddItemCard { type = 1, _new = 1, number = 1, cardModelId = 5101 } } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<CardBagItem>().Length > 0, 100));
+        Assert.True(GlobalData.PlayerVo.GetCardVoByModelId(5101).IsNew);
+        // the drawn card turns over to show itself
+        Assert.True(EngineLoop.RunUntil(() => Part(bag, "panelCardObj").gameObject.activeSelf, 300));
+        Assert.Contains("Spears", Part(bag, "panelCardObj").GetComponentsInChildren<UILabel>().First(l => l.name == "Label_Name").text);
     }
 }

@@ -215,12 +215,12 @@ public class CardBagPanel : JallavanDialogBase
 
     private void OnclikItem(GameObject go)
     {
-        // The choice relies on the GameObject names "Texture01" (diamond) and "Texture02" (gold).
+        // The choice relies on the GameObject names "textureDiamond" and "textureGold", as the view names them.
         // Any other name leaves the selection unchanged.
         string battle = go.name;
         switch (battle)
         {
-            case "Texture01":
+            case "textureDiamond":
                 {
                     index = 0;
                     this.textureGold.color = Color.gray;
@@ -235,7 +235,7 @@ public class CardBagPanel : JallavanDialogBase
                 }
                 break;
 
-            case "Texture02":
+            case "textureGold":
                 {
                     index = 1;
                     this.textureGold.color = Color.white;
@@ -473,7 +473,7 @@ public class CardBagPanel : JallavanDialogBase
                     EnableButton();
                     return;
                 }
-                if (GlobalData.PlayerVo.diamond < 3000)
+                if (GlobalData.PlayerVo.diamond < 2800)
                 {
                     AudioManager.Play(AudioEnum.Audio_Tips_Window);
                     ApplicationGlobal.alert.Alert.ShowTwoButtonWin(diamondTip,() =>

@@ -4,7 +4,7 @@
 /// </summary>
 /// <summary>
 /// The cards' requests and answers: the player's cards fill PlayerVO (SetCardListDataFromServer) and tell the card
-/// window (CARD_INFO). Init registers the answers once, from GameMain.
+/// window (CARD_INFO); the free draws' times and counts and a draw's cards reach PlayerVO and the draw window. Init registers the answers once, from GameMain.
 /// </summary>
 public class CardModel
 {
@@ -21,6 +21,22 @@ public class CardModel
         {
             GlobalData.PlayerVo.SetCardListDataFromServer((C2007_GC_CARD_INFO)m);
             Messenger.Broadcast(CardSystemEvent.CARD_INFO.ToString());
+        });
+        NetService.Add(C2007_GC_CARD_FREE_DEAL.CmdKey, m =>
+        {
+            C2007_GC_CARD_FREE_DEAL msg = (C2007_GC_CARD_FREE_DEAL)m;
+            var player = GlobalData.PlayerVo;
+            player.DiamondTime = msg.diamondTime;
+            player.DiamondCount = msg.diamondCount;
+            player.GoldTime = msg.goldTime;
+            player.GoldCount = msg.goldCount;
+            Messenger.Broadcast(CardSystemEvent.GC_CARD_FREE_DEAL.ToString());
+        });
+        NetService.Add(C2007_GC_CARD_DEAL.CmdKey, m =>
+        {
+            C2007_GC_CARD_DEAL msg = (C2007_GC_CARD_DEAL)m;
+            GlobalData.PlayerVo.SetGetCardListDataFromServer(msg);
+            Messenger.Broadcast<C2007_GC_CARD_DEAL>(CardSystemEvent.GC_CARD_DEAL.ToString(), msg);
         });
     }
 

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2007/6046: its header only.
+/// The reply or push 2007/6046, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2007_GC_CARD_FREE_DEAL : ProtocolBase
     {
     }
 
+    public Int64 diamondTime { get; set; }
+    public Int32 diamondCount { get; set; }
+    public Int64 goldTime { get; set; }
+    public Int32 goldCount { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        diamondTime = rnp.ReadLong();
+        diamondCount = rnp.ReadInt();
+        goldTime = rnp.ReadLong();
+        goldCount = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,9 @@ public class C2007_GC_CARD_FREE_DEAL : ProtocolBase
     {
         wnp.Write((Int16)2007);
         wnp.Write((Int16)6046);
+        wnp.Write(diamondTime);
+        wnp.Write(diamondCount);
+        wnp.Write(goldTime);
+        wnp.Write(goldCount);
     }
 }

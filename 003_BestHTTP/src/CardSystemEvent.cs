@@ -74,10 +74,11 @@ public enum CardSystemEvent
     CardSystem_Line_Close_Click,
     CardSystem_UnlockCard_Click,
     CardSystem_UpGrade_Material,
-    ENABLE_BUTTON,
     GC_CARD_DEAL,
     GC_CARD_FREE_DEAL,
     INTO_STAGE_SHOW_GUIDE,
     ShakeCardBar,
-    UPDATE_CARD,
+    // a drawn card turned and the last card landed, under the names the draw window takes
+    UPDATE_CARD = ShakeCardBar,
+    ENABLE_BUTTON = CardBagInitView,
 }
