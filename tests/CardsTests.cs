@@ -95,4 +95,58 @@ public class CardsTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Part(bag, "panelCardObj").gameObject.activeSelf, 300));
         Assert.Contains("Spears", Part(bag, "panelCardObj").GetComponentsInChildren<UILabel>().First(l => l.name == "Label_Name").text);
     }
+
+    static listStrategos Strategos(int id, byte star, int sword, params listStrategosSkill[] skills) =>
+        new listStrategos { strategosId = id, level = 3, star = star, sword = sword, attrList = new listAttr[0], equipList = new listStrategosEquip[0], skillList = skills, cardList = new listEmbattleCard[0], holdCardList = new listEmbattleCard[0] };
+
+    [Fact]
+    public void TheStrategosWindowShowsThePushedStrategosAndTheOneSelected()
+    {
+        StartTests.WriteTable("strategos",
+            new StrategosData { id = 11, consume_id = 7011, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" },
+            new StrategosData { id = 12, consume_id = 7012, __name = "Wu", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        StartTests.WriteTable("strategos_star", new Strategos_starData { id = 1, strategos_id = 11, star = 3, need_strategos_numb = 40, __info = "" });
+        StartTests.WriteTable("strategos_skill_level",
+            new Strategos_skill_levelData { id = 1, skill_id = 41, level = 1, need_strategos_star = 1, __name = "Fire", __info = "", __tips = "" },
+            new Strategos_skill_levelData { id = 2, skill_id = 42, level = 1, need_strategos_star = 4, __name = "Wind", __info = "", __tips = "" });
+        StartTests.WriteTable("strategos_skill", new Strategos_skillData { id = 41, iconid = 5, __name = "" }, new Strategos_skillData { id = 42, iconid = 6, __name = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            Open("StrategosPanel");
+            var window = UnityEngine.Object.FindObjectOfType<StrategosPanel>();
+            Assert.NotNull(window);
+            Assert.IsType<C2008_CG_STRATEGOS_6001>(server.NextRequest());
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { Strategos(11, 2, 1234, new listStrategosSkill { skillId = 41, level = 1 }, new listStrategosSkill { skillId = 42, level = 1 }) } });
+            Assert.True(EngineLoop.RunUntil(() => ((UILabel)window.Find("Name_Label")).text == "Sun", 100));
+            Assert.Equal("1234", ((UILabel)window.Find("LabelPower")).text);
+            Assert.Equal(Color.white, ((UISprite)window.Find("Star_2")).color);
+            Assert.Equal(Color.black, ((UISprite)window.Find("Star_3")).color);
+            Assert.Equal("[f2100a]0[-]/40", ((UILabel)window.Find("ContainerUp_Label")).text); // shards held for the next star
+            var skills = UnityEngine.Object.FindObjectsOfType<StrategosSkillItemControl>().Where(c => c.data != null).OrderBy(c => c.itemIndex).ToArray();
+            Assert.Equal(2, skills.Length);
+            Assert.True(Part(skills[0], "ActiveContainer").gameObject.activeSelf);  // open at two stars
+            Assert.False(Part(skills[1], "ActiveContainer").gameObject.activeSelf); // opens at four
+            UICamera.Notify(Part(skills[1], "Background").gameObject, "OnPress", true); // held down: its tip
+            Assert.True(((GameObject)window.Find("StrategosSkillTip")).activeSelf);
+            Assert.Equal("Wind", ((UILabel)window.Find("NameLabel")).text);
+
+            // the strategos not yet owned: selecting him shows him with the craft button
+            var other = UnityEngine.Object.FindObjectsOfType<StrategosItemControl>().First(c => c.Strategosvo != null && c.Strategosvo.StrategosId == 12);
+            UICamera.Click(other.gameObject);
+            Assert.Equal("Wu", ((UILabel)window.Find("Name_Label")).text);
+            Assert.False(((UIButton)window.Find("UpdateButton")).gameObject.activeSelf);
+
+            // a star raised by the server shows on the strategos shown
+            UICamera.Click(UnityEngine.Object.FindObjectsOfType<StrategosItemControl>().First(c => c.Strategosvo != null && c.Strategosvo.StrategosId == 11).gameObject);
+            server.Push(new C2008_GC_ADD_STAR { status = 0, strategosList = new[] { Strategos(11, 3, 1500) } });
+            Assert.True(EngineLoop.RunUntil(() => ((UISprite)window.Find("Star_3")).color == Color.white, 100));
+        }
+        finally
+        {
+            foreach (var table in new[] { "strategos", "strategos_star", "strategos_skill_level", "strategos_skill" })
+                File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+        }
+    }
 }

@@ -1,8 +1,5 @@
 
 /// <summary>
-/// Sends the requests of cards to the server.
-/// </summary>
-/// <summary>
 /// The cards' requests and answers: the player's cards fill PlayerVO (SetCardListDataFromServer) and tell the card
 /// window (CARD_INFO); the free draws' times and counts and a draw's cards reach PlayerVO and the draw window. Init registers the answers once, from GameMain.
 /// </summary>

@@ -40,6 +40,7 @@ public class GameMain : MonoBehaviour
         EmailController.Instance.Init();
         SettingModel.Instance.Init();
         CardModel.Instance.Init();
+        StrategosDataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// A strategos in a list: shows its name, and a tap (or OnSelected) makes it the selected one and
-/// the current strategos.
+/// the current strategos, and tells the window showing it (a friend's: PUSH_SELECTED_STRATEGOS).
 /// </summary>
 public class StrategosItemControl : BaseCustomItem
 {
@@ -31,5 +31,6 @@ public class StrategosItemControl : BaseCustomItem
             return;
         SelectedItem = this;
         GlobalData.Strategosvo.CurrentStrategos = strategosvo;
+        Messenger.Broadcast((GlobalData.Strategosvo.IsFriend ? StrategosModuleEvent.PUSH_SELECTED_STRATEGOS : StrategosModuleEvent.SELECTED_STRATEGOS).ToString());
     }
 }

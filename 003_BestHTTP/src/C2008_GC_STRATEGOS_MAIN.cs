@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2008/6012: its header only.
+/// The reply or push 2008/6012, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2008_GC_STRATEGOS_MAIN : ProtocolBase
     {
     }
 
+    public Int32 strategosId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        strategosId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2008_GC_STRATEGOS_MAIN : ProtocolBase
     {
         wnp.Write((Int16)2008);
         wnp.Write((Int16)6012);
+        wnp.Write(strategosId);
     }
 }

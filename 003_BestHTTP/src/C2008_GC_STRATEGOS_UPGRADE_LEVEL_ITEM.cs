@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2008/6014: its header only.
+/// The reply or push 2008/6014, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2008_GC_STRATEGOS_UPGRADE_LEVEL_ITEM : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public listStrategos[] strategosList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        int strategosList_length = rnp.ReadShort();
+        strategosList = new listStrategos[strategosList_length];
+        for (int i = 0; i < strategosList_length; i++)
+        {
+            strategosList[i] = new listStrategos();
+            strategosList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2008_GC_STRATEGOS_UPGRADE_LEVEL_ITEM : ProtocolBase
     {
         wnp.Write((Int16)2008);
         wnp.Write((Int16)6014);
+        wnp.Write(status);
+        int strategosList_length = strategosList == null ? 0 : strategosList.Length;
+        wnp.Write((Int16)strategosList_length);
+        for (int i = 0; i < strategosList_length; i++)
+        {
+            strategosList[i].Write(wnp);
+        }
     }
 }

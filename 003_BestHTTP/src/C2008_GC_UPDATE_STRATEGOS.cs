@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2008/6006: its header only.
+/// The reply or push 2008/6006, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2008_GC_UPDATE_STRATEGOS : ProtocolBase
     {
     }
 
+    public listStrategos[] strategosList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int strategosList_length = rnp.ReadShort();
+        strategosList = new listStrategos[strategosList_length];
+        for (int i = 0; i < strategosList_length; i++)
+        {
+            strategosList[i] = new listStrategos();
+            strategosList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C2008_GC_UPDATE_STRATEGOS : ProtocolBase
     {
         wnp.Write((Int16)2008);
         wnp.Write((Int16)6006);
+        int strategosList_length = strategosList == null ? 0 : strategosList.Length;
+        wnp.Write((Int16)strategosList_length);
+        for (int i = 0; i < strategosList_length; i++)
+        {
+            strategosList[i].Write(wnp);
+        }
     }
 }

@@ -887,21 +887,21 @@ public enum StrategosModuleEvent
     ADD_STRATEGOS_EMBATTLE,
     ALL_INFO,
     COLSE_BUILD_VIEW,
-    CloseTips,
     HIDE_SKILL_TIP,
     LOCAL_UPDATE_STRENGTHEN_DATA,
     PUSH_SELECTED_STRATEGOS,
     SELECTED_STRATEGOS,
     SHOW_SKILL_TIP,
     STRATEGOS_MAIN,
-    ShowTips,
-    Strengthen_Changed_Strategos,
     UPDATE_EMBATTLE_EQUIP,
     UPDATE_STRATEGOS,
     UPDATE_STRENGTHEN_VIEW,
     UPGRADE_SKILL,
-    UpdateSkill,
-
+    // the skill item's tip and upgrade, and the strengthen item's change, as the windows take them
+    UpdateSkill = UPGRADE_SKILL,
+    ShowTips = SHOW_SKILL_TIP,
+    CloseTips = HIDE_SKILL_TIP,
+    Strengthen_Changed_Strategos = LOCAL_UPDATE_STRENGTHEN_DATA,
 }
 public enum SoundEvent
 {
