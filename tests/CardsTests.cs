@@ -18,7 +18,8 @@ public class CardsTests : IDisposable
             new CardData { id = 5201, card_type = 2, __name = "Fire", skills = "", attributes = "" });
         StartTests.WriteTable("function_open",
             new Function_openData { id = (int)Civil.Data.EFunctions.CARD, condition = "0", info = "", postType = 0, type = 0, index = 0 },
-            new Function_openData { id = (int)Civil.Data.EFunctions.BAG, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+            new Function_openData { id = (int)Civil.Data.EFunctions.BAG, condition = "0", info = "", postType = 0, type = 0, index = 0 },
+            new Function_openData { id = (int)Civil.Data.EFunctions.STRATEGOS_EQUIP_STRENGTHEN, condition = "0", info = "", postType = 0, type = 0, index = 0 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -99,8 +100,9 @@ public class CardsTests : IDisposable
     static listStrategos Strategos(int id, byte star, int sword, params listStrategosSkill[] skills) =>
         new listStrategos { strategosId = id, level = 3, star = star, sword = sword, attrList = new listAttr[0], equipList = new listStrategosEquip[0], skillList = skills, cardList = new listEmbattleCard[0], holdCardList = new listEmbattleCard[0] };
 
-    [Fact]
-    public void TheStrategosWindowShowsThePushedStrategosAndTheOneSelected()
+    static readonly string[] StrategosTables = { "strategos", "strategos_star", "strategos_skill_level", "strategos_skill", "item_equip", "item", "player_level" };
+
+    static void WriteStrategosTables()
     {
         StartTests.WriteTable("strategos",
             new StrategosData { id = 11, consume_id = 7011, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" },
@@ -110,8 +112,25 @@ public class CardsTests : IDisposable
             new Strategos_skill_levelData { id = 1, skill_id = 41, level = 1, need_strategos_star = 1, __name = "Fire", __info = "", __tips = "" },
             new Strategos_skill_levelData { id = 2, skill_id = 42, level = 1, need_strategos_star = 4, __name = "Wind", __info = "", __tips = "" });
         StartTests.WriteTable("strategos_skill", new Strategos_skillData { id = 41, iconid = 5, __name = "" }, new Strategos_skillData { id = 42, iconid = 6, __name = "" });
+        StartTests.WriteTable("item_equip", new Item_equipData { id = 8001, type = 0, level = 1, upgrade_exp = 100, base_model_id = 8001, attributes = "", attack_growth = "0", defense_growth = "0", __name = "Helm" });
+        StartTests.WriteTable("item", new ItemData { id = 8001, type = 7, icon = 81, __name = "Helm", __info = "", sell = "", use = "" },
+            new ItemData { id = 8100, type = 10, icon = 82, use_effect_num = 30, __name = "Stone", __info = "", sell = "", use = "" });
+        StartTests.WriteTable("player_level", new Player_levelData { id = GlobalData.PlayerVo.Level, max_strengthen_level = 10 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
+    }
+
+    static void DeleteStrategosTables()
+    {
+        foreach (var table in StrategosTables)
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+        GlobalData.Strategosvo.Dispose();
+    }
+
+    [Fact]
+    public void TheStrategosWindowShowsThePushedStrategosAndTheOneSelected()
+    {
+        WriteStrategosTables();
         try
         {
             Open("StrategosPanel");
@@ -143,10 +162,74 @@ public class CardsTests : IDisposable
             server.Push(new C2008_GC_ADD_STAR { status = 0, strategosList = new[] { Strategos(11, 3, 1500) } });
             Assert.True(EngineLoop.RunUntil(() => ((UISprite)window.Find("Star_3")).color == Color.white, 100));
         }
+        finally { DeleteStrategosTables(); }
+    }
+
+    [Fact]
+    public void StrengtheningAPieceSendsTheChosenItemsAndShowsTheNewExp()
+    {
+        WriteStrategosTables();
+        try
+        {
+            server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 1, itemModelId = 8001, numb = 1 }, new listItem { itemId = 2, itemModelId = 8100, numb = 3 } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.ItemDataMng.GetItemNumByModelId(8100) == 3, 100));
+            Open("StrategosPanel");
+            Assert.IsType<C2008_CG_STRATEGOS_6001>(server.NextRequest());
+            var helm = Strategos(11, 2, 1234);
+            helm.equipList = new[] { new listStrategosEquip { equipType = 0, itemId = 1, itemModelId = 8001 } };
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { helm } });
+            var window = UnityEngine.Object.FindObjectOfType<StrategosPanel>();
+            Assert.True(EngineLoop.RunUntil(() => ((UILabel)window.Find("Name_Label")).text == "Sun", 100));
+
+            UICamera.Click(((UIButton)window.Find("StrengthenButton")).gameObject);
+            var panel = UnityEngine.Object.FindObjectOfType<StrategosStrengthenPanel>();
+            Assert.NotNull(panel);
+            Assert.Equal("0/100", ((UILabel)panel.Find("ProgressBar_Label")).text);
+            var stone = UnityEngine.Object.FindObjectsOfType<StrengthenItemControl>().First(c => c.data != null && ((ItemVo)c.data).itemModelId == 8100);
+            UICamera.Click(Part(stone, "Sprite_Bg").gameObject);
+            UICamera.Click(Part(stone, "Sprite_Bg").gameObject);
+            Assert.Equal("60/100", ((UILabel)panel.Find("ProgressBar_Label")).text);
+
+            UICamera.Click(((UIButton)panel.Find("Button_Strengthen")).gameObject);
+            var sent = Assert.IsType<C2008_CG_EQUIP_ADVANCED_6023>(server.NextRequest());
+            Assert.Equal(1, sent.itemId);
+            Assert.Equal(2, sent.items.Single(i => i.itemModelId == 8100).num);
+            server.Push(new C2008_GC_EQUIP_ADVANCED { status = 0, equipType = 0, exp = 60, strategosList = new[] { helm } });
+            Assert.True(EngineLoop.RunUntil(() => ((UIProgressBar)panel.Find("ProgressBar")).value == 0.6f, 100));
+        }
+        finally { DeleteStrategosTables(); }
+    }
+
+    [Fact]
+    public void TheSuitWindowListsTheWornSuitsBonusesAndCloses()
+    {
+        WriteStrategosTables();
+        StartTests.WriteTable("item_equip", Enumerable.Range(0, 6).Select(i => new Item_equipData { id = 8200 + i, type = i, suit = 3, base_model_id = 8200 + i, attributes = "", attack_growth = "0", defense_growth = "0", __name = "Piece" + i }).ToArray());
+        StartTests.WriteTable("strategos_suit", new Strategos_suitData { id = 1, suit_id = 3, suit_num = 2, __info = "Two", attributes = "" }, new Strategos_suitData { id = 2, suit_id = 3, suit_num = 4, __info = "Four", attributes = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            Open("StrategosPanel");
+            var worn = Strategos(11, 2, 1234);
+            worn.equipList = new[] { new listStrategosEquip { equipType = 0, itemId = 1, itemModelId = 8200 }, new listStrategosEquip { equipType = 1, itemId = 2, itemModelId = 8201 } };
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { worn } });
+            var window = UnityEngine.Object.FindObjectOfType<StrategosPanel>();
+            Assert.True(EngineLoop.RunUntil(() => Part(window, "SuitButton").gameObject.activeSelf, 100));
+
+            UICamera.Click(Part(window, "SuitButton").gameObject);
+            var suits = UnityEngine.Object.FindObjectOfType<StrategosEquipSuitPanel>();
+            var item = UnityEngine.Object.FindObjectsOfType<StrategosSuitItem>().Single(c => c.data != null);
+            var bonuses = item.GetComponentsInChildren<UILabel>().Where(l => l.name == "LabelDesc").Select(l => l.text).ToArray();
+            Assert.Equal(new[] { "[47d44a]Two        (2/6)[-]", "[dbcda0]Four        (4/6)[-]", "" }, bonuses); // two pieces worn
+
+            UICamera.Click(Part(suits, "Button_Back").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<StrategosEquipSuitPanel>() == null, 100));
+        }
         finally
         {
-            foreach (var table in new[] { "strategos", "strategos_star", "strategos_skill_level", "strategos_skill" })
-                File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "strategos_suit.bytes"));
+            DeleteStrategosTables();
         }
     }
 }

@@ -1,9 +1,10 @@
 
 /// <summary>
-/// The goods that strengthen equipment: equipment itself, or refinement stones.
+/// The goods that strengthen equipment: equipment itself, or refinement stones; the item types the strengthen window
+/// takes from the bag (GetItems(10, 7), type 10 always usable).
 /// </summary>
 public enum GoodsType
 {
-    EQUIP = 1,
-    EquipRfinementStone = 2,
+    EQUIP = 7,
+    EquipRfinementStone = 10,
 }

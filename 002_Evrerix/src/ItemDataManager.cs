@@ -31,6 +31,10 @@ public class ItemDataManager : IDispose
             vo.use_limit_level = data.use_limit_level;
         }
         vo.equipDesc = GetItemEquitById(modelId).GetStrDate("@");
+        // equipment's slot (-1: no equipment); the strengthening exp an item gives is its use effect number
+        Item_equipData equip = DATA.GetItemInFileById("item_equip", modelId) as Item_equipData;
+        vo.EquipType = equip == null ? -1 : equip.type;
+        vo.EquipExp = vo.use_effect_num;
         return vo;
     }
 
@@ -97,10 +101,10 @@ public class ItemDataManager : IDispose
         return list;
     }
 
-    /// <summary>The player's items of a kind that are equipment of that equip type.</summary>
-    public List<ItemVo> GetItems(int type, int equipType)
+    /// <summary>The player's items of either kind (the strengthening items and the equipment).</summary>
+    public List<ItemVo> GetItems(int type, int otherType)
     {
-        return GetItems(type).FindAll(vo => vo.EquipType == equipType);
+        return ItemsWhere(vo => vo.type == type || vo.type == otherType);
     }
 
     /// <summary>Whether items of the kind came since the bag last showed it (kind -1: any); asking clears it.</summary>

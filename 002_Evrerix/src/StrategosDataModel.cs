@@ -15,6 +15,9 @@ public class StrategosDataModel
         get { return instance ?? (instance = new StrategosDataModel()); }
     }
 
+    /// <summary>A strategos's equipment slots, by equipment type; an empty one has item model 0.</summary>
+    public const int EquipSlots = 6;
+
     public void Init()
     {
         NetService.Add(C2008_GC_STRATEGOS.CmdKey, m =>
@@ -40,12 +43,28 @@ public class StrategosDataModel
         NetService.Add(C2008_GC_UPDATE_STRATEGOS.CmdKey, m => Updated(0, ((C2008_GC_UPDATE_STRATEGOS)m).strategosList, StrategosModuleEvent.UPDATE_STRATEGOS));
         NetService.Add(C2008_GC_SKILL_UPGRADE.CmdKey, m => Updated(((C2008_GC_SKILL_UPGRADE)m).status, ((C2008_GC_SKILL_UPGRADE)m).strategosList, StrategosModuleEvent.UPDATE_STRATEGOS));
         NetService.Add(C2008_GC_STRATEGOS_UPGRADE_LEVEL_ITEM.CmdKey, m => Updated(((C2008_GC_STRATEGOS_UPGRADE_LEVEL_ITEM)m).status, ((C2008_GC_STRATEGOS_UPGRADE_LEVEL_ITEM)m).strategosList, StrategosModuleEvent.UPDATE_STRATEGOS));
+        NetService.Add(C2008_GC_STRATEGOS_EQUIP.CmdKey, m => Equipped(((C2008_GC_STRATEGOS_EQUIP)m).status, ((C2008_GC_STRATEGOS_EQUIP)m).strategosList, ((C2008_GC_STRATEGOS_EQUIP)m).equipType));
+        NetService.Add(C2008_GC_STRATEGOS_EQUIP_UNINSTALL.CmdKey, m => Equipped(((C2008_GC_STRATEGOS_EQUIP_UNINSTALL)m).status, ((C2008_GC_STRATEGOS_EQUIP_UNINSTALL)m).strategosList, ((C2008_GC_STRATEGOS_EQUIP_UNINSTALL)m).equipType));
+        NetService.Add(C2008_GC_EQUIP_ADVANCED.CmdKey, m =>
+        {
+            C2008_GC_EQUIP_ADVANCED msg = (C2008_GC_EQUIP_ADVANCED)m;
+            if (!Updated(msg.status, msg.strategosList, StrategosModuleEvent.UPDATE_STRATEGOS))
+                return;
+            GlobalData.Strategosvo.EquipExpList[msg.equipType] = msg.exp;
+            Messenger.Broadcast<byte>(StrategosModuleEvent.UPDATE_STRENGTHEN_VIEW.ToString(), msg.equipType);
+        });
         NetService.Add(C2008_GC_ADD_STAR.CmdKey, m =>
         {
             C2008_GC_ADD_STAR msg = (C2008_GC_ADD_STAR)m;
             if (Updated(msg.status, msg.strategosList, null))
                 Messenger.Broadcast(StrategosModuleEvent.ADD_STAR.ToString());
         });
+    }
+
+    private void Equipped(short status, listStrategos[] list, byte equipType)
+    {
+        if (Updated(status, list, StrategosModuleEvent.UPDATE_STRATEGOS))
+            Messenger.Broadcast<byte>(StrategosModuleEvent.UPDATE_EMBATTLE_EQUIP.ToString(), equipType);
     }
 
     /// <summary>Takes the strategos the answer carries and tells each one's id under the event; false (and the error shown) on a failed status.</summary>
@@ -90,6 +109,8 @@ public class StrategosDataModel
         vo.StrategosItemNeedNum = next == null ? 0 : next.need_strategos_numb;
         vo.StrategosAttrs.SetData(vo.BaseData.Row.attributes);
         vo.StrategosEquips.Clear();
+        for (int i = 0; i < EquipSlots; i++)
+            vo.StrategosEquips.Add(new StrategosEquipVo { Index = i });
         vo.Cards.Clear();
         vo.HoldCards.Clear();
         if (s != null)
@@ -97,7 +118,7 @@ public class StrategosDataModel
             foreach (listAttr a in s.attrList)
                 vo.StrategosAttrs.GetAttributeValueVo(a.attrId).TotalAttrValue = a.attrValue;
             foreach (listStrategosEquip e in s.equipList)
-                vo.StrategosEquips.Add(new StrategosEquipVo { Id = e.itemId, Index = e.equipType, itemModelId = e.itemModelId });
+                vo.StrategosEquips[e.equipType] = new StrategosEquipVo { Id = e.itemId, Index = e.equipType, itemModelId = e.itemModelId };
             foreach (listEmbattleCard c in s.cardList)
                 vo.Cards.Add(GlobalData.PlayerVo.GetCardVoByModelId(c.cardModelId));
             foreach (listEmbattleCard c in s.holdCardList)

@@ -13,6 +13,8 @@ public class C2008_GC_EQUIP_ADVANCED : ProtocolBase
     {
     }
 
+    public Int32 exp { get; set; }
+
     public Int16 status { get; set; }
     public Byte equipType { get; set; }
     public listStrategos[] strategosList { get; set; }
@@ -22,6 +24,7 @@ public class C2008_GC_EQUIP_ADVANCED : ProtocolBase
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        exp = rnp.ReadInt();
         status = rnp.ReadShort();
         equipType = rnp.ReadByte();
         int strategosList_length = rnp.ReadShort();
@@ -38,6 +41,7 @@ public class C2008_GC_EQUIP_ADVANCED : ProtocolBase
     {
         wnp.Write((Int16)2008);
         wnp.Write((Int16)6024);
+        wnp.Write(exp);
         wnp.Write(status);
         wnp.Write(equipType);
         int strategosList_length = strategosList == null ? 0 : strategosList.Length;
