@@ -71,6 +71,30 @@ public class CardsTests : IDisposable
     }
 
     [Fact]
+    public void AnAdvancedARaisedAndAConvertedCardEachShowTheirResult()
+    {
+        var owned = Card(5101, 1, 0, 5);
+        owned.cardQuality = 1;
+        server.Push(new C2007_GC_CARD_INFO { cardList = new[] { owned } });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.PlayerVo.GetCardVoByModelId(5101) != null, 100));
+        var advanced = Card(5101, 1, 0, 5);
+        advanced.cardQuality = 2;
+        server.Push(new C2007_GC_ADD_CARD { cardList = new[] { advanced } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CardAdvanceSuccessPanel>() != null, 100));
+        var result = UnityEngine.Object.FindObjectOfType<CardAdvanceSuccessPanel>();
+        Assert.NotEqual(((UILabel)result.Find("Label_Original_Advance")).text, ((UILabel)result.Find("Label_New_Advance")).text);
+        Assert.Equal(1, GlobalData.PlayerVo.GetCardVoByModelId(5101).CardlastQuality);
+
+        var raised = Card(5101, 1, 0, 5);
+        raised.cardStar = 2;
+        server.Push(new C2007_GC_CARD_STAR_LEVEL { status = 0, cardList = new[] { raised } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CardUpStartPanel>() != null, 100));
+        Assert.Equal(2, GlobalData.PlayerVo.GetCardVoByModelId(5101).CardStar);
+        server.Push(new C2007_GC_CARD_CONVERT { status = 0, cardList = new[] { raised } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CardConvertPanel>() != null, 100));
+    }
+
+    [Fact]
     public void AFreeGoldDrawSendsItsPoolAndTheDrawnCardShows()
     {
         server.Push(new C2007_GC_CARD_INFO { cardList = new[] { Card(5101, 0, 0, 5) } });

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2007/6050: its header only.
+/// The reply or push 2007/6050, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2007_GC_CARD_CONVERT : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public listCard[] cardList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        int cardList_length = rnp.ReadShort();
+        cardList = new listCard[cardList_length];
+        for (int i = 0; i < cardList_length; i++)
+        {
+            cardList[i] = new listCard();
+            cardList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,12 @@ public class C2007_GC_CARD_CONVERT : ProtocolBase
     {
         wnp.Write((Int16)2007);
         wnp.Write((Int16)6050);
+        wnp.Write(status);
+        int cardList_length = cardList == null ? 0 : cardList.Length;
+        wnp.Write((Int16)cardList_length);
+        for (int i = 0; i < cardList_length; i++)
+        {
+            cardList[i].Write(wnp);
+        }
     }
 }
