@@ -19,7 +19,8 @@ public class CardsTests : IDisposable
         StartTests.WriteTable("function_open",
             new Function_openData { id = (int)Civil.Data.EFunctions.CARD, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.BAG, condition = "0", info = "", postType = 0, type = 0, index = 0 },
-            new Function_openData { id = (int)Civil.Data.EFunctions.STRATEGOS_EQUIP_STRENGTHEN, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+            new Function_openData { id = (int)Civil.Data.EFunctions.STRATEGOS_EQUIP_STRENGTHEN, condition = "0", info = "", postType = 0, type = 0, index = 0 },
+            new Function_openData { id = (int)Civil.Data.EFunctions.JIUGONG, condition = "0", info = "", postType = 0, type = 0, index = 0 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -254,6 +255,81 @@ public class CardsTests : IDisposable
         {
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "strategos_suit.bytes"));
             DeleteStrategosTables();
+        }
+    }
+
+    static listRune Rune(int type, params int[] stones) => new listRune { runeType = type, equipList = stones.Select(id => new listEquip { itemId = id }).ToArray() };
+
+    [Fact]
+    public void TheStoneMatrixShowsThePushedRunesEquipsComposesAndBreaksUpBagStones()
+    {
+        StartTests.WriteTable("law_stone_attr",
+            new Law_stone_attrData { id = 3001, runeType = 0, level = 1, isShow = 1, attributes = "atk_basept_0.05", __name = "Edge" },
+            new Law_stone_attrData { id = 3002, runeType = 0, level = 0, attributes = "atk_basept_0.03", __name = "Edge" });
+        StartTests.WriteTable("common", new CommonData { id = 2064001, __val = "5" });
+        StartTests.WriteTable("item", new ItemData { id = 3001, type = 13, icon = 31, __name = "Edge I", __info = "", sell = "", use = "" },
+            new ItemData { id = 3002, type = 13, icon = 32, __name = "Edge II", __info = "", sell = "", use = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.StoneDataMng.Initialize();
+        GlobalData.CommonValue.Initialize();
+        try
+        {
+            server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 5, itemModelId = 3002, numb = 3 } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.ItemDataMng.GetItemNumByModelId(3002) == 3, 100));
+            Open("StoneMatrixPanel");
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<StoneMatrixZhenfa>() != null, 100));
+            var matrix = UnityEngine.Object.FindObjectOfType<StoneMatrixZhenfa>();
+            Assert.IsType<C2064_CG_LAW_SYSTEM_1001>(server.NextRequest());
+            server.Push(new C2064_GC_LAW_SYSTEM { lawList = new[] { new listLaw { runeList = new[] { Rune(0, 3001, 0), Rune(1), Rune(2) } } } });
+            Assert.True(EngineLoop.RunUntil(() => matrix.GetState(0) == StoneMatrixEntity.Filled, 100));
+            Assert.Equal(StoneMatrixEntity.Open, matrix.GetState(1));
+            Assert.Equal(StoneMatrixEntity.Locked, matrix.GetState(2)); // the server opened two essence slots
+            Assert.Equal("+ 5%", Part(matrix, "Mount").GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_shuxingzhi").text);
+
+            // the bag's stone goes into the first open slot of its kind
+            var stone = UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf);
+            UICamera.Click(stone.gameObject);
+            var equip = Assert.IsType<C2064_CG_LAW_EQUIP_1003>(server.NextRequest());
+            Assert.Equal((3002, 0, 1), (equip.modelId, (int)equip.rune, (int)equip.index));
+            server.Push(new C2064_GC_LAW_EQUIP { status = 0 });
+            Assert.True(EngineLoop.RunUntil(() => matrix.GetState(1) == StoneMatrixEntity.Filled, 100));
+            Assert.Equal("+ 8%", Part(matrix, "Mount").GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_shuxingzhi").text);
+
+            // composing: the bag's three stones go into the slots, and the answer's stone shows
+            UICamera.Click(Part(matrix, "BtnSprite_ZhengfaHecheng").gameObject);
+            var compose = UnityEngine.Object.FindObjectOfType<StoneMatrixHecheng>();
+            Assert.NotNull(compose);
+            UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
+            UICamera.Click(Part(compose, "BtnSprite_hecheng").gameObject);
+            var sent = Assert.IsType<C2064_CG_LAW_COMPOSE_1007>(server.NextRequest());
+            Assert.Equal(3, sent.stoneList.Count(st => st.modelId == 3002));
+            server.Push(new C2064_GC_LAW_COMPOSE { status = 0, modelId = 3001 });
+            Assert.True(EngineLoop.RunUntil(() => Part(compose, "GObj_hecheng").GetComponentInChildren<StoneMatrixEntity>()?.ItemModelId == 3001, 100));
+
+            // the catalogue lists the shown stones; breaking up sends the bag stone put in
+            UICamera.Click(Part(compose, "BtnSprite_fanhui").gameObject);
+            Assert.IsType<C2064_CG_LAW_SYSTEM_1001>(server.NextRequest());
+            matrix = UnityEngine.Object.FindObjectOfType<StoneMatrixZhenfa>();
+            UICamera.Click(Part(matrix, "BtnSprite_ZhengfaTujian").gameObject);
+            var catalogue = UnityEngine.Object.FindObjectOfType<StoneMatrixTujian>();
+            Assert.Equal("Edge", UnityEngine.Object.FindObjectsOfType<StoneMatrixTujianItem>().Single(i => i.data != null).GetComponentsInChildren<UILabel>().First(l => l.name == "Label_mingcheng ").text);
+            UICamera.Click(Part(catalogue, "Button_Back").gameObject);
+            UICamera.Click(Part(matrix, "BtnSprite_ZhenfaFenjie").gameObject);
+            var breakUp = UnityEngine.Object.FindObjectOfType<StoneMatrixFenjie>();
+            UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
+            UICamera.Click(Part(breakUp, "BtnSprite_Fenjie").gameObject);
+            Assert.Equal(3002, Assert.IsType<C2064_CG_LAW_RESOLVE_1009>(server.NextRequest()).stoneList.Single().modelId);
+            server.Push(new C2064_GC_LAW_RESOLVE { status = 0 });
+            Assert.True(EngineLoop.RunUntil(() => StoneMatrixFenjie.GetModelIds().Length == 0, 100));
+        }
+        finally
+        {
+            foreach (var table in new[] { "law_stone_attr", "item", "common" })
+                File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            DATA.Reset();
+            GlobalData.CommonValue.Initialize();
+            GlobalData.StoneDataMng.Initialize();
         }
     }
 }

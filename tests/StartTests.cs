@@ -204,6 +204,12 @@ public class WindowViewTests
             DATA.Reset();
             GlobalData.ResetPlayer();
         }
+        if (name == "StoneMatrixHechengPanel") // the compose window shows the powder's rate, a common value
+        {
+            WriteTable("common", new CommonData { id = 2064001, __val = "5" });
+            DATA.Reset();
+            GlobalData.CommonValue.Initialize();
+        }
         var errors = new System.Collections.Generic.List<string>();
         Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(text); };
         Application.logMessageReceived += onLog;
@@ -220,8 +226,10 @@ public class WindowViewTests
         finally
         {
             Application.logMessageReceived -= onLog;
-            foreach (var table in new[] { "vip_level", "vip_goods" })
+            foreach (var table in new[] { "vip_level", "vip_goods", "common" })
                 System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            DATA.Reset();
+            GlobalData.CommonValue.Initialize();
         }
         Assert.Empty(errors);
     }

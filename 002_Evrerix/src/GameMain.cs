@@ -41,6 +41,7 @@ public class GameMain : MonoBehaviour
         SettingModel.Instance.Init();
         CardModel.Instance.Init();
         StrategosDataModel.Instance.Init();
+        StoneMatrixModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

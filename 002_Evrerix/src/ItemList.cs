@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// A vertical list in a clipped scroll panel: one copy of <see cref="itemPrefab"/> per object, laid
-/// top-down at the item height and handed its object through <see cref="initFun"/>.
+/// top-down at the item height and handed its object through <see cref="initFun"/> (without one, through the item's
+/// <see cref="BaseItem"/>).
 /// </summary>
 public class ItemList : MonoBehaviour
 {
@@ -44,6 +45,8 @@ public class ItemList : MonoBehaviour
             item.transform.localPosition = ItemPosition(i);
             if (initFun != null)
                 initFun(item, objectList[i]);
+            else if (item.GetComponent<BaseItem>() != null)
+                item.GetComponent<BaseItem>().SetData(objectList[i]);
         }
     }
 

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The stone matrix's break-up window: stones picked in the bag are put in it ("Put"), and its
-/// "BtnSprite_Fenjie" button asks the server to break them up; the answer empties it.
+/// "BtnSprite_Fenjie" button asks the server to break them up; the answer empties it (or shows its error) and the
+/// bag shows its stones again.
 /// </summary>
 public class StoneMatrixFenjie : WindowBase
 {
@@ -61,7 +62,14 @@ public class StoneMatrixFenjie : WindowBase
 
     private void OnResolved(object data)
     {
+        C2064_GC_LAW_RESOLVE msg = (C2064_GC_LAW_RESOLVE)data;
+        if (msg.status != 0)
+        {
+            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            return;
+        }
         modelIds.Clear();
+        StoneMatrixPanel.RefreshLeftBag();
     }
 
     protected override void Dispose()

@@ -10,7 +10,7 @@ namespace UnityEngine
     /// <summary>
     /// Loads from the folder <see cref="Root"/> (the game's Resources folder, copied beside the game).
     /// A GameObject loads from a view, "path.view": one line per named object, "Name : Type, Type", nested by two
-    /// spaces of indent; a name written "!Name" starts inactive; "Type{member=value; …}" sets a component's members; "GameObject" listed first makes it found as its GameObject. A TextAsset loads a file "path.*" as text and bytes.
+    /// spaces of indent; a name written "!Name" starts inactive, one in double quotes keeps its spaces; "Type{member=value; …}" sets a component's members; "GameObject" listed first makes it found as its GameObject. A TextAsset loads a file "path.*" as text and bytes.
     /// Art that has no file (a prefab with no view, a texture, sprite, material, sound or font) loads as a blank placeholder.
     /// </summary>
     public static class Resources
@@ -83,6 +83,7 @@ namespace UnityEngine
                 string name = parts[0].Trim();
                 bool inactive = name.StartsWith("!");
                 if (inactive) name = name.Substring(1);
+                if (name.Length > 1 && name[0] == '"' && name[name.Length - 1] == '"') name = name.Substring(1, name.Length - 2); // "Name " keeps its spaces
                 while (stack.Count > 1 && stack[stack.Count - 1].indent >= indent) stack.RemoveAt(stack.Count - 1);
                 GameObject go;
                 if (stack.Count == 1 && indent == 0 && root.transform.childCount == 0 && name == rootName && root.components.Count == 1)
