@@ -205,7 +205,7 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void ANameInChatOffersAPrivateChatAndAddingAFriend()
+    public void ANameInChatOffersAPrivateChatAddingAFriendAndHisStrategos()
     {
         Open("ChatPanel");
         server.Push(new C2010_GC_CHAT_PUSH { status = 0, icon = 1, sendId = 77, sendName = "Dee", msgContent = "yo", msgType = 0 });
@@ -225,6 +225,24 @@ public class SocialTests : IDisposable
         Part(secret, "Input_Msg").GetComponent<UIInput>().value = "hey";
         UICamera.Click(Part(secret, "Button_Send").gameObject);
         Assert.Equal(77, Assert.IsType<C2010_CG_CHAT_CRYPTOLALIA_6308>(server.NextRequest()).playerId);
+
+        // looking at him: his strategos, as the server sends them
+        StartTests.WriteTable("strategos", new StrategosData { id = 11, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        DATA.Reset();
+        try
+        {
+            Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<ChatSelectPanel>(), "lookBtn").gameObject);
+            var look = UnityEngine.Object.FindObjectOfType<FriendStrategosPanel>();
+            Assert.NotNull(look);
+            Assert.Equal(77, Assert.IsType<C2009_CG_FRIEND_DETAIL_6119>(server.NextRequest()).playerId);
+            var his = new listStrategos { strategosId = 11, level = 7, star = 2, sword = 900, attrList = new listAttr[0], equipList = new listStrategosEquip[0], skillList = new listStrategosSkill[0], cardList = new listEmbattleCard[0], holdCardList = new listEmbattleCard[0] };
+            server.Push(new C2009_GC_FRIEND_DETAIL { status = 0, playerId = 77, strategosList = new[] { his } });
+            Assert.True(EngineLoop.RunUntil(() => Text(look, "Name_Label") == "Sun", 100));
+            Assert.Equal("900", Text(look, "LabelPower"));
+            Assert.Empty(GlobalData.Strategosvo.StrategosDictionary); // not the player's own
+        }
+        finally { File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "strategos.bytes")); }
     }
 
     [Fact]

@@ -32,6 +32,7 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_ADD.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD)val).status));
         NetService.Add(C2009_GC_FRIEND_RECOMMEND.CmdKey, GC_FRIEND_RECOMMEND);
         NetService.Add(C2009_GC_FRIEND_FIND.CmdKey, GC_FRIEND_FIND);
+        NetService.Add(C2009_GC_FRIEND_DETAIL.CmdKey, GC_FRIEND_DETAIL);
     }
 
     private void GC_FRIEND_RECOMMEND(object val)
@@ -218,6 +219,30 @@ public class FriendController
     public void CG_FRIEND_CLEAR_ADD_LIST()
     {
         NetService.Send(new C2009_CG_FRIEND_CLEAR_ADD_LIST_6094());
+    }
+
+    /// <summary>A looked-at player's strategos (his owned ones, as his own windows show them) fill the friend detail and
+    /// the friend strategos window, when it looks at him.</summary>
+    private void GC_FRIEND_DETAIL(object val)
+    {
+        C2009_GC_FRIEND_DETAIL msg = (C2009_GC_FRIEND_DETAIL)val;
+        if (Refused(msg.status) || msg.playerId != GlobalData.FriendManager.LookPlayerId)
+            return;
+        FriendDetail detail = GlobalData.FriendManager.FriendDetailData;
+        detail.StrategosHasListObject.Clear();
+        foreach (listStrategos s in msg.strategosList)
+        {
+            StrategosData row = DATA.GetItemInFileById("strategos", s.strategosId) as StrategosData;
+            if (row == null)
+                continue;
+            Civil.Data.Strategos.StrategosItemVO vo = new Civil.Data.Strategos.StrategosItemVO(row);
+            StrategosDataModel.Update(vo, s);
+            detail.StrategosHasListObject.Add(vo);
+        }
+        detail.IsInit = true;
+        FriendStrategosPanel panel = WindowStack.Instance.GetWindow(WindowResId.FriendStrategosPanel) as FriendStrategosPanel;
+        if (panel != null)
+            panel.InitStrategosList();
     }
 
     public void CG_FRIEND_DETAIL(long playerId)

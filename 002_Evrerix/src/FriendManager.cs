@@ -16,7 +16,19 @@ public class FriendManager : IDispose
     public List<object> PlayerList = new List<object>();
     public FriendDetail FriendDetailData = new FriendDetail();
     public bool IsInitData;
-    public long LookPlayerId;
+    private long lookPlayerId;
+
+    /// <summary>The player whose strategos are looked at; another one drops the details of the last.</summary>
+    public long LookPlayerId
+    {
+        get { return lookPlayerId; }
+        set
+        {
+            if (value != lookPlayerId)
+                FriendDetailData = new FriendDetail();
+            lookPlayerId = value;
+        }
+    }
     public int MaxFriendNum = 50;
 
     /// <summary>The friends, those on line first, then by level (highest first).</summary>

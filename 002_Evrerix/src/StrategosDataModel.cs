@@ -26,9 +26,12 @@ public class StrategosDataModel
             StrategosVO strategos = GlobalData.Strategosvo;
             foreach (object row in ((Dictionary<int, object>)DATA.GetItemsByFilename("strategos")).Values)
                 if (strategos.GetStrategosById(((StrategosData)row).id) == null)
-                    Update(new StrategosItemVO((StrategosData)row), null);
+                    strategos.Add(new StrategosItemVO((StrategosData)row));
+            foreach (object vo in strategos.StrategosListData)
+                Update((StrategosItemVO)vo, null);
             foreach (listStrategos s in msg.strategosList)
-                Update(strategos.GetStrategosById(s.strategosId), s);
+                if (strategos.GetStrategosById(s.strategosId) != null)
+                    Update(strategos.GetStrategosById(s.strategosId), s);
             strategos.MainStrategos = msg.mainStrategosId;
             strategos.IsInit = true;
             Messenger.Broadcast(StrategosModuleEvent.ALL_INFO.ToString());
@@ -88,6 +91,7 @@ public class StrategosDataModel
             vo.IsNew = !vo.HasNow;
             vo.IsUpdate = true;
             Update(vo, s);
+            GlobalData.Strategosvo.Add(vo);
             if (evt != null)
                 Messenger.Broadcast<int>(evt.Value.ToString(), s.strategosId);
         }
@@ -96,7 +100,7 @@ public class StrategosDataModel
 
     /// <summary>Sets the strategos as the server gives him (not owned when s is null): level, stars and what the next star
     /// asks for, power, attributes over the table's, equipment, skill slots and the two lineups.</summary>
-    private static void Update(StrategosItemVO vo, listStrategos s)
+    public static void Update(StrategosItemVO vo, listStrategos s)
     {
         StrategosVO strategos = GlobalData.Strategosvo;
         vo.HasNow = s != null;
@@ -139,7 +143,6 @@ public class StrategosDataModel
                 && hole.NextSkillLevelData.need_gold <= GlobalData.PlayerVo.gold && row.level < vo.Level;
             vo.Skills.Add(hole);
         }
-        strategos.Add(vo);
     }
 
     public void CG_ADD_STAR(int strategosId)
