@@ -107,6 +107,25 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void AFriendsDuelIsSentAndAChallengeIsAcceptedFromTheMainScreensAlert()
+    {
+        Open("FriendPanel");
+        var friends = UnityEngine.Object.FindObjectOfType<FriendPanel>();
+        while (server.NextRequest(100) != null) { }
+        server.Push(new C2009_GC_FRIEND { status = 0, friendList = new[] { new listFriend { playerId = 5, playerName = "Bo", level = 12, icon = 1, onLineType = 0 } } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<FriendNewItemControl>().Any(f => f.data != null), 100));
+        UICamera.Click(Part(friends, "FriendButton").gameObject);
+        EngineLoop.Run(95); // a duel click waits 3 s after the last
+        UICamera.Click(Part(friends, "Button_Fight").gameObject);
+        Assert.Equal(5, Assert.IsType<C2009_CG_FRIEND_PVP_6099>(server.NextRequest()).playerId);
+
+        server.Push(new C2009_GC_FRIEND_PVP_PUSH { playerId = 5, startTime = 0, endTime = 10000 });
+        EngineLoop.Run(10);
+        UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+        Assert.Equal(5, Assert.IsType<C2009_CG_FRIEND_PVP_AGREE_6105>(server.NextRequest()).playerId);
+    }
+
+    [Fact]
     public void MailListsThePushedMailsAndAClaimSendsItsRequest()
     {
         var bag = new listEmail { emailId = 21, title = "Gift", content = "for you", addresser = "GM", sendTime = 1700000000000, goodsList = new[] { new listItemModelId { itemModelId = 2001, num = 3 } } };

@@ -23,7 +23,32 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_ADD_PUSH.CmdKey, GC_FRIEND_ADD_PUSH);
         NetService.Add(C2009_GC_FRIEND_ADD_AGREE.CmdKey, GC_FRIEND_ADD_AGREE);
         NetService.Add(C2009_GC_FRIEND_ADD_REFUSE.CmdKey, val => RemoveInvite(((C2009_GC_FRIEND_ADD_REFUSE)val).status, ((C2009_GC_FRIEND_ADD_REFUSE)val).playerId));
-        NetService.Add(C2009_GC_FRIEND_ADD_REFUSE_PUSH.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD_REFUSE_PUSH)val).status));
+        NetService.Add(C2009_GC_FRIEND_ADD_REFUSE_PUSH.CmdKey, val =>
+        {
+            C2009_GC_FRIEND_ADD_REFUSE_PUSH msg = (C2009_GC_FRIEND_ADD_REFUSE_PUSH)val;
+            if (!Refused(msg.status) && Tooltip() != null)
+                Tooltip().RefuseAddFriend(msg.playerId, msg.playerName);
+        });
+        // a duel: its replies' errors, a friend's challenge (answered from the main screen's alert), his agreeing and refusing
+        NetService.Add(C2009_GC_FRIEND_PVP.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP_AGREE.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP_AGREE)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP_REFUSE.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP_REFUSE)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP_PUSH.CmdKey, val =>
+        {
+            C2009_GC_FRIEND_PVP_PUSH msg = (C2009_GC_FRIEND_PVP_PUSH)val;
+            if (Tooltip() != null)
+                Tooltip().OnFriendPvpPush(msg.playerId, msg.startTime, msg.endTime);
+        });
+        NetService.Add(C2009_GC_FRIEND_PVP_AGREE_PUSH.CmdKey, val =>
+        {
+            if (Tooltip() != null && GlobalData.FriendManager.GetFriendById(((C2009_GC_FRIEND_PVP_AGREE_PUSH)val).playerId) != null)
+                Tooltip().AgreedPvp(((C2009_GC_FRIEND_PVP_AGREE_PUSH)val).playerId);
+        });
+        NetService.Add(C2009_GC_FRIEND_PVP_REFUSE_PUSH.CmdKey, val =>
+        {
+            if (Tooltip() != null && GlobalData.FriendManager.GetFriendById(((C2009_GC_FRIEND_PVP_REFUSE_PUSH)val).playerId) != null)
+                Tooltip().RefusedPvp(((C2009_GC_FRIEND_PVP_REFUSE_PUSH)val).playerId);
+        });
         NetService.Add(C2009_GC_FRIEND_CLEAR_ADD_LIST.CmdKey, GC_FRIEND_CLEAR_ADD_LIST);
         NetService.Add(C2009_GC_FRIEND_REMOVE.CmdKey, val => RemoveFriend(((C2009_GC_FRIEND_REMOVE)val).status, ((C2009_GC_FRIEND_REMOVE)val).playerId));
         NetService.Add(C2009_GC_FRIEND_REMOVE_PUSH.CmdKey, val => RemoveFriend(((C2009_GC_FRIEND_REMOVE_PUSH)val).status, ((C2009_GC_FRIEND_REMOVE_PUSH)val).playerId));
@@ -72,6 +97,13 @@ public class FriendController
             FriendPanel panel = WindowStack.Instance.GetWindow(WindowResId.FriendPanel) as FriendPanel;
             return panel != null ? panel.ViewControl : null;
         }
+    }
+
+    /// <summary>The main screen's tips, while the big map stands (hidden under a window too).</summary>
+    private static MainUITooltip Tooltip()
+    {
+        BigMapInstance map = ApplicationGlobal.gameController.GetSceneInstance() as BigMapInstance;
+        return map != null && map.mainUIPanel != null ? map.mainUIPanel.mainUITooltip : null;
     }
 
     private bool Refused(short status)

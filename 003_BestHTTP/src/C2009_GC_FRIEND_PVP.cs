@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6100: its header only.
+/// The reply or push 2009/6100, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2009_GC_FRIEND_PVP : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int64 playerId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        playerId = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2009_GC_FRIEND_PVP : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6100);
+        wnp.Write(status);
+        wnp.Write(playerId);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6107: its header only.
+/// The reply or push 2009/6107, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2009_GC_FRIEND_PVP_AGREE_PUSH : ProtocolBase
     {
     }
 
+    public Int64 playerId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        playerId = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2009_GC_FRIEND_PVP_AGREE_PUSH : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6107);
+        wnp.Write(playerId);
     }
 }

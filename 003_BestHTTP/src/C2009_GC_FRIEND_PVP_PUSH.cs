@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6101: its header only.
+/// The reply or push 2009/6101, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2009_GC_FRIEND_PVP_PUSH : ProtocolBase
     {
     }
 
+    public Int64 playerId { get; set; }
+    public Int64 startTime { get; set; }
+    public Int64 endTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        playerId = rnp.ReadLong();
+        startTime = rnp.ReadLong();
+        endTime = rnp.ReadLong();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2009_GC_FRIEND_PVP_PUSH : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6101);
+        wnp.Write(playerId);
+        wnp.Write(startTime);
+        wnp.Write(endTime);
     }
 }
