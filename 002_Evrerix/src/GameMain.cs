@@ -42,6 +42,7 @@ public class GameMain : MonoBehaviour
         CardModel.Instance.Init();
         StrategosDataModel.Instance.Init();
         StoneMatrixModel.Instance.Init();
+        MissionModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -120,14 +120,14 @@ public class MissionDialogueManager : WindowControl
                         printPanel.isMissionDialgue = true;
                         // Layer 8 is assigned to the intro panel's game object.
                         printPanel.lay = 8;
-                        IntroDialoguePanel panel = WindowStack.Instance.OpenWindow(WindowResId.GeneralDialoguePanel) as IntroDialoguePanel;
+                        IntroDialoguePanel panel = WindowStack.Instance.OpenWindow(WindowResId.IntroDialoguePanel) as IntroDialoguePanel;
                         panel.SetData(printPanel);
                         break;
                     case 3:
                         AudioManager.Play(AudioEnum.Audio_Tips_Window);
                         var panelData = new DialoguePanelData();
                         panelData.dialogudId = baseData.talkId;
-                        MovieClipDialoguePanel ovie = WindowStack.Instance.OpenWindow(WindowResId.GeneralDialoguePanel) as MovieClipDialoguePanel;
+                        MovieClipDialoguePanel ovie = WindowStack.Instance.OpenWindow(WindowResId.MovieClipDialoguePanel) as MovieClipDialoguePanel;
                         ovie.SetData(panelData);
                         break;
                     case 4:

@@ -8,9 +8,11 @@ namespace Civil.Data.Mission
     public class GcMissionVo
     {
         public const int MissionType_MAIN = 0;
-        public const byte MissionState_ACCEPT = 1;
-        public const byte MissionState_WAIT_SUBMIT = 2;
-        public const byte MissionState_FINISH = 3;
+        // the server's states: accepted 3 (the main screen and the dialogue manager compare with 3), done and waiting to
+        // be submitted 4, finished 5 (what the dialogue manager writes once it has submitted)
+        public const byte MissionState_ACCEPT = 3;
+        public const byte MissionState_WAIT_SUBMIT = 4;
+        public const byte MissionState_FINISH = 5;
 
         public List<listMission> Missions = new List<listMission>();
 

@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The big map: missions and their dialogues.
+[Collection("game")]
+public class BigMapTests : IDisposable
+{
+    readonly GameServerStandIn server = new GameServerStandIn(0);
+    static readonly string[] Tables = { "task", "dialogue" };
+
+    public BigMapTests()
+    {
+        Assert.True(StartTests.StartGame(server));
+        while (server.NextRequest(100) != null) { }
+    }
+
+    public void Dispose()
+    {
+        WindowStack.Instance.DestoryAll();
+        StartTests.StopGame();
+        server.Dispose();
+        foreach (var table in Tables)
+            StartTests.WriteTable(table);
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.MissionDataMng.Dispose();
+        GlobalData.MissionDataMng.Initialize();
+        SingletonMono<UIPriorityManager>.Instance.Reset(); // a mission's window left queued or open
+    }
+
+    static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
+
+    [Fact]
+    public void APushedMissionShowsOnTheMainScreenAndItsTalkIsToldAndSubmitted()
+    {
+        StartTests.WriteTable("task", new TaskData { id = 110001, type = 0, jumpEvent = MissionEvent.JUMP_DIALOGUE, talkId = 7, __name = "Find the well", __info = "", role_name = "" });
+        StartTests.WriteTable("dialogue",
+            new DialogueData { id = 1, talk_id = 7, dialogue_type = 1, __content = "Hello", resource_id = "" },
+            new DialogueData { id = 2, talk_id = 7, dialogue_type = 1, __content = "Farewell", resource_id = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.MissionDataMng.Initialize();
+
+        server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 110001, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+        var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        Assert.True(EngineLoop.RunUntil(() => Part(main, "currentMission").gameObject.activeSelf, 100));
+        Assert.Equal("Find the well", Part(main, "currentMissionLabel").GetComponent<UILabel>().text);
+
+        GeneralDialoguePanel talk = null;
+        Assert.True(EngineLoop.RunUntil(() => (talk = UnityEngine.Object.FindObjectOfType<GeneralDialoguePanel>()) != null, 100));
+        Assert.Equal("Hello", Part(talk, "Label_Content").GetComponent<UILabel>().text);
+        UICamera.Click(Part(talk, "Mask").gameObject);
+        Assert.Equal("Farewell", Part(talk, "Label_Content").GetComponent<UILabel>().text);
+        UICamera.Click(Part(talk, "Mask").gameObject);
+        var told = Assert.IsType<C2013_CG_MISSION_TALK_1009>(server.NextRequest());
+        Assert.Equal((7, 110001), (told.talkId, told.missionId));
+
+        server.Push(new C2013_GC_MISSION_UPDATE { missionList = new[] { new listMission { missionId = 110001, missionState = Civil.Data.Mission.GcMissionVo.MissionState_WAIT_SUBMIT } } });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.MissionDataMng.GCMissionVo.GetMissionById(110001).missionState == Civil.Data.Mission.GcMissionVo.MissionState_WAIT_SUBMIT, 100));
+        Assert.Equal(110001, Assert.IsType<C2013_CG_SUBMIT_MISSION_1003>(server.NextRequest()).missionId);
+        server.Push(new C2013_GC_SUBMIT_MISSION { status = 0, missionId = 110001 });
+        Assert.True(EngineLoop.RunUntil(() => !Part(main, "currentMission").gameObject.activeSelf, 100));
+    }
+
+    [Fact]
+    public void AMissionAsksTheHerosNameAndTheAnswerRenamesHim()
+    {
+        StartTests.WriteTable("task", new TaskData { id = 120001, type = 0, jumpEvent = MissionEvent.JUMP_INPUT_NAME, __name = "Your name", __info = "Who are you?", role_name = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 120001, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+        NameDialogurePanel naming = null;
+        Assert.True(EngineLoop.RunUntil(() => (naming = UnityEngine.Object.FindObjectOfType<NameDialogurePanel>()) != null, 100));
+        Part(naming, "input_name").GetComponent<UIInput>().value = "Rex";
+        UICamera.Click(Part(naming, "button_certain").gameObject);
+        var named = Assert.IsType<C2013_CG_MISSION_PLAYER_NAME_1011>(server.NextRequest());
+        Assert.Equal((120001, "Rex"), (named.missionId, named.playerName));
+        server.Push(new C2013_GC_MISSION_PLAYER_NAME { status = 0, playerName = "Rex" });
+        var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        Assert.True(EngineLoop.RunUntil(() => Part(main, "playerNameLabel").GetComponent<UILabel>().text == "Rex", 100));
+    }
+}
