@@ -82,4 +82,35 @@ public class BigMapTests : IDisposable
         var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
         Assert.True(EngineLoop.RunUntil(() => Part(main, "playerNameLabel").GetComponent<UILabel>().text == "Rex", 100));
     }
+
+    [Fact]
+    public void TheOpeningMissionPlaysItsScenePlotAndTellsTheTalkDone()
+    {
+        StartTests.WriteTable("task", new TaskData { id = 110000, type = 0, jumpEvent = MissionEvent.JUMP_DIALOGUE, talkId = 20003, __name = "", __info = "", role_name = "" });
+        StartTests.WriteTable("dialogue", new DialogueData { id = 1, talk_id = 20003, dialogue_type = 4, __content = "", resource_id = "" });
+        StartTests.WriteTable("sceneplot", new SceneplotData { id = 101, __title = "The fall", __info = "The walls burned.", titleXY = "0,0", contentXY = "0,0", contentSize = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.MissionDataMng.Initialize();
+        bool music = GlobalData.SettingVo.IsOpenMusic;
+        GlobalData.SettingVo.IsOpenMusic = false; // the city's music is read from a city row
+        try
+        {
+            server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 110000, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+            ScenePlotPanel plot = null;
+            Assert.True(EngineLoop.RunUntil(() => (plot = UnityEngine.Object.FindObjectOfType<ScenePlotPanel>()) != null, 100));
+            var text = Part(plot, "Label_Content").GetComponent<UILabel>();
+            Assert.True(EngineLoop.RunUntil(() => Part(plot, "Label_Title").GetComponent<UILabel>().text == "The fall", 200));
+            UICamera.Click(Part(plot, "BG_Label").gameObject); // skips the typing
+            Assert.Equal("The walls burned.", text.text);
+            UICamera.Click(Part(plot, "BG_Label").gameObject);
+            var told = Assert.IsType<C2013_CG_MISSION_TALK_1009>(server.NextRequest());
+            Assert.Equal((20003, 110000), (told.talkId, told.missionId));
+        }
+        finally
+        {
+            GlobalData.SettingVo.IsOpenMusic = music;
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "sceneplot.bytes"));
+        }
+    }
 }
