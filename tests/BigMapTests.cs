@@ -99,11 +99,13 @@ public class BigMapTests : IDisposable
             server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 110000, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
             ScenePlotPanel plot = null;
             Assert.True(EngineLoop.RunUntil(() => (plot = UnityEngine.Object.FindObjectOfType<ScenePlotPanel>()) != null, 100));
-            var text = Part(plot, "Label_Content").GetComponent<UILabel>();
-            Assert.True(EngineLoop.RunUntil(() => Part(plot, "Label_Title").GetComponent<UILabel>().text == "The fall", 200));
-            UICamera.Click(Part(plot, "BG_Label").gameObject); // skips the typing
-            Assert.Equal("The walls burned.", text.text);
-            UICamera.Click(Part(plot, "BG_Label").gameObject);
+            // the plot's content, the last one put in (the tests' earlier games still listen)
+            UILabel Label(string name) => plot.GetComponentsInChildren<UILabel>().Last(l => l.name == name);
+            Assert.True(EngineLoop.RunUntil(() => Label("Label_Title").text == "The fall", 200));
+            var body = plot.GetComponentsInChildren<BoxCollider>().Last(c => c.name == "BG_Label").gameObject;
+            UICamera.Click(body); // skips the typing
+            Assert.Equal("The walls burned.", Label("Label_Content").text);
+            UICamera.Click(body);
             var told = Assert.IsType<C2013_CG_MISSION_TALK_1009>(server.NextRequest());
             Assert.Equal((20003, 110000), (told.talkId, told.missionId));
         }

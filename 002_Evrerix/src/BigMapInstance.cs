@@ -162,7 +162,10 @@ public class BigMapInstance : SceneInstance
         if (guideNewControl != null)
             GameObjectUtility.DestoryGameObject(guideNewControl.gameObject, false);
         if (dialogueManager != null)
+        {
+            dialogueManager.Dispose(); // its mission listeners go with it
             GameObjectUtility.DestoryGameObject(dialogueManager.gameObject, false);
+        }
     }
 
     public override void Dispose()
