@@ -22,7 +22,24 @@ public class CitySystemDataModel
             Messenger.Broadcast(CitySystemModuleEvent.GC_GET_CITY.ToString());
         });
         NetService.Add(C3036_GC_CITY_ADD_DIAMOND.CmdKey, m => Messenger.Broadcast(CityWarEvent.GC_CITY_ADD_DIAMOND.ToString()));
-        Forward<C3036_GC_SET_CITY_ICON>(C3036_GC_SET_CITY_ICON.CmdKey, CityWarEvent.GC_SET_CITY_ICON);
+        // the map's updates: a group explored, a dungeon's stars, a city's holder, a city at war, the holder's banner
+        NetService.Add(C3036_GC_EXPLORE.CmdKey, m => Messenger.Broadcast<CitySystemGroupVo>(CitySystemModuleEvent.GC_EXPLORE.ToString(), GlobalData.CitySystemVo.OpenGroup((C3036_GC_EXPLORE)m)));
+        NetService.Add(C3036_GC_UPDATE_CITY_DUN_STAR.CmdKey, m => Messenger.Broadcast<CitySystemDungeonVo>(CitySystemModuleEvent.GC_UPDATE_CITY_DUN_STAR.ToString(), GlobalData.CitySystemVo.UpdateDungeon((C3036_GC_UPDATE_CITY_DUN_STAR)m)));
+        NetService.Add(C3036_GC_UPDATE_CITY_INFO.CmdKey, m => Messenger.Broadcast<CitySystemItemVo>(CitySystemModuleEvent.GC_UPDATE_CITY_INFO.ToString(), GlobalData.CitySystemVo.UpdateCity((C3036_GC_UPDATE_CITY_INFO)m)));
+        NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
+        {
+            Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));
+            Messenger.Broadcast(CityWarEvent.UPDATE_CASTLLE_FLAG.ToString());
+        });
+        NetService.Add(C3036_GC_SET_CITY_ICON.CmdKey, m =>
+        {
+            C3036_GC_SET_CITY_ICON msg = (C3036_GC_SET_CITY_ICON)m;
+            foreach (listCityId city in msg.cityIdList)
+                if (GlobalData.CitySystemVo.CityDictionary.ContainsKey(city.cityId))
+                    GlobalData.CitySystemVo.CityDictionary[city.cityId].CityIconId = msg.iconId;
+            GlobalData.CitySystemVo.SetIconCDTime = msg.time;
+            Messenger.Broadcast<C3036_GC_SET_CITY_ICON>(CityWarEvent.GC_SET_CITY_ICON.ToString(), msg);
+        });
         Forward<C3036_GC_PUSH_CITY_ICON>(C3036_GC_PUSH_CITY_ICON.CmdKey, CityWarEvent.GC_PUSH_CITY_ICON);
         Forward<C3036_GC_CITY_PRAISE>(C3036_GC_CITY_PRAISE.CmdKey, CityWarEvent.CG_CITY_PRAISE);
         Forward<C3036_GC_PUSH_PRAISE>(C3036_GC_PUSH_PRAISE.CmdKey, CityWarEvent.GC_PUSH_PRAISE);

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1030: its header only.
+/// The reply or push 3036/1030, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C3036_GC_PUSH_CITY_STATE : ProtocolBase
     {
     }
 
+    public Int32 cityId { get; set; }
+    public Byte state { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+        state = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C3036_GC_PUSH_CITY_STATE : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1030);
+        wnp.Write(cityId);
+        wnp.Write(state);
     }
 }

@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Cities on the big map, from a city list the server pushes.
+[Collection("game")]
+public class CityTests : IDisposable
+{
+    readonly GameServerStandIn server = new GameServerStandIn(0);
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color" };
+
+    public CityTests()
+    {
+        StartTests.WriteTable("city_group", new City_groupData { id = 1 }, new City_groupData { id = 2 });
+        StartTests.WriteTable("city",
+            new CityData { id = 101, group = 1, coordinate_id = 7, city_background = "", __name = "c101" },
+            new CityData { id = 102, group = 1, coordinate_id = 8, city_background = "", __name = "c102" },
+            new CityData { id = 201, group = 2, coordinate_id = 9, city_background = "", __name = "c201" });
+        StartTests.WriteTable("city_dungeon",
+            new City_dungeonData { id = 1001, city = 101, enemies = "", icon = "", __info = "", __name = "d1" },
+            new City_dungeonData { id = 1002, city = 102, enemies = "", icon = "", __info = "", __name = "d2" },
+            new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
+        StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.CitySystemVo.Initialize();
+        for (int i = 7; i <= 9; i++)
+            BigMapCoordinate.Map[i] = new Vector3(100 * i, 200, 0);
+        Assert.True(StartTests.StartGame(server));
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<SceneCityEntity>().Length > 0, 100));
+        server.Push(new C3036_GC_GET_CITY
+        {
+            currentCity = 101,
+            citysList = new[] { new listCity { id = 101, castellanName = "" }, new listCity { id = 102, castellanName = "" } },
+            cityGroupList = new[] { new listCityGroup { group = 1 } },
+            cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 } },
+            cityChestList = new cityChestList[0],
+        });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 101, 200));
+        while (server.NextRequest(100) != null) { }
+    }
+
+    public void Dispose()
+    {
+        WindowStack.Instance.DestoryAll();
+        StartTests.StopGame();
+        server.Dispose();
+        foreach (var table in Tables)
+            StartTests.WriteTable(table);
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        GlobalData.CitySystemVo.Initialize();
+    }
+
+    static SceneCityEntity City(int id) => UnityEngine.Object.FindObjectsOfType<SceneCityEntity>().Last(c => c.name == id.ToString());
+
+    static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
+
+    [Fact]
+    public void TheMapFollowsACitysNewHolderAnExploredGroupAndAWar()
+    {
+        server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 102, castellanId = 9, castellanName = "Zed", gangName = "" });
+        Assert.True(EngineLoop.RunUntil(() => Part(City(102), "Label_Flag").GetComponent<UILabel>().text == "Z", 100));
+        Assert.True(Part(City(102), "Sprite_Flag").gameObject.activeSelf);
+
+        server.Push(new C3036_GC_EXPLORE { id = 2 });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityGroupDictionary[2].IsOpen, 100));
+
+        server.Push(new C3036_GC_PUSH_CITY_STATE { cityId = 102, state = 1 });
+        Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtjiaozhan") && t.gameObject.activeSelf), 100));
+    }
+}
