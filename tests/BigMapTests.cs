@@ -99,7 +99,7 @@ public class BigMapTests : IDisposable
             server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 110000, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
             ScenePlotPanel plot = null;
             Assert.True(EngineLoop.RunUntil(() => (plot = UnityEngine.Object.FindObjectOfType<ScenePlotPanel>()) != null, 100));
-            // the plot's content, the last one put in (the tests' earlier games still listen)
+            // the plot's content, the last one put in
             UILabel Label(string name) => plot.GetComponentsInChildren<UILabel>().Last(l => l.name == name);
             Assert.True(EngineLoop.RunUntil(() => Label("Label_Title").text == "The fall", 200));
             var body = plot.GetComponentsInChildren<BoxCollider>().Last(c => c.name == "BG_Label").gameObject;

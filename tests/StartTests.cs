@@ -22,7 +22,8 @@ public class StartTests
         return EngineLoop.RunUntil(() =>
         {
             var panel = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
-            return panel != null && panel != before;
+            // the big map is whole once its last part, the dialogue manager, stands
+            return panel != null && panel != before && (ApplicationGlobal.gameController.GetSceneInstance() as BigMapInstance)?.dialogueManager != null;
         }, 600);
     }
 
@@ -30,6 +31,13 @@ public class StartTests
     {
         EngineLoop.SleepMs = 0;
         NetService.Close();
+        // the scenes go as on leaving them, so their panels stop listening before the next game starts
+        foreach (var scene in UnityEngine.Object.FindObjectsOfType<SceneInstance>())
+        {
+            scene.DestoryScene();
+            scene.Dispose();
+            UnityEngine.Object.Destroy(scene.gameObject);
+        }
     }
 
     [Fact]

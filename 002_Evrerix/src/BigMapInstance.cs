@@ -139,33 +139,27 @@ public class BigMapInstance : SceneInstance
         GameObjectUtility.ClearChildGameObject(LayerHolder.GetLayerRootObject(WindowLayerDefinition.Layer35000));
         // Panels are assigned one per frame, so leaving before EnterScene finishes can leave the
         // later fields null.
-        if (backgroundPanel != null)
-            GameObjectUtility.DestoryGameObject(backgroundPanel.gameObject, false);
-        if (sceneCityPanel != null)
-            GameObjectUtility.DestoryGameObject(sceneCityPanel.gameObject, false);
-        if (bigMapEnterRelic != null)
-            GameObjectUtility.DestoryGameObject(bigMapEnterRelic.gameObject, false);
-        if (bigMapEnterBigSail != null)
-            GameObjectUtility.DestoryGameObject(bigMapEnterBigSail.gameObject, false);
-        if (sceneRolePanel != null)
-            GameObjectUtility.DestoryGameObject(sceneRolePanel.gameObject, false);
-        if (treasurePanel != null)
-            GameObjectUtility.DestoryGameObject(treasurePanel.gameObject, false);
-        if (fogOfWarPanel != null)
-            GameObjectUtility.DestoryGameObject(fogOfWarPanel.gameObject, false);
-        if (sceneCityGroupPanel != null)
-            GameObjectUtility.DestoryGameObject(sceneCityGroupPanel.gameObject, false);
-        if (mainUIPanel != null)
-            GameObjectUtility.DestoryGameObject(mainUIPanel.gameObject, false);
-        if (cloudSplashPanel != null)
-            GameObjectUtility.DestoryGameObject(cloudSplashPanel.gameObject, false);
-        if (guideNewControl != null)
-            GameObjectUtility.DestoryGameObject(guideNewControl.gameObject, false);
-        if (dialogueManager != null)
-        {
-            dialogueManager.Dispose(); // its mission listeners go with it
-            GameObjectUtility.DestoryGameObject(dialogueManager.gameObject, false);
-        }
+        Drop(backgroundPanel);
+        Drop(sceneCityPanel);
+        Drop(bigMapEnterRelic);
+        Drop(bigMapEnterBigSail);
+        Drop(sceneRolePanel);
+        Drop(treasurePanel);
+        Drop(fogOfWarPanel);
+        Drop(sceneCityGroupPanel);
+        Drop(mainUIPanel);
+        Drop(cloudSplashPanel);
+        Drop(guideNewControl);
+        Drop(dialogueManager);
+    }
+
+    /// <summary>A layer goes: its Dispose (its listeners), then its objects; one not yet made is skipped.</summary>
+    private static void Drop(WindowControl part)
+    {
+        if (part == null)
+            return;
+        part.Dispose();
+        GameObjectUtility.DestoryGameObject(part.gameObject, false);
     }
 
     public override void Dispose()
