@@ -28,7 +28,6 @@ public class BigMapTests : IDisposable
         DATA.Reset();
         GlobalData.MissionDataMng.Dispose();
         GlobalData.MissionDataMng.Initialize();
-        SingletonMono<UIPriorityManager>.Instance.Reset(); // a mission's window left queued or open
     }
 
     static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);

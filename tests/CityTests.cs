@@ -37,7 +37,7 @@ public class CityTests : IDisposable
             cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 } },
             cityChestList = new cityChestList[0],
         });
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 101, 200));
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].IsOpen, 200));
         while (server.NextRequest(100) != null) { }
     }
 
@@ -69,5 +69,26 @@ public class CityTests : IDisposable
 
         server.Push(new C3036_GC_PUSH_CITY_STATE { cityId = 102, state = 1 });
         Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtjiaozhan") && t.gameObject.activeSelf), 100));
+    }
+
+    static bool Shown(string button) => ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, button).gameObject.activeSelf;
+
+    [Fact]
+    public void ACitysPopupShowsTheButtonsItsStateGives()
+    {
+        UICamera.Click(City(101).gameObject);
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Sweep"), 100));
+        Assert.True(Shown("Button_Enter")); // the city he stands in
+        Assert.False(Shown("Button_Goto"));
+        Assert.True(Shown("Button_CityWar1"));
+        Assert.False(Shown("Button_CityWar2"));
+
+        // a city he holds offers its lineup and giving it up
+        server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 101, castellanId = GlobalData.PlayerVo.playerId, castellanName = "Me", gangName = "" });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold, 100));
+        UICamera.Click(City(101).gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Shown("Button_CityWar2"), 100));
+        Assert.True(Shown("Button_CityWar0"));
+        Assert.False(Shown("Button_CityWar1"));
     }
 }

@@ -38,6 +38,7 @@ public class StartTests
             scene.Dispose();
             UnityEngine.Object.Destroy(scene.gameObject);
         }
+        SingletonMono<UIPriorityManager>.Instance.Reset(); // what the game left queued
     }
 
     [Fact]
