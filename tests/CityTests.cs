@@ -8,7 +8,7 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint" };
 
     public CityTests()
     {
@@ -22,6 +22,7 @@ public class CityTests : IDisposable
             new City_dungeonData { id = 1002, city = 102, enemies = "", icon = "", __info = "", __name = "d2" },
             new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
+        StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         GlobalData.CitySystemVo.Initialize();
@@ -90,5 +91,17 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Shown("Button_CityWar2"), 100));
         Assert.True(Shown("Button_CityWar0"));
         Assert.False(Shown("Button_CityWar1"));
+    }
+
+    [Fact]
+    public void GoingToAPassedCityWalksThereAndTellsTheServer()
+    {
+        server.Push(new C3036_GC_UPDATE_CITY_DUN_STAR { cityDungeon = 1002, star = 3 });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].IsPassed, 100));
+        UICamera.Click(City(102).gameObject);
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Goto"), 100));
+        UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, "Button_Goto").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 102, 600));
+        Assert.Equal(102, Assert.IsType<C3036_CG_UPDATE_CURRENT_CITY_1099>(server.NextRequest()).cityId);
     }
 }
