@@ -8,7 +8,7 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award" };
 
     public CityTests()
     {
@@ -19,13 +19,15 @@ public class CityTests : IDisposable
             new CityData { id = 201, group = 2, coordinate_id = 9, city_background = "", __name = "c201" });
         StartTests.WriteTable("city_dungeon",
             new City_dungeonData { id = 1001, city = 101, enemies = "", icon = "", __info = "", __name = "d1" },
-            new City_dungeonData { id = 1002, city = 102, enemies = "", icon = "", __info = "", __name = "d2" },
+            new City_dungeonData { id = 1002, city = 102, enemies = "7", icon = "", __info = "", __name = "d2" },
             new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
+        StartTests.WriteTable("city_award", new City_awardData { id = 1, cityid = 102, awards = "3001" });
         StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         GlobalData.CitySystemVo.Initialize();
+        GlobalData.CityDiscoveryDataMng.Initialize();
         for (int i = 7; i <= 9; i++)
             BigMapCoordinate.Map[i] = new Vector3(100 * i, 200, 0);
         Assert.True(StartTests.StartGame(server));
@@ -103,5 +105,40 @@ public class CityTests : IDisposable
         UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, "Button_Goto").gameObject);
         Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 102, 600));
         Assert.Equal(102, Assert.IsType<C3036_CG_UPDATE_CURRENT_CITY_1099>(server.NextRequest()).cityId);
+    }
+
+    [Fact]
+    public void ACitysDungeonIsFoughtThroughTheLineupAndItsResultPassesTheCity()
+    {
+        StartTests.WriteTable("task", new TaskData { id = 9, type = 1, __name = "", __info = "", role_name = "" });
+        StartTests.WriteTable("CruciataEnemy", new CruciataEnemyData { id = 7, iconId = 70, star = 2, __name = "Brute", __info = "" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 9, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.MissionDataMng.GCMissionVo != null, 100));
+            UICamera.Click(City(102).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Fight1"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, "Button_Fight1").gameObject);
+            CityFightPanel fight = null;
+            Assert.True(EngineLoop.RunUntil(() => (fight = UnityEngine.Object.FindObjectOfType<CityFightPanel>()) != null, 600)); // after the walk there
+            Assert.Single(fight.GetComponentsInChildren<EnemyCardControl>());
+            UICamera.Click(Part(fight, "Button_Fight").gameObject);
+            var lineup = UnityEngine.Object.FindObjectOfType<BattleLineupPanel>();
+            UICamera.Click(Part(lineup, "Button_Start").gameObject);
+            object sent;
+            do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019 || sent is C3036_CG_UPDATE_CURRENT_CITY_1099); // after the walk and the lineup's save
+            Assert.Equal(1002, Assert.IsType<C3036_CG_CITY_DUNGEON_1005>(sent).dungeonId);
+            server.Push(new C3036_GC_CITY_DUNGEON_RESULT { dungeonId = 1002, star = 3 });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].IsPassed, 100));
+            Assert.Same(GlobalData.CitySystemVo.CityDictionary[102], GlobalData.CitySystemVo.PassCity);
+        }
+        finally
+        {
+            foreach (var table in new[] { "task", "CruciataEnemy" })
+                System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            GlobalData.MissionDataMng.Dispose();
+        }
     }
 }

@@ -26,6 +26,30 @@ public class CitySystemDataModel
         NetService.Add(C3036_GC_EXPLORE.CmdKey, m => Messenger.Broadcast<CitySystemGroupVo>(CitySystemModuleEvent.GC_EXPLORE.ToString(), GlobalData.CitySystemVo.OpenGroup((C3036_GC_EXPLORE)m)));
         NetService.Add(C3036_GC_UPDATE_CITY_DUN_STAR.CmdKey, m => Messenger.Broadcast<CitySystemDungeonVo>(CitySystemModuleEvent.GC_UPDATE_CITY_DUN_STAR.ToString(), GlobalData.CitySystemVo.UpdateDungeon((C3036_GC_UPDATE_CITY_DUN_STAR)m)));
         NetService.Add(C3036_GC_UPDATE_CITY_INFO.CmdKey, m => Messenger.Broadcast<CitySystemItemVo>(CitySystemModuleEvent.GC_UPDATE_CITY_INFO.ToString(), GlobalData.CitySystemVo.UpdateCity((C3036_GC_UPDATE_CITY_INFO)m)));
+        // a city dungeon: the fight's refusal, then its result passes the dungeon and opens the next (a city whose
+        // last dungeon falls plays its pass effect on the map)
+        NetService.Add(C3036_GC_CITY_DUNGEON.CmdKey, m =>
+        {
+            if (((C3036_GC_CITY_DUNGEON)m).status != 0)
+                ApplicationGlobal.alert.Alert.AlertError(((C3036_GC_CITY_DUNGEON)m).status);
+        });
+        NetService.Add(C3036_GC_CITY_DUNGEON_RESULT.CmdKey, m =>
+        {
+            C3036_GC_CITY_DUNGEON_RESULT msg = (C3036_GC_CITY_DUNGEON_RESULT)m;
+            CitySystemVo cities = GlobalData.CitySystemVo;
+            if (!cities.CityDungeonDictionary.ContainsKey(msg.dungeonId))
+                return;
+            CitySystemItemVo city = cities.CityDungeonDictionary[msg.dungeonId].BelongCity;
+            bool passed = city.IsPassed;
+            cities.CityDungeonDictionary[msg.dungeonId].SetData(new listCityDungeon { id = msg.dungeonId, star = msg.star });
+            cities.CheckNextDungeon(msg.dungeonId);
+            if (!passed && city.IsPassed)
+            {
+                cities.PassCity = city;
+                city.isJustPass = true;
+            }
+            Messenger.Broadcast<int>(CitySystemModuleEvent.GC_CITY_DUNGEON_RESULT.ToString(), city.Id);
+        });
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
         {
             Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));

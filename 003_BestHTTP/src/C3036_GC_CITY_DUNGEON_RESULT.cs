@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1007: its header only.
+/// The reply or push 3036/1007, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C3036_GC_CITY_DUNGEON_RESULT : ProtocolBase
     {
     }
 
+    public Int32 dungeonId { get; set; }
+    public Byte star { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        dungeonId = rnp.ReadInt();
+        star = rnp.ReadByte();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C3036_GC_CITY_DUNGEON_RESULT : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1007);
+        wnp.Write(dungeonId);
+        wnp.Write(star);
     }
 }
