@@ -8,7 +8,7 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open" };
 
     public CityTests()
     {
@@ -22,6 +22,7 @@ public class CityTests : IDisposable
             new City_dungeonData { id = 1002, city = 102, enemies = "7", icon = "", __info = "", __name = "d2" },
             new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
+        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.EFunctionCitySweepButton, condition = "0", info = "" });
         StartTests.WriteTable("city_award", new City_awardData { id = 1, cityid = 102, awards = "3001" });
         StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -54,6 +55,7 @@ public class CityTests : IDisposable
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         GlobalData.CitySystemVo.Initialize();
+        GlobalData.FunctionOpenVO.Dispose();
     }
 
     static SceneCityEntity City(int id) => UnityEngine.Object.FindObjectsOfType<SceneCityEntity>().Last(c => c.name == id.ToString());
@@ -74,13 +76,16 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtjiaozhan") && t.gameObject.activeSelf), 100));
     }
 
-    static bool Shown(string button) => ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, button).gameObject.activeSelf;
+    // the popup of this game (an earlier game's stays on its layer)
+    static CityPanelControl Popup() => UnityEngine.Object.FindObjectsOfType<CityPanelControl>().LastOrDefault();
+
+    static bool Shown(string button) => ScriptBehaviour.FindTransform(Popup().transform, button).gameObject.activeSelf;
 
     [Fact]
     public void ACitysPopupShowsTheButtonsItsStateGives()
     {
         UICamera.Click(City(101).gameObject);
-        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Sweep"), 100));
+        Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Sweep"), 100));
         Assert.True(Shown("Button_Enter")); // the city he stands in
         Assert.False(Shown("Button_Goto"));
         Assert.True(Shown("Button_CityWar1"));
@@ -101,8 +106,8 @@ public class CityTests : IDisposable
         server.Push(new C3036_GC_UPDATE_CITY_DUN_STAR { cityDungeon = 1002, star = 3 });
         Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].IsPassed, 100));
         UICamera.Click(City(102).gameObject);
-        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Goto"), 100));
-        UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, "Button_Goto").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Goto"), 100));
+        UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Goto").gameObject);
         Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CurrentCity == 102, 600));
         Assert.Equal(102, Assert.IsType<C3036_CG_UPDATE_CURRENT_CITY_1099>(server.NextRequest()).cityId);
     }
@@ -119,8 +124,8 @@ public class CityTests : IDisposable
             server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 9, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
             Assert.True(EngineLoop.RunUntil(() => GlobalData.MissionDataMng.GCMissionVo != null, 100));
             UICamera.Click(City(102).gameObject);
-            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPanelControl>() != null && Shown("Button_Fight1"), 100));
-            UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<CityPanelControl>().transform, "Button_Fight1").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Fight1"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Fight1").gameObject);
             CityFightPanel fight = null;
             Assert.True(EngineLoop.RunUntil(() => (fight = UnityEngine.Object.FindObjectOfType<CityFightPanel>()) != null, 600)); // after the walk there
             Assert.Single(fight.GetComponentsInChildren<EnemyCardControl>());
@@ -140,5 +145,24 @@ public class CityTests : IDisposable
                 System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
             GlobalData.MissionDataMng.Dispose();
         }
+    }
+
+    [Fact]
+    public void SweepingAPassedCitySendsItsRunsAndShowsEachRunsRewards()
+    {
+        UICamera.Click(City(101).gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Sweep"), 100));
+        UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Sweep").gameObject);
+        var sweep = UnityEngine.Object.FindObjectOfType<CitySweepPanel>();
+        EngineLoop.Run(31); // a sweep click waits 1 s after the last
+        UICamera.Click(Part(sweep, "Button_Ten").gameObject);
+        var sent = Assert.IsType<C3036_CG_CITY_SWEEP_1008>(server.NextRequest());
+        Assert.Equal((101, 10), (sent.cityId, sent.times));
+
+        RewardList[] Gold(int n) => new[] { new RewardList { type = 1, id = 900102, count = n } }; // gold, an item
+        server.Push(new C3036_GC_CITY_SWEEP { city = 101, times = 2, citySweepList = new[] { new listCitySweep { times = 1, rewardList = Gold(5) }, new listCitySweep { times = 2, rewardList = Gold(7) } } });
+        SweepResultPanel result = null;
+        Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<SweepResultPanel>()) != null && Part(result, "Button_Ten_Again").gameObject.activeSelf, 100));
+        Assert.Equal(new[] { "+5", "+7" }, result.GetComponentsInChildren<UILabel>().Where(l => l.name == "Label_Gold").Select(l => l.text));
     }
 }

@@ -50,6 +50,11 @@ public class CitySystemDataModel
             }
             Messenger.Broadcast<int>(CitySystemModuleEvent.GC_CITY_DUNGEON_RESULT.ToString(), city.Id);
         });
+        NetService.Add(C3036_GC_CITY_SWEEP.CmdKey, m =>
+        {
+            GlobalData.CitySystemVo.UpdateSweep((C3036_GC_CITY_SWEEP)m);
+            ((SweepResultPanel)WindowStack.Instance.OpenWindow(WindowResId.SweepResultPanel)).Show(0);
+        });
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
         {
             Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));

@@ -63,7 +63,6 @@ public enum CitySystemModuleEvent
 	OnShowFightPanel,
 	OnShowInnerCityPanel,
 	RESULT_FAIL,
-	SHOW_PARENT_PANEL,
 	SWEEP_CALL,
 	ShowChildPanel,
 	ShowCityPanel,
@@ -75,4 +74,6 @@ public enum CitySystemModuleEvent
 	CitySystem_Fight = OnShowFightPanel,
 	ON_CITY_FIGHT_CLICK = OnShowFightPanel,
 	CitySystem_OpenCityMap = OnGotoCity,
+	// a sweep's row shown: the result window adds the next
+	SHOW_PARENT_PANEL = SWEEP_CALL,
 }
