@@ -165,4 +165,22 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<SweepResultPanel>()) != null && Part(result, "Button_Ten_Again").gameObject.activeSelf, 100));
         Assert.Equal(new[] { "+5", "+7" }, result.GetComponentsInChildren<UILabel>().Where(l => l.name == "Label_Gold").Select(l => l.text));
     }
+
+    [Fact]
+    public void EnteringTheCityHeStandsInOpensItsInnerCityLaidOutForItsBackground()
+    {
+        StartTests.WriteTable("city_build_postion", new City_build_postionData { id = 1, city_background = "", castellan = "10,20", market = "30,40" });
+        DATA.Reset();
+        try
+        {
+            UICamera.Click(City(101).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
+            CityInnerPanel inner = null;
+            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            Assert.Equal("c101", Part(inner, "LabelTitle").GetComponent<UILabel>().text);
+            Assert.Equal(new Vector3(10, 20, 0), Part(inner, "Castellan").localPosition);
+        }
+        finally { System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", "city_build_postion.bytes")); }
+    }
 }

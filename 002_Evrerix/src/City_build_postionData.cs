@@ -5,14 +5,14 @@ public class City_build_postionData : DataBase
 {
 	public int id;
 	public string castellan;
-	public int city_background;
+	public string city_background;
 	public string market;
 
 	public override void Read(ReadData rd)
 	{
 		id = rd.ReadInt();
 		castellan = rd.ReadString();
-		city_background = rd.ReadInt();
+		city_background = rd.ReadString();
 		market = rd.ReadString();
 	}
 
