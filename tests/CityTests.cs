@@ -82,7 +82,7 @@ public class CityTests : IDisposable
     static bool Shown(string button) => ScriptBehaviour.FindTransform(Popup().transform, button).gameObject.activeSelf;
 
     [Fact]
-    public void ACitysPopupShowsTheButtonsItsStateGives()
+    public void ACitysPopupShowsTheButtonsItsStateGivesAndAHeldCityIsGivenUp()
     {
         UICamera.Click(City(101).gameObject);
         Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Sweep"), 100));
@@ -98,6 +98,14 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Shown("Button_CityWar2"), 100));
         Assert.True(Shown("Button_CityWar0"));
         Assert.False(Shown("Button_CityWar1"));
+
+        // giving it up: confirmed, sent, and the answer leaves it unheld
+        UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_CityWar2").gameObject);
+        UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+        Assert.Equal(101, Assert.IsType<C3036_CG_GIVE_UP_CITY_1055>(server.NextRequest()).cityId);
+        server.Push(new C3036_GC_GIVE_UP_CITY { status = 0, cityId = 101 });
+        Assert.True(EngineLoop.RunUntil(() => !Part(City(101), "Sprite_Flag").gameObject.activeSelf, 100));
+        Assert.False(GlobalData.CitySystemVo.CityDictionary[101].isHold);
     }
 
     [Fact]

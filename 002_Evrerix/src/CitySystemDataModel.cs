@@ -55,6 +55,18 @@ public class CitySystemDataModel
             GlobalData.CitySystemVo.UpdateSweep((C3036_GC_CITY_SWEEP)m);
             ((SweepResultPanel)WindowStack.Instance.OpenWindow(WindowResId.SweepResultPanel)).Show(0);
         });
+        // a held city given up: nobody holds it any more
+        NetService.Add(C3036_GC_GIVE_UP_CITY.CmdKey, m =>
+        {
+            C3036_GC_GIVE_UP_CITY msg = (C3036_GC_GIVE_UP_CITY)m;
+            if (msg.status != 0)
+            {
+                ApplicationGlobal.alert.Alert.AlertError(msg.status);
+                return;
+            }
+            CitySystemItemVo city = GlobalData.CitySystemVo.UpdateCity(new C3036_GC_UPDATE_CITY_INFO { id = msg.cityId, castellanName = string.Empty, gangName = string.Empty });
+            Messenger.Broadcast<CitySystemItemVo>(CitySystemModuleEvent.GC_UPDATE_CITY_INFO.ToString(), city);
+        });
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
         {
             Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));
