@@ -191,4 +191,44 @@ public class CityTests : IDisposable
         }
         finally { System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", "city_build_postion.bytes")); }
     }
+
+    static listStrategos Owned(int id) => new listStrategos { strategosId = id, level = 3, attrList = new listAttr[0], equipList = new listStrategosEquip[0], skillList = new listStrategosSkill[0], cardList = new listEmbattleCard[0], holdCardList = new listEmbattleCard[0] };
+
+    [Fact]
+    public void AHeldCitysLineupTakesTheStrategosPickedForItAndIsCommitted()
+    {
+        StartTests.WriteTable("strategos",
+            new StrategosData { id = 11, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" },
+            new StrategosData { id = 12, __name = "Wu", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        StartTests.WriteTable("strategos_level", new Strategos_levelData { id = 3, grid = 4 });
+        DATA.Reset();
+        try
+        {
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { Owned(11), Owned(12) } });
+            server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 101, castellanId = GlobalData.PlayerVo.playerId, castellanName = "Me", gangName = "" });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold && GlobalData.Strategosvo.IsInit, 100));
+            UICamera.Click(City(101).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_CityWar0"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_CityWar0").gameObject);
+            var lineup = UnityEngine.Object.FindObjectOfType<CityWarLineupPanel>();
+            Assert.Equal(101, Assert.IsType<C3036_CG_GET_HOLD_STRATEGOS_1017>(server.NextRequest()).cityId);
+            server.Push(new C3036_GC_GET_HOLD_STRATEGOS { cityId = 101, strategosId = 11, name = "", strategosList = new[] { new CityListStrategos { strategosId = 11 }, new CityListStrategos { strategosId = 12 } },
+                cardList = new CityListCard[0], HoldCardList = new CityListCard[0], rewardList = new RewardList[0] });
+            Assert.True(EngineLoop.RunUntil(() => Part(lineup, "Label_Name").GetComponent<UILabel>().text == "Sun", 100));
+
+            UICamera.Click(Part(lineup, "Button_Change").gameObject);
+            var pick = UnityEngine.Object.FindObjectsOfType<BattleLineupStrategosItemControl>().Single(c => c.Strategosvo.StrategosId == 12);
+            UICamera.Click(pick.gameObject);
+            Assert.Equal("Wu", Part(lineup, "Label_Name").GetComponent<UILabel>().text);
+            UICamera.Click(Part(lineup, "Button_Commit").gameObject);
+            var sent = Assert.IsType<C3036_CG_SET_HOLD_STRATEGOS_1021>(server.NextRequest());
+            Assert.Equal((101, 12), (sent.cityId, sent.strategosId));
+        }
+        finally
+        {
+            foreach (var table in new[] { "strategos", "strategos_level" })
+                System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            GlobalData.Strategosvo.Dispose();
+        }
+    }
 }
