@@ -48,6 +48,8 @@ public class CityTests : IDisposable
     public void Dispose()
     {
         WindowStack.Instance.DestoryAll();
+        foreach (var popup in UnityEngine.Object.FindObjectsOfType<CityPanelControl>())
+            UnityEngine.Object.Destroy(popup.gameObject); // it stays on its layer, not the map's
         StartTests.StopGame();
         server.Dispose();
         foreach (var table in Tables)
@@ -76,8 +78,7 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtjiaozhan") && t.gameObject.activeSelf), 100));
     }
 
-    // the popup of this game (an earlier game's stays on its layer)
-    static CityPanelControl Popup() => UnityEngine.Object.FindObjectsOfType<CityPanelControl>().LastOrDefault();
+    static CityPanelControl Popup() => UnityEngine.Object.FindObjectOfType<CityPanelControl>();
 
     static bool Shown(string button) => ScriptBehaviour.FindTransform(Popup().transform, button).gameObject.activeSelf;
 
