@@ -43,6 +43,7 @@ public class GameMain : MonoBehaviour
         StrategosDataModel.Instance.Init();
         StoneMatrixModel.Instance.Init();
         MissionModel.Instance.Init();
+        RankDataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

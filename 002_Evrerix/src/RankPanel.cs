@@ -47,11 +47,12 @@ public class RankPanel : DomamolDialogBase
     }
 
     /// <summary>
-    /// Only this panel's listener is removed here; base.Dispose is not called.
+    /// This panel's listener and its board control's are removed here; base.Dispose is not called.
     /// </summary>
     protected override void Dispose()
     {
         Messenger.RemoveListener(RankEvent.Event1.ToString(), ShowPlayerInfo);
+        singleControl.Dispose();
     }
 
     void OnClickBack(GameObject go)

@@ -6,8 +6,7 @@ using Assets.Scripts.utils;
 public class RankSingleControl : WindowControl
 {
     /// <summary>
-    /// Board types 101 grade, 102 city conquest, 103 level; button names are these numbers so they
-    /// can be parsed.
+    /// Board types 101 grade, 102 city conquest, 103 level; the buttons are named "button" and the number.
     /// </summary>
     private short currentType;//101:成就爵位榜，102征服城池，103等级爵位榜
     private UILabel rankingLabel;
@@ -81,8 +80,8 @@ public class RankSingleControl : WindowControl
     /// </summary>
     private void OnClickFunButton(GameObject go)
     {
-        // The button's object name must be a number that fits in a short, or Parse throws.
-        currentType = short.Parse(go.name);
+        // The board's number follows "button" in the button's name (button101: board 101).
+        currentType = short.Parse(go.name.Replace("button", string.Empty));
         Dictionary<byte, Dictionary<short, RankListVO>> temp = GlobalData.RankVo.AllRankList;
         byte listTpye = 1;
         // A dictionary that is empty or has no entries makes a request to the server, but key 1
