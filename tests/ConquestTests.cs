@@ -49,4 +49,23 @@ public class ConquestTests : IDisposable
         UICamera.Click(Part(ranks, "button103").gameObject);
         Assert.Equal((short)103, Assert.IsType<C2017_CG_RANKLIST_LIST_1001>(server.NextRequest()).page);
     }
+
+    [Fact]
+    public void TheColosseumShowsItsTriesLeftAndAFightGoesThroughTheLineup()
+    {
+        Open("ColosseumPanel");
+        var colosseum = UnityEngine.Object.FindObjectOfType<ColosseumPanel>();
+        Assert.NotNull(colosseum);
+        Assert.IsType<C2060_CG_COLOSSEUM_SYSTEM_1001>(server.NextRequest());
+        server.Push(new C2060_GC_COLOSSEUM_SYSTEM { times = 1, freeTimes = 5 });
+        Assert.True(EngineLoop.RunUntil(() => Part(colosseum, "lblTimes").GetComponent<UILabel>().text.EndsWith("/5)"), 100));
+        Assert.Contains("4", Part(colosseum, "lblTimes").GetComponent<UILabel>().text);
+
+        EngineLoop.Run(25); // a fight click waits 0.8 s after the last
+        UICamera.Click(Part(colosseum, "btnEnter").gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+        object sent;
+        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(sent);
+    }
 }

@@ -44,6 +44,7 @@ public class GameMain : MonoBehaviour
         StoneMatrixModel.Instance.Init();
         MissionModel.Instance.Init();
         RankDataModel.Instance.Init();
+        ColosseumModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

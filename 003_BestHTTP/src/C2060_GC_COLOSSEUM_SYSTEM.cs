@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2060/1002: its header only.
+/// The reply or push 2060/1002, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2060_GC_COLOSSEUM_SYSTEM : ProtocolBase
     {
     }
 
+    public Int32 times { get; set; }
+    public Int32 freeTimes { get; set; }
+    public Int64 cdTime { get; set; }
+    public Int32 outputId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        times = rnp.ReadInt();
+        freeTimes = rnp.ReadInt();
+        cdTime = rnp.ReadLong();
+        outputId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,9 @@ public class C2060_GC_COLOSSEUM_SYSTEM : ProtocolBase
     {
         wnp.Write((Int16)2060);
         wnp.Write((Int16)1002);
+        wnp.Write(times);
+        wnp.Write(freeTimes);
+        wnp.Write(cdTime);
+        wnp.Write(outputId);
     }
 }
