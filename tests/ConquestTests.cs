@@ -68,4 +68,24 @@ public class ConquestTests : IDisposable
         do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
         Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(sent);
     }
+
+    [Fact]
+    public void DiamondDiggingShowsItsTriesLeftAndADigGoesThroughTheLineup()
+    {
+        Open("ScoopDiamondPanel");
+        var dig = UnityEngine.Object.FindObjectOfType<ScoopDiamondPanel>();
+        Assert.NotNull(dig);
+        Assert.IsType<C2058_CG_BATTLE_DIGDIAMOND_SYSTEM_1001>(server.NextRequest());
+        server.Push(new C2058_GC_BATTLE_DIGDIAMOND_SYSTEM { times = 2, freeTimes = 3 });
+        Assert.True(EngineLoop.RunUntil(() => Part(dig, "lblTimes").GetComponent<UILabel>().text.EndsWith("/3)"), 100));
+
+        EngineLoop.Run(20); // a dig click waits 0.5 s after the last
+        UICamera.Click(Part(dig, "btnEnter").gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+        object sent;
+        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        Assert.IsType<C2058_CG_BATTLE_DIGDIAMOND_1003>(sent);
+        server.Push(new C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH { damage = 500, percentage = 0.25 }); // the share destroyed, a fraction
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.ScoopDiamondVo.Percentage == 25, 100));
+    }
 }

@@ -45,6 +45,7 @@ public class GameMain : MonoBehaviour
         MissionModel.Instance.Init();
         RankDataModel.Instance.Init();
         ColosseumModel.Instance.Init();
+        ScoopDiamondModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -1,6 +1,8 @@
 
 /// <summary>
-/// Sends the requests of diamond digging to the server.
+/// Diamond digging's requests and answers: its counts and wait, and a dig's damage and share, fill ScoopDiamondVo
+/// and tell the window (UPDATE_DIAMOND_INFO) and the result (SCOOP_SINGLE_RESULT); a refused dig shows its error.
+/// Init registers the answers once, from GameMain.
 /// </summary>
 public class ScoopDiamondModel
 {
@@ -9,6 +11,25 @@ public class ScoopDiamondModel
     public static ScoopDiamondModel Instance
     {
         get { return instance ?? (instance = new ScoopDiamondModel()); }
+    }
+
+    public void Init()
+    {
+        NetService.Add(C2058_GC_BATTLE_DIGDIAMOND_SYSTEM.CmdKey, m =>
+        {
+            GlobalData.ScoopDiamondVo.BattleDiamondData((C2058_GC_BATTLE_DIGDIAMOND_SYSTEM)m);
+            Messenger.Broadcast(ScoopDiamondEvent.UPDATE_DIAMOND_INFO.ToString());
+        });
+        NetService.Add(C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH.CmdKey, m =>
+        {
+            GlobalData.ScoopDiamondVo.BattleFightFinshData((C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH)m);
+            Messenger.Broadcast(ScoopDiamondEvent.SCOOP_SINGLE_RESULT.ToString());
+        });
+        NetService.Add(C2058_GC_BATTLE_DIGDIAMOND.CmdKey, m =>
+        {
+            if (((C2058_GC_BATTLE_DIGDIAMOND)m).status != 0)
+                ApplicationGlobal.alert.Alert.AlertError(((C2058_GC_BATTLE_DIGDIAMOND)m).status);
+        });
     }
 
     public void CG_BATTLE_DIGDIAMOND()

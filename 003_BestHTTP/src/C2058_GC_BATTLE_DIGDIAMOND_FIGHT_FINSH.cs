@@ -14,7 +14,7 @@ public class C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH : ProtocolBase
     }
 
     public Int64 damage { get; set; }
-    public Int32 percentage { get; set; }
+    public Double percentage { get; set; }
 
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
@@ -22,7 +22,7 @@ public class C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH : ProtocolBase
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
         damage = rnp.ReadLong();
-        percentage = rnp.ReadInt();
+        percentage = rnp.ReadDouble();
     }
 
     [DoNotToLuaAttribute]
