@@ -39,6 +39,8 @@ public class StartTests
             UnityEngine.Object.Destroy(scene.gameObject);
         }
         SingletonMono<UIPriorityManager>.Instance.Reset(); // what the game left queued
+        if (ApplicationGlobal.gameController != null)
+            ApplicationGlobal.gameController.LastSceneWindow = null; // the window a fight would return to
     }
 
     [Fact]
