@@ -11,7 +11,8 @@ public class ConquestTests : IDisposable
 
     public ConquestTests()
     {
-        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.RANK, condition = "0", info = "" });
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos }
+            .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -87,5 +88,38 @@ public class ConquestTests : IDisposable
         Assert.IsType<C2058_CG_BATTLE_DIGDIAMOND_1003>(sent);
         server.Push(new C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH { damage = 500, percentage = 0.25 }); // the share destroyed, a fraction
         Assert.True(EngineLoop.RunUntil(() => GlobalData.ScoopDiamondVo.Percentage == 25, 100));
+    }
+
+    [Fact]
+    public void TheCruciataShowsItsZonesAndAZonesFortsAndASweepShowsItsRuns()
+    {
+        StartTests.WriteTable("chaos_dun", Enumerable.Range(1, 3).Select(i => new Chaos_dunData { id = 100 + i, section_id = 1, section_name = "Dawn", __name = "Fort" + i }).ToArray());
+        DATA.Reset();
+        GlobalData.CruciataVO.Initialize();
+        try
+        {
+            Open("CruciataPanel");
+            var cruciata = UnityEngine.Object.FindObjectOfType<CruciataPanel>();
+            Assert.NotNull(cruciata);
+            Assert.IsType<C2019_CG_CHAOS_SYSTEM_INFO_1001>(server.NextRequest());
+            server.Push(new C2019_GC_CHAOS_SYSTEM_INFO { chaosList = Enumerable.Range(1, 3).Select(i => new listChaos { chaos_id = 100 + i, section_id = 1, star = i == 1 ? 3 : 0, state = 1 }).ToArray(), chestSectionList = new listChestSection[0] });
+            ZoneItem zone = null;
+            Assert.True(EngineLoop.RunUntil(() => (zone = cruciata.GetComponentsInChildren<ZoneItem>().FirstOrDefault(z => z.Id == 1)) != null && Part(zone, "LabelNum").GetComponent<UILabel>().text == "3/9", 100));
+            Assert.Equal("Dawn", Part(zone, "LabelTitle").GetComponent<UILabel>().text);
+
+            UICamera.Click(zone.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => cruciata.GetComponentsInChildren<Flag>().Select(f => Part(f, "Sprite_Bg3").GetComponentInChildren<UILabel>().text).Contains("Fort1"), 100));
+
+            server.Push(new C2019_GC_UPDATE_SWEEP { status = 0, sweepList = new[] { new listSweep { rewardList = new[] { new RewardList { type = 1, id = 900102, count = 9 } } } } });
+            SweepResultPanel result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<SweepResultPanel>()) != null && Part(result, "Button_Once_Again").gameObject.activeSelf, 100));
+            Assert.Equal("+9", result.GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_Gold").text);
+        }
+        finally
+        {
+            StartTests.WriteTable("chaos_dun");
+            DATA.Reset();
+            GlobalData.CruciataVO.Initialize();
+        }
     }
 }

@@ -1,6 +1,10 @@
 
+using System.Collections.Generic;
+
 /// <summary>
-/// Sends the requests of the cruciata to the server.
+/// The cruciata's requests and answers: its zones and forts fill CruciataVO and tell the window (CruciataUpdated,
+/// RewardSuccess); a sweep's runs fill the sweep the result window shows (SweepResult). Init registers the answers once,
+/// from GameMain.
 /// </summary>
 public class CruciataModel
 {
@@ -13,6 +17,53 @@ public class CruciataModel
 
     /// <summary>Whether a request of this model waits for its answer.</summary>
     public bool isRequest;
+
+    public void Init()
+    {
+        NetService.Add(C2019_GC_CHAOS_SYSTEM_INFO.CmdKey, m =>
+        {
+            isRequest = false;
+            GlobalData.CruciataVO.SetCruciataData((C2019_GC_CHAOS_SYSTEM_INFO)m);
+            Messenger.Broadcast(CruciataEvent.CruciataUpdated.ToString());
+        });
+        NetService.Add(C2019_GC_FINISH_DUN.CmdKey, m =>
+        {
+            GlobalData.CruciataVO.SetFortDataStar((C2019_GC_FINISH_DUN)m);
+            Messenger.Broadcast(CruciataEvent.CruciataUpdated.ToString());
+        });
+        NetService.Add(C2019_GC_CHAOS_CHEST.CmdKey, m =>
+        {
+            C2019_GC_CHAOS_CHEST msg = (C2019_GC_CHAOS_CHEST)m;
+            if (Refused(msg.status))
+                return;
+            GlobalData.CruciataVO.GetReward(msg);
+            GlobalData.CruciataVO.RewardId = msg.section_id;
+            Messenger.Broadcast(CruciataEvent.RewardSuccess.ToString());
+        });
+        NetService.Add(C2019_GC_SWEEP.CmdKey, m =>
+        {
+            if (!Refused(((C2019_GC_SWEEP)m).status))
+                GlobalData.CruciataVO.SetFightCount((C2019_GC_SWEEP)m);
+        });
+        NetService.Add(C2019_GC_UPDATE_SWEEP.CmdKey, m =>
+        {
+            C2019_GC_UPDATE_SWEEP msg = (C2019_GC_UPDATE_SWEEP)m;
+            if (Refused(msg.status))
+                return;
+            List<listCitySweep> runs = new List<listCitySweep>();
+            foreach (listSweep run in msg.sweepList)
+                runs.Add(new listCitySweep { times = (byte)(runs.Count + 1), rewardList = run.rewardList });
+            GlobalData.CitySystemVo.UpdateSweep(new C3036_GC_CITY_SWEEP { city = GlobalData.CruciataVO.selectFortId, times = (short)runs.Count, citySweepList = runs.ToArray() });
+            Messenger.Broadcast<int>(CruciataEvent.SweepResult.ToString(), runs.Count);
+        });
+    }
+
+    private static bool Refused(short status)
+    {
+        if (status != 0)
+            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+        return status != 0;
+    }
 
     public void CG_CHAOS_CHEST(int section_id)
     {

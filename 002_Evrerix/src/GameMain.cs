@@ -46,6 +46,7 @@ public class GameMain : MonoBehaviour
         RankDataModel.Instance.Init();
         ColosseumModel.Instance.Init();
         ScoopDiamondModel.Instance.Init();
+        CruciataModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -25,11 +25,12 @@ public enum CruciataEvent
 	CruciataUpdated,
 	FlagClicked,
 	RewardSuccess,
-	SHOW_FIGHTBOARD,
 	SHOW_INFORMATION,
-	SHOW_ZONE,
 	SweepBoardShow,
 	SweepResult,
 	UPDATE_SWEEP,
 	ZoneClick,
+	// a fort's and a zone's click, under the names the cruciata window takes
+	SHOW_FIGHTBOARD = FlagClicked,
+	SHOW_ZONE = ZoneClick,
 }
