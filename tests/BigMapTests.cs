@@ -9,10 +9,12 @@ using Xunit;
 public class BigMapTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "task", "dialogue" };
+    static readonly string[] Tables = { "task", "dialogue", "function_open" };
 
     public BigMapTests()
     {
+        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.OPEN_HOMELAND, condition = "0", info = "" });
+        DATA.Reset();
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
     }
@@ -28,6 +30,7 @@ public class BigMapTests : IDisposable
         DATA.Reset();
         GlobalData.MissionDataMng.Dispose();
         GlobalData.MissionDataMng.Initialize();
+        GlobalData.FunctionOpenVO.Dispose();
     }
 
     static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
@@ -113,5 +116,24 @@ public class BigMapTests : IDisposable
             GlobalData.SettingVo.IsOpenMusic = music;
             File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "sceneplot.bytes"));
         }
+    }
+
+    [Fact]
+    public void TheHouseStoresPlaceLeadsToTheHomesteadAndItsBackButtonToTheMap()
+    {
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", target_id = 2003, target_name = "the house store", icon_id = 3 });
+        DATA.Reset();
+        try
+        {
+            var ways = (CardGetWayPanel)WindowStack.Instance.OpenWindow(WindowResId.CardGetWayPanel);
+            ways.ShowGetWayPanel(new Civil.Data.Card.CardVO { FixedData = new Civil.Const.CardSkillDataVO { CardItemId = 2003 } }, true, false);
+            UICamera.Click(UnityEngine.Object.FindObjectOfType<OutputGoToPlace>().gameObject);
+            HouseUIModule house = null;
+            Assert.True(EngineLoop.RunUntil(() => (house = UnityEngine.Object.FindObjectOfType<HouseUIModule>()) != null, 200));
+            Assert.Equal(SceneDefinition.sdHomestead, ApplicationGlobal.gameController.sceneDefinition);
+            UICamera.Click(Part(house, "Btn_Back").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBigMap && UnityEngine.Object.FindObjectOfType<MainUIPanel>() != null, 300));
+        }
+        finally { StartTests.WriteTable("output_goto"); }
     }
 }
