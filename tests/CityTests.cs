@@ -8,7 +8,7 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open", "output_goto" };
 
     public CityTests()
     {
@@ -22,7 +22,8 @@ public class CityTests : IDisposable
             new City_dungeonData { id = 1002, city = 102, enemies = "7", icon = "", __info = "", __name = "d2" },
             new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
-        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.EFunctionCitySweepButton, condition = "0", info = "" });
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.EFunctionCitySweepButton, Civil.Data.EFunctions.OPEN_HOMELAND }
+            .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         StartTests.WriteTable("city_award", new City_awardData { id = 1, cityid = 102, awards = "3001" });
         StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -231,5 +232,24 @@ public class CityTests : IDisposable
                 System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
             GlobalData.Strategosvo.Dispose();
         }
+    }
+
+    [Fact]
+    public void ACityWarsResultShowsWhenTheMapComesBackAndAWonCityTakesItsBanner()
+    {
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", target_id = 2003, target_name = "", icon_id = 3 });
+        DATA.Reset();
+        server.Push(new C3036_GC_PUSH_CITY_ATTACK { cityId = 102, isWin = 1 });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK != null, 100));
+
+        // away to the homestead and back to the map
+        ((CardGetWayPanel)WindowStack.Instance.OpenWindow(WindowResId.CardGetWayPanel)).ShowGetWayPanel(new Civil.Data.Card.CardVO { FixedData = new Civil.Const.CardSkillDataVO { CardItemId = 2003 } }, true, false);
+        UICamera.Click(UnityEngine.Object.FindObjectOfType<OutputGoToPlace>().gameObject);
+        HouseUIModule house = null;
+        Assert.True(EngineLoop.RunUntil(() => (house = UnityEngine.Object.FindObjectOfType<HouseUIModule>()) != null, 200));
+        UICamera.Click(Part(house, "Btn_Back").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityWarResultPanel>() != null, 300));
+        Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtgxchengchi02")), 100));
+        Assert.Null(GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK);
     }
 }

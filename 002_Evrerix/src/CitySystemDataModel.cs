@@ -67,6 +67,8 @@ public class CitySystemDataModel
             CitySystemItemVo city = GlobalData.CitySystemVo.UpdateCity(new C3036_GC_UPDATE_CITY_INFO { id = msg.cityId, castellanName = string.Empty, gangName = string.Empty });
             Messenger.Broadcast<CitySystemItemVo>(CitySystemModuleEvent.GC_UPDATE_CITY_INFO.ToString(), city);
         });
+        // a city war's result waits for the map to show it when it comes back
+        NetService.Add(C3036_GC_PUSH_CITY_ATTACK.CmdKey, m => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK = (C3036_GC_PUSH_CITY_ATTACK)m);
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
         {
             Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));
