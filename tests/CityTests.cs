@@ -8,28 +8,29 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open", "output_goto" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open", "output_goto", "consume", "consume_item" };
 
     public CityTests()
     {
         StartTests.WriteTable("city_group", new City_groupData { id = 1 }, new City_groupData { id = 2 });
         StartTests.WriteTable("city",
             new CityData { id = 101, group = 1, coordinate_id = 7, city_background = "", __name = "c101" },
-            new CityData { id = 102, group = 1, coordinate_id = 8, city_background = "", __name = "c102" },
+            new CityData { id = 102, group = 1, coordinate_id = 8, city_background = "", __name = "c102", att_consume_id = 9 },
             new CityData { id = 201, group = 2, coordinate_id = 9, city_background = "", __name = "c201" });
         StartTests.WriteTable("city_dungeon",
             new City_dungeonData { id = 1001, city = 101, enemies = "", icon = "", __info = "", __name = "d1" },
             new City_dungeonData { id = 1002, city = 102, enemies = "7", icon = "", __info = "", __name = "d2" },
             new City_dungeonData { id = 1003, city = 201, enemies = "", icon = "", __info = "", __name = "d3" });
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
-        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.EFunctionCitySweepButton, Civil.Data.EFunctions.OPEN_HOMELAND }
+        StartTests.WriteTable("consume", new ConsumeData { id = 9, consume_item = "3", __info = "" }); // a siege's entry cost
+        StartTests.WriteTable("consume_item", new Consume_itemData { id = 3, item_model_id = 4001, number = 1 });
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.EFunctionCitySweepButton, Civil.Data.EFunctions.OPEN_HOMELAND, Civil.Data.EFunctions.EFunctionCityWar }
             .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         StartTests.WriteTable("city_award", new City_awardData { id = 1, cityid = 102, awards = "3001" });
         StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
-        GlobalData.CitySystemVo.Initialize();
-        GlobalData.CityDiscoveryDataMng.Initialize();
+        GlobalData.ResetPlayer(); // the consume table is read when the player's models are made
         for (int i = 7; i <= 9; i++)
             BigMapCoordinate.Map[i] = new Vector3(100 * i, 200, 0);
         Assert.True(StartTests.StartGame(server));
@@ -251,5 +252,51 @@ public class CityTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityWarResultPanel>() != null, 300));
         Assert.True(EngineLoop.RunUntil(() => City(102).transform.Cast<Transform>().Any(t => t.name.StartsWith("Effect_UIdtgxchengchi02")), 100));
         Assert.Null(GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK);
+    }
+
+    [Fact]
+    public void AttackingAnotherHoldersCityShowsHisDefenceAndTheFightGoesThroughTheLineup()
+    {
+        string[] tables = { "common", "city_tax", "player_icon", "strategos", "strategos_level" };
+        StartTests.WriteTable("common", new CommonData { id = 2, __val = "5" });
+        StartTests.WriteTable("city_tax", new City_taxData { id = 102, itemId = 5, quality = 2 });
+        StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
+        StartTests.WriteTable("strategos", new StrategosData { id = 11, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        StartTests.WriteTable("strategos_level", new Strategos_levelData { id = 3, grid = 4 });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { Owned(11) } });
+            server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 1, itemModelId = 4001, numb = 1 } } });
+            server.Push(new C3036_GC_UPDATE_CITY_DUN_STAR { cityDungeon = 1002, star = 3 });
+            server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 102, castellanId = 77, castellanName = "Zed", gangName = "" });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].isHold && GlobalData.Strategosvo.IsInit, 100));
+            UICamera.Click(City(102).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_CityWar1"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_CityWar1").gameObject);
+            CityWarSiegePanel siege = null;
+            Assert.True(EngineLoop.RunUntil(() => (siege = UnityEngine.Object.FindObjectOfType<CityWarSiegePanel>()) != null, 600)); // after the walk there
+            object sent;
+            do sent = server.NextRequest(); while (sent is C3036_CG_UPDATE_CURRENT_CITY_1099);
+            Assert.Equal(102, Assert.IsType<C3036_CG_GET_HOLD_STRATEGOS_1017>(sent).cityId);
+            server.Push(new C3036_GC_GET_HOLD_STRATEGOS { cityId = 102, strategosId = 11, name = "Zed", iconId = 1, sword = 700, strategosList = new[] { new CityListStrategos { strategosId = 11 } },
+                cardList = new CityListCard[0], HoldCardList = new CityListCard[0], rewardList = new RewardList[0] });
+            Assert.True(EngineLoop.RunUntil(() => Part(siege, "Label_Power").GetComponent<UILabel>().text == "700", 100));
+            Assert.Equal("Sun", Part(siege, "Sprite_Icon_Label_Name").GetComponent<UILabel>().text);
+
+            UICamera.Click(Part(siege, "Button_Fight").gameObject);
+            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+            do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+            Assert.Equal(102, Assert.IsType<C3036_CG_ATTACK_CITY_1019>(sent).cityId);
+        }
+        finally
+        {
+            foreach (var table in tables)
+                StartTests.WriteTable(table);
+            UnityEngine.Resources.UnloadUnusedAssets();
+            DATA.Reset();
+            GlobalData.Strategosvo.Dispose();
+        }
     }
 }

@@ -215,9 +215,9 @@ public class WindowViewTests
             DATA.Reset();
             GlobalData.ResetPlayer();
         }
-        if (name == "StoneMatrixHechengPanel") // the compose window shows the powder's rate, a common value
+        if (name == "StoneMatrixHechengPanel" || name == "CityWarSiegePanel") // the powder's rate, the siege's bundle: common values
         {
-            WriteTable("common", new CommonData { id = 2064001, __val = "5" });
+            WriteTable("common", new CommonData { id = 2064001, __val = "5" }, new CommonData { id = 2, __val = "5" });
             DATA.Reset();
             GlobalData.CommonValue.Initialize();
         }

@@ -53,10 +53,13 @@ public class BattleLineupPanel : JallavanDialogBase
         Refresh();
     }
 
-    /// <summary>The strategos the city war lets the player choose from.</summary>
+    /// <summary>The strategos the city war lets the player choose from; the lineup's strategos is one of them.</summary>
     public void SetPanel(List<int> ids)
     {
         strategosIds = ids ?? new List<int>();
+        StrategosItemVO current = CurrentStrategos();
+        if (strategosIds.Count > 0 && (current == null || !strategosIds.Contains(current.StrategosId)))
+            GlobalData.Strategosvo.CurrentStrategos = GlobalData.Strategosvo.GetStrategosById(strategosIds[0]);
         Refresh();
     }
 

@@ -67,6 +67,11 @@ public class CitySystemDataModel
             CitySystemItemVo city = GlobalData.CitySystemVo.UpdateCity(new C3036_GC_UPDATE_CITY_INFO { id = msg.cityId, castellanName = string.Empty, gangName = string.Empty });
             Messenger.Broadcast<CitySystemItemVo>(CitySystemModuleEvent.GC_UPDATE_CITY_INFO.ToString(), city);
         });
+        NetService.Add(C3036_GC_ATTACK_CITY.CmdKey, m =>
+        {
+            if (((C3036_GC_ATTACK_CITY)m).status != 0)
+                ApplicationGlobal.alert.Alert.AlertError(((C3036_GC_ATTACK_CITY)m).status);
+        });
         // a city war's result waits for the map to show it when it comes back
         NetService.Add(C3036_GC_PUSH_CITY_ATTACK.CmdKey, m => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK = (C3036_GC_PUSH_CITY_ATTACK)m);
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>

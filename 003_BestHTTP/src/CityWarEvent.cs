@@ -40,8 +40,9 @@ public enum CityWarEvent
 	GC_PUSH_PRAISE,
 	GC_SET_CITY_ICON,
 	GC_UPDATE_REVENUE_TIME,
-	SHOW_CITY_SIEGE_WINDOW,
 	UPDATE_CASTLLE_FLAG,
 	// a city taken in the city war: its banner changes on the map
 	CHANGE_CITY_BANNER = CITYWAR_CAPTURE_RES,
+	// a city's holder and lineup, for the siege window too
+	SHOW_CITY_SIEGE_WINDOW = CW_HOLD_STRATEGOS_GET,
 }
