@@ -299,4 +299,39 @@ public class CityTests : IDisposable
             GlobalData.Strategosvo.Dispose();
         }
     }
+
+    [Fact]
+    public void TheCastellansPageOfAHeldCityShowsHimAndAPraiseIsSent()
+    {
+        StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
+        StartTests.WriteTable("city_revenue_time", Enumerable.Range(1, 6).Select(i => new City_revenue_timeData { id = i, time = 3600 }).ToArray());
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 101, castellanId = 77, castellanName = "Zed", gangName = "" });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold, 100));
+            UICamera.Click(City(101).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
+            CityInnerPanel inner = null;
+            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            UICamera.Click(Part(inner, "Castellan_Button").gameObject);
+            var page = UnityEngine.Object.FindObjectOfType<CityWarCastellanPanel>();
+            Assert.NotNull(page);
+            Assert.Equal(101, Assert.IsType<C3036_CG_GET_CITY_SHOW_1023>(server.NextRequest()).cityId);
+            server.Push(new C3036_GC_GET_CITY_SHOW { cityId = 101, playerId = 77, name = "Zed", iconId = 1, isCanPraise = 1, praiseCount = 3, praiseVal = 12, praiseList = new ListPraise[0], revenueList = new ListRevenue[0] });
+            Assert.True(EngineLoop.RunUntil(() => Part(page, "Label_Reputation").GetComponent<UILabel>().text == "12", 100));
+            UICamera.Click(Part(page, "Button_Praise").gameObject);
+            object sent;
+            do sent = server.NextRequest(); while (sent is C3036_CG_UPDATE_REVENUE_TIME_1043); // the revenue's wait, over at 0
+            var praise = Assert.IsType<C3036_CG_CITY_PRAISE_1025>(sent);
+            Assert.Equal((101, 1), (praise.cityId, praise.type));
+        }
+        finally
+        {
+            StartTests.WriteTable("player_icon");
+            StartTests.WriteTable("city_revenue_time");
+        }
+    }
 }
