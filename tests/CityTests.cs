@@ -334,4 +334,19 @@ public class CityTests : IDisposable
             StartTests.WriteTable("city_revenue_time");
         }
     }
+
+    [Fact]
+    public void TheSalaryButtonFollowsTheCitiesWhoseRevenueWaitsAndListsThem()
+    {
+        var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+        var salary = Part(main, "ItemButtonSalary");
+        server.Push(new C3036_GC_GET_REVENUES { cityIdList = new listCityId[0] });
+        Assert.True(EngineLoop.RunUntil(() => !salary.gameObject.activeSelf, 100));
+        server.Push(new C3036_GC_PUSH_ADD_REVENUE { cityId = 102 });
+        Assert.True(EngineLoop.RunUntil(() => salary.gameObject.activeSelf, 100));
+        UICamera.Click(salary.gameObject);
+        var remind = UnityEngine.Object.FindObjectOfType<CityWarSalaryRemindPanel>();
+        Assert.NotNull(remind);
+        Assert.Single(remind.GetComponentsInChildren<CitySalaryRemindItem>(), i => i.data != null);
+    }
 }

@@ -165,7 +165,7 @@ public class MainScreenTests
         try
         {
             Assert.True(StartTests.StartGame(server));
-            server.NextRequest();
+            while (server.NextRequest(100) != null) { }
             server.Answer(20086019, r => new ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 0, strategosId = 3 } });
             int saved = 0;
             Callback onSaved = () => saved++;

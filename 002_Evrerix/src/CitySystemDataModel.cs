@@ -72,6 +72,17 @@ public class CitySystemDataModel
             if (((C3036_GC_ATTACK_CITY)m).status != 0)
                 ApplicationGlobal.alert.Alert.AlertError(((C3036_GC_ATTACK_CITY)m).status);
         });
+        // the cities whose revenue waits: the main screen's salary button follows them
+        NetService.Add(C3036_GC_GET_REVENUES.CmdKey, m =>
+        {
+            GlobalData.CitySystemVo.InitRevenues((C3036_GC_GET_REVENUES)m);
+            Messenger.Broadcast(CitySystemModuleEvent.CG_CITY_REVENUES.ToString());
+        });
+        NetService.Add(C3036_GC_PUSH_ADD_REVENUE.CmdKey, m =>
+        {
+            GlobalData.CitySystemVo.AddRevenues((C3036_GC_PUSH_ADD_REVENUE)m);
+            Messenger.Broadcast(CitySystemModuleEvent.CG_CITY_REVENUE.ToString());
+        });
         // a city war's result waits for the map to show it when it comes back
         NetService.Add(C3036_GC_PUSH_CITY_ATTACK.CmdKey, m => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK = (C3036_GC_PUSH_CITY_ATTACK)m);
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>

@@ -35,7 +35,7 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		index = ((index <= 6) ? index : 6);
 		object itemsByFilename = DATA.GetItemsByFilename("city_revenue_reward");
 		// The config list is loaded once and cached for later calls.
-		cityReward = ((cityReward != null) ? cityReward : (itemsByFilename as List<object>));
+		cityReward = ((cityReward != null) ? cityReward : new List<object>(((Dictionary<int, object>)itemsByFilename).Values));
 		string text = string.Empty;
 		for (int i = 0; i < cityReward.Count; i++)
 		{

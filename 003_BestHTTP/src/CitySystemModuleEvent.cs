@@ -45,7 +45,6 @@ public enum CitySystemModuleEvent
     cse_goto_last_owned_city_inner,
 	CG_CITY_REVENUE,
 	CG_CITY_REVENUES,
-	CityWarCityGoto,
 	FIGHT_CONSUME_BUY,
 	GC_CITY_MODIFY,
 	GetCurCityPosition,
@@ -76,4 +75,6 @@ public enum CitySystemModuleEvent
 	CitySystem_OpenCityMap = OnGotoCity,
 	// a sweep's row shown: the result window adds the next
 	SHOW_PARENT_PANEL = SWEEP_CALL,
+	// a salary's city chosen: the map goes there
+	CityWarCityGoto = OnMoveToTheCity,
 }

@@ -238,12 +238,13 @@ public enum NewGuideEvent
     hide_guide,
     show_guide,
     MOVE_TO_CITY,
-    MOVE_TO_CITY_COMPLETE,
     MOVIECLIPDIALOGUEPANEL_OPEN,
     NewerGuideFind,
     OnCameraArrive,
-    OnMoveToTargetCoordinate,
 
+    // the city map's camera moves and arrivals, under the names the background and the city map take
+    OnMoveToTargetCoordinate = MOVE_TO_CITY,
+    MOVE_TO_CITY_COMPLETE = OnCameraArrive,
 }
 public enum FirstRechargeEvent
 {
