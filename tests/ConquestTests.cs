@@ -11,10 +11,12 @@ public class ConquestTests : IDisposable
 
     public ConquestTests()
     {
-        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos }
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos, Civil.Data.EFunctions.CONQUEST }
             .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
+        StartTests.WriteTable("rank", new RankData { id = 3, min_rank = 0, max_rank = 999, distance_id = 1, star = 2, __info = "Bronze", __description = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
+        GlobalData.ResetPlayer(); // the rank table is read when the player's models are made
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
     }
@@ -25,6 +27,7 @@ public class ConquestTests : IDisposable
         StartTests.StopGame();
         server.Dispose();
         StartTests.WriteTable("function_open");
+        StartTests.WriteTable("rank");
         GlobalData.FunctionOpenVO.Dispose();
         GlobalData.RankVo.Dispose();
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -120,6 +123,38 @@ public class ConquestTests : IDisposable
             StartTests.WriteTable("chaos_dun");
             DATA.Reset();
             GlobalData.CruciataVO.Initialize();
+        }
+    }
+
+    [Fact]
+    public void RankedConquestShowsThePushedRankAndScoreAndAMatchStartsThroughTheLineup()
+    {
+        try
+        {
+            Open("ConquestPanel");
+            var conquest = UnityEngine.Object.FindObjectOfType<ConquestPanel>();
+            Assert.NotNull(conquest);
+            Assert.IsType<C2006_CG_CONQUEST_INFO_1001>(server.NextRequest());
+            Assert.IsType<C2006_CG_CONQUEST_STATE_1003>(server.NextRequest());
+            server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new listWood[0], goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
+            server.Push(new C2006_GC_CONQUEST_STATE { status = 0, state = 0 });
+            Assert.True(EngineLoop.RunUntil(() => Part(conquest, "lblIntergal").GetComponent<UILabel>().text.Contains("120") && GlobalData.ConqMng.isStart, 100));
+
+            var strategos = new Civil.Data.Strategos.StrategosItemVO(new StrategosData { id = 3, attributes = "" });
+            strategos.Cards.Add(new Civil.Data.Card.CardVO { CardModelId = 301 });
+            GlobalData.Strategosvo.CurrentStrategos = strategos;
+            EngineLoop.Run(20); // a match click waits 0.5 s after the last
+            UICamera.Click(Part(conquest, "btnMatch").gameObject);
+            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+            EngineLoop.Run(100); // the search asks for its match on its third second
+            object sent;
+            do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+            Assert.IsType<C2006_CG_CONQUEST_MATCH_1005>(sent);
+        }
+        finally
+        {
+            GlobalData.Strategosvo.Dispose();
+            GlobalData.ConqMng.Dispose();
         }
     }
 }

@@ -47,6 +47,12 @@ public class ConquestPanel : JallavanDialogBase
         }
     }
 
+    protected override void Dispose()
+    {
+        base.Dispose();
+        conquestViewControl.Dispose(); // its listeners and timer go with the window
+    }
+
     private void OnClickBack(GameObject go)
     {
         // Sets isMatch so the next open requests full conquest data again.

@@ -389,10 +389,10 @@ public class ConquestViewControl : WindowControl
 		{
 			AudioManager.Play(AudioEnum.Audio_Popup_Window);
 			// The match itself starts only when the lineup panel calls StartFightFun. fightCallFun
-			// then checks the deck before calling onMatchStart.
+			// then checks the deck before calling onMatchStart, on this control, still open under the lineup.
 			GlobalData.StartFightFun = fightCallFun;
 			GameCommonValue.Battle = BattleType.MATCH_BATTLE;
-			WindowStack.Instance.OpenWindow(WindowResId.BattleLineupPanel, conquestPanel, true);
+			WindowStack.Instance.OpenWindow(WindowResId.BattleLineupPanel, conquestPanel, false); // the window stays: its control matches when the lineup starts
 			GlobalData.ConqMng.isMatch = true;
 		}
 		else

@@ -47,6 +47,7 @@ public class GameMain : MonoBehaviour
         ColosseumModel.Instance.Init();
         ScoopDiamondModel.Instance.Init();
         CruciataModel.Instance.Init();
+        ConquestModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
