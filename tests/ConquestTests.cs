@@ -157,4 +157,34 @@ public class ConquestTests : IDisposable
             GlobalData.ConqMng.Dispose();
         }
     }
+
+    [Fact]
+    public void AConquestChestClickedAsksToOpenItAndTheAnswerRevealsItsReward()
+    {
+        StartTests.WriteTable("item", new ItemData { id = 8002, type = 1, icon = 82, __name = "", __info = "", sell = "", use = "" });
+        DATA.Reset();
+        try
+        {
+            Open("ConquestPanel");
+            var conquest = UnityEngine.Object.FindObjectOfType<ConquestPanel>();
+            server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new[] { new listWood { treasureId = 41 } }, goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.woodTreasureList.curList.Count == 1, 100));
+            while (server.NextRequest(100) != null) { }
+
+            UICamera.Click(Part(conquest, "woodTreasureObj").gameObject);
+            Assert.Equal(41, Assert.IsType<C2006_CG_RECEIVE_WOOD_TREASURE_1011>(server.NextRequest()).treasureId);
+            server.Push(new C2006_GC_RECEIVE_WOOD_TREASURE { treasureId = 41, rewardList = new[] { new RewardList { type = 1, id = 8002, count = 6 } } });
+            ConquestOpenTreasurePanel opened = null;
+            Assert.True(EngineLoop.RunUntil(() => (opened = UnityEngine.Object.FindObjectOfType<ConquestOpenTreasurePanel>()) != null && Part(opened, "itemObj").gameObject.activeSelf, 200));
+            Assert.Equal(" *6", Part(opened, "ItemNum").GetComponent<UILabel>().text);
+            Assert.True(Part(opened, "900109").gameObject.activeSelf); // the wooden box
+            Assert.Empty(GlobalData.ConqMng.woodTreasureList.curList);
+        }
+        finally
+        {
+            StartTests.WriteTable("item");
+            DATA.Reset();
+            GlobalData.ConqMng.Dispose();
+        }
+    }
 }

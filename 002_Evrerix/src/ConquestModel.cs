@@ -2,7 +2,7 @@
 /// <summary>
 /// The conquest's requests and answers: its info, state, chest times and post-match data fill GlobalData.ConqMng and
 /// tell the conquest window (REFRESH_INFO_PANEL, RESET_COUNT_DOWN, PUSH_WOOD_CD, PUSH_WIN_CD, REFRESH_VIEW,
-/// CANCEL_MATCH). Init registers the answers once, from GameMain.
+/// CANCEL_MATCH, and the opened chests' UPDATE_*_TREASURE). Init registers the answers once, from GameMain.
 /// </summary>
 public class ConquestModel
 {
@@ -50,6 +50,26 @@ public class ConquestModel
         {
             GlobalData.ConqMng.UpdateAddTreasure((C2006_GC_ADD_TREASURE)m);
             Messenger.Broadcast(ConquestEvent.REFRESH_VIEW.ToString());
+        });
+        NetService.Add(C2006_GC_RECEIVE_WOOD_TREASURE.CmdKey, m =>
+        {
+            GlobalData.ConqMng.UpdateWoodTreasure((C2006_GC_RECEIVE_WOOD_TREASURE)m);
+            Messenger.Broadcast(ConquestEvent.UPDATE_WOOD_TREASURE.ToString(), (C2006_GC_RECEIVE_WOOD_TREASURE)m);
+        });
+        NetService.Add(C2006_GC_RECEIVE_GOLD_TREASURE.CmdKey, m =>
+        {
+            GlobalData.ConqMng.UpdateGoldTreasure((C2006_GC_RECEIVE_GOLD_TREASURE)m);
+            Messenger.Broadcast(ConquestEvent.UPDATE_GLOD_TREASURE.ToString(), (C2006_GC_RECEIVE_GOLD_TREASURE)m);
+        });
+        NetService.Add(C2006_GC_RECEIVE_COUNTDOWN_TREASURE.CmdKey, m =>
+        {
+            GlobalData.ConqMng.UpdateTimerTreasure((C2006_GC_RECEIVE_COUNTDOWN_TREASURE)m);
+            Messenger.Broadcast(ConquestEvent.UPDATE_TIMER_TREASURE.ToString(), (C2006_GC_RECEIVE_COUNTDOWN_TREASURE)m);
+        });
+        NetService.Add(C2006_GC_RECEIVE_C_WIN_TREASURE.CmdKey, m =>
+        {
+            GlobalData.ConqMng.UpdateConWinTreasure((C2006_GC_RECEIVE_C_WIN_TREASURE)m);
+            Messenger.Broadcast(ConquestEvent.UPDATE_WIN_TREASURE.ToString(), (C2006_GC_RECEIVE_C_WIN_TREASURE)m);
         });
         NetService.Add(C2006_GC_CONQUEST_REMOVE_MATCH.CmdKey, m => Messenger.Broadcast(ConquestEvent.CANCEL_MATCH.ToString()));
     }

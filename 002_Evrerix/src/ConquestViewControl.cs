@@ -529,19 +529,19 @@ public class ConquestViewControl : WindowControl
 		int count = 0;
 		switch (portname)
 		{
-			case "WoodTreasure":
+			case "woodTreasureObj":
 				count = GlobalData.ConqMng.woodTreasureList.curList.Count;
 				ShowTreasureTips(TreasureEnum.WOOD_TREASURE, count);
 				break;
-			case "GlobTreasure":
+			case "globTreasureObj":
 				count = GlobalData.ConqMng.goldTreasureList.curList.Count;
 				ShowTreasureTips(TreasureEnum.GLOD_TREASURE, count);
 				break;
-			case "TimerTresure":
+			case "timerTresureObj":
 				count = GlobalData.ConqMng.timerTreasureList.Count;
 				ShowTreasureTips(TreasureEnum.COUNTDOWN_TREASURE, count);
 				break;
-			case "ConWinTreasure":
+			case "conWinTreasureObj":
 				count = GlobalData.ConqMng.conWinTreasureList.curList.Count;
 				ShowTreasureTips(TreasureEnum.CWIN_TREASURE, count);
 				break;

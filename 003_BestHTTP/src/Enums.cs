@@ -92,10 +92,10 @@ public enum TreasureEnum
     TreasureGlod,
     TreasureTimer,
     TreasureConWin,
-    COUNTDOWN_TREASURE,
-    CWIN_TREASURE,
-    GLOD_TREASURE,
-    WOOD_TREASURE,
+    WOOD_TREASURE = TreasureWood,
+    GLOD_TREASURE = TreasureGlod,
+    COUNTDOWN_TREASURE = TreasureTimer,
+    CWIN_TREASURE = TreasureConWin,
 }
 public enum GangEvent
 {
