@@ -55,7 +55,8 @@ public class ConquestCardContainer : ScriptBehaviour {
             return;
         }
 
-        if (this.gradeData[level] == null)
+        object row;
+        if (!this.gradeData.TryGetValue(level, out row) || row == null)
         {
             return;
         }
@@ -74,10 +75,12 @@ public class ConquestCardContainer : ScriptBehaviour {
         TextureProxy.SetProxyTexture(gradeTexture, "Texture/Conquest/" + gradeData.icon_id);
 
         // Card ids are colon-separated. Entries that fail to parse or are not positive are
-        // skipped, but still use up a grid slot because row and column come from i.
+        // skipped, but still use up a grid slot because row and column come from i; the items
+        // are counted apart, so each card keeps its own item.
         string[] cards = gradeData.cards.Split(':');
         count = cards.Length;
         int cardCid = 0;
+        int itemIndex = 0;
 
         float vectorX = 1.5f;
 
@@ -105,7 +108,7 @@ public class ConquestCardContainer : ScriptBehaviour {
                 cardPrefab.transform.localPosition = new Vector3(180f * ( curCol - vectorX ), -230 * curRow);
             }
 
-            cardItemList[i].SetData(cardVO, CanGet);
+            cardItemList[itemIndex++].SetData(cardVO, CanGet);
         }
 
 

@@ -1,7 +1,7 @@
 
 /// <summary>
 /// Sends the requests of the player to the server, and takes its answers about the player's gold, diamonds,
-/// stamina, rank score, level and experience into <see cref="GlobalData.PlayerVo"/>, telling the main screen, and its
+/// stamina, rank score, level and experience, and the cross-server conquest ranking, into <see cref="GlobalData.PlayerVo"/>, telling the main screen, and its
 /// rewards into the output totals, which a battle's result and the reward summary show.
 /// </summary>
 public class PlayerModel
@@ -56,6 +56,11 @@ public class PlayerModel
             C2021_GC_LEVEL_GET_EXP msg = (C2021_GC_LEVEL_GET_EXP)m;
             GlobalData.PlayerVo.UpdateExp(msg);
             LevelChange(msg.upgrade != 0);
+        });
+        NetService.Add(C2001_GC_CROSS_SERVER_RANKLIST_LIST.CmdKey, m =>
+        {
+            GlobalData.ConquestCrossServerRankListVO.SetData((C2001_GC_CROSS_SERVER_RANKLIST_LIST)m);
+            Messenger.Broadcast(ConquestEvent.CONQUEST_RANK_LIST_UPDATE.ToString());
         });
         NetService.Add(C2001_GC_PLAYER_UPDATE_NAME.CmdKey, m =>
         {
