@@ -191,16 +191,16 @@ public class ConquestTests : IDisposable
     [Fact]
     public void TheCrossServerRankingShowsThePushedRowsAndTheGradeCardsShowTheGradesCards()
     {
-        StartTests.WriteTable("card", new CardData { id = 5101, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 5201, card_type = 2, __name = "", skills = "", attributes = "" });
-        StartTests.WriteTable("conquest_grade", new Conquest_gradeData { id = 1, cards = "5101:0:5201", icon_id = 1 });
+        StartTests.WriteTable("card", new CardData { id = 5701, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 5702, card_type = 2, __name = "", skills = "", attributes = "" });
+        StartTests.WriteTable("conquest_grade", new Conquest_gradeData { id = 1, cards = "5701:0:5702", icon_id = 1 });
         DATA.Reset();
         try
         {
             Open("ConquestPanel");
             var conquest = UnityEngine.Object.FindObjectOfType<ConquestPanel>();
-            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { 5101, 5201 }.Select(id => new listCard { cardModelId = id, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] }).ToArray() });
+            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { 5701, 5702 }.Select(id => new listCard { cardModelId = id, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] }).ToArray() });
             server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new listWood[0], goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
-            Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.isFirstRequest && GlobalData.PlayerVo.GetCardVoByModelId(5201) != null, 100));
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.isFirstRequest && GlobalData.PlayerVo.GetCardVoByModelId(5702) != null, 100));
             while (server.NextRequest(100) != null) { }
 
             UICamera.Click(Part(conquest, "btnRank").gameObject);
@@ -212,7 +212,7 @@ public class ConquestTests : IDisposable
 
             UICamera.Click(Part(conquest, "btnCards").gameObject);
             var cards = UnityEngine.Object.FindObjectOfType<ConquestCardsPanel>();
-            Assert.Equal(new[] { "5101", "5201" }, cards.GetComponentsInChildren<ConquestCardPrefab>().Select(c => c.name).ToArray()); // the skipped id takes no card's item
+            Assert.Equal(new[] { "5701", "5702" }, cards.GetComponentsInChildren<ConquestCardPrefab>().Select(c => c.name).ToArray()); // the skipped id takes no card's item
         }
         finally
         {
@@ -221,6 +221,7 @@ public class ConquestTests : IDisposable
             DATA.Reset();
             GlobalData.ConqMng.Dispose();
             GlobalData.ConquestCrossServerRankListVO.Dispose();
+            GlobalData.ResetPlayer(); // its cards
         }
     }
 }
