@@ -48,6 +48,7 @@ public class GameMain : MonoBehaviour
         ScoopDiamondModel.Instance.Init();
         CruciataModel.Instance.Init();
         ConquestModel.Instance.Init();
+        GangModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -1,9 +1,9 @@
 
 /// <summary>
-/// Whether a gang war point is in battle, or its battle is over.
+/// Whether the gang war is being fought, or is over: the server's war states 2 and 3.
 /// </summary>
 public enum GangWarBattleState
 {
-    Zhandou,
-    ZhandouJieShu,
+    Zhandou = 2,
+    ZhandouJieShu = 3,
 }

@@ -82,10 +82,6 @@ public class GangWarSignUp : DomamolDialogBase
 	{
 		int gongxian = GlobalData.GangDataMng.GetGangInfo().TotalContribute;
 
-		// The value actually compared is GangWar.YongYouGongxiandu. It overwrites the guild total
-		// read on the line above.
-		gongxian = GangWar.YongYouGongxiandu;
-
 		// Exactly 10000 passes the check. The server's reply still decides success.
 		if(gongxian >= needgongxiandu){
 			CG_APPLY_GANG_WAR();

@@ -22,6 +22,7 @@ public class RedTipsGang : MonoBehaviour
 
     protected void OnDestroy()
     {
+        NetService.Remove(20351006, GC_GET_APPLYES);
         Messenger.RemoveListener(GangEvent.GANG_I_APPLY.ToString(), OnShowRedTips);
         Messenger.RemoveListener(GangEvent.GET_GANG_APPLY_INFO.ToString(), OnUpdateRedTips);
     }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2035/1032: its header only.
+/// The reply or push 2035/1032, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,22 @@ public class C2035_GC_PUSH_GANG_INFO : ProtocolBase
     {
     }
 
+    public Int32 iconId { get; set; }
+    public Int32 gangLevel { get; set; }
+    public Int16 gangNum { get; set; }
+    public Int16 gangMaxNum { get; set; }
+    public string gangNotice { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        iconId = rnp.ReadInt();
+        gangLevel = rnp.ReadInt();
+        gangNum = rnp.ReadShort();
+        gangMaxNum = rnp.ReadShort();
+        gangNotice = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +36,10 @@ public class C2035_GC_PUSH_GANG_INFO : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1032);
+        wnp.Write(iconId);
+        wnp.Write(gangLevel);
+        wnp.Write(gangNum);
+        wnp.Write(gangMaxNum);
+        wnp.Write(gangNotice);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2035/1026: its header only.
+/// The reply or push 2035/1026, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2035_GC_PUSH_JOB : ProtocolBase
     {
     }
 
+    public Int32 job { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        job = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2035_GC_PUSH_JOB : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1026);
+        wnp.Write(job);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2035/1018: its header only.
+/// The reply or push 2035/1018, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2035_GC_SET_INFO : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 iconId { get; set; }
+    public string gangNotice { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        iconId = rnp.ReadInt();
+        gangNotice = rnp.ReadString();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2035_GC_SET_INFO : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1018);
+        wnp.Write(status);
+        wnp.Write(iconId);
+        wnp.Write(gangNotice);
     }
 }

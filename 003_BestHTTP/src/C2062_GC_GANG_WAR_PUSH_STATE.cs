@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2062/1044: its header only.
+/// The reply or push 2062/1044, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2062_GC_GANG_WAR_PUSH_STATE : ProtocolBase
     {
     }
 
+    public Int32 state { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        state = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2062_GC_GANG_WAR_PUSH_STATE : ProtocolBase
     {
         wnp.Write((Int16)2062);
         wnp.Write((Int16)1044);
+        wnp.Write(state);
     }
 }
