@@ -109,4 +109,54 @@ public class GangTests : IDisposable
         UICamera.Click(Part(signUp, "BtnSprite_SignUp").gameObject);
         Assert.IsType<C2062_CG_APPLY_GANG_WAR_1001>(server.NextRequest());
     }
+
+    [Fact]
+    public void AStationedCardIsSentAndFillsItsSlotAndTheGangsListShowsItsOwners()
+    {
+        StartTests.WriteTable("card", new CardData { id = 5801, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 5802, card_type = 2, __name = "", skills = "", attributes = "" });
+        DATA.Reset();
+        try
+        {
+            server.Push(Gang());
+            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { new listCard { cardModelId = 5801, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang() && GlobalData.PlayerVo.GetCardVoByModelId(5801) != null, 100));
+            while (server.NextRequest(100) != null) { }
+            UICamera.Click(Part(OpenGang(), "Button_Mercenary").gameObject);
+            var mercenaries = UnityEngine.Object.FindObjectOfType<GangMercenaryMoudle>();
+            Assert.NotNull(mercenaries);
+            Assert.IsType<C2035_CG_GANG_GET_MERCENARY_1069>(server.NextRequest());
+            server.Push(new C2035_GC_GANG_GET_MERCENARY { mercenaryList = new listGangMercenary[0] });
+            EngineLoop.Run(5);
+
+            var slot = mercenaries.GetComponentsInChildren<OwnMercenaryItem>().Single(o => o._idex == 0);
+            UICamera.Click(Part(slot, "Sprite_add").gameObject);
+            UICamera.Click(mercenaries.GetComponentsInChildren<GangCardItem>().Single().gameObject);
+            UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+            var hold = Assert.IsType<C2035_CG_GANG_HOLD_MERCENARY_1071>(server.NextRequest());
+            Assert.Equal((0, 5801), (hold.index, hold.cardModelId));
+            TimeManager.Instance.SetServerTime(1_000_000_000); // the server's clock, in ms
+            server.Push(new C2035_GC_GANG_HOLD_MERCENARY { index = 0, cardModelId = 5801, holdTime = 1_000_000 - 4000 }); // seconds
+            Assert.True(EngineLoop.RunUntil(() => slot.mercenaryVo != null && Part(slot, "Sprite_icon").gameObject.activeSelf, 100));
+            Assert.Equal("5801", Part(slot, "Sprite_icon").GetComponent<UISprite>().spriteName);
+
+            UICamera.Click(Part(slot, "Button_Back").gameObject); // stationed long enough ago to be recalled
+            Assert.Equal(0, Assert.IsType<C2035_CG_GANG_BACK_MERCENARY_1073>(server.NextRequest()).index);
+            server.Push(new C2035_GC_GANG_BACK_MERCENARY { index = 0, coin = 40 });
+            Assert.True(EngineLoop.RunUntil(() => Part(mercenaries, "Panel_Tips").gameObject.activeSelf, 100));
+            Assert.Equal("40", Part(mercenaries, "Label_value").GetComponent<UILabel>().text);
+            UICamera.Click(Part(mercenaries, "Button_true").gameObject);
+            Assert.False(Part(slot, "Sprite_icon").gameObject.activeSelf);
+
+            UICamera.Click(Part(mercenaries, "AllTroop").gameObject);
+            Assert.IsType<C2035_CG_GET_GANG_MERCENARY_1083>(server.NextRequest());
+            server.Push(new C2035_GC_GET_GANG_MERCENARY { mercenaryList = new[] { new listGangMercenary { id = 1, cardModelId = 5802, star = 2, playerName = "Bo" } } });
+            Assert.True(EngineLoop.RunUntil(() => mercenaries.GetComponentsInChildren<GangMercenaryItem>().Any(g => Part(g, "Label_name").GetComponent<UILabel>().text == "Bo"), 100));
+        }
+        finally
+        {
+            StartTests.WriteTable("card");
+            DATA.Reset();
+            GlobalData.ResetPlayer(); // its cards
+        }
+    }
 }

@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+using Civil.Data.Card;
+using Civil.Data.Skill;
 
 /// <summary>
-/// Sends the requests of the gang to the server, and takes its answers about the gang, its applications and the
-/// gang war's state into <see cref="GlobalData.GangDataMng"/>, telling the gang's windows. Init registers the
-/// answers once, from GameMain.
+/// Sends the requests of the gang to the server, and takes its answers about the gang, its applications, its and
+/// the player's mercenaries and the gang war's state into <see cref="GlobalData.GangDataMng"/>, telling the gang's
+/// windows. Init registers the answers once, from GameMain.
 /// </summary>
 public class GangModel
 {
@@ -71,6 +74,65 @@ public class GangModel
             GlobalData.GangDataMng.GetGangInfo().HasApply = true;
             Messenger.Broadcast(GangEvent.GANG_I_APPLY.ToString());
         });
+        NetService.Add(C2035_GC_GANG_LEVEL_UP.CmdKey, m =>
+        {
+            C2035_GC_GANG_LEVEL_UP msg = (C2035_GC_GANG_LEVEL_UP)m;
+            if (msg.status != 0)
+                return;
+            GlobalData.GangDataMng.GetGangInfo().Level = msg.gangLevel;
+            GangInfoChanged();
+            Messenger.Broadcast(GangEvent.LevelUpMercenaryUpdate.ToString());
+        });
+        NetService.Add(C2035_GC_GANG_GET_MERCENARY.CmdKey, m =>
+        {
+            C2035_GC_GANG_GET_MERCENARY msg = (C2035_GC_GANG_GET_MERCENARY)m;
+            if (msg.status != 0)
+                return;
+            Dictionary<int, CardVO> mine = GlobalData.GangDataMng.GetGangMyMercenaryDictionary;
+            mine.Clear();
+            foreach (listGangMercenary record in msg.mercenaryList)
+                mine[record.index] = Mercenary(record);
+            Messenger.Broadcast(GangEvent.OwnMercenaryUpdate.ToString());
+        });
+        NetService.Add(C2035_GC_GANG_HOLD_MERCENARY.CmdKey, m =>
+        {
+            C2035_GC_GANG_HOLD_MERCENARY msg = (C2035_GC_GANG_HOLD_MERCENARY)m;
+            if (msg.status != 0)
+            {
+                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+                return;
+            }
+            CardVO own = GlobalData.PlayerVo.GetCardVoByModelId(msg.cardModelId);
+            GlobalData.GangDataMng.GetGangMyMercenaryDictionary[msg.index] = Mercenary(new listGangMercenary
+            {
+                index = msg.index, cardModelId = msg.cardModelId, holdTime = msg.holdTime,
+                star = own == null ? (short)0 : own.CardStar, quality = own == null ? (byte)0 : own.CardQuality,
+            });
+            Messenger.Broadcast(GangEvent.OwnMercenaryUpdate.ToString());
+        });
+        NetService.Add(C2035_GC_GANG_BACK_MERCENARY.CmdKey, m =>
+        {
+            C2035_GC_GANG_BACK_MERCENARY msg = (C2035_GC_GANG_BACK_MERCENARY)m;
+            if (msg.status != 0)
+            {
+                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+                return;
+            }
+            GlobalData.GangDataMng.GetGangMyMercenaryDictionary.Remove(msg.index);
+            GlobalData.GangDataMng.GangMercenaryCoin = msg.coin;
+            Messenger.Broadcast(GangEvent.Reward.ToString());
+        });
+        NetService.Add(C2035_GC_GET_GANG_MERCENARY.CmdKey, m =>
+        {
+            C2035_GC_GET_GANG_MERCENARY msg = (C2035_GC_GET_GANG_MERCENARY)m;
+            if (msg.status != 0)
+                return;
+            List<CardVO> all = GlobalData.GangDataMng.GetGangMercenaryList();
+            all.Clear();
+            foreach (listGangMercenary record in msg.mercenaryList)
+                all.Add(Mercenary(record));
+            Messenger.Broadcast(GangEvent.Mercenary_List_Update.ToString());
+        });
         NetService.Add(C2062_GC_GET_GANG_WAR_STATE.CmdKey, m =>
         {
             C2062_GC_GET_GANG_WAR_STATE msg = (C2062_GC_GET_GANG_WAR_STATE)m;
@@ -87,6 +149,17 @@ public class GangModel
             if (war != null)
                 war.Show(((C2062_GC_GANG_WAR_PUSH_STATE)m).state, warApplied);
         });
+    }
+
+    /// <summary>A mercenary's card, with its card's fixed data.</summary>
+    private static CardVO Mercenary(listGangMercenary record)
+    {
+        return new CardVO
+        {
+            Id = record.id, Index = record.index, CardModelId = record.cardModelId, CardStar = record.star,
+            CardQuality = record.quality, CardGrade = record.grade, HoldTime = record.holdTime, PlayerName = record.playerName,
+            FixedData = SkillDataManager.GetCardSkill(record.cardModelId),
+        };
     }
 
     /// <summary>Whether the gang signed up for the war, as its last state answer said.</summary>

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2035/1072: its header only.
+/// The reply or push 2035/1072, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2035_GC_GANG_HOLD_MERCENARY : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 index { get; set; }
+    public Int32 cardModelId { get; set; }
+    public Int32 holdTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        index = rnp.ReadInt();
+        cardModelId = rnp.ReadInt();
+        holdTime = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,9 @@ public class C2035_GC_GANG_HOLD_MERCENARY : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1072);
+        wnp.Write(status);
+        wnp.Write(index);
+        wnp.Write(cardModelId);
+        wnp.Write(holdTime);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2035/1056: its header only.
+/// The reply or push 2035/1056, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2035_GC_GANG_LEVEL_UP : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 gangLevel { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        gangLevel = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2035_GC_GANG_LEVEL_UP : ProtocolBase
     {
         wnp.Write((Int16)2035);
         wnp.Write((Int16)1056);
+        wnp.Write(status);
+        wnp.Write(gangLevel);
     }
 }
