@@ -159,4 +159,26 @@ public class GangTests : IDisposable
             GlobalData.ResetPlayer(); // its cards
         }
     }
+
+    [Fact]
+    public void TheWarMapJoinedShowsItsPointsWhichFollowTheirPushesAndAPointClickedMovesThere()
+    {
+        server.Push(Gang());
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+        UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
+        Assert.IsType<C2062_CG_GET_GANG_WAR_STATE_1035>(server.NextRequest());
+        server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 2, isApply = 1 });
+        GangWar war = null;
+        Assert.True(EngineLoop.RunUntil(() => (war = UnityEngine.Object.FindObjectOfType<GangWar>()) != null, 100));
+        Assert.IsType<C2062_CG_JOIN_GANG_WAR_SECEN_1005>(server.NextRequest());
+        server.Push(new C2062_GC_JOIN_GANG_WAR_SECEN { attackPoint = 1, count = 3, gangScore = 50, score = 7, gangWarPointList = new[] { new listGangWarPoint { point = 5, gangId = 5, gangMemberCount = 2 } } });
+        Transform Flag(string point) => Part(war.GetComponentsInChildren<GangWarPoint>().Single(p => p.name == point), "Sprite_Qizi");
+        Assert.True(EngineLoop.RunUntil(() => war.GetComponentsInChildren<GangWarPoint>().Length == 35, 100)); // the shipped map's points
+        Assert.Equal("icon-zhongjudian-lan", Flag("5").GetComponent<UISprite>().spriteName); // the gang's own
+
+        server.Push(new C2062_GC_GANG_WAR_PUSH_POINT_CHANGE { point = 5, gangId = 9 });
+        Assert.True(EngineLoop.RunUntil(() => Flag("5").GetComponent<UISprite>().spriteName == "icon-zhongjudian-hong", 100));
+        UICamera.Click(Flag("6").gameObject);
+        Assert.Equal(9, Assert.IsType<C2062_CG_GANG_WAR_START_MOVE_1007>(server.NextRequest()).point); // after the four spawn areas
+    }
 }

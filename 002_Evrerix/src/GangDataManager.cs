@@ -10,7 +10,7 @@ public class GangDataManager : IDispose
     public long gangId;
     public int GangMercenaryCoin;
     public bool EnterBattle;
-    public GangWarMapInfo.MapInfo MapInfo = new GangWarMapInfo.MapInfo();
+    public GangWarMapInfo.MapInfo MapInfo = LoadMap();
     private GangMyVo gangInfo = new GangMyVo();
     private readonly List<CardVO> gangMercenaries = new List<CardVO>();
     private readonly Dictionary<int, CardVO> myMercenaries = new Dictionary<int, CardVO>();
@@ -47,6 +47,26 @@ public class GangDataManager : IDispose
         gangInfo = new GangMyVo();
         gangMercenaries.Clear();
         myMercenaries.Clear();
-        MapInfo = new GangWarMapInfo.MapInfo();
+        MapInfo = LoadMap();
+    }
+
+    /// <summary>
+    /// The war map's points, from the node list that GangWarWriteLoc writes (Config/gang_war_loc: id, x, y, and the
+    /// point's kind): the first four are the spawn areas, the rest the points to take, in id order.
+    /// </summary>
+    private static GangWarMapInfo.MapInfo LoadMap()
+    {
+        GangWarMapInfo.MapInfo map = new GangWarMapInfo.MapInfo();
+        System.Security.SecurityElement root = GameTool.LoadXmlFile(ResPath.ConfigPath + "/gang_war_loc");
+        foreach (System.Security.SecurityElement node in root.Children)
+        {
+            map.points.Add(new GangWarMapInfo.Point
+            {
+                x = float.Parse(node.Attribute("x")),
+                y = float.Parse(node.Attribute("y")),
+                type = int.Parse(node.Attribute("type")),
+            });
+        }
+        return map;
     }
 }
