@@ -181,4 +181,35 @@ public class GangTests : IDisposable
         UICamera.Click(Flag("6").gameObject);
         Assert.Equal(9, Assert.IsType<C2062_CG_GANG_WAR_START_MOVE_1007>(server.NextRequest()).point); // after the four spawn areas
     }
+
+    [Fact]
+    public void APointWhereTheFigureStandsShowsItsPlayersAndFightsAndTheTrophyShowsTheRanking()
+    {
+        server.Push(Gang());
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+        UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
+        server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 2, isApply = 1 });
+        GangWar war = null;
+        Assert.True(EngineLoop.RunUntil(() => (war = UnityEngine.Object.FindObjectOfType<GangWar>()) != null, 100));
+        server.Push(new C2062_GC_JOIN_GANG_WAR_SECEN { point = 5, attackPoint = 1, count = 3, gangWarPointList = new listGangWarPoint[0] });
+        Assert.True(EngineLoop.RunUntil(() => war.GetComponentsInChildren<GangWarPoint>().Length == 35, 100));
+        while (server.NextRequest(100) != null) { }
+
+        UICamera.Click(Part(war.GetComponentsInChildren<GangWarPoint>().Single(p => p.name == "5"), "Sprite_Qizi").gameObject);
+        var point = UnityEngine.Object.FindObjectOfType<GangWarPointPanel>();
+        Assert.Equal(2, point.score); // a middle-sized point
+        Assert.IsType<C2062_CG_GANG_WAR_GET_POINT_INFO_1019>(server.NextRequest());
+        server.Push(new C2062_GC_GANG_WAR_GET_POINT_INFO { memberList = new[] { new ListGangWarMember { playerId = 3, playerName = "Bo" } }, enemyList = new ListGangWarMember[0], progressList = new listProgress[0] });
+        Assert.True(EngineLoop.RunUntil(() => point.GetComponentsInChildren<GangWarPlayerItem>().Any(r => Part(r, "Label_WJMZ").GetComponent<UILabel>().text == "Bo"), 100));
+        UICamera.Click(Part(point, "Button_Fight").gameObject);
+        Assert.IsType<C2062_CG_GANG_WAR_START_FIGHT_1011>(server.NextRequest());
+        point.Close();
+
+        UICamera.Click(Part(war, "BtnSprite_Jiangbei").gameObject);
+        var ranking = UnityEngine.Object.FindObjectOfType<GangWarScore>();
+        Assert.NotNull(ranking);
+        Assert.IsType<C2062_CG_GANG_WAR_GET_GANG_RANK_1015>(server.NextRequest());
+        server.Push(new C2062_GC_GANG_WAR_GET_GANG_RANK { gangWarGangRankList = new[] { new listGangWarGangRank { rank = 1, gangId = 8, gangName = "Bears" }, new listGangWarGangRank { rank = 2, gangId = 5, gangName = "Wolves" } } });
+        Assert.True(EngineLoop.RunUntil(() => ranking.GetComponentsInChildren<GangWarScoreItem>().Count(r => Part(r, "Label_NameUp").GetComponent<UILabel>().text == "Wolves") == 2, 100)); // its row and the gang's own
+    }
 }
