@@ -180,6 +180,9 @@ public class GangTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Flag("5").GetComponent<UISprite>().spriteName == "icon-zhongjudian-hong", 100));
         UICamera.Click(Flag("6").gameObject);
         Assert.Equal(9, Assert.IsType<C2062_CG_GANG_WAR_START_MOVE_1007>(server.NextRequest()).point); // after the four spawn areas
+
+        server.Push(new C2010_GC_CHAT_PUSH { sendId = 99, sendName = "Ann", msgContent = "hold five", msgType = 0 }); // the world channel
+        Assert.True(EngineLoop.RunUntil(() => Part(war, "Chat").GetComponent<UITextList>().paragraphCount == 1, 100));
     }
 
     [Fact]

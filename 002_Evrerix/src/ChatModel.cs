@@ -34,6 +34,8 @@ public class ChatModel
             return;
         ChatInfoData data = GlobalData.Chatvo.SetMsgData(msg);
         Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
+        if (data.ChannelType == ChannelType.ChanenelWorld)
+            Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg); // the gang war map's chat feed
     }
 
     private void GC_CHAT_SYSTEM_PUSH(object val)
@@ -58,6 +60,8 @@ public class ChatModel
         }
         ChatInfoData data = GlobalData.Chatvo.SetQuickWorldMsg(msg);
         Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
+        if (data.ChannelType == ChannelType.ChanenelWorld)
+            Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg); // the gang war map's chat feed
     }
 
     private bool Refused(short status)
