@@ -224,4 +224,25 @@ public class ConquestTests : IDisposable
             GlobalData.ResetPlayer(); // its cards
         }
     }
+
+    [Fact]
+    public void TheEscortShowsItsRoutesAndTriesAndAnEscortGoesThroughTheLineup()
+    {
+        Open("EscortPanel");
+        var escort = UnityEngine.Object.FindObjectOfType<EscortPanel>();
+        Assert.NotNull(escort);
+        Assert.IsType<C2061_CG_ESCORT_SYSTEM_1001>(server.NextRequest());
+        server.Push(new C2061_GC_ESCORT_SYSTEM { times = 1, freeTimes = 3, escortList = Enumerable.Range(1, 4).Select(i => new listEscort { index = i, battleModelId = 10 + i, openLevel = i < 3 ? 0 : 99 }).ToArray() });
+        Assert.True(EngineLoop.RunUntil(() => Part(escort, "LabelTimes").GetComponent<UILabel>().text.EndsWith("/3)"), 100));
+        Assert.Contains("2", Part(escort, "LabelTimes").GetComponent<UILabel>().text);
+        Assert.True(Part(Part(escort, "Item3"), "Sprite_Lock").gameObject.activeSelf); // opens at level 99
+        Assert.False(Part(Part(escort, "Item0"), "Sprite_Lock").gameObject.activeSelf);
+
+        EngineLoop.Run(25); // an escort click waits 0.8 s after the last
+        UICamera.Click(Part(escort, "Button_Escort").gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+        object sent;
+        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        Assert.Equal(1, Assert.IsType<C2061_CG_ESCORT_DUN_1003>(sent).index);
+    }
 }

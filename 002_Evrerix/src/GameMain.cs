@@ -49,6 +49,7 @@ public class GameMain : MonoBehaviour
         CruciataModel.Instance.Init();
         ConquestModel.Instance.Init();
         GangModel.Instance.Init();
+        EscortModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }
