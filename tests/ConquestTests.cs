@@ -245,4 +245,41 @@ public class ConquestTests : IDisposable
         do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
         Assert.Equal(1, Assert.IsType<C2061_CG_ESCORT_DUN_1003>(sent).index);
     }
+
+    [Fact]
+    public void ThePyramidShowsItsPyramidsAndChestsAChestOpensAndALockedChestShowsItsRewards()
+    {
+        StartTests.WriteTable("output", new OutputData { id = 1, outputId = 77, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "4", quality = 2 });
+        DATA.Reset();
+        try
+        {
+            Open("PyramidMapPanel");
+            var pyramid = UnityEngine.Object.FindObjectOfType<PyramidMapPanel>();
+            Assert.NotNull(pyramid);
+            Assert.IsType<C2059_CG_PYRAMID_SYSTEM_1001>(server.NextRequest());
+            server.Push(new C2059_GC_PYRAMID_SYSTEM
+            {
+                pyramidList = new[] { new listPyramid { modelId = 31, state = 1, rations = 5 }, new listPyramid { modelId = 32, state = 0 }, new listPyramid { modelId = 33, state = 2 } },
+                chestList = new[] { new listPyramidChest { modelId = 41, state = 0, outputId = 77 }, new listPyramidChest { modelId = 42, state = 1 }, new listPyramidChest { modelId = 43, state = 2 } },
+            });
+            Assert.True(EngineLoop.RunUntil(() => Part(Part(pyramid, "Item1"), "Sprite_Bg").GetComponent<UISprite>().color == Color.black, 100)); // still locked
+            Assert.True(Part(Part(pyramid, "Box1"), "Select_Bg").gameObject.activeSelf);
+
+            UICamera.Click(Part(pyramid, "Box1").gameObject);
+            Assert.Equal(2, Assert.IsType<C2059_CG_PYRAMID_CHEST_1005>(server.NextRequest()).boxId);
+            server.Push(new C2059_GC_PYRAMID_CHEST { boxId = 2, state = 2 });
+            Assert.True(EngineLoop.RunUntil(() => Part(Part(pyramid, "Box1"), "Box_Bg").GetComponent<UISprite>().spriteName == "icon-baoxiang-a", 100));
+
+            UICamera.Click(Part(pyramid, "Box0").gameObject);
+            var rewards = UnityEngine.Object.FindObjectOfType<PyramidRewardPanel>();
+            Assert.True(EngineLoop.RunUntil(() => rewards.GetComponentsInChildren<PyRewardItem>().Length == 1, 100));
+            Assert.EndsWith("*4", Part(rewards.GetComponentInChildren<PyRewardItem>(), "Icon_Name").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            StartTests.WriteTable("output");
+            DATA.Reset();
+            GlobalData.PyramidDataManager.Dispose();
+        }
+    }
 }

@@ -50,6 +50,7 @@ public class GameMain : MonoBehaviour
         ConquestModel.Instance.Init();
         GangModel.Instance.Init();
         EscortModel.Instance.Init();
+        PyramidMapModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

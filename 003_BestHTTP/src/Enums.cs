@@ -76,8 +76,8 @@ public enum PyramidMapEvent
     pm_PYRAMID_DUN,
     pm_PYRAMID_CHEST,
     pm_PYRAMID_DUN_RESULT,
-    Event1,
-    Event3,
+    Event1 = pm_PYRAMID_SYSTEM,
+    Event3 = pm_PYRAMID_CHEST,
 }
 public enum TouchStatus
 {
