@@ -11,7 +11,7 @@ public class ConquestTests : IDisposable
 
     public ConquestTests()
     {
-        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos, Civil.Data.EFunctions.CONQUEST }
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos, Civil.Data.EFunctions.CONQUEST, Civil.Data.EFunctions.STORY }
             .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         StartTests.WriteTable("rank", new RankData { id = 3, min_rank = 0, max_rank = 999, distance_id = 1, star = 2, __info = "Bronze", __description = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -281,5 +281,22 @@ public class ConquestTests : IDisposable
             DATA.Reset();
             GlobalData.PyramidDataManager.Dispose();
         }
+    }
+
+    [Fact]
+    public void TheDungeonHubShowsItsEntriesTriesAndAnOpenEntryOpensItsMode()
+    {
+        Open("FuBenCollectPanel");
+        var hub = UnityEngine.Object.FindObjectOfType<FuBenCollectPanel>();
+        Assert.NotNull(hub);
+        Assert.IsType<C2067_CG_GET_FUBEN_INFO_1001>(server.NextRequest());
+        server.Push(new C2067_GC_GET_FUBEN_INFO { fuBenList = Enumerable.Range(1, 8).Select(i => new listFuBen { fuBenId = i, leftCount = 2, maxCount = 5 }).ToArray() });
+        Assert.True(EngineLoop.RunUntil(() => Part(Part(hub, "Item0"), "FuBenName").GetComponent<UILabel>().text == "Maze", 100)); // the shipped entries
+        Assert.EndsWith("/5)", Part(Part(hub, "Item0"), "FuBenHint").GetComponent<UILabel>().text);
+        Assert.Equal(Color.black, Part(Part(hub, "Item2"), "FuBenIcon").GetComponent<UISprite>().color); // diamond digging is not open here
+
+        UICamera.Click(Part(hub, "Item0").gameObject);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<CruciataPanel>());
+        Assert.IsType<C2019_CG_CHAOS_SYSTEM_INFO_1001>(server.NextRequest());
     }
 }

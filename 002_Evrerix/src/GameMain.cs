@@ -51,6 +51,7 @@ public class GameMain : MonoBehaviour
         GangModel.Instance.Init();
         EscortModel.Instance.Init();
         PyramidMapModel.Instance.Init();
+        FuBenCollectModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2067/1002: its header only.
+/// The reply or push 2067/1002, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2067_GC_GET_FUBEN_INFO : ProtocolBase
     {
     }
 
+    public listFuBen[] fuBenList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int fuBenList_length = rnp.ReadShort();
+        fuBenList = new listFuBen[fuBenList_length];
+        for (int i = 0; i < fuBenList_length; i++)
+        {
+            fuBenList[i] = new listFuBen();
+            fuBenList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C2067_GC_GET_FUBEN_INFO : ProtocolBase
     {
         wnp.Write((Int16)2067);
         wnp.Write((Int16)1002);
+        int fuBenList_length = fuBenList == null ? 0 : fuBenList.Length;
+        wnp.Write((Int16)fuBenList_length);
+        for (int i = 0; i < fuBenList_length; i++)
+        {
+            fuBenList[i].Write(wnp);
+        }
     }
 }
