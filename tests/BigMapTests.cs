@@ -9,11 +9,12 @@ using Xunit;
 public class BigMapTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "task", "dialogue", "function_open" };
+    static readonly string[] Tables = { "task", "dialogue", "function_open", "channel_dun", "channel_buy_times_price" };
 
     public BigMapTests()
     {
-        StartTests.WriteTable("function_open", new Function_openData { id = (int)Civil.Data.EFunctions.OPEN_HOMELAND, condition = "0", info = "" });
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.OPEN_HOMELAND, Civil.Data.EFunctions.BIG_SAIL }
+            .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
@@ -31,6 +32,7 @@ public class BigMapTests : IDisposable
         GlobalData.MissionDataMng.Dispose();
         GlobalData.MissionDataMng.Initialize();
         GlobalData.FunctionOpenVO.Dispose();
+        GlobalData.BigSailVO.Dispose();
     }
 
     static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
@@ -135,5 +137,67 @@ public class BigMapTests : IDisposable
             Assert.True(EngineLoop.RunUntil(() => ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBigMap && UnityEngine.Object.FindObjectOfType<MainUIPanel>() != null, 300));
         }
         finally { StartTests.WriteTable("output_goto"); }
+    }
+
+    BigSailPanel OpenBigSail()
+    {
+        StartTests.WriteTable("channel_dun", Enumerable.Range(1, 3).Select(i => new Channel_dunData { id = i, __name = "", __description = "" }).ToArray());
+        DATA.Reset();
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, "BigSailPanel").gameObject);
+        var sail = UnityEngine.Object.FindObjectOfType<BigSailPanel>();
+        Assert.NotNull(sail);
+        Assert.IsType<C2051_CG_CHANNEL_1001>(server.NextRequest());
+        server.Push(new C2051_GC_CHANNEL { maxConquer = 100, channelList = new[] { new listChannel { cityId = 1, state = 1, score = 100 }, new listChannel { cityId = 2, state = 1, score = 30 }, new listChannel { cityId = 3, state = 0 } } });
+        server.Push(new C2051_GC_CHANNEL_DATA { leftCount = 2, maxCount = 5 });
+        Assert.True(EngineLoop.RunUntil(() => sail.GetComponentsInChildren<BigSailCastle>().Length == 3 && Part(sail, "countTipLabel").GetComponent<UILabel>().text.EndsWith("2/5"), 100));
+        return sail;
+    }
+
+    static BigSailCastle Castle(BigSailPanel sail, int cityId) => sail.GetComponentsInChildren<BigSailCastle>().Single(c => c.city.locId == cityId);
+
+    [Fact]
+    public void TheBigSailPlacesItsCitiesCastlesAndACitysFightGoesThroughTheLineup()
+    {
+        var sail = OpenBigSail();
+        Assert.True(Part(Castle(sail, 3), "Sprite_Lock").gameObject.activeSelf); // not reached yet
+        Assert.Equal(new Vector3(-1500, 150, 0), Castle(sail, 3).transform.localPosition); // where the shipped places put it
+
+        EngineLoop.Run(2); // the castles take clicks once started
+        UICamera.Click(Castle(sail, 2).gameObject);
+        var city = UnityEngine.Object.FindObjectOfType<BigSailCityPanel>();
+        Assert.Equal("30/100", Part(city, "ConquerLabel").GetComponent<UILabel>().text);
+        Assert.Equal("2/5", Part(city, "CishuLabel").GetComponent<UILabel>().text);
+        UICamera.Click(Part(city, "button_fight").gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
+        object sent;
+        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        Assert.Equal(2, Assert.IsType<C2051_CG_CHANNEL_FIGHT_1003>(sent).cityId);
+
+        // buying a fight: VIP 3 may buy two, the first at its table's price
+        StartTests.WriteTable("channel_buy_times_price", new Channel_buy_times_priceData { id = 1, price = 10 });
+        DATA.Reset();
+        GlobalData.VipMng.CurrentVipLevel = 3;
+        GlobalData.PlayerVo.diamond = 50;
+        UICamera.Click(Part(sail, "addBtn").gameObject);
+        UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+        Assert.IsType<C2051_CG_CHANNEL_BUY_1010>(server.NextRequest());
+        server.Push(new C2051_GC_CHANNEL_BUY { leftCount = 3, maxCount = 6, buyCount = 1 });
+        Assert.True(EngineLoop.RunUntil(() => Part(sail, "countTipLabel").GetComponent<UILabel>().text.EndsWith("3/6"), 100));
+        GlobalData.VipMng.CurrentVipLevel = 0;
+    }
+
+    [Fact]
+    public void AConqueredBigSailCitysSweepIsSentAndItsRunsShow()
+    {
+        var sail = OpenBigSail();
+        EngineLoop.Run(2);
+        UICamera.Click(Castle(sail, 1).gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BigSailCityPanel>(), "sweepBtn").gameObject);
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BigSailSweepPanel>(), "button_one").gameObject);
+        var sweep = Assert.IsType<C2051_CG_CHANNEL_SWEEP_1007>(server.NextRequest());
+        Assert.Equal((1, 1), (sweep.cityId, sweep.times));
+        server.Push(new C2051_GC_CHANNEL_SWEEP_DETAIL { sweepList = new[] { new listSweep { rewardList = new[] { new RewardList { type = 1, id = 900102, count = 7 } } } } });
+        SweepResultPanel result = null;
+        Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<SweepResultPanel>()) != null && result.GetComponentsInChildren<UILabel>().Any(l => l.name == "Label_Gold" && l.text == "+7"), 100));
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The big sail's fixed data: its dungeons (channel_dun), the price of each bought fight (channel_buy_times_price),
-/// how many fights each VIP level may buy, and where its castles and entries lie on the map.
+/// how many fights each VIP level may buy, and where its castles and entries lie on the map (client data).
 /// </summary>
 public class BigSailDataManager : IDispose
 {
@@ -12,6 +12,20 @@ public class BigSailDataManager : IDispose
 
     public Dictionary<int, Vector3> castleLocs = new Dictionary<int, Vector3>();
     public Dictionary<int, Vector3> enterLocs = new Dictionary<int, Vector3>();
+
+    /// <summary>
+    /// Reads where the castles (by their city's id) and the entries lie, from Config/big_sail_loc: "castle" and "enter"
+    /// nodes with id, x and y.
+    /// </summary>
+    public BigSailDataManager()
+    {
+        System.Security.SecurityElement root = GameTool.LoadXmlFile(ResPath.ConfigPath + "/big_sail_loc");
+        foreach (System.Security.SecurityElement node in root.Children)
+        {
+            Dictionary<int, Vector3> locs = node.Tag == "enter" ? enterLocs : castleLocs;
+            locs[int.Parse(node.Attribute("id"))] = new Vector3(float.Parse(node.Attribute("x")), float.Parse(node.Attribute("y")), 0);
+        }
+    }
 
     public Channel_dunData GetData(int id)
     {

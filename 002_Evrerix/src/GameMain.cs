@@ -52,6 +52,7 @@ public class GameMain : MonoBehaviour
         EscortModel.Instance.Init();
         PyramidMapModel.Instance.Init();
         FuBenCollectModel.Instance.Init();
+        BigSailModel.Instance.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2051/1011: its header only.
+/// The reply or push 2051/1011, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2051_GC_CHANNEL_BUY : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 leftCount { get; set; }
+    public Int32 maxCount { get; set; }
+    public Int32 buyCount { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        leftCount = rnp.ReadInt();
+        maxCount = rnp.ReadInt();
+        buyCount = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,9 @@ public class C2051_GC_CHANNEL_BUY : ProtocolBase
     {
         wnp.Write((Int16)2051);
         wnp.Write((Int16)1011);
+        wnp.Write(status);
+        wnp.Write(leftCount);
+        wnp.Write(maxCount);
+        wnp.Write(buyCount);
     }
 }

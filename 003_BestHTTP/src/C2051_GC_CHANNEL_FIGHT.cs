@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2051/1004: its header only.
+/// The reply or push 2051/1004, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2051_GC_CHANNEL_FIGHT : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2051_GC_CHANNEL_FIGHT : ProtocolBase
     {
         wnp.Write((Int16)2051);
         wnp.Write((Int16)1004);
+        wnp.Write(status);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2051/1006: its header only.
+/// The reply or push 2051/1006, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,18 @@ public class C2051_GC_CHANNEL_FIGHT_RESULT : ProtocolBase
     {
     }
 
+    public Int32 cityId { get; set; }
+    public Int32 state { get; set; }
+    public Int32 score { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        cityId = rnp.ReadInt();
+        state = rnp.ReadInt();
+        score = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +32,8 @@ public class C2051_GC_CHANNEL_FIGHT_RESULT : ProtocolBase
     {
         wnp.Write((Int16)2051);
         wnp.Write((Int16)1006);
+        wnp.Write(cityId);
+        wnp.Write(state);
+        wnp.Write(score);
     }
 }
