@@ -8,7 +8,7 @@ using Xunit;
 public class CityTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open", "output_goto", "consume", "consume_item" };
+    static readonly string[] Tables = { "city_group", "city", "city_dungeon", "city_banner_color", "city_waypoint", "city_award", "function_open", "output_goto", "consume", "consume_item", "city_chest", "output" };
 
     public CityTests()
     {
@@ -348,5 +348,31 @@ public class CityTests : IDisposable
         var remind = UnityEngine.Object.FindObjectOfType<CityWarSalaryRemindPanel>();
         Assert.NotNull(remind);
         Assert.Single(remind.GetComponentsInChildren<CitySalaryRemindItem>(), i => i.data != null);
+    }
+
+    [Fact]
+    public void TheMapsTreasureOpensTheChestWhoseRewardWaitsAndItsClaimIsSent()
+    {
+        StartTests.WriteTable("city_chest", new City_chestData { id = 5, cityName = 101, __name = "", outputId = 77, role_id = 1 });
+        StartTests.WriteTable("output", new OutputData { id = 1, outputId = 77, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "3", quality = 2 });
+        DATA.Reset();
+        GlobalData.CitySystemVo.Initialize();
+        server.Push(new C3036_GC_GET_CITY
+        {
+            currentCity = 101,
+            citysList = new[] { new listCity { id = 101, castellanName = "" }, new listCity { id = 102, castellanName = "" } },
+            cityGroupList = new[] { new listCityGroup { group = 1 } },
+            cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 } },
+            cityChestList = new[] { new cityChestList { id = 5, isReceive = 1 } },
+        });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityChsetDictionary[5].isReceive == 1, 100));
+
+        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<SceneTreasurePanel>(), "Treasure").gameObject);
+        var treasure = UnityEngine.Object.FindObjectOfType<AreaTreasurePanel>();
+        Assert.True(EngineLoop.RunUntil(() => treasure.GetComponentsInChildren<UILabel>().Any(l => l.name == "Label_Count" && l.text == "3"), 100));
+        UICamera.Click(Part(treasure, "btnGetObj").gameObject);
+        Assert.Equal(5, Assert.IsType<C3036_CG_RECEIVE_CITY_CHEST_1035>(server.NextRequest()).chestId);
+        server.Push(new C3036_GC_RECEIVE_CITY_CHEST { chestId = 5 });
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityChsetDictionary[5].isReceive == 0, 100));
     }
 }

@@ -55,6 +55,16 @@ public class CitySystemDataModel
             GlobalData.CitySystemVo.UpdateSweep((C3036_GC_CITY_SWEEP)m);
             ((SweepResultPanel)WindowStack.Instance.OpenWindow(WindowResId.SweepResultPanel)).Show(0);
         });
+        // an area chest claimed: its reward no longer waits
+        NetService.Add(C3036_GC_RECEIVE_CITY_CHEST.CmdKey, m =>
+        {
+            C3036_GC_RECEIVE_CITY_CHEST msg = (C3036_GC_RECEIVE_CITY_CHEST)m;
+            CitySystemChestVo chest;
+            if (msg.status != 0)
+                ApplicationGlobal.alert.Alert.AlertError(msg.status);
+            else if (GlobalData.CitySystemVo.CityChsetDictionary.TryGetValue(msg.chestId, out chest))
+                chest.isReceive = 0;
+        });
         // a held city given up: nobody holds it any more
         NetService.Add(C3036_GC_GIVE_UP_CITY.CmdKey, m =>
         {
