@@ -24,7 +24,7 @@ public class CityTests : IDisposable
         StartTests.WriteTable("city_banner_color", new City_banner_colorData { id = 1001, r = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 9, consume_item = "3", __info = "" }); // a siege's entry cost
         StartTests.WriteTable("consume_item", new Consume_itemData { id = 3, item_model_id = 4001, number = 1 });
-        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.EFunctionCitySweepButton, Civil.Data.EFunctions.OPEN_HOMELAND, Civil.Data.EFunctions.EFunctionCityWar }
+        StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.EFunctionCitySweepButton, Civil.Data.EFunctions.OPEN_HOMELAND, Civil.Data.EFunctions.EFunctionCityWar, Civil.Data.EFunctions.CityDiscovery }
             .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         StartTests.WriteTable("city_award", new City_awardData { id = 1, cityid = 102, awards = "3001" });
         StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" });
@@ -374,5 +374,34 @@ public class CityTests : IDisposable
         Assert.Equal(5, Assert.IsType<C3036_CG_RECEIVE_CITY_CHEST_1035>(server.NextRequest()).chestId);
         server.Push(new C3036_GC_RECEIVE_CITY_CHEST { chestId = 5 });
         Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityChsetDictionary[5].isReceive == 0, 100));
+    }
+
+    [Fact]
+    public void ACitysMarketShowsItsExploresAndARunOfExploresShowsItsFinds()
+    {
+        StartTests.WriteTable("city_build_postion", new City_build_postionData { id = 1, city_background = "", castellan = "10,20", market = "30,40" });
+        DATA.Reset();
+        try
+        {
+            UICamera.Click(City(101).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
+            CityInnerPanel inner = null;
+            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            while (server.NextRequest(100) != null) { }
+
+            UICamera.Click(Part(inner, "Button_Market").gameObject);
+            Assert.Equal(101, Assert.IsType<C3036_CG_GET_EXPLORE_INFO_1047>(server.NextRequest()).cityId);
+            var discovery = UnityEngine.Object.FindObjectOfType<CityDiscoveryPanel>();
+            server.Push(new C3036_GC_GET_EXPLORE_INFO { cityId = 101, exploreCount = 4, buyCount = 1 });
+            Assert.True(EngineLoop.RunUntil(() => Part(discovery, "Label_Count").GetComponent<UILabel>().text == "4", 100));
+
+            UICamera.Click(Part(discovery, "Btn_ManyExplore").gameObject);
+            Assert.Equal(101, Assert.IsType<C3036_CG_MANY_EXPLORE_CITY_1015>(server.NextRequest()).cityId);
+            server.Push(new C3036_GC_MANY_EXPLORE_CITY { cityId = 101, exploreCount = 9, exploreList = new[] { new ExploreList { rewardList = new[] { new RewardList { type = 1, id = 2001, count = 3 } } } } });
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<DiscoveryTotalAwardPanel>() != null && Part(discovery, "Label_Count").GetComponent<UILabel>().text == "9", 100));
+            Assert.Equal(3, GlobalData.CityDiscoveryDataMng.TotalSweepVo.TotalGoodItemVos.Values.Sum(g => g.GoodNum));
+        }
+        finally { System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", "city_build_postion.bytes")); }
     }
 }

@@ -17,6 +17,11 @@ public class CityDiscoveryPanel : DomamolDialogBase {
 
 	}
 
+	protected override void Dispose() {
+		base.Dispose();
+		discoveryManager.Dispose();
+	}
+
 	public void SetCityId(int cityId){
 		// Only valid after Initialize has created the manager.
 		discoveryManager.SetCityId(cityId);

@@ -55,6 +55,24 @@ public class CitySystemDataModel
             GlobalData.CitySystemVo.UpdateSweep((C3036_GC_CITY_SWEEP)m);
             ((SweepResultPanel)WindowStack.Instance.OpenWindow(WindowResId.SweepResultPanel)).Show(0);
         });
+        // a city's discovery: its counts, and an explore's or a run of explores' finds, which the total award window
+        // shows
+        NetService.Add(C3036_GC_GET_EXPLORE_INFO.CmdKey, m =>
+        {
+            GlobalData.CityDiscoveryDataMng.UpdateBuyInfo((C3036_GC_GET_EXPLORE_INFO)m);
+            Messenger.Broadcast(CityDiscoveryEvent.cde_GC_GET_EXPLORE_INFO.ToString());
+        });
+        NetService.Add(C3036_GC_EXPLORE_CITY.CmdKey, m =>
+        {
+            C3036_GC_EXPLORE_CITY msg = (C3036_GC_EXPLORE_CITY)m;
+            if (msg.status != 0)
+            {
+                ApplicationGlobal.alert.Alert.AlertError(msg.status);
+                return;
+            }
+            Explored(new C3036_GC_MANY_EXPLORE_CITY { cityId = msg.cityId, exploreCount = msg.exploreCount, exploreList = new[] { new ExploreList { rewardList = msg.rewardList } } });
+        });
+        NetService.Add(C3036_GC_MANY_EXPLORE_CITY.CmdKey, m => Explored((C3036_GC_MANY_EXPLORE_CITY)m));
         // an area chest claimed: its reward no longer waits
         NetService.Add(C3036_GC_RECEIVE_CITY_CHEST.CmdKey, m =>
         {
@@ -166,6 +184,23 @@ public class CitySystemDataModel
     public void CG_GET_CITY_SHOW(int cityId)
     {
         NetService.Send(new C3036_CG_GET_CITY_SHOW_1023 { cityId = cityId });
+    }
+
+    private static void Explored(C3036_GC_MANY_EXPLORE_CITY finds)
+    {
+        GlobalData.CityDiscoveryDataMng.UpdateSweep(finds);
+        Messenger.Broadcast(CityDiscoveryEvent.cde_GC_GET_EXPLORE_INFO.ToString());
+        WindowStack.Instance.OpenWindow(WindowResId.DiscoveryTotalAwardPanel);
+    }
+
+    public void CG_EXPLORE_CITY(int cityId)
+    {
+        NetService.Send(new C3036_CG_EXPLORE_CITY_1013 { cityId = cityId });
+    }
+
+    public void CG_MANY_EXPLORE_CITY(int cityId)
+    {
+        NetService.Send(new C3036_CG_MANY_EXPLORE_CITY_1015 { cityId = cityId });
     }
 
     public void CG_GET_EXPLORE_INFO(int cityId)

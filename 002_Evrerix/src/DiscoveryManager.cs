@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The discovery part of the city panel: shows what exploring the city can give and explores it
-/// when the button is pressed.
+/// The discovery part of the city panel: shows what exploring the city can give and the explores made, and explores
+/// it once or many times when its buttons are pressed.
 /// </summary>
 public class DiscoveryManager : WindowControl
 {
@@ -32,14 +32,29 @@ public class DiscoveryManager : WindowControl
     public int cityId;
     private readonly List<Award> awards = new List<Award>();
     private GameObject awardPrefab;
+    private UILabel countLabel;
 
     public override void Initialize()
     {
         base.Initialize();
         awardPrefab = Find("AwardItem") as GameObject;
+        countLabel = Find("Label_Count") as UILabel;
         GameObject button = Find("Btn_Explore") as GameObject;
         if (button != null)
-            UIEventListener.Get(button).onClick = go => CitySystemDataModel.Instance.CG_EXPLORE(cityId);
+            UIEventListener.Get(button).onClick = go => CitySystemDataModel.Instance.CG_EXPLORE_CITY(cityId);
+        UIEventListener.Get(Find("Btn_ManyExplore") as GameObject).onClick = go => CitySystemDataModel.Instance.CG_MANY_EXPLORE_CITY(cityId);
+        Messenger.AddListener(CityDiscoveryEvent.cde_GC_GET_EXPLORE_INFO.ToString(), ShowCount);
+    }
+
+    public override void Dispose()
+    {
+        base.Dispose();
+        Messenger.RemoveListener(CityDiscoveryEvent.cde_GC_GET_EXPLORE_INFO.ToString(), ShowCount);
+    }
+
+    private void ShowCount()
+    {
+        countLabel.text = GlobalData.CityDiscoveryDataMng.exploreCount.ToString();
     }
 
     public void SetCityId(int id)
