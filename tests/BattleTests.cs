@@ -284,6 +284,43 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
+    public void ALossAfterTheSixthCityShowsTheLossGuideAndLeavingByItSavesTheStep()
+    {
+        string guide = Path.Combine(UnityEngine.Resources.Root, "Config", "guide.xml.txt");
+        File.WriteAllText(guide, "<guides><guide id=\"9001\" text=\"guide_lose\" rects=\"120_80\" audio=\"0\"/></guides>");
+        StartTests.WriteTable("city_group", new City_groupData { id = 1 });
+        StartTests.WriteTable("city", new CityData { id = 6, group = 1, city_background = "", __name = "c6" }); // no dungeons: passed
+        DATA.Reset();
+        GlobalData.CitySystemVo.Initialize();
+        GlobalData.GuideNewData.Initialize();
+        try
+        {
+            server.Push(new C2022_GC_NEWGUID_REQUEST { guideList = new[] { new listNewGuide { guideId = 9002 } } }); // another step done
+            EnterBattle();
+            Begin();
+            server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 1 });
+            SelectRectEffect shown = null;
+            Assert.True(EngineLoop.RunUntil(() => (shown = UnityEngine.Object.FindObjectOfType<SelectRectEffect>()) != null && shown.gameObject.activeInHierarchy, 300));
+            Assert.True(GlobalData.GuideNewData.IsFinishStep(9002));
+
+            var result = UnityEngine.Object.FindObjectOfType<SimplyResult>();
+            EngineLoop.Run(80); // the result takes clicks after a moment
+            UICamera.Click(ScriptBehaviour.FindTransform(result.transform, "Button_2").gameObject);
+            Assert.Equal(9001, Next<C2022_CG_NEWGUID_SAVE_8020>().guideId);
+        }
+        finally
+        {
+            File.Delete(guide);
+            StartTests.WriteTable("city_group");
+            StartTests.WriteTable("city");
+            DATA.Reset();
+            GlobalData.CitySystemVo.Initialize();
+            GlobalData.GuideNewData.Initialize();
+            GlobalData.GuideNewData.Dispose();
+        }
+    }
+
+    [Fact]
     public void QuickChatFacesArePickedSentAndShownAsBubbles()
     {
         EnterBattle();

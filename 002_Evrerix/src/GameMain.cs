@@ -53,6 +53,7 @@ public class GameMain : MonoBehaviour
         PyramidMapModel.Instance.Init();
         FuBenCollectModel.Instance.Init();
         BigSailModel.Instance.Init();
+        GuideNewData.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
     }

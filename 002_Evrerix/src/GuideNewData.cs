@@ -1,8 +1,11 @@
 using System.Collections.Generic;
+using System.Security;
 
 /// <summary>
-/// The new-player guide: its steps by id (from the guide's XML), the steps done, and whether a step runs now.
-/// A finished step is told to the server.
+/// The new-player guide: its steps by id (from the guide's XML, Config/guide.xml: a guide node's "text", "rects"
+/// and "audio"; nodes with no text are the battle guide's alone), the steps done (from the server's progress
+/// answer), and whether a step runs now. A finished step is told to the server. Init registers the guide's answers
+/// once, from GameMain.
 /// </summary>
 public class GuideNewData : IDispose
 {
@@ -10,6 +13,41 @@ public class GuideNewData : IDispose
     private readonly HashSet<int> finished = new HashSet<int>();
 
     public bool IsDoing { get; set; }
+
+    public static void Init()
+    {
+        NetService.Add(C2022_GC_NEWGUID_REQUEST.CmdKey, m =>
+        {
+            foreach (listNewGuide step in ((C2022_GC_NEWGUID_REQUEST)m).guideList)
+                GlobalData.GuideNewData.finished.Add(step.guideId);
+        });
+        NetService.Add(C2022_GC_NEWGUID_SAVE.CmdKey, m =>
+        {
+            if (((C2022_GC_NEWGUID_SAVE)m).status != 0)
+                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(((C2022_GC_NEWGUID_SAVE)m).status));
+        });
+    }
+
+    public override void Initialize()
+    {
+        XmlData.Clear();
+        if (ResourceLoader.LoadText(ResPath.ConfigPath + "/guide.xml") == null)
+            return;
+        SecurityElement root = GameTool.LoadXmlFile(ResPath.ConfigPath + "/guide.xml");
+        if (root.Children == null)
+            return;
+        foreach (SecurityElement node in root.Children)
+        {
+            if (node.Attribute("text") == null)
+                continue;
+            XmlData[int.Parse(node.Attribute("id"))] = new GuideNewXmlData
+            {
+                guideText = node.Attribute("text"),
+                guideRects = node.Attribute("rects") ?? string.Empty,
+                guideAudio = node.Attribute("audio") == null ? 0 : int.Parse(node.Attribute("audio")),
+            };
+        }
+    }
 
     public bool IsFinishStep(int step)
     {

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2022/8023: its header only.
+/// The reply or push 2022/8023, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,20 @@ public class C2022_GC_NEWGUID_REQUEST : ProtocolBase
     {
     }
 
+    public listNewGuide[] guideList { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        int guideList_length = rnp.ReadShort();
+        guideList = new listNewGuide[guideList_length];
+        for (int i = 0; i < guideList_length; i++)
+        {
+            guideList[i] = new listNewGuide();
+            guideList[i].Read(rnp);
+        }
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +34,11 @@ public class C2022_GC_NEWGUID_REQUEST : ProtocolBase
     {
         wnp.Write((Int16)2022);
         wnp.Write((Int16)8023);
+        int guideList_length = guideList == null ? 0 : guideList.Length;
+        wnp.Write((Int16)guideList_length);
+        for (int i = 0; i < guideList_length; i++)
+        {
+            guideList[i].Write(wnp);
+        }
     }
 }

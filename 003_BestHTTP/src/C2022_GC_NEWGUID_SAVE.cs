@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2022/8021: its header only.
+/// The reply or push 2022/8021, then its fields.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,16 @@ public class C2022_GC_NEWGUID_SAVE : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+    public Int32 guideId { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
+        guideId = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +30,7 @@ public class C2022_GC_NEWGUID_SAVE : ProtocolBase
     {
         wnp.Write((Int16)2022);
         wnp.Write((Int16)8021);
+        wnp.Write(status);
+        wnp.Write(guideId);
     }
 }
