@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Civil.Data.BigSail;
 
 /// <summary>
@@ -34,10 +33,10 @@ public class BigSailModel
         NetService.Add(C2051_GC_CHANNEL_BUY.CmdKey, m =>
         {
             C2051_GC_CHANNEL_BUY msg = (C2051_GC_CHANNEL_BUY)m;
-            if (!Refused(msg.status))
+            if (!ErrorInfo.Refused(msg.status))
                 SetCounts(msg.leftCount, msg.maxCount, msg.buyCount);
         });
-        NetService.Add(C2051_GC_CHANNEL_FIGHT.CmdKey, m => Refused(((C2051_GC_CHANNEL_FIGHT)m).status));
+        NetService.Add(C2051_GC_CHANNEL_FIGHT.CmdKey, m => ErrorInfo.Refused(((C2051_GC_CHANNEL_FIGHT)m).status));
         NetService.Add(C2051_GC_CHANNEL_FIGHT_FINISH.CmdKey, m =>
         {
             C2051_GC_CHANNEL_FIGHT_FINISH msg = (C2051_GC_CHANNEL_FIGHT_FINISH)m;
@@ -51,13 +50,10 @@ public class BigSailModel
             GlobalData.BigSailVO.GotFightResult = true;
             Messenger.Broadcast("BigSailEvent_FightResult");
         });
-        NetService.Add(C2051_GC_CHANNEL_SWEEP.CmdKey, m => Refused(((C2051_GC_CHANNEL_SWEEP)m).status));
+        NetService.Add(C2051_GC_CHANNEL_SWEEP.CmdKey, m => ErrorInfo.Refused(((C2051_GC_CHANNEL_SWEEP)m).status));
         NetService.Add(C2051_GC_CHANNEL_SWEEP_DETAIL.CmdKey, m =>
         {
-            List<listCitySweep> runs = new List<listCitySweep>();
-            foreach (listSweep run in ((C2051_GC_CHANNEL_SWEEP_DETAIL)m).sweepList)
-                runs.Add(new listCitySweep { times = (byte)(runs.Count + 1), rewardList = run.rewardList });
-            GlobalData.CitySystemVo.UpdateSweep(new C3036_GC_CITY_SWEEP { city = GlobalData.BigSailVO.selectFortId, times = (short)runs.Count, citySweepList = runs.ToArray() });
+            CitySystemDataModel.UpdateSweep(GlobalData.BigSailVO.selectFortId, ((C2051_GC_CHANNEL_SWEEP_DETAIL)m).sweepList);
             ((SweepResultPanel)WindowStack.Instance.OpenWindow(WindowResId.SweepResultPanel)).Show(2);
         });
     }
@@ -77,12 +73,6 @@ public class BigSailModel
         Messenger.Broadcast("BigSailEvent_UpdateCount");
     }
 
-    private static bool Refused(short status)
-    {
-        if (status != 0)
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        return status != 0;
-    }
 
     public void CG_CHANNEL()
     {

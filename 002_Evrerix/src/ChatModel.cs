@@ -22,15 +22,15 @@ public class ChatModel
         NetService.Add(C2010_GC_CHAT_PUSH.CmdKey, GC_CHAT_PUSH);
         NetService.Add(C2010_GC_CHAT_SYSTEM_PUSH.CmdKey, GC_CHAT_SYSTEM_PUSH);
         NetService.Add(C2010_GC_SEND_FAST_CHAT.CmdKey, GC_SEND_FAST_CHAT);
-        NetService.Add(C2010_GC_CHAT_SEND.CmdKey, val => Refused(((C2010_GC_CHAT_SEND)val).status));
-        NetService.Add(C2010_GC_CHAT_CRYPTOLALIA.CmdKey, val => Refused(((C2010_GC_CHAT_CRYPTOLALIA)val).status));
-        NetService.Add(C2010_GC_RESPONSE_FAST_CHAT.CmdKey, val => Refused(((C2010_GC_RESPONSE_FAST_CHAT)val).status));
+        NetService.Add(C2010_GC_CHAT_SEND.CmdKey, val => ErrorInfo.Refused(((C2010_GC_CHAT_SEND)val).status));
+        NetService.Add(C2010_GC_CHAT_CRYPTOLALIA.CmdKey, val => ErrorInfo.Refused(((C2010_GC_CHAT_CRYPTOLALIA)val).status));
+        NetService.Add(C2010_GC_RESPONSE_FAST_CHAT.CmdKey, val => ErrorInfo.Refused(((C2010_GC_RESPONSE_FAST_CHAT)val).status));
     }
 
     private void GC_CHAT_PUSH(object val)
     {
         C2010_GC_CHAT_PUSH msg = (C2010_GC_CHAT_PUSH)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         ChatInfoData data = GlobalData.Chatvo.SetMsgData(msg);
         Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
@@ -41,7 +41,7 @@ public class ChatModel
     private void GC_CHAT_SYSTEM_PUSH(object val)
     {
         C2010_GC_CHAT_SYSTEM_PUSH msg = (C2010_GC_CHAT_SYSTEM_PUSH)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         ChatSystemData data = GlobalData.Chatvo.SetSystemData(msg);
         Messenger.Broadcast(ChatEvent.UpdateSystemTalkWindow.ToString());
@@ -51,7 +51,7 @@ public class ChatModel
     private void GC_SEND_FAST_CHAT(object val)
     {
         C2010_GC_SEND_FAST_CHAT msg = (C2010_GC_SEND_FAST_CHAT)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         if (ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBattle)
         {
@@ -64,13 +64,6 @@ public class ChatModel
             Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg); // the gang war map's chat feed
     }
 
-    private bool Refused(short status)
-    {
-        if (status == 0)
-            return false;
-        ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        return true;
-    }
 
     public void CG_CHAT_CRYPTOLALIA(long playerId, string msgContent)
     {

@@ -186,6 +186,18 @@ public class CitySystemDataModel
         NetService.Send(new C3036_CG_GET_CITY_SHOW_1023 { cityId = cityId });
     }
 
+    /// <summary>
+    /// Takes another mode's sweep runs (each run's rewards, in order) into the city sweep that the sweep result window
+    /// shows, for the place swept.
+    /// </summary>
+    public static void UpdateSweep(int place, listSweep[] sweeps)
+    {
+        List<listCitySweep> runs = new List<listCitySweep>();
+        foreach (listSweep run in sweeps)
+            runs.Add(new listCitySweep { times = (byte)(runs.Count + 1), rewardList = run.rewardList });
+        GlobalData.CitySystemVo.UpdateSweep(new C3036_GC_CITY_SWEEP { city = place, times = (short)runs.Count, citySweepList = runs.ToArray() });
+    }
+
     private static void Explored(C3036_GC_MANY_EXPLORE_CITY finds)
     {
         GlobalData.CityDiscoveryDataMng.UpdateSweep(finds);

@@ -1,6 +1,4 @@
 
-using System.Collections.Generic;
-
 /// <summary>
 /// The cruciata's requests and answers: its zones and forts fill CruciataVO and tell the window (CruciataUpdated,
 /// RewardSuccess); a sweep's runs fill the sweep the result window shows (SweepResult). Init registers the answers once,
@@ -34,7 +32,7 @@ public class CruciataModel
         NetService.Add(C2019_GC_CHAOS_CHEST.CmdKey, m =>
         {
             C2019_GC_CHAOS_CHEST msg = (C2019_GC_CHAOS_CHEST)m;
-            if (Refused(msg.status))
+            if (ErrorInfo.Refused(msg.status))
                 return;
             GlobalData.CruciataVO.GetReward(msg);
             GlobalData.CruciataVO.RewardId = msg.section_id;
@@ -42,28 +40,19 @@ public class CruciataModel
         });
         NetService.Add(C2019_GC_SWEEP.CmdKey, m =>
         {
-            if (!Refused(((C2019_GC_SWEEP)m).status))
+            if (!ErrorInfo.Refused(((C2019_GC_SWEEP)m).status))
                 GlobalData.CruciataVO.SetFightCount((C2019_GC_SWEEP)m);
         });
         NetService.Add(C2019_GC_UPDATE_SWEEP.CmdKey, m =>
         {
             C2019_GC_UPDATE_SWEEP msg = (C2019_GC_UPDATE_SWEEP)m;
-            if (Refused(msg.status))
+            if (ErrorInfo.Refused(msg.status))
                 return;
-            List<listCitySweep> runs = new List<listCitySweep>();
-            foreach (listSweep run in msg.sweepList)
-                runs.Add(new listCitySweep { times = (byte)(runs.Count + 1), rewardList = run.rewardList });
-            GlobalData.CitySystemVo.UpdateSweep(new C3036_GC_CITY_SWEEP { city = GlobalData.CruciataVO.selectFortId, times = (short)runs.Count, citySweepList = runs.ToArray() });
-            Messenger.Broadcast<int>(CruciataEvent.SweepResult.ToString(), runs.Count);
+            CitySystemDataModel.UpdateSweep(GlobalData.CruciataVO.selectFortId, msg.sweepList);
+            Messenger.Broadcast<int>(CruciataEvent.SweepResult.ToString(), msg.sweepList.Length);
         });
     }
 
-    private static bool Refused(short status)
-    {
-        if (status != 0)
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        return status != 0;
-    }
 
     public void CG_CHAOS_CHEST(int section_id)
     {

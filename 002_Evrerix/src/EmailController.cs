@@ -72,11 +72,8 @@ public class EmailController
     private void GC_EMAIL_DELETE(object val)
     {
         C2029_GC_EMAIL_DELETE msg = (C2029_GC_EMAIL_DELETE)val;
-        if (msg.status != 0)
-        {
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+        if (ErrorInfo.Refused(msg.status))
             return;
-        }
         EmailData mail = GlobalData.EmailMng.GetEmailById(msg.emailId);
         if (msg.opType == (int)EmailOpType.Delete)
             GlobalData.EmailMng.Remove(msg.emailId);

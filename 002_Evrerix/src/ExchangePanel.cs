@@ -30,11 +30,8 @@ public class ExchangePanel : MonoBehaviour
     private void GC_CONVERT_BANANA(object val)
     {
         C2055_GC_CONVERT_BANANA msg = (C2055_GC_CONVERT_BANANA)val;
-        if (msg.status != 0)
-        {
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+        if (ErrorInfo.Refused(msg.status))
             return;
-        }
         ShowBoxes(msg.outputList);
     }
 

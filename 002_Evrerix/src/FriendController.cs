@@ -26,13 +26,13 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_ADD_REFUSE_PUSH.CmdKey, val =>
         {
             C2009_GC_FRIEND_ADD_REFUSE_PUSH msg = (C2009_GC_FRIEND_ADD_REFUSE_PUSH)val;
-            if (!Refused(msg.status) && Tooltip() != null)
+            if (!ErrorInfo.Refused(msg.status) && Tooltip() != null)
                 Tooltip().RefuseAddFriend(msg.playerId, msg.playerName);
         });
         // a duel: its replies' errors, a friend's challenge (answered from the main screen's alert), his agreeing and refusing
-        NetService.Add(C2009_GC_FRIEND_PVP.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP)val).status));
-        NetService.Add(C2009_GC_FRIEND_PVP_AGREE.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP_AGREE)val).status));
-        NetService.Add(C2009_GC_FRIEND_PVP_REFUSE.CmdKey, val => Refused(((C2009_GC_FRIEND_PVP_REFUSE)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP.CmdKey, val => ErrorInfo.Refused(((C2009_GC_FRIEND_PVP)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP_AGREE.CmdKey, val => ErrorInfo.Refused(((C2009_GC_FRIEND_PVP_AGREE)val).status));
+        NetService.Add(C2009_GC_FRIEND_PVP_REFUSE.CmdKey, val => ErrorInfo.Refused(((C2009_GC_FRIEND_PVP_REFUSE)val).status));
         NetService.Add(C2009_GC_FRIEND_PVP_PUSH.CmdKey, val =>
         {
             C2009_GC_FRIEND_PVP_PUSH msg = (C2009_GC_FRIEND_PVP_PUSH)val;
@@ -54,7 +54,7 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_REMOVE_PUSH.CmdKey, val => RemoveFriend(((C2009_GC_FRIEND_REMOVE_PUSH)val).status, ((C2009_GC_FRIEND_REMOVE_PUSH)val).playerId));
         NetService.Add(C2009_GC_FRIEND_LINE_ON.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_ON)val).playerId, FriendManager.OnLine));
         NetService.Add(C2009_GC_FRIEND_LINE_DOWN.CmdKey, val => SetOnLine(((C2009_GC_FRIEND_LINE_DOWN)val).playerId, FriendManager.OffLine));
-        NetService.Add(C2009_GC_FRIEND_ADD.CmdKey, val => Refused(((C2009_GC_FRIEND_ADD)val).status));
+        NetService.Add(C2009_GC_FRIEND_ADD.CmdKey, val => ErrorInfo.Refused(((C2009_GC_FRIEND_ADD)val).status));
         NetService.Add(C2009_GC_FRIEND_RECOMMEND.CmdKey, GC_FRIEND_RECOMMEND);
         NetService.Add(C2009_GC_FRIEND_FIND.CmdKey, GC_FRIEND_FIND);
         NetService.Add(C2009_GC_FRIEND_DETAIL.CmdKey, GC_FRIEND_DETAIL);
@@ -63,7 +63,7 @@ public class FriendController
     private void GC_FRIEND_RECOMMEND(object val)
     {
         C2009_GC_FRIEND_RECOMMEND msg = (C2009_GC_FRIEND_RECOMMEND)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         Players(GlobalData.FriendManager.IntroduceList, msg.recommendFriendList);
         FriendViewControl view = View;
@@ -74,7 +74,7 @@ public class FriendController
     private void GC_FRIEND_FIND(object val)
     {
         C2009_GC_FRIEND_FIND msg = (C2009_GC_FRIEND_FIND)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         Players(GlobalData.FriendManager.PlayerList, msg.friendList);
         FriendViewControl view = View;
@@ -106,13 +106,6 @@ public class FriendController
         return map != null && map.mainUIPanel != null ? map.mainUIPanel.mainUITooltip : null;
     }
 
-    private bool Refused(short status)
-    {
-        if (status == 0)
-            return false;
-        ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        return true;
-    }
 
     private static FriendItemData Friend(long playerId, string name, int icon, int level, int vipLevel, int sword, int onLineType)
     {
@@ -122,7 +115,7 @@ public class FriendController
     private void GC_FRIEND(object val)
     {
         C2009_GC_FRIEND msg = (C2009_GC_FRIEND)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         FriendManager friends = GlobalData.FriendManager;
         friends.FriendList.Clear();
@@ -137,7 +130,7 @@ public class FriendController
     private void GC_FRIEND_ADD_LIST(object val)
     {
         C2009_GC_FRIEND_ADD_LIST msg = (C2009_GC_FRIEND_ADD_LIST)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         GlobalData.FriendManager.InviteList.Clear();
         foreach (listFriendMsg m in msg.friendMsgList)
@@ -148,7 +141,7 @@ public class FriendController
     private void GC_FRIEND_ADD_PUSH(object val)
     {
         C2009_GC_FRIEND_ADD_PUSH msg = (C2009_GC_FRIEND_ADD_PUSH)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         GlobalData.FriendManager.InviteList.RemoveAll(i => i.PlayerId == msg.playerId);
         GlobalData.FriendManager.InviteList.Add(new FriendInviteData { PlayerId = msg.playerId, PlayerName = msg.playerName, Icon = msg.icon });
@@ -159,7 +152,7 @@ public class FriendController
     private void GC_FRIEND_ADD_AGREE(object val)
     {
         C2009_GC_FRIEND_ADD_AGREE msg = (C2009_GC_FRIEND_ADD_AGREE)val;
-        if (Refused(msg.status))
+        if (ErrorInfo.Refused(msg.status))
             return;
         FriendManager friends = GlobalData.FriendManager;
         friends.InviteList.RemoveAll(i => i.PlayerId == msg.playerId);
@@ -173,7 +166,7 @@ public class FriendController
 
     private void RemoveInvite(short status, long playerId)
     {
-        if (Refused(status))
+        if (ErrorInfo.Refused(status))
             return;
         GlobalData.FriendManager.InviteList.RemoveAll(i => i.PlayerId == playerId);
         InvitesChanged();
@@ -181,7 +174,7 @@ public class FriendController
 
     private void GC_FRIEND_CLEAR_ADD_LIST(object val)
     {
-        if (Refused(((C2009_GC_FRIEND_CLEAR_ADD_LIST)val).status))
+        if (ErrorInfo.Refused(((C2009_GC_FRIEND_CLEAR_ADD_LIST)val).status))
             return;
         GlobalData.FriendManager.InviteList.Clear();
         InvitesChanged();
@@ -189,7 +182,7 @@ public class FriendController
 
     private void RemoveFriend(short status, long playerId)
     {
-        if (Refused(status))
+        if (ErrorInfo.Refused(status))
             return;
         GlobalData.FriendManager.FriendList.RemoveAll(f => f.PlayerId == playerId);
         FriendViewControl view = View;
@@ -258,7 +251,7 @@ public class FriendController
     private void GC_FRIEND_DETAIL(object val)
     {
         C2009_GC_FRIEND_DETAIL msg = (C2009_GC_FRIEND_DETAIL)val;
-        if (Refused(msg.status) || msg.playerId != GlobalData.FriendManager.LookPlayerId)
+        if (ErrorInfo.Refused(msg.status) || msg.playerId != GlobalData.FriendManager.LookPlayerId)
             return;
         FriendDetail detail = GlobalData.FriendManager.FriendDetailData;
         detail.StrategosHasListObject.Clear();

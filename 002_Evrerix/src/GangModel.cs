@@ -52,11 +52,8 @@ public class GangModel
         NetService.Add(C2035_GC_SET_INFO.CmdKey, m =>
         {
             C2035_GC_SET_INFO msg = (C2035_GC_SET_INFO)m;
-            if (msg.status != 0)
-            {
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            if (ErrorInfo.Refused(msg.status))
                 return;
-            }
             GlobalData.GangDataMng.GetGangInfo().IconId = msg.iconId;
             GlobalData.GangDataMng.GetGangInfo().Notice = msg.gangNotice;
             GangInfoChanged();
@@ -97,11 +94,8 @@ public class GangModel
         NetService.Add(C2035_GC_GANG_HOLD_MERCENARY.CmdKey, m =>
         {
             C2035_GC_GANG_HOLD_MERCENARY msg = (C2035_GC_GANG_HOLD_MERCENARY)m;
-            if (msg.status != 0)
-            {
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            if (ErrorInfo.Refused(msg.status))
                 return;
-            }
             CardVO own = GlobalData.PlayerVo.GetCardVoByModelId(msg.cardModelId);
             GlobalData.GangDataMng.GetGangMyMercenaryDictionary[msg.index] = Mercenary(new listGangMercenary
             {
@@ -113,11 +107,8 @@ public class GangModel
         NetService.Add(C2035_GC_GANG_BACK_MERCENARY.CmdKey, m =>
         {
             C2035_GC_GANG_BACK_MERCENARY msg = (C2035_GC_GANG_BACK_MERCENARY)m;
-            if (msg.status != 0)
-            {
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            if (ErrorInfo.Refused(msg.status))
                 return;
-            }
             GlobalData.GangDataMng.GetGangMyMercenaryDictionary.Remove(msg.index);
             GlobalData.GangDataMng.GangMercenaryCoin = msg.coin;
             Messenger.Broadcast(GangEvent.Reward.ToString());
@@ -136,11 +127,8 @@ public class GangModel
         NetService.Add(C2062_GC_GET_GANG_WAR_STATE.CmdKey, m =>
         {
             C2062_GC_GET_GANG_WAR_STATE msg = (C2062_GC_GET_GANG_WAR_STATE)m;
-            if (msg.status != 0)
-            {
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+            if (ErrorInfo.Refused(msg.status))
                 return;
-            }
             OpenGangWar(msg.state, msg.isApply == 1);
         });
         NetService.Add(C2062_GC_GANG_WAR_PUSH_STATE.CmdKey, m =>

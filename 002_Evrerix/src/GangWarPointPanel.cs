@@ -34,8 +34,8 @@ public class GangWarPointPanel : JallavanDialogBase
         };
         Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_GET_POINT_INFO.CmdKey.ToString(), GC_GANG_WAR_GET_POINT_INFO);
         Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_GET_POINT_PROGRESS.CmdKey.ToString(), GC_GANG_WAR_GET_POINT_PROGRESS);
-        Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_START_FIGHT.CmdKey.ToString(), RequestAnswered);
-        Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL.CmdKey.ToString(), RequestAnswered);
+        Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_START_FIGHT.CmdKey.ToString(), FightAnswered);
+        Messenger.AddListenerProtocol(C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL.CmdKey.ToString(), RequestFailed);
     }
 
     protected override void Dispose()
@@ -43,8 +43,8 @@ public class GangWarPointPanel : JallavanDialogBase
         base.Dispose();
         Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_GET_POINT_INFO.CmdKey.ToString(), GC_GANG_WAR_GET_POINT_INFO);
         Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_GET_POINT_PROGRESS.CmdKey.ToString(), GC_GANG_WAR_GET_POINT_PROGRESS);
-        Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_START_FIGHT.CmdKey.ToString(), RequestAnswered);
-        Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL.CmdKey.ToString(), RequestAnswered);
+        Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_START_FIGHT.CmdKey.ToString(), FightAnswered);
+        Messenger.RemoveListenerProtocol(C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL.CmdKey.ToString(), RequestFailed);
     }
 
     protected override void Show()
@@ -72,11 +72,8 @@ public class GangWarPointPanel : JallavanDialogBase
     private void GC_GANG_WAR_GET_POINT_INFO(object obj)
     {
         C2062_GC_GANG_WAR_GET_POINT_INFO info = (C2062_GC_GANG_WAR_GET_POINT_INFO)obj;
-        if (info.status != 0)
-        {
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
+        if (ErrorInfo.Refused(info.status))
             return;
-        }
         memberList.SetItemData(CommonUtil.GetList(new List<ListGangWarMember>(info.memberList)), playerItem, null);
         enemyList.SetItemData(CommonUtil.GetList(new List<ListGangWarMember>(info.enemyList)), playerItem, null);
         progressInfo.ProgressDeal(new List<listProgress>(info.progressList));
@@ -85,19 +82,20 @@ public class GangWarPointPanel : JallavanDialogBase
     private void GC_GANG_WAR_GET_POINT_PROGRESS(object obj)
     {
         C2062_GC_GANG_WAR_GET_POINT_PROGRESS info = (C2062_GC_GANG_WAR_GET_POINT_PROGRESS)obj;
-        if (info.status != 0)
-        {
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(info.status));
+        if (ErrorInfo.Refused(info.status))
             return;
-        }
         progressInfo.ProgressDeal(new List<listProgress>(info.progressList));
     }
 
-    /// <summary>A fight's start or any request the war refused: a refusal shows why.</summary>
-    private void RequestAnswered(object obj)
+    /// <summary>A fight's start: a refusal shows why.</summary>
+    private void FightAnswered(object obj)
     {
-        short status = obj is C2062_GC_GANG_WAR_START_FIGHT ? ((C2062_GC_GANG_WAR_START_FIGHT)obj).status : ((C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL)obj).status;
-        if (status != 0)
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
+        ErrorInfo.Refused(((C2062_GC_GANG_WAR_START_FIGHT)obj).status);
+    }
+
+    /// <summary>Any request the war refused: shows why.</summary>
+    private void RequestFailed(object obj)
+    {
+        ErrorInfo.Refused(((C2062_GC_GANG_WAR_PUSH_REQUEST_FAIL)obj).status);
     }
 }

@@ -21,11 +21,7 @@ public class GuideNewData : IDispose
             foreach (listNewGuide step in ((C2022_GC_NEWGUID_REQUEST)m).guideList)
                 GlobalData.GuideNewData.finished.Add(step.guideId);
         });
-        NetService.Add(C2022_GC_NEWGUID_SAVE.CmdKey, m =>
-        {
-            if (((C2022_GC_NEWGUID_SAVE)m).status != 0)
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(((C2022_GC_NEWGUID_SAVE)m).status));
-        });
+        NetService.Add(C2022_GC_NEWGUID_SAVE.CmdKey, m => ErrorInfo.Refused(((C2022_GC_NEWGUID_SAVE)m).status));
     }
 
     public override void Initialize()

@@ -28,29 +28,23 @@ public class MissionModel
         NetService.Add(C2013_GC_SUBMIT_MISSION.CmdKey, m =>
         {
             C2013_GC_SUBMIT_MISSION msg = (C2013_GC_SUBMIT_MISSION)m;
-            if (Refused(msg.status))
+            if (ErrorInfo.Refused(msg.status))
                 return;
             Changed(new[] { new listMission { missionId = msg.missionId, missionState = GcMissionVo.MissionState_FINISH } }, null);
             if (GlobalData.MissionDataMng.GetMainMission() != null)
                 Messenger.Broadcast<GcMissionVo>(MissionEvent.MissionMessage_GC_COMPLETE.ToString(), GlobalData.MissionDataMng.GCMissionVo);
         });
-        NetService.Add(C2013_GC_MISSION_TALK.CmdKey, m => Refused(((C2013_GC_MISSION_TALK)m).status));
+        NetService.Add(C2013_GC_MISSION_TALK.CmdKey, m => ErrorInfo.Refused(((C2013_GC_MISSION_TALK)m).status));
         NetService.Add(C2013_GC_MISSION_PLAYER_NAME.CmdKey, m =>
         {
             C2013_GC_MISSION_PLAYER_NAME msg = (C2013_GC_MISSION_PLAYER_NAME)m;
-            if (Refused(msg.status))
+            if (ErrorInfo.Refused(msg.status))
                 return;
             GlobalData.PlayerVo.playerName = msg.playerName;
             Messenger.Broadcast(PlayerInformationEvent.Change_Player_Name.ToString());
         });
     }
 
-    private static bool Refused(short status)
-    {
-        if (status != 0)
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        return status != 0;
-    }
 
     /// <summary>Takes the missions' new states; those done are submitted (through the dialogue manager on the big map,
     /// later otherwise); the main screen shows them and the dialogue manager hears evt (none: not told; CHECK_MISSION_FINISH

@@ -15,12 +15,7 @@ public class SettingModel
     public void Init()
     {
         NetService.Add(C2026_GC_SETTING.CmdKey, m => GlobalData.SettingVo.SetSetting((C2026_GC_SETTING)m));
-        NetService.Add(C2026_GC_CDKEY.CmdKey, m =>
-        {
-            short status = ((C2026_GC_CDKEY)m).status;
-            if (status != 0)
-                ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(status));
-        });
+        NetService.Add(C2026_GC_CDKEY.CmdKey, m => ErrorInfo.Refused(((C2026_GC_CDKEY)m).status));
     }
 
     public void CG_CDKEY(string cdkey)

@@ -63,11 +63,8 @@ public class StoneMatrixFenjie : WindowBase
     private void OnResolved(object data)
     {
         C2064_GC_LAW_RESOLVE msg = (C2064_GC_LAW_RESOLVE)data;
-        if (msg.status != 0)
-        {
-            ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(msg.status));
+        if (ErrorInfo.Refused(msg.status))
             return;
-        }
         modelIds.Clear();
         StoneMatrixPanel.RefreshLeftBag();
     }
