@@ -177,6 +177,17 @@ public class CityTests : IDisposable
         Assert.Equal(new[] { "+5", "+7" }, result.GetComponentsInChildren<UILabel>().Where(l => l.name == "Label_Gold").Select(l => l.text));
     }
 
+    /// <summary>The city he stands in, entered from its popup: its inner city.</summary>
+    CityInnerPanel EnterCity101()
+    {
+        UICamera.Click(City(101).gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
+        UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
+        CityInnerPanel inner = null;
+        Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+        return inner;
+    }
+
     [Fact]
     public void EnteringTheCityHeStandsInOpensItsInnerCityLaidOutForItsBackground()
     {
@@ -184,11 +195,7 @@ public class CityTests : IDisposable
         DATA.Reset();
         try
         {
-            UICamera.Click(City(101).gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
-            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
-            CityInnerPanel inner = null;
-            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            CityInnerPanel inner = EnterCity101();
             Assert.Equal("c101", Part(inner, "LabelTitle").GetComponent<UILabel>().text);
             Assert.Equal(new Vector3(10, 20, 0), Part(inner, "Castellan").localPosition);
         }
@@ -311,11 +318,7 @@ public class CityTests : IDisposable
         {
             server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 101, castellanId = 77, castellanName = "Zed", gangName = "" });
             Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold, 100));
-            UICamera.Click(City(101).gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
-            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
-            CityInnerPanel inner = null;
-            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            CityInnerPanel inner = EnterCity101();
             UICamera.Click(Part(inner, "Castellan_Button").gameObject);
             var page = UnityEngine.Object.FindObjectOfType<CityWarCastellanPanel>();
             Assert.NotNull(page);
@@ -383,11 +386,7 @@ public class CityTests : IDisposable
         DATA.Reset();
         try
         {
-            UICamera.Click(City(101).gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_Enter"), 100));
-            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Enter").gameObject);
-            CityInnerPanel inner = null;
-            Assert.True(EngineLoop.RunUntil(() => (inner = UnityEngine.Object.FindObjectOfType<CityInnerPanel>()) != null, 100));
+            CityInnerPanel inner = EnterCity101();
             while (server.NextRequest(100) != null) { }
 
             UICamera.Click(Part(inner, "Button_Market").gameObject);

@@ -36,6 +36,10 @@ public class ConquestTests : IDisposable
 
     static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
 
+    /// <summary>The conquest's info: rank 3 with 120 points, holding the wood chests given.</summary>
+    static C2006_GC_CONQUEST_INFO ConquestInfo(params listWood[] wood) =>
+        new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = wood, goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] };
+
     static void Open(string entry) => UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, entry).gameObject);
 
     [Fact]
@@ -136,7 +140,7 @@ public class ConquestTests : IDisposable
             Assert.NotNull(conquest);
             Assert.IsType<C2006_CG_CONQUEST_INFO_1001>(server.NextRequest());
             Assert.IsType<C2006_CG_CONQUEST_STATE_1003>(server.NextRequest());
-            server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new listWood[0], goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
+            server.Push(ConquestInfo());
             server.Push(new C2006_GC_CONQUEST_STATE { status = 0, state = 0 });
             Assert.True(EngineLoop.RunUntil(() => Part(conquest, "lblIntergal").GetComponent<UILabel>().text.Contains("120") && GlobalData.ConqMng.isStart, 100));
 
@@ -167,7 +171,7 @@ public class ConquestTests : IDisposable
         {
             Open("ConquestPanel");
             var conquest = UnityEngine.Object.FindObjectOfType<ConquestPanel>();
-            server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new[] { new listWood { treasureId = 41 } }, goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
+            server.Push(ConquestInfo(new listWood { treasureId = 41 }));
             Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.woodTreasureList.curList.Count == 1, 100));
             while (server.NextRequest(100) != null) { }
 
@@ -199,7 +203,7 @@ public class ConquestTests : IDisposable
             Open("ConquestPanel");
             var conquest = UnityEngine.Object.FindObjectOfType<ConquestPanel>();
             server.Push(new C2007_GC_CARD_INFO { cardList = new[] { 5701, 5702 }.Select(id => new listCard { cardModelId = id, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] }).ToArray() });
-            server.Push(new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = new listWood[0], goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] });
+            server.Push(ConquestInfo());
             Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.isFirstRequest && GlobalData.PlayerVo.GetCardVoByModelId(5702) != null, 100));
             while (server.NextRequest(100) != null) { }
 

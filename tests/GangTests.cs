@@ -36,6 +36,25 @@ public class GangTests : IDisposable
 
     C2035_GC_GET_GANG Gang(int job = 0, int cont = 0) => new C2035_GC_GET_GANG { gangId = 5, gangName = "Wolves", iconId = 2, gangLevel = 3, leaderName = "Ann", gangNum = 8, gangMaxNum = 20, cont = cont, gangNotice = "Meet at noon", job = job };
 
+    void HaveGang(C2035_GC_GET_GANG gang)
+    {
+        server.Push(gang);
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+    }
+
+    /// <summary>The war map, opened from the gang window while the war is fought; it asks to join.</summary>
+    GangWar OpenWarMap()
+    {
+        HaveGang(Gang());
+        UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
+        Assert.IsType<C2062_CG_GET_GANG_WAR_STATE_1035>(server.NextRequest());
+        server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 2, isApply = 1 });
+        GangWar war = null;
+        Assert.True(EngineLoop.RunUntil(() => (war = UnityEngine.Object.FindObjectOfType<GangWar>()) != null, 100));
+        Assert.IsType<C2062_CG_JOIN_GANG_WAR_SECEN_1005>(server.NextRequest());
+        return war;
+    }
+
     GangPanel OpenGang()
     {
         UICamera.Click(GangButton.gameObject);
@@ -47,8 +66,7 @@ public class GangTests : IDisposable
     [Fact]
     public void TheGangWindowShowsThePushedGang()
     {
-        server.Push(Gang());
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+        HaveGang(Gang());
         var gang = OpenGang();
         Assert.Equal("Wolves", Part(gang, "LabelName").GetComponent<UILabel>().text);
         Assert.Equal("8/20", Part(gang, "LabelCount").GetComponent<UILabel>().text);
@@ -58,8 +76,7 @@ public class GangTests : IDisposable
     [Fact]
     public void TheHallShowsItsLogAndAnIconPickedIsSentWithTheNoticeAndShown()
     {
-        server.Push(Gang());
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+        HaveGang(Gang());
         UICamera.Click(Part(OpenGang(), "Button_Hall").gameObject);
         var hall = UnityEngine.Object.FindObjectOfType<GangHall>();
         Assert.IsType<C2035_CG_GET_GANG_HALL_1051>(server.NextRequest());
@@ -94,8 +111,7 @@ public class GangTests : IDisposable
     [Fact]
     public void TheWarsStateOpensTheSignUpWhichChecksTheGangsRealContribution()
     {
-        server.Push(Gang(cont: 900));
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
+        HaveGang(Gang(cont: 900));
         UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
         Assert.IsType<C2062_CG_GET_GANG_WAR_STATE_1035>(server.NextRequest());
         server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 0 });
@@ -163,14 +179,7 @@ public class GangTests : IDisposable
     [Fact]
     public void TheWarMapJoinedShowsItsPointsWhichFollowTheirPushesAndAPointClickedMovesThere()
     {
-        server.Push(Gang());
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
-        UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
-        Assert.IsType<C2062_CG_GET_GANG_WAR_STATE_1035>(server.NextRequest());
-        server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 2, isApply = 1 });
-        GangWar war = null;
-        Assert.True(EngineLoop.RunUntil(() => (war = UnityEngine.Object.FindObjectOfType<GangWar>()) != null, 100));
-        Assert.IsType<C2062_CG_JOIN_GANG_WAR_SECEN_1005>(server.NextRequest());
+        var war = OpenWarMap();
         server.Push(new C2062_GC_JOIN_GANG_WAR_SECEN { attackPoint = 1, count = 3, gangScore = 50, score = 7, gangWarPointList = new[] { new listGangWarPoint { point = 5, gangId = 5, gangMemberCount = 2 } } });
         Transform Flag(string point) => Part(war.GetComponentsInChildren<GangWarPoint>().Single(p => p.name == point), "Sprite_Qizi");
         Assert.True(EngineLoop.RunUntil(() => war.GetComponentsInChildren<GangWarPoint>().Length == 35, 100)); // the shipped map's points
@@ -188,12 +197,7 @@ public class GangTests : IDisposable
     [Fact]
     public void APointWhereTheFigureStandsShowsItsPlayersAndFightsAndTheTrophyShowsTheRanking()
     {
-        server.Push(Gang());
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.GangDataMng.HasGang(), 100));
-        UICamera.Click(Part(OpenGang(), "Button_War").gameObject);
-        server.Push(new C2062_GC_GET_GANG_WAR_STATE { state = 2, isApply = 1 });
-        GangWar war = null;
-        Assert.True(EngineLoop.RunUntil(() => (war = UnityEngine.Object.FindObjectOfType<GangWar>()) != null, 100));
+        var war = OpenWarMap();
         server.Push(new C2062_GC_JOIN_GANG_WAR_SECEN { point = 5, attackPoint = 1, count = 3, gangWarPointList = new listGangWarPoint[0] });
         Assert.True(EngineLoop.RunUntil(() => war.GetComponentsInChildren<GangWarPoint>().Length == 35, 100));
         while (server.NextRequest(100) != null) { }
