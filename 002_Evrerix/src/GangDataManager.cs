@@ -47,7 +47,6 @@ public class GangDataManager : IDispose
         gangInfo = new GangMyVo();
         gangMercenaries.Clear();
         myMercenaries.Clear();
-        MapInfo = LoadMap();
     }
 
     /// <summary>
