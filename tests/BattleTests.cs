@@ -252,6 +252,33 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
+    public void ADigsResultShowsTheDamageTheServerCounted()
+    {
+        EnterBattle(FightType.ScoopDiamondBattle);
+        Begin();
+        server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 2 });
+        ScoopDiamondResult result = null;
+        Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<ScoopDiamondResult>()) != null, 300));
+        server.Push(new C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH { damage = 500, percentage = 0.25 });
+        Assert.True(EngineLoop.RunUntil(() => ScriptBehaviour.FindTransform(result.transform, "Label_harm_value").GetComponent<UILabel>().text == "500", 100));
+        Assert.Equal("25%", ScriptBehaviour.FindTransform(result.transform, "Label_blood_value").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void ABigSailFightsResultShowsTheItemItWon()
+    {
+        EnterBattle(FightType.BigSailSctBattle);
+        Begin();
+        GlobalData.OutputDataMng.OutputTotal.newItemList.Add(new ItemVo { itemModelId = 2001, numb = 3 });
+        server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 2 });
+        BigSailResult result = null;
+        Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<BigSailResult>()) != null, 300));
+        server.Push(new C2051_GC_CHANNEL_FIGHT_RESULT { cityId = 2, state = 1, score = 40 });
+        Assert.True(EngineLoop.RunUntil(() => ScriptBehaviour.FindTransform(result.transform, "Grid").GetComponentsInChildren<CommonItem>(true).Length == 1, 100));
+        GlobalData.BigSailVO.Dispose();
+    }
+
+    [Fact]
     public void TheBattleGuideRunsItsDialogueStepAndReportsItDone()
     {
         string guide = Path.Combine(UnityEngine.Resources.Root, "Config", "guide.xml.txt");

@@ -9,7 +9,7 @@ using Xunit;
 public class BigMapTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "task", "dialogue", "function_open", "channel_dun", "channel_buy_times_price" };
+    static readonly string[] Tables = { "task", "dialogue", "function_open", "channel_dun", "channel_buy_times_price", "output" };
 
     public BigMapTests()
     {
@@ -36,6 +36,10 @@ public class BigMapTests : IDisposable
     }
 
     static Transform Part(Component root, string name) => ScriptBehaviour.FindTransform(root.transform, name);
+
+    /// <summary>The window of that class that shows, with the part its mode shows.</summary>
+    static T Shown<T>(string part) where T : Component =>
+        UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(w => w.gameObject.activeInHierarchy && Part(w, part).gameObject.activeInHierarchy);
 
     [Fact]
     public void APushedMissionShowsOnTheMainScreenAndItsTalkIsToldAndSubmitted()
@@ -72,12 +76,13 @@ public class BigMapTests : IDisposable
     [Fact]
     public void AMissionAsksTheHerosNameAndTheAnswerRenamesHim()
     {
-        StartTests.WriteTable("task", new TaskData { id = 120001, type = 0, jumpEvent = MissionEvent.JUMP_INPUT_NAME, __name = "Your name", __info = "Who are you?", role_name = "" });
+        StartTests.WriteTable("task", new TaskData { id = 120001, type = 0, jumpEvent = MissionEvent.JUMP_INPUT_NAME, __name = "Your name", __info = "Who are you?", role_name = "" },
+            new TaskData { id = 120002, type = 0, jumpEvent = MissionEvent.JUMP_DIALOGUE_WITH_REWARD, talkId = 8, __name = "Your reward", __info = "Well done", role_name = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 120001, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
         NameDialogurePanel naming = null;
-        Assert.True(EngineLoop.RunUntil(() => (naming = UnityEngine.Object.FindObjectOfType<NameDialogurePanel>()) != null, 100));
+        Assert.True(EngineLoop.RunUntil(() => (naming = Shown<NameDialogurePanel>("trans_name")) != null, 100));
         Part(naming, "input_name").GetComponent<UIInput>().value = "Rex";
         UICamera.Click(Part(naming, "button_certain").gameObject);
         var named = Assert.IsType<C2013_CG_MISSION_PLAYER_NAME_1011>(server.NextRequest());
@@ -85,6 +90,15 @@ public class BigMapTests : IDisposable
         server.Push(new C2013_GC_MISSION_PLAYER_NAME { status = 0, playerName = "Rex" });
         var main = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
         Assert.True(EngineLoop.RunUntil(() => Part(main, "playerNameLabel").GetComponent<UILabel>().text == "Rex", 100));
+
+        // the window again, for a talk with a reward (none in the table): its confirm tells the talk once and closes it
+        server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 120002, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+        Assert.True(EngineLoop.RunUntil(() => (naming = Shown<NameDialogurePanel>("trans_awardParent")) != null, 100));
+        UICamera.Click(Part(naming, "button_certain").gameObject);
+        Assert.Equal(8, Assert.IsType<C2013_CG_MISSION_TALK_1009>(server.NextRequest()).talkId);
+        Assert.Null(server.NextRequest(200));
+        Assert.True(EngineLoop.RunUntil(() => !WindowStack.Instance.IsWindowExist(WindowResId.NameDialogurePanel), 100));
+        Assert.False(SingletonMono<UIPriorityManager>.Instance.busy);
     }
 
     [Fact]
@@ -139,9 +153,9 @@ public class BigMapTests : IDisposable
         finally { StartTests.WriteTable("output_goto"); }
     }
 
-    BigSailPanel OpenBigSail()
+    BigSailPanel OpenBigSail(int sweepOutput = 0)
     {
-        StartTests.WriteTable("channel_dun", Enumerable.Range(1, 3).Select(i => new Channel_dunData { id = i, __name = "", __description = "" }).ToArray());
+        StartTests.WriteTable("channel_dun", Enumerable.Range(1, 3).Select(i => new Channel_dunData { id = i, __name = "", __description = "", sweep_out_put_id = sweepOutput }).ToArray());
         DATA.Reset();
         UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, "BigSailPanel").gameObject);
         var sail = UnityEngine.Object.FindObjectOfType<BigSailPanel>();
@@ -168,9 +182,7 @@ public class BigMapTests : IDisposable
         Assert.Equal("30/100", Part(city, "ConquerLabel").GetComponent<UILabel>().text);
         Assert.Equal("2/5", Part(city, "CishuLabel").GetComponent<UILabel>().text);
         UICamera.Click(Part(city, "button_fight").gameObject);
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-        object sent;
-        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        var sent = StartTests.StartFromLineup(server);
         Assert.Equal(2, Assert.IsType<C2051_CG_CHANNEL_FIGHT_1003>(sent).cityId);
 
         // buying a fight: VIP 3 may buy two, the first at its table's price
@@ -189,11 +201,16 @@ public class BigMapTests : IDisposable
     [Fact]
     public void AConqueredBigSailCitysSweepIsSentAndItsRunsShow()
     {
-        var sail = OpenBigSail();
+        StartTests.WriteTable("output",
+            new OutputData { id = 1, outputId = 78, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 },
+            new OutputData { id = 2, outputId = 78, type = (int)OutputType.Item, itemId = 2002, __name = "", number = "1", quality = 3 });
+        var sail = OpenBigSail(78);
         EngineLoop.Run(2);
         UICamera.Click(Castle(sail, 1).gameObject);
         UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BigSailCityPanel>(), "sweepBtn").gameObject);
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BigSailSweepPanel>(), "button_one").gameObject);
+        var sweepPanel = UnityEngine.Object.FindObjectOfType<BigSailSweepPanel>();
+        Assert.Equal(2, sweepPanel.GetComponentsInChildren<OutputItemControl>().Length); // the sweep's reward preview
+        UICamera.Click(Part(sweepPanel, "button_one").gameObject);
         var sweep = Assert.IsType<C2051_CG_CHANNEL_SWEEP_1007>(server.NextRequest());
         Assert.Equal((1, 1), (sweep.cityId, sweep.times));
         server.Push(new C2051_GC_CHANNEL_SWEEP_DETAIL { sweepList = new[] { new listSweep { rewardList = new[] { new RewardList { type = 1, id = 900102, count = 7 } } } } });

@@ -293,8 +293,7 @@ public class CityTests : IDisposable
             Assert.Equal("Sun", Part(siege, "Sprite_Icon_Label_Name").GetComponent<UILabel>().text);
 
             UICamera.Click(Part(siege, "Button_Fight").gameObject);
-            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-            do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+            sent = StartTests.StartFromLineup(server);
             Assert.Equal(102, Assert.IsType<C3036_CG_ATTACK_CITY_1019>(sent).cityId);
         }
         finally

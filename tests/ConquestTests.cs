@@ -14,6 +14,11 @@ public class ConquestTests : IDisposable
         StartTests.WriteTable("function_open", new[] { Civil.Data.EFunctions.RANK, Civil.Data.EFunctions.TASK, Civil.Data.EFunctions.Chaos, Civil.Data.EFunctions.CONQUEST, Civil.Data.EFunctions.STORY }
             .Select(f => new Function_openData { id = (int)f, condition = "0", info = "" }).ToArray());
         StartTests.WriteTable("rank", new RankData { id = 3, min_rank = 0, max_rank = 999, distance_id = 1, star = 2, __info = "Bronze", __description = "" });
+        // the rewards the modes preview: output 78, two items
+        StartTests.WriteTable("item", new ItemData { id = 2001, type = 1, icon = 21, __name = "", __info = "", sell = "", use = "" }, new ItemData { id = 2002, type = 1, icon = 22, __name = "", __info = "", sell = "", use = "" });
+        StartTests.WriteTable("output",
+            new OutputData { id = 11, outputId = 78, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 },
+            new OutputData { id = 12, outputId = 78, type = (int)OutputType.Item, itemId = 2002, __name = "", number = "1", quality = 3 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         GlobalData.ResetPlayer(); // the rank table is read when the player's models are made
@@ -28,6 +33,8 @@ public class ConquestTests : IDisposable
         server.Dispose();
         StartTests.WriteTable("function_open");
         StartTests.WriteTable("rank");
+        StartTests.WriteTable("item");
+        StartTests.WriteTable("output");
         GlobalData.FunctionOpenVO.Dispose();
         GlobalData.RankVo.Dispose();
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -65,15 +72,14 @@ public class ConquestTests : IDisposable
         var colosseum = UnityEngine.Object.FindObjectOfType<ColosseumPanel>();
         Assert.NotNull(colosseum);
         Assert.IsType<C2060_CG_COLOSSEUM_SYSTEM_1001>(server.NextRequest());
-        server.Push(new C2060_GC_COLOSSEUM_SYSTEM { times = 1, freeTimes = 5 });
+        server.Push(new C2060_GC_COLOSSEUM_SYSTEM { times = 1, freeTimes = 5, outputId = 78 });
         Assert.True(EngineLoop.RunUntil(() => Part(colosseum, "lblTimes").GetComponent<UILabel>().text.EndsWith("/5)"), 100));
         Assert.Contains("4", Part(colosseum, "lblTimes").GetComponent<UILabel>().text);
+        Assert.Equal(2, colosseum.GetComponentsInChildren<OutputItemControl>().Length); // the reward's preview
 
         EngineLoop.Run(25); // a fight click waits 0.8 s after the last
         UICamera.Click(Part(colosseum, "btnEnter").gameObject);
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-        object sent;
-        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        var sent = StartTests.StartFromLineup(server);
         Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(sent);
     }
 
@@ -89,9 +95,7 @@ public class ConquestTests : IDisposable
 
         EngineLoop.Run(20); // a dig click waits 0.5 s after the last
         UICamera.Click(Part(dig, "btnEnter").gameObject);
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-        object sent;
-        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        var sent = StartTests.StartFromLineup(server);
         Assert.IsType<C2058_CG_BATTLE_DIGDIAMOND_1003>(sent);
         server.Push(new C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH { damage = 500, percentage = 0.25 }); // the share destroyed, a fraction
         Assert.True(EngineLoop.RunUntil(() => GlobalData.ScoopDiamondVo.Percentage == 25, 100));
@@ -133,6 +137,9 @@ public class ConquestTests : IDisposable
     [Fact]
     public void RankedConquestShowsThePushedRankAndScoreAndAMatchStartsThroughTheLineup()
     {
+        StartTests.WriteTable("strategos", new StrategosData { id = 3, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        StartTests.WriteTable("card", new CardData { id = 301, card_type = 1, __name = "", skills = "", attributes = "" });
+        DATA.Reset();
         try
         {
             Open("ConquestPanel");
@@ -144,19 +151,21 @@ public class ConquestTests : IDisposable
             server.Push(new C2006_GC_CONQUEST_STATE { status = 0, state = 0 });
             Assert.True(EngineLoop.RunUntil(() => Part(conquest, "lblIntergal").GetComponent<UILabel>().text.Contains("120") && GlobalData.ConqMng.isStart, 100));
 
-            var strategos = new Civil.Data.Strategos.StrategosItemVO(new StrategosData { id = 3, attributes = "" });
-            strategos.Cards.Add(new Civil.Data.Card.CardVO { CardModelId = 301 });
-            GlobalData.Strategosvo.CurrentStrategos = strategos;
+            // the player's strategos and his lineup, as the server sends them at login
+            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { new listCard { cardModelId = 301, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] } } });
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 3, strategosList = new[] { new listStrategos { strategosId = 3, level = 1, attrList = new listAttr[0], equipList = new listStrategosEquip[0],
+                skillList = new listStrategosSkill[0], cardList = new[] { new listEmbattleCard { cardModelId = 301 } }, holdCardList = new listEmbattleCard[0] } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.Strategosvo.IsInit, 100));
             EngineLoop.Run(20); // a match click waits 0.5 s after the last
             UICamera.Click(Part(conquest, "btnMatch").gameObject);
-            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-            EngineLoop.Run(100); // the search asks for its match on its third second
-            object sent;
-            do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
-            Assert.IsType<C2006_CG_CONQUEST_MATCH_1005>(sent);
+            Assert.IsType<C2006_CG_CONQUEST_MATCH_1005>(StartTests.StartFromLineup(server)); // the search asks for its match on its third second
         }
         finally
         {
+            StartTests.WriteTable("strategos");
+            StartTests.WriteTable("card");
+            DATA.Reset();
+            GlobalData.ResetPlayer(); // its cards
             GlobalData.Strategosvo.Dispose();
             GlobalData.ConqMng.Dispose();
         }
@@ -236,17 +245,16 @@ public class ConquestTests : IDisposable
         var escort = UnityEngine.Object.FindObjectOfType<EscortPanel>();
         Assert.NotNull(escort);
         Assert.IsType<C2061_CG_ESCORT_SYSTEM_1001>(server.NextRequest());
-        server.Push(new C2061_GC_ESCORT_SYSTEM { times = 1, freeTimes = 3, escortList = Enumerable.Range(1, 4).Select(i => new listEscort { index = i, battleModelId = 10 + i, openLevel = i < 3 ? 0 : 99 }).ToArray() });
+        server.Push(new C2061_GC_ESCORT_SYSTEM { times = 1, freeTimes = 3, escortList = Enumerable.Range(1, 4).Select(i => new listEscort { index = i, battleModelId = 10 + i, openLevel = i < 3 ? 0 : 99, outputId = 78 }).ToArray() });
         Assert.True(EngineLoop.RunUntil(() => Part(escort, "LabelTimes").GetComponent<UILabel>().text.EndsWith("/3)"), 100));
         Assert.Contains("2", Part(escort, "LabelTimes").GetComponent<UILabel>().text);
         Assert.True(Part(Part(escort, "Item3"), "Sprite_Lock").gameObject.activeSelf); // opens at level 99
         Assert.False(Part(Part(escort, "Item0"), "Sprite_Lock").gameObject.activeSelf);
+        Assert.True(EngineLoop.RunUntil(() => escort.GetComponentsInChildren<OutputItemControl>().Length == 2, 20)); // the chosen route's reward
 
         EngineLoop.Run(25); // an escort click waits 0.8 s after the last
         UICamera.Click(Part(escort, "Button_Escort").gameObject);
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>(), "Button_Start").gameObject);
-        object sent;
-        do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019);
+        var sent = StartTests.StartFromLineup(server);
         Assert.Equal(1, Assert.IsType<C2061_CG_ESCORT_DUN_1003>(sent).index);
     }
 

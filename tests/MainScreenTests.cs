@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using Civil.Data;
 using Net.Package;
@@ -159,23 +160,25 @@ public class MainScreenTests
     }
 
     [Fact]
-    public void TheLineupStartsTheFightItsModeSet()
+    public void TheLineupListsTheOwnedCardsAndStartsTheFightItsModeSetOnceTheSaveIsAccepted()
     {
+        WriteTable("strategos", new StrategosData { id = 3, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
+        WriteTable("card", new CardData { id = 301, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 302, card_type = 1, __name = "", skills = "", attributes = "" });
+        WriteTable("strategos_level", new Strategos_levelData { id = 1, grid = 6 });
         using var server = new GameServerStandIn(0);
         try
         {
             Assert.True(StartTests.StartGame(server));
             while (server.NextRequest(100) != null) { }
-            server.Answer(20086019, r => new ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 0, strategosId = 3 } });
-            int saved = 0;
-            Callback onSaved = () => saved++;
-            Messenger.AddListener(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString(), onSaved);
-            var strategos = new Civil.Data.Strategos.StrategosItemVO(new StrategosData { id = 3 });
-            strategos.Cards.Add(new Civil.Data.Card.CardVO { CardModelId = 301 });
-            GlobalData.Strategosvo.CurrentStrategos = strategos;
+            // the player's cards and strategos, 301 in his lineup, as the server sends them
+            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { 301, 302 }.Select(id => new listCard { cardModelId = id, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] }).ToArray() });
+            server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 3, strategosList = new[] { new listStrategos { strategosId = 3, level = 1, attrList = new listAttr[0], equipList = new listStrategosEquip[0],
+                skillList = new listStrategosSkill[0], cardList = new[] { new listEmbattleCard { cardModelId = 301 } }, holdCardList = new listEmbattleCard[0] } } });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.Strategosvo.IsInit, 100));
+            Assert.Equal(3, GlobalData.Strategosvo.CurrentStrategos.StrategosId);
             GlobalData.StartFightFun = () => ColosseumModel.Instance.CG_COLOSSEUM_DUN();
             var lineup = Assert.IsType<BattleLineupPanel>(WindowStack.Instance.OpenWindow(WindowResId.BattleLineupPanel));
-            EngineLoop.Run(3);
+            Assert.True(EngineLoop.RunUntil(() => lineup.GetComponentsInChildren<BattleLineupCardControl>().Select(c => c.Cardvo.CardModelId).OrderBy(i => i).SequenceEqual(new[] { 301, 302 }), 20)); // the owned cards to place
 
             // a card held down shows its tip, let go hides it
             lineup.OnShowCard(new Civil.Data.Card.CardVO { CardModelId = 301, CardGrade = 4 }, true);
@@ -184,20 +187,29 @@ public class MainScreenTests
             lineup.OnShowCard(null, false);
             Assert.False(cardTip.gameObject.activeSelf);
 
+            // a refused save starts no fight and shows its error
+            server.Answer(20086019, r => new ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 21, strategosId = 3 } });
             UICamera.Click(Part(lineup, "Button_Start").gameObject);
             var save = Assert.IsType<C2008_CG_EMBATTLE_UPDATE_6019>(server.NextRequest());
             Assert.Equal(3, save.strategosId);
             Assert.Equal(301, Assert.Single(save.cardList).cardModelId);
-            Assert.NotNull(server.NextRequest() as C2060_CG_COLOSSEUM_DUN_1003);
+            EngineLoop.Run(20);
+            Assert.Null(server.NextRequest(100));
+            Assert.True(WindowStack.Instance.IsWindowExist(WindowResId.BattleLineupPanel));
+            Assert.True(ApplicationGlobal.alert.Alert.gameObject.activeSelf);
+
+            Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(StartTests.StartFromLineup(server));
             Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.BattleLineupPanel));
-            Assert.True(EngineLoop.RunUntil(() => saved == 1, 200));
-            Messenger.RemoveListener(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString(), onSaved);
         }
         finally
         {
-            GlobalData.Strategosvo.CurrentStrategos = null;
+            GlobalData.Strategosvo.Dispose();
             GlobalData.StartFightFun = null;
             StartTests.StopGame();
+            WriteTable("strategos");
+            WriteTable("card");
+            WriteTable("strategos_level");
+            GlobalData.ResetPlayer(); // its cards
         }
     }
 }

@@ -36,7 +36,7 @@ public class StartTests
         {
             scene.DestoryScene();
             scene.Dispose();
-            UnityEngine.Object.Destroy(scene.gameObject);
+            UnityEngine.Object.DestroyImmediate(scene.gameObject); // its loading stops with it, before another frame builds more of it
         }
         SingletonMono<UIPriorityManager>.Instance.Reset(); // what the game left queued
         if (ApplicationGlobal.gameController != null)
@@ -61,6 +61,40 @@ public class StartTests
         finally
         {
             StopGame();
+        }
+    }
+
+    [Fact]
+    public void ALostConnectionShowsTheReconnectDialogWhoseRetryLogsInAgain()
+    {
+        var server = new GameServerStandIn(0);
+        int port = server.Port;
+        try
+        {
+            Assert.True(StartGame(server));
+            var firstMap = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+            server.Dispose();
+            ReConnectDialog dialog = null;
+            Assert.True(EngineLoop.RunUntil(() => (dialog = UnityEngine.Object.FindObjectOfType<ReConnectDialog>()) != null
+                && ScriptBehaviour.FindTransform(dialog.transform, "Conatiner").gameObject.activeInHierarchy, 100));
+
+            server = new GameServerStandIn(port);
+            GameServerLogin.AnswerLogin(server);
+            UICamera.Click(ScriptBehaviour.FindTransform(dialog.transform, "ReConnectBtn").gameObject);
+            Net.Package.ProtocolBase login = null;
+            Assert.True(EngineLoop.RunUntil(() => (login = server.NextRequest(5)) != null, 300));
+            Assert.IsType<C2001_CG_LOGIN_108>(login);
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                var map = UnityEngine.Object.FindObjectOfType<MainUIPanel>();
+                return map != null && map != firstMap && (ApplicationGlobal.gameController.GetSceneInstance() as BigMapInstance)?.dialogueManager != null;
+            }, 600));
+            Assert.False(ScriptBehaviour.FindTransform(dialog.transform, "Conatiner").gameObject.activeInHierarchy);
+        }
+        finally
+        {
+            StopGame();
+            server.Dispose();
         }
     }
 
@@ -117,6 +151,16 @@ public class StartTests
             UnityEngine.Resources.UnloadUnusedAssets();
             DATA.Reset();
         }
+    }
+
+    /// <summary>Clicks the open lineup's start as the player does, the server accepting its save; gives the first request after the save (the fight's).</summary>
+    public static Net.Package.ProtocolBase StartFromLineup(GameServerStandIn server)
+    {
+        server.Answer(20086019, r => new Net.Package.ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 0, strategosId = ((C2008_CG_EMBATTLE_UPDATE_6019)r).strategosId } });
+        UICamera.Click(ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>().transform, "Button_Start").gameObject);
+        Net.Package.ProtocolBase sent = null;
+        EngineLoop.RunUntil(() => (sent = server.NextRequest(5)) != null && !(sent is C2008_CG_EMBATTLE_UPDATE_6019), 300);
+        return sent;
     }
 
     /// <summary>Writes a data table's file from its rows (none: an empty table); callers reset DATA to read it.</summary>

@@ -16,16 +16,26 @@ public class BattleLineDataModel
         NetService.Add(C2008_GC_EMBATTLE_UPDATE.CmdKey, m =>
         {
             C2008_GC_EMBATTLE_UPDATE msg = (C2008_GC_EMBATTLE_UPDATE)m;
+            System.Action saved = onSaved;
+            onSaved = null;
             if (msg.status != 0)
                 ApplicationGlobal.alert.Alert.AlertError(msg.status);
             else
+            {
                 Messenger.Broadcast(StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE.ToString());
+                if (saved != null)
+                    saved();
+            }
         });
     }
 
-    /// <summary>Sends the strategos's lineup, its cards in slot order.</summary>
-    public void Save(int strategosId, List<object> list)
+    /// <summary>What runs once the server accepts the lineup sent last (the fight it starts); a refusal drops it.</summary>
+    private System.Action onSaved;
+
+    /// <summary>Sends the strategos's lineup, its cards in slot order; saved runs when the server accepts it.</summary>
+    public void Save(int strategosId, List<object> list, System.Action saved = null)
     {
+        onSaved = saved;
         List<listEmbattleCard> cards = new List<listEmbattleCard>();
         foreach (object card in list)
             cards.Add(new listEmbattleCard { cardModelId = ((CardVO)card).CardModelId });

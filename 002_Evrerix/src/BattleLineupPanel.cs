@@ -8,7 +8,7 @@ using UnityEngine;
 /// The lineup window: the current strategos's placed cards in numbered slots ("Slot1".."SlotN"
 /// under "EquipedCards"), and the player's troop and skill cards to place ("TroopContainer",
 /// "SkillContainer", template "CardItem"). Placing or removing a card refreshes both. "Button_Start" saves the
-/// lineup and starts the fight the opening mode set (GlobalData.StartFightFun); "Button_Close" closes it.
+/// lineup and, once the server accepts it, starts the fight the opening mode set (GlobalData.StartFightFun); "Button_Close" closes it.
 /// </summary>
 public class BattleLineupPanel : JallavanDialogBase
 {
@@ -66,12 +66,17 @@ public class BattleLineupPanel : JallavanDialogBase
     private void OnStart(GameObject go)
     {
         StrategosItemVO strategos = CurrentStrategos();
-        if (strategos != null)
-            BattleLineDataModel.Instance.Save(strategos.StrategosId, LineupList());
         System.Action fight = GlobalData.StartFightFun;
-        Close();
-        if (fight != null)
-            fight();
+        System.Action start = () =>
+        {
+            Close();
+            if (fight != null)
+                fight();
+        };
+        if (strategos != null)
+            BattleLineDataModel.Instance.Save(strategos.StrategosId, LineupList(), start);
+        else
+            start();
     }
 
     public void OnEquipCard(BattleLineupCardControl control)

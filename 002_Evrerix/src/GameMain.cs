@@ -4,11 +4,13 @@ using UnityEngine;
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene
 /// controller, the Lua state with its bindings, the battle's Lua support, and the message handlers of the battle,
 /// the first recharge, the cities, the player and the lineup, the queue of pop-ups and the reward summary), enters the login scene, and each frame hands the server's messages to their
-/// handlers.
+/// handlers. A lost connection shows the reconnect dialog, whose retry enters the login scene again.
 /// </summary>
 public class GameMain : MonoBehaviour
 {
     public const string LoadingAlertPath = "UI/Alert/LoadingAlert";
+    public const string ReConnectDialogPath = "UI/Alert/ReConnectDialog";
+    private static ReConnectDialog reConnectDialog;
 
     void Awake()
     {
@@ -56,6 +58,24 @@ public class GameMain : MonoBehaviour
         GuideNewData.Init();
         SingletonMono<UIPriorityManager>.GetInstance();
         SingletonMono<CommonPopupWindow>.GetInstance();
+        Messenger.RemoveListener("NetEvent_CommunicationDisconnect", OnDisconnect);
+        Messenger.AddListener("NetEvent_CommunicationDisconnect", OnDisconnect);
+    }
+
+    /// <summary>A lost connection: the reconnect dialog shows its failed state; its retry logs in again as the start does.</summary>
+    static void OnDisconnect()
+    {
+        if (reConnectDialog == null)
+        {
+            GameObject layer = LayerHolder.GetLayerRootObject(WindowLayerDefinition.Layer120000);
+            reConnectDialog = WindowLayer.Builder<ReConnectDialog>(ResourceLoader.Instantiate(ReConnectDialogPath, layer), WindowLayerDefinition.Layer120000);
+            reConnectDialog.Initialize();
+        }
+        reConnectDialog.ShowMannualConnect(() =>
+        {
+            reConnectDialog.HideAll();
+            ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdLogin, null, LoadType.ltNormal, true);
+        });
     }
 
     void Start()

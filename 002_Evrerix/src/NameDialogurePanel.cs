@@ -150,8 +150,9 @@ public class NameDialogurePanel : JallavanDialogBase
         NGUITools.SetActive(trans_strategosNameParent, false);
         NGUITools.SetActive(trans_name, false);
         // Each icon starts 0.2s after the previous one; only the last gets the close callback, so
-        // with 3 rewards the panel closes at 0.4 + 0.3 = 0.7s. With no rewards nothing calls it
-        // and the panel stays open.
+        // with 3 rewards the panel closes at 0.4 + 0.3 = 0.7s. With no rewards it closes at once.
+        if (list_award.Count == 0)
+            CloseAfterAwards();
         for (int i = 0, max = list_award.Count; i < max; i++)
         {
             if (i == max - 1)

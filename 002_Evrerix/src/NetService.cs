@@ -23,6 +23,8 @@ public static class NetService
     static readonly ConcurrentQueue<byte[]> received = new ConcurrentQueue<byte[]>();
     static TcpClient client;
     static NetworkStream stream;
+    /// <summary>The connection went away without Close: Update tells the game once, on its thread.</summary>
+    static volatile bool lost;
 
     public static bool IsConnected
     {
@@ -54,6 +56,7 @@ public static class NetService
             client.Close();
         client = null;
         stream = null;
+        lost = false;
         byte[] dropped;
         while (received.TryDequeue(out dropped)) { }
     }
@@ -150,6 +153,8 @@ public static class NetService
             if (stream == s)
                 Debug.LogWarning("NetService: connection lost: " + e.Message);
         }
+        if (stream == s)
+            lost = true;
     }
 
     /// <summary>Hands out the messages received since the last call, on the calling (game) thread.</summary>
@@ -158,6 +163,13 @@ public static class NetService
         byte[] message;
         while (received.TryDequeue(out message))
             Dispatch(message);
+        if (lost && received.IsEmpty)
+        {
+            lost = false;
+            if (client != null)
+                client.Close();
+            Messenger.Broadcast("NetEvent_CommunicationDisconnect");
+        }
     }
 
     /// <summary>Makes, reads and hands out one received message; an unknown key is logged and dropped.</summary>

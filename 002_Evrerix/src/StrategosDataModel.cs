@@ -33,6 +33,10 @@ public class StrategosDataModel
                 if (strategos.GetStrategosById(s.strategosId) != null)
                     Update(strategos.GetStrategosById(s.strategosId), s);
             strategos.MainStrategos = msg.mainStrategosId;
+            // the lineups take the current strategos: the main one until the player picks another
+            StrategosItemVO current = strategos.CurrentStrategos;
+            if (current == null || !current.HasNow || strategos.GetStrategosById(current.StrategosId) != current)
+                strategos.CurrentStrategos = strategos.GetStrategosById(msg.mainStrategosId);
             strategos.IsInit = true;
             Messenger.Broadcast(StrategosModuleEvent.ALL_INFO.ToString());
         });

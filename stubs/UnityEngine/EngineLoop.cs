@@ -274,13 +274,24 @@ namespace UnityEngine
                 for (int i = 0; i < na.Length; i++) na.SetValue(Remap(na.GetValue(i), map), i);
                 return na;
             }
-            if (v is IList l && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
+            // a list of objects or of serializable entries (an event's delegates) is the copy's own, as the engine's copy makes it
+            if (v is IList l && v.GetType().IsGenericType && (typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]) || IsSerializableEntry(v.GetType().GetGenericArguments()[0])))
             {
                 var nl = (IList)Activator.CreateInstance(v.GetType());
-                foreach (var x in l) nl.Add(Remap(x, map));
+                foreach (var x in l) nl.Add(x != null && IsSerializableEntry(x.GetType()) ? CopyEntry(x, map) : Remap(x, map));
                 return nl;
             }
             return v;
+        }
+
+        /// <summary>A class of the game's or a plug-in's marked [Serializable]: the engine copies its value, not the reference.</summary>
+        static bool IsSerializableEntry(Type t) => t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly;
+
+        static object CopyEntry(object entry, Dictionary<Object, Object> map)
+        {
+            var copy = Activator.CreateInstance(entry.GetType(), true);
+            CopyFields(entry, copy, map);
+            return copy;
         }
     }
 }
