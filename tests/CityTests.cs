@@ -127,6 +127,7 @@ public class CityTests : IDisposable
     public void ACitysDungeonIsFoughtThroughTheLineupAndItsResultPassesTheCity()
     {
         StartTests.WriteTable("task", new TaskData { id = 9, type = 1, __name = "", __info = "", role_name = "" });
+        StartTests.WriteTable("city_waypoint", new City_waypointData { id = 1, from = 101, to = 102, distance = 1, way_points = "7" }, new City_waypointData { id = 2, from = 102, to = 201, distance = 1, way_points = "8" });
         StartTests.WriteTable("CruciataEnemy", new CruciataEnemyData { id = 7, iconId = 70, star = 2, __name = "Brute", __info = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -146,9 +147,34 @@ public class CityTests : IDisposable
             object sent;
             do sent = server.NextRequest(); while (sent is C2008_CG_EMBATTLE_UPDATE_6019 || sent is C3036_CG_UPDATE_CURRENT_CITY_1099); // after the walk and the lineup's save
             Assert.Equal(1002, Assert.IsType<C3036_CG_CITY_DUNGEON_1005>(sent).dungeonId);
+            server.Push(new C3036_GC_EXPLORE { id = 2 }); // the next group explored: its first city opens with 1002's result
             server.Push(new C3036_GC_CITY_DUNGEON_RESULT { dungeonId = 1002, star = 3 });
             Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].IsPassed, 100));
             Assert.Same(GlobalData.CitySystemVo.CityDictionary[102], GlobalData.CitySystemVo.PassCity);
+            Assert.True(GlobalData.CitySystemVo.CityDictionary[201].IsOpen);
+
+            // the opened city is walked to for its dungeon
+            WindowStack.Instance.DestoryAll();
+            UICamera.Click(City(201).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Popup().gameObject.activeInHierarchy && Shown("Button_Fight1"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_Fight1").gameObject);
+            C3036_CG_UPDATE_CURRENT_CITY_1099 moved = null;
+            Assert.True(EngineLoop.RunUntil(() => (moved = server.NextRequest(5) as C3036_CG_UPDATE_CURRENT_CITY_1099 ?? moved) != null && moved.cityId == 201, 600));
+
+            // the map's city list comes back: the pass plays, then the map takes clicks again
+            WindowStack.Instance.DestoryAll();
+            server.Push(new C3036_GC_GET_CITY
+            {
+                currentCity = 201,
+                citysList = new[] { new listCity { id = 101, castellanName = "" }, new listCity { id = 102, castellanName = "" }, new listCity { id = 201, castellanName = "" } },
+                cityGroupList = new[] { new listCityGroup { group = 1 }, new listCityGroup { group = 2 } },
+                cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 }, new listCityDungeon { id = 1002, star = 3 } },
+                cityChestList = new cityChestList[0],
+            });
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<CityPassEffect>() != null, 200));
+            Assert.True(EngineLoop.RunUntil(() => !SingletonMono<UIPriorityManager>.Instance.busy, 200));
+            UICamera.Click(City(101).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Popup() != null && Popup().gameObject.activeInHierarchy && Shown("Button_Sweep"), 100));
         }
         finally
         {
@@ -211,9 +237,11 @@ public class CityTests : IDisposable
             new StrategosData { id = 11, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" },
             new StrategosData { id = 12, __name = "Wu", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
         StartTests.WriteTable("strategos_level", new Strategos_levelData { id = 3, grid = 4 });
+        StartTests.WriteTable("card", new CardData { id = 301, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 302, card_type = 1, __name = "", skills = "", attributes = "" });
         DATA.Reset();
         try
         {
+            server.Push(new C2007_GC_CARD_INFO { cardList = new[] { 301, 302 }.Select(id => new listCard { cardModelId = id, cardAcquire = 1, equipList = new listEquip[0], attrList = new listAttr[0] }).ToArray() });
             server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { Owned(11), Owned(12) } });
             server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 101, castellanId = GlobalData.PlayerVo.playerId, castellanName = "Me", gangName = "" });
             Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold && GlobalData.Strategosvo.IsInit, 100));
@@ -223,8 +251,17 @@ public class CityTests : IDisposable
             var lineup = UnityEngine.Object.FindObjectOfType<CityWarLineupPanel>();
             Assert.Equal(101, Assert.IsType<C3036_CG_GET_HOLD_STRATEGOS_1017>(server.NextRequest()).cityId);
             server.Push(new C3036_GC_GET_HOLD_STRATEGOS { cityId = 101, strategosId = 11, name = "", strategosList = new[] { new CityListStrategos { strategosId = 11 }, new CityListStrategos { strategosId = 12 } },
-                cardList = new CityListCard[0], HoldCardList = new CityListCard[0], rewardList = new RewardList[0] });
+                cardList = new[] { new CityListCard { cardId = 301 } }, HoldCardList = new[] { new CityListCard { cardId = 302 } }, rewardList = new RewardList[0] });
             Assert.True(EngineLoop.RunUntil(() => Part(lineup, "Label_Name").GetComponent<UILabel>().text == "Sun", 100));
+            // the lineup shows its card; dragged out onto the list's collider, it leaves the lineup
+            Transform slots = Part(lineup, "LineupCardList"), first = slots.Find("0");
+            Assert.Equal("301", Part(first, "Sprite_Icon").GetComponent<UISprite>().spriteName);
+            UICamera.Notify(first.gameObject, "OnDragStart", null);
+            var dragged = slots.Cast<Transform>().Last(t => t.name == "0").gameObject;
+            UICamera.hoveredObject = Part(lineup, "Collider").gameObject;
+            UICamera.Notify(dragged, "OnDragEnd", null);
+            UICamera.hoveredObject = null;
+            Assert.False(Part(first, "Sprite_Icon").gameObject.activeSelf);
 
             UICamera.Click(Part(lineup, "Button_Change").gameObject);
             var pick = UnityEngine.Object.FindObjectsOfType<BattleLineupStrategosItemControl>().Single(c => c.Strategosvo.StrategosId == 12);
@@ -236,9 +273,10 @@ public class CityTests : IDisposable
         }
         finally
         {
-            foreach (var table in new[] { "strategos", "strategos_level" })
+            foreach (var table in new[] { "strategos", "strategos_level", "card" })
                 System.IO.File.Delete(System.IO.Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
             GlobalData.Strategosvo.Dispose();
+            GlobalData.ResetPlayer(); // its cards
         }
     }
 
@@ -275,12 +313,20 @@ public class CityTests : IDisposable
         try
         {
             server.Push(new C2008_GC_STRATEGOS { mainStrategosId = 11, strategosList = new[] { Owned(11) } });
-            server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 1, itemModelId = 4001, numb = 1 } } });
+            server.Push(new C2023_GC_CONTAINER { itemList = new listItem[0] }); // no entry item yet
             server.Push(new C3036_GC_UPDATE_CITY_DUN_STAR { cityDungeon = 1002, star = 3 });
             server.Push(new C3036_GC_UPDATE_CITY_INFO { id = 102, castellanId = 77, castellanName = "Zed", gangName = "" });
-            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].isHold && GlobalData.Strategosvo.IsInit, 100));
+            server.Push(new C3036_GC_PUSH_CITY_STATE { cityId = 102, state = 1 }); // someone else attacks it
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[102].isHold && GlobalData.Strategosvo.IsInit && GlobalData.CitySystemVo.CityDictionary[102].IsAttack, 100));
             UICamera.Click(City(102).gameObject);
             Assert.True(EngineLoop.RunUntil(() => Popup() != null && Shown("Button_CityWar1"), 100));
+            UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_CityWar1").gameObject);
+            Assert.Equal(LS.Str("file_cs_CityPanelControl_0"), ScriptBehaviour.FindTransform(UnityEngine.Object.FindObjectOfType<ErrorMessageTooltip>().transform, "Label").GetComponent<UILabel>().text);
+            EngineLoop.Run(30);
+            Assert.Null(server.NextRequest(100));
+
+            server.Push(new C3036_GC_PUSH_CITY_STATE { cityId = 102, state = 0 }); // that siege is over
+            Assert.True(EngineLoop.RunUntil(() => !GlobalData.CitySystemVo.CityDictionary[102].IsAttack, 100));
             UICamera.Click(ScriptBehaviour.FindTransform(Popup().transform, "Button_CityWar1").gameObject);
             CityWarSiegePanel siege = null;
             Assert.True(EngineLoop.RunUntil(() => (siege = UnityEngine.Object.FindObjectOfType<CityWarSiegePanel>()) != null, 600)); // after the walk there
@@ -291,6 +337,15 @@ public class CityTests : IDisposable
                 cardList = new CityListCard[0], HoldCardList = new CityListCard[0], rewardList = new RewardList[0] });
             Assert.True(EngineLoop.RunUntil(() => Part(siege, "Label_Power").GetComponent<UILabel>().text == "700", 100));
             Assert.Equal("Sun", Part(siege, "Sprite_Icon_Label_Name").GetComponent<UILabel>().text);
+
+            // the entry item is missing: buying it
+            Assert.Equal("[ff0000]1[-]", Part(siege, "Label_Cost").GetComponent<UILabel>().text);
+            UICamera.Click(Part(siege, "Button_Fight").gameObject);
+            UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
+            Assert.Equal(5, Assert.IsType<C3036_CG_FIGHT_CONSUME_BUY_1061>(server.NextRequest()).num);
+            server.Push(new C2023_GC_ADD_ITEM { itemList = new[] { new listItem { itemId = 1, itemModelId = 4001, numb = 5 } } });
+            server.Push(new C3036_GC_FIGHT_CONSUME_BUY { status = 0 });
+            Assert.True(EngineLoop.RunUntil(() => Part(siege, "Label_Cost").GetComponent<UILabel>().text == "[00ff00]1[-]", 100));
 
             UICamera.Click(Part(siege, "Button_Fight").gameObject);
             sent = StartTests.StartFromLineup(server);
@@ -334,6 +389,57 @@ public class CityTests : IDisposable
         {
             StartTests.WriteTable("player_icon");
             StartTests.WriteTable("city_revenue_time");
+        }
+    }
+
+    [Fact]
+    public void TheCastellansOwnPageShowsItsOpenedBoxesItsPraisesItsSalariesAndItsBannerColours()
+    {
+        StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
+        StartTests.WriteTable("city_revenue_time", Enumerable.Range(1, 6).Select(i => new City_revenue_timeData { id = i, time = 3600 }).ToArray());
+        StartTests.WriteTable("city_revenue_reward", new City_revenue_rewardData { id = 1, cityId = 101, revenueCount = 4, rewards = "[{'id':2001,'count':3,'quality':2}]" });
+        UnityEngine.Resources.UnloadUnusedAssets();
+        DATA.Reset();
+        try
+        {
+            long me = GlobalData.PlayerVo.playerId;
+            server.Push(new C3036_GC_GET_CITY
+            {
+                currentCity = 101,
+                citysList = new[] { new listCity { id = 101, castellanId = me, castellanName = "Me", cityIconId = 1001 }, new listCity { id = 102, castellanName = "" } },
+                cityGroupList = new[] { new listCityGroup { group = 1 } },
+                cityDungeonList = new[] { new listCityDungeon { id = 1001, star = 3 } },
+                cityChestList = new cityChestList[0],
+            });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.CityDictionary[101].isHold, 100));
+            UICamera.Click(Part(EnterCity101(), "Castellan_Button").gameObject);
+            var page = UnityEngine.Object.FindObjectOfType<CityWarCastellanPanel>();
+            server.Push(new C3036_GC_GET_CITY_SHOW { cityId = 101, playerId = me, name = "Me", iconId = 1, revenueCount = 3, nextRevenueTime = 600,
+                praiseList = new[] { new ListPraise { playerName = "Ann", diamond = 4, isPraise = 1, time = 60 } }, revenueList = new[] { new ListRevenue { index = 2 } } });
+            string Box(int i) => Part(page, "Sprite_Box" + i).GetComponent<UISprite>().spriteName;
+            Assert.True(EngineLoop.RunUntil(() => Box(2) == "icon-baoxiang-a", 100)); // opened before
+            Assert.Equal("icon-baoxiang-b", Box(1));
+            UICamera.Click(Part(page, "Sprite_Box4").gameObject); // not reached yet: its salary's preview
+            var salary = UnityEngine.Object.FindObjectOfType<CityWarSalaryPanel>();
+            Assert.Equal(" *3", Assert.Single(salary.GetComponentsInChildren<UILabel>(), l => l.name == "Label").text);
+            salary.Close();
+
+            UICamera.Click(Part(page, "Button_Reputation").gameObject);
+            var praises = UnityEngine.Object.FindObjectOfType<CityWarCastellanListPanel>();
+            Assert.Equal(Util.Instance.GetStringColor(string.Format(LS.Str("file_cs_CityWarCastellan_1"), "Ann", 4), ColorType.Green),
+                Assert.Single(praises.GetComponentsInChildren<UILabel>(), l => l.name == "Label_Content").text);
+            praises.Close();
+
+            UICamera.Click(Part(page, "BannerButton").gameObject);
+            var colours = UnityEngine.Object.FindObjectOfType<CityWarBannerColorPanel>();
+            var swatch = Part(Part(colours, "Grid_Color"), "1001");
+            Assert.True(Part(swatch, "Sprite_OnSelect").gameObject.activeSelf); // the city's colour
+        }
+        finally
+        {
+            StartTests.WriteTable("player_icon");
+            StartTests.WriteTable("city_revenue_time");
+            StartTests.WriteTable("city_revenue_reward");
         }
     }
 

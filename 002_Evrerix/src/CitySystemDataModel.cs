@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 
 /// <summary>
@@ -49,6 +50,11 @@ public class CitySystemDataModel
                 city.isJustPass = true;
             }
             Messenger.Broadcast<int>(CitySystemModuleEvent.GC_CITY_DUNGEON_RESULT.ToString(), city.Id);
+        });
+        NetService.Add(C3036_GC_FIGHT_CONSUME_BUY.CmdKey, m =>
+        {
+            if (!ErrorInfo.Refused(((C3036_GC_FIGHT_CONSUME_BUY)m).status))
+                Messenger.Broadcast(CitySystemModuleEvent.FIGHT_CONSUME_BUY.ToString());
         });
         NetService.Add(C3036_GC_CITY_SWEEP.CmdKey, m =>
         {
@@ -115,6 +121,9 @@ public class CitySystemDataModel
         NetService.Add(C3036_GC_PUSH_CITY_ATTACK.CmdKey, m => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK = (C3036_GC_PUSH_CITY_ATTACK)m);
         NetService.Add(C3036_GC_PUSH_CITY_STATE.CmdKey, m =>
         {
+            C3036_GC_PUSH_CITY_STATE msg = (C3036_GC_PUSH_CITY_STATE)m;
+            if (GlobalData.CitySystemVo.CityDictionary.ContainsKey(msg.cityId))
+                GlobalData.CitySystemVo.CityDictionary[msg.cityId].IsAttack = msg.state != 0; // under attack: no second siege
             Messenger.Broadcast(CityWarEvent.CITYWAR_FIGHTING_STATUS_RES.ToString(), (object)((C3036_GC_PUSH_CITY_STATE)m).cityId, (object)(((C3036_GC_PUSH_CITY_STATE)m).state != 0));
             Messenger.Broadcast(CityWarEvent.UPDATE_CASTLLE_FLAG.ToString());
         });
@@ -130,6 +139,9 @@ public class CitySystemDataModel
         Forward<C3036_GC_PUSH_CITY_ICON>(C3036_GC_PUSH_CITY_ICON.CmdKey, CityWarEvent.GC_PUSH_CITY_ICON);
         Forward<C3036_GC_CITY_PRAISE>(C3036_GC_CITY_PRAISE.CmdKey, CityWarEvent.CG_CITY_PRAISE);
         Forward<C3036_GC_PUSH_PRAISE>(C3036_GC_PUSH_PRAISE.CmdKey, CityWarEvent.GC_PUSH_PRAISE);
+        // the castellan page's revenue boxes opened: those its answer lists, then each opened one
+        NetService.Add(C3036_GC_GET_CITY_SHOW.CmdKey, m => GlobalData.CitySystemVo.RevenueBoxList = ((C3036_GC_GET_CITY_SHOW)m).revenueList.Select(r => r.index).ToList());
+        NetService.Add(C3036_GC_CITY_REVENUE.CmdKey, m => GlobalData.CitySystemVo.RevenueBoxList.Add(((C3036_GC_CITY_REVENUE)m).index));
         Forward<C3036_GC_CITY_REVENUE>(C3036_GC_CITY_REVENUE.CmdKey, CityWarEvent.GC_CITY_REVENUE);
         Forward<C3036_GC_UPDATE_REVENUE_TIME>(C3036_GC_UPDATE_REVENUE_TIME.CmdKey, CityWarEvent.GC_UPDATE_REVENUE_TIME);
         Forward<C3036_GC_GET_CITY_SHOW>(C3036_GC_GET_CITY_SHOW.CmdKey, CityWarEvent.CG_GET_CITY_SHOW);

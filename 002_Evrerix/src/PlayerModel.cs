@@ -65,6 +65,7 @@ public class PlayerModel
         NetService.Add(C2001_GC_PLAYER_UPDATE_NAME.CmdKey, m =>
         {
             C2001_GC_PLAYER_UPDATE_NAME msg = (C2001_GC_PLAYER_UPDATE_NAME)m;
+            GlobalData.CitySystemVo.UpdateHoldCity(msg); // the cities he holds take his new name
             if (msg.playerId != GlobalData.PlayerVo.playerId)
                 return;
             GlobalData.PlayerVo.playerName = msg.name;

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 3036/1062: its header only.
+/// The answer 3036/1062 to buying a siege's entry items: its status (the items come with the bag's update).
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C3036_GC_FIGHT_CONSUME_BUY : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C3036_GC_FIGHT_CONSUME_BUY : ProtocolBase
     {
         wnp.Write((Int16)3036);
         wnp.Write((Int16)1062);
+        wnp.Write(status);
     }
 }

@@ -445,9 +445,10 @@ public class CitySystemVo : IDispose
         CurrentDungeon = cityDungeonDictionary[nextDungeonId];
         if (CurrentDungeon.BaseData.city != dunVo.BaseData.city)
         {
-            if (CurrentDungeon.BelongCity.BelongGroup.IsOpen)
+            if (CurrentDungeon.BelongCity.BelongGroup.IsOpen && !CurrentDungeon.BelongCity.IsOpen)
             {
                 CurrentDungeon.BelongCity.IsOpen = true;
+                CityMapManager.Instance.AddCity(CurrentDungeon.BelongCity.Id);
             }
         }
     }

@@ -26,7 +26,6 @@ public enum CityWarEvent
 	cwe_Player_Icon,
 	CG_CITY_PRAISE,
 	CG_GET_CITY_SHOW,
-	CG_REVENUE,
 	CITYWAR_CAPTURE_RES,
 	CITYWAR_FIGHTING_STATUS_RES,
 	CW_DELETE_LINEUP_CARD,
@@ -45,4 +44,6 @@ public enum CityWarEvent
 	CHANGE_CITY_BANNER = CITYWAR_CAPTURE_RES,
 	// a city's holder and lineup, for the siege window too
 	SHOW_CITY_SIEGE_WINDOW = CW_HOLD_STRATEGOS_GET,
+	// a card dragged in the defence lineup (the drag item's name for it)
+	CG_REVENUE = CW_DRAG_CARD_IN_LINEUP,
 }
