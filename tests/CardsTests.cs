@@ -15,14 +15,18 @@ public class CardsTests : IDisposable
     {
         StartTests.WriteTable("card",
             new CardData { id = 5101, card_type = 1, item_id = 6101, __name = "Spears", skills = "", attributes = "" },
-            new CardData { id = 5201, card_type = 2, __name = "Fire", skills = "", attributes = "" });
+            new CardData { id = 5201, card_type = 2, __name = "Fire", skills = "", attributes = "" },
+            new CardData { id = 5102, card_type = 1, __name = "Bows", skills = "", attributes = "" },
+            new CardData { id = 5103, card_type = 1, __name = "Horse", skills = "", attributes = "" });
         StartTests.WriteTable("function_open",
             new Function_openData { id = (int)Civil.Data.EFunctions.CARD, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.BAG, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.STRATEGOS_EQUIP_STRENGTHEN, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.JIUGONG, condition = "0", info = "", postType = 0, type = 0, index = 0 });
+        StartTests.WriteTable("consume", new ConsumeData { id = 77, consume_gold = 500, consume_item = "0", __info = "" }); // a stone compose's cost
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
+        GlobalData.ResetPlayer(); // the consume table is read when the player's models are made
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
     }
@@ -34,6 +38,7 @@ public class CardsTests : IDisposable
         server.Dispose();
         File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "card.bytes"));
         StartTests.WriteTable("function_open");
+        StartTests.WriteTable("consume");
         GlobalData.FunctionOpenVO.Dispose();
         GlobalData.ItemDataMng.Dispose();
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -44,7 +49,7 @@ public class CardsTests : IDisposable
 
     static void Open(string entry) => UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, entry).gameObject);
 
-    static int[] Listed() => UnityEngine.Object.FindObjectsOfType<CardItemControl>().Where(c => c.data != null).Select(c => ((CardVO)c.data).CardModelId).Distinct().OrderBy(i => i).ToArray();
+    static int[] Listed() => UnityEngine.Object.FindObjectsOfType<CardItemControl>().Where(c => c.data != null).Select(c => ((CardVO)c.data).CardModelId).OrderBy(i => i).ToArray();
 
     static listCard Card(int id, byte acquire, short pieces, short needed) =>
         new listCard { cardModelId = id, cardAcquire = acquire, cardItemNum = pieces, risingStarNum = needed, equipList = new listEquip[0], attrList = new listAttr[0] };
@@ -56,19 +61,24 @@ public class CardsTests : IDisposable
         var cards = UnityEngine.Object.FindObjectOfType<CardPanel>();
         Assert.NotNull(cards);
         Assert.IsType<C2007_CG_CARD_INFO_6030>(server.NextRequest());
-        server.Push(new C2007_GC_CARD_INFO { cardList = new[] { Card(5101, 1, 0, 5), Card(5201, 1, 0, 5) } });
+        var owned = new[] { Card(5101, 1, 0, 5), Card(5102, 1, 0, 5), Card(5103, 1, 0, 5), Card(5201, 1, 0, 5) };
+        server.Push(new C2007_GC_CARD_INFO { cardList = owned });
         Assert.True(EngineLoop.RunUntil(() => Listed().Length > 0, 100));
-        Assert.Equal(new[] { 5101 }, Listed());
+        Assert.Equal(new[] { 5101, 5102, 5103 }, Listed());
         Assert.False(Part(cards, "toopNewHint").gameObject.activeSelf);
 
-        // the pieces to raise the troop card light its tab's dot
+        // the pieces to raise the troop card light its tab's dot; the list refreshed keeps each card once
         server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 1, itemModelId = 6101, numb = 6 } } });
-        server.Push(new C2007_GC_CARD_INFO { cardList = new[] { Card(5101, 1, 0, 5), Card(5201, 1, 0, 5) } });
+        server.Push(new C2007_GC_CARD_INFO { cardList = owned });
         Assert.True(EngineLoop.RunUntil(() => Part(cards, "toopNewHint").gameObject.activeSelf, 100));
         Assert.False(Part(cards, "skillNewHint").gameObject.activeSelf);
+        EngineLoop.Run(2);
+        Assert.Equal(new[] { 5101, 5102, 5103 }, Listed());
 
         UICamera.Click(Part(cards, "goSkill").gameObject);
         Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5201 }), 100));
+        UICamera.Click(Part(cards, "goTroop").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5101, 5102, 5103 }), 100));
     }
 
     [Fact]
@@ -120,6 +130,7 @@ public class CardsTests : IDisposable
         // the drawn card turns over to show itself
         Assert.True(EngineLoop.RunUntil(() => Part(bag, "panelCardObj").gameObject.activeSelf, 300));
         Assert.Contains("Spears", Part(bag, "panelCardObj").GetComponentsInChildren<UILabel>().First(l => l.name == "Label_Name").text);
+        Assert.True(EngineLoop.RunUntil(() => Part(bag, "lblConvert").gameObject.activeInHierarchy, 300)); // a troop card drawn again: its converted note
     }
 
     static listStrategos Strategos(int id, byte star, int sword, params listStrategosSkill[] skills) =>
@@ -264,9 +275,10 @@ public class CardsTests : IDisposable
     public void TheStoneMatrixShowsThePushedRunesEquipsComposesAndBreaksUpBagStones()
     {
         StartTests.WriteTable("law_stone_attr",
-            new Law_stone_attrData { id = 3001, runeType = 0, level = 1, isShow = 1, attributes = "atk_basept_0.05", __name = "Edge" },
-            new Law_stone_attrData { id = 3002, runeType = 0, level = 0, attributes = "atk_basept_0.03", __name = "Edge" });
-        StartTests.WriteTable("common", new CommonData { id = 2064001, __val = "5" });
+            new Law_stone_attrData { id = 3001, runeType = 0, level = 2, isShow = 1, attributes = "atk_basept_0.05", __name = "Edge" },
+            new Law_stone_attrData { id = 3002, runeType = 0, level = 1, attributes = "atk_basept_0.03", __name = "Edge" });
+        // the powder's rate; composing essence (type 0) to level 2: 30 a stone, 90 at most, consume 77
+        StartTests.WriteTable("common", new CommonData { id = 2064001, __val = "5" }, new CommonData { id = 2064102, __val = "30,90,77" });
         StartTests.WriteTable("item", new ItemData { id = 3001, type = 13, icon = 31, __name = "Edge I", __info = "", sell = "", use = "" },
             new ItemData { id = 3002, type = 13, icon = 32, __name = "Edge II", __info = "", sell = "", use = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -275,6 +287,7 @@ public class CardsTests : IDisposable
         GlobalData.CommonValue.Initialize();
         try
         {
+            server.Push(new C2001_GC_UPDATE_GOLD { gold = 1000 });
             server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 5, itemModelId = 3002, numb = 3 } } });
             Assert.True(EngineLoop.RunUntil(() => GlobalData.ItemDataMng.GetItemNumByModelId(3002) == 3, 100));
             Open("StoneMatrixPanel");
@@ -301,6 +314,8 @@ public class CardsTests : IDisposable
             var compose = UnityEngine.Object.FindObjectOfType<StoneMatrixHecheng>();
             Assert.NotNull(compose);
             UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
+            Assert.Equal(LS.StrFormat("stonematrix_chenggonglv", 90f), Part(compose, "Label_jinduzhi").GetComponent<UILabel>().text); // 3 x 30, held to 90
+            Assert.Equal("500", Part(compose, "Label_xiaohaozhi").GetComponent<UILabel>().text);
             UICamera.Click(Part(compose, "BtnSprite_hecheng").gameObject);
             var sent = Assert.IsType<C2064_CG_LAW_COMPOSE_1007>(server.NextRequest());
             Assert.Equal(3, sent.stoneList.Count(st => st.modelId == 3002));
@@ -317,9 +332,12 @@ public class CardsTests : IDisposable
             UICamera.Click(Part(catalogue, "Button_Back").gameObject);
             UICamera.Click(Part(matrix, "BtnSprite_ZhenfaFenjie").gameObject);
             var breakUp = UnityEngine.Object.FindObjectOfType<StoneMatrixFenjie>();
-            UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
+            for (int i = 0; i < 3; i++) // each stone put in leaves the bag, so no more can be put in than are held
+                UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
+            EngineLoop.Run(1); // the emptied row goes at the frame's end
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>(), b => b.gameObject.activeSelf);
             UICamera.Click(Part(breakUp, "BtnSprite_Fenjie").gameObject);
-            Assert.Equal(3002, Assert.IsType<C2064_CG_LAW_RESOLVE_1009>(server.NextRequest()).stoneList.Single().modelId);
+            Assert.Equal(new[] { 3002, 3002, 3002 }, Assert.IsType<C2064_CG_LAW_RESOLVE_1009>(server.NextRequest()).stoneList.Select(st => st.modelId));
             server.Push(new C2064_GC_LAW_RESOLVE { status = 0 });
             Assert.True(EngineLoop.RunUntil(() => StoneMatrixFenjie.GetModelIds().Length == 0, 100));
         }

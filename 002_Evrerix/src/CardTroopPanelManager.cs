@@ -46,6 +46,9 @@ public class CardTroopPanelManager : WindowControl
             if (card.FixedData != null && (card.FixedData.CardType & cardType) != 0)
                 cards.Add(card);
         }
-        grid.SetData(cards, itemTemplate);
+        // the grid takes a copy of the template as its first item, as the other grids' windows hand it one
+        GameObject item = NGUITools.AddChild(grid.gameObject, itemTemplate);
+        item.SetActive(true);
+        grid.SetData(cards, item);
     }
 }

@@ -2,15 +2,15 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The law stones: their rows (table law_stone_attr) by model, and the player's matrix of runes, each with its
-/// equipment slots. Composing rules: each stone put in adds PercentPerStone to the success rate, up to 100;
-/// composing to a level costs the consume of id ComposeConsumeBase + level (none below level 2). Slot i of a rune
-/// opens at player level SlotOpenLevel x (i + 1).
+/// equipment slots. The stone module's rules are rows of the common table, as its other values are (2064001, the
+/// powder's rate): composing a rune type's stones to a level follows row ComposeRuleBase + type x 10 + level, "the
+/// rate each stone adds, the highest rate[, the consume id it costs]" (no row: no rate, no cost); the matrix's slots
+/// open at the player levels of row SlotOpenLevels, "slot 0's level, slot 1's, ..." (a slot past the list is open).
 /// </summary>
 public class StoneDataManager : IDispose
 {
-    public const int PercentPerStone = 20;
-    public const int ComposeConsumeBase = 2064100;
-    public const int SlotOpenLevel = 10;
+    public const int ComposeRuleBase = 2064100;
+    public const int SlotOpenLevels = 2064002;
     public const int SlotsPerRune = 6;
 
     public Dictionary<int, Law_stone_attrData> attrDic = new Dictionary<int, Law_stone_attrData>();
@@ -30,25 +30,38 @@ public class StoneDataManager : IDispose
         return attrDic.TryGetValue(modelId, out data) ? data : null;
     }
 
+    /// <summary>The rate num stones give when composed to that level.</summary>
     public float GetPercent(int type, int level, int num)
     {
-        return System.Math.Min(100, num * PercentPerStone);
+        string[] rule = Values(ComposeRuleBase + type * 10 + level);
+        return rule.Length > 0 ? num * float.Parse(rule[0]) : 0;
     }
 
+    /// <summary>The highest rate of composing stones of that level (to the next).</summary>
     public float GetMaxPercent(int type, int level, int num)
     {
-        return 100;
+        string[] rule = Values(ComposeRuleBase + type * 10 + level + 1);
+        return rule.Length > 1 ? float.Parse(rule[1]) : 0;
     }
 
     /// <summary>The consume id of composing to that level, or -1 where composing costs nothing.</summary>
     public int GetConsumeId(int level, int type)
     {
-        return level < 2 ? -1 : ComposeConsumeBase + level;
+        string[] rule = Values(ComposeRuleBase + type * 10 + level);
+        return rule.Length > 2 ? int.Parse(rule[2]) : -1;
     }
 
+    /// <summary>The player level that opens the slot, or -1 where it is open from the start.</summary>
     public int OpenLevel(int index)
     {
-        return SlotOpenLevel * (index + 1);
+        string[] levels = Values(SlotOpenLevels);
+        return index < levels.Length ? int.Parse(levels[index]) : -1;
+    }
+
+    private static string[] Values(int commonId)
+    {
+        CommonData row = DATA.GetItemInFileById("common", commonId) as CommonData;
+        return row == null || string.IsNullOrEmpty(row.val) ? new string[0] : row.val.Split(',');
     }
 
     /// <summary>The player's runes as the server last sent them.</summary>

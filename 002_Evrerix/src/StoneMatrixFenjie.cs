@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The stone matrix's break-up window: stones picked in the bag are put in it ("Put"), and its
+/// The stone matrix's break-up window: stones picked in the bag are put in it ("Put", which takes them out of the
+/// bag's list), and its
 /// "BtnSprite_Fenjie" button asks the server to break them up; the answer empties it (or shows its error) and the
 /// bag shows its stones again.
 /// </summary>
@@ -27,7 +28,10 @@ public class StoneMatrixFenjie : WindowBase
     {
         StoneMatrixFenjie panel = Current();
         if (panel != null && panel.modelIds.Count < MaxStones)
+        {
             panel.modelIds.Add(modelId);
+            StoneMatrixPanel.RefreshLeftBag(); // the stone leaves the bag
+        }
     }
 
     public static int[] GetModelIds()
