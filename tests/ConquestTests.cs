@@ -47,6 +47,9 @@ public class ConquestTests : IDisposable
     static C2006_GC_CONQUEST_INFO ConquestInfo(params listWood[] wood) =>
         new C2006_GC_CONQUEST_INFO { rank = 3, score = 120, maxRankId = 3, woodList = wood, goldList = new listGold[0], cwtbList = new listCwtb[0], cbResetList = new listCbReset[0] };
 
+    /// <summary>The text of the error tip last shown, or null.</summary>
+    static string Tip() => UnityEngine.Object.FindObjectOfType<ErrorMessageTooltip>() is ErrorMessageTooltip tip ? Part(tip, "Label").GetComponent<UILabel>().text : null;
+
     static void Open(string entry) => UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, entry).gameObject);
 
     [Fact]
@@ -113,13 +116,20 @@ public class ConquestTests : IDisposable
             var cruciata = UnityEngine.Object.FindObjectOfType<CruciataPanel>();
             Assert.NotNull(cruciata);
             Assert.IsType<C2019_CG_CHAOS_SYSTEM_INFO_1001>(server.NextRequest());
-            server.Push(new C2019_GC_CHAOS_SYSTEM_INFO { chaosList = Enumerable.Range(1, 3).Select(i => new listChaos { chaos_id = 100 + i, section_id = 1, star = i == 1 ? 3 : 0, state = 1 }).ToArray(), chestSectionList = new listChestSection[0] });
+            server.Push(new C2019_GC_CHAOS_SYSTEM_INFO { chaosList = Enumerable.Range(1, 3).Select(i => new listChaos { chaos_id = 100 + i, section_id = 1, star = i == 1 ? 3 : 0, state = i == 3 ? 0 : 1 }).ToArray(), chestSectionList = new listChestSection[0] });
             ZoneItem zone = null;
             Assert.True(EngineLoop.RunUntil(() => (zone = cruciata.GetComponentsInChildren<ZoneItem>().FirstOrDefault(z => z.Id == 1)) != null && Part(zone, "LabelNum").GetComponent<UILabel>().text == "3/9", 100));
             Assert.Equal("Dawn", Part(zone, "LabelTitle").GetComponent<UILabel>().text);
 
             UICamera.Click(zone.gameObject);
             Assert.True(EngineLoop.RunUntil(() => cruciata.GetComponentsInChildren<Flag>().Select(f => Part(f, "Sprite_Bg3").GetComponentInChildren<UILabel>().text).Contains("Fort1"), 100));
+
+            // a fort not opened yet (state 0) refuses a fight
+            var closed = cruciata.GetComponentsInChildren<Flag>().Single(f => Part(f, "Sprite_Bg3").GetComponentInChildren<UILabel>().text == "Fort3");
+            while (server.NextRequest(100) != null) { }
+            UICamera.Click(Part(closed, "Button_Fight").gameObject);
+            Assert.Equal(LS.Str("file_cs_CruciataModule_3"), Tip());
+            Assert.Null(UnityEngine.Object.FindObjectOfType<BattleLineupPanel>());
 
             server.Push(new C2019_GC_UPDATE_SWEEP { status = 0, sweepList = new[] { new listSweep { rewardList = new[] { new RewardList { type = 1, id = 900102, count = 9 } } } } });
             SweepResultPanel result = null;
@@ -183,6 +193,11 @@ public class ConquestTests : IDisposable
             server.Push(ConquestInfo(new listWood { treasureId = 41 }));
             Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.woodTreasureList.curList.Count == 1, 100));
             while (server.NextRequest(100) != null) { }
+
+            // a refused countdown chest shows its refusal and opens nothing
+            server.Push(new C2006_GC_RECEIVE_COUNTDOWN_TREASURE { status = 78, rewardList = new RewardList[0] });
+            Assert.True(EngineLoop.RunUntil(() => Tip() == ErrorInfo.GetInfo(78), 100));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<ConquestOpenTreasurePanel>());
 
             UICamera.Click(Part(conquest, "woodTreasureObj").gameObject);
             Assert.Equal(41, Assert.IsType<C2006_CG_RECEIVE_WOOD_TREASURE_1011>(server.NextRequest()).treasureId);

@@ -188,7 +188,12 @@ public class GangTests : IDisposable
         server.Push(new C2062_GC_GANG_WAR_PUSH_POINT_CHANGE { point = 5, gangId = 9 });
         Assert.True(EngineLoop.RunUntil(() => Flag("5").GetComponent<UISprite>().spriteName == "icon-zhongjudian-hong", 100));
         UICamera.Click(Flag("6").gameObject);
-        Assert.Equal(9, Assert.IsType<C2062_CG_GANG_WAR_START_MOVE_1007>(server.NextRequest()).point); // after the four spawn areas
+        Assert.Equal(6, Assert.IsType<C2062_CG_GANG_WAR_START_MOVE_1007>(server.NextRequest()).point); // the server's number of point 6
+        var figure = war.GetComponentsInChildren<GangWarCharacterMove>().Single();
+        Assert.True(figure.IsMoving);
+        server.Push(new C2062_GC_GANG_WAR_START_MOVE { status = 6225, point = 6 }); // refused: a tip, and the figure stops
+        Assert.True(EngineLoop.RunUntil(() => !figure.IsMoving, 100));
+        Assert.Equal(ErrorInfo.GetInfo(6225), Part(UnityEngine.Object.FindObjectOfType<ErrorMessageTooltip>(), "Label").GetComponent<UILabel>().text);
 
         server.Push(new C2010_GC_CHAT_PUSH { sendId = 99, sendName = "Ann", msgContent = "hold five", msgType = 0 }); // the world channel
         Assert.True(EngineLoop.RunUntil(() => Part(war, "Chat").GetComponent<UITextList>().paragraphCount == 1, 100));

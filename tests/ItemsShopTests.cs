@@ -289,6 +289,28 @@ public class ItemsShopTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<RechargeGiftSmallItem>() == null, 100));
     }
 
+    [Fact]
+    public void ANewRechargeGiftOpensItsWindowByItselfOnTheBigMap()
+    {
+        StartTests.WriteTable("task", new TaskData { id = 110005, type = 0, __name = "March", __info = "", role_name = "" });
+        DATA.Reset();
+        try
+        {
+            server.Push(new C2013_GC_GET_MISSIONS { missionList = new[] { new listMission { missionId = 110005, missionState = Civil.Data.Mission.GcMissionVo.MissionState_ACCEPT } } });
+            server.Push(new C2066_GC_ADD_RECHARGE_GIFT { giftId = 1, endTime = TimeManager.Instance.serverTimeNow + 3600000 });
+            RechargeGiftPanel gift = null;
+            Assert.True(EngineLoop.RunUntil(() => (gift = UnityEngine.Object.FindObjectOfType<RechargeGiftPanel>()) != null, 200));
+            Assert.Equal("Big gift", Text(gift, "Label_Title"));
+        }
+        finally
+        {
+            StartTests.WriteTable("task");
+            GlobalData.MissionDataMng.Dispose();
+            GlobalData.RechargeGiftVo.Dispose();
+            GameCommonValue.CanOpenRechargeGift = true;
+        }
+    }
+
     static string Sprite(Component root, string name) => Part(root, name).GetComponent<UISprite>().spriteName;
 
     [Fact]

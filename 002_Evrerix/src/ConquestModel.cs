@@ -63,6 +63,8 @@ public class ConquestModel
         });
         NetService.Add(C2006_GC_RECEIVE_COUNTDOWN_TREASURE.CmdKey, m =>
         {
+            if (ErrorInfo.Refused(((C2006_GC_RECEIVE_COUNTDOWN_TREASURE)m).status))
+                return;
             GlobalData.ConqMng.UpdateTimerTreasure((C2006_GC_RECEIVE_COUNTDOWN_TREASURE)m);
             Messenger.Broadcast(ConquestEvent.UPDATE_TIMER_TREASURE.ToString(), (C2006_GC_RECEIVE_COUNTDOWN_TREASURE)m);
         });

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Walks the player's figure to a map point: tells the server the move starts, moves at
+/// Walks the player's figure to a map point: tells the server the move starts (a refused move stops it), moves at
 /// <see cref="Speed"/> map units a second, and on arrival tells the server and stands there.
 /// </summary>
 public class GangWarCharacterMove : MonoBehaviour
@@ -23,7 +23,8 @@ public class GangWarCharacterMove : MonoBehaviour
     {
         target = loc;
         C2062_CG_GANG_WAR_START_MOVE_1007 request = new C2062_CG_GANG_WAR_START_MOVE_1007();
-        request.point = loc;
+        // the server numbers the spawn areas (map points 0-3) 0 and the points 1-35 (map points 4-38)
+        request.point = loc < 4 ? 0 : loc + 1 - 4;
         NetService.Send(request);
     }
 

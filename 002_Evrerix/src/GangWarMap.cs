@@ -100,6 +100,8 @@ public class GangWarMap : MonoBehaviour {
 		Messenger.AddListenerProtocol (20621038.ToString (), GC_GANG_WAR_PUSH_JOIN_POINT);
 		Messenger.AddListenerProtocol (20621040.ToString (), GC_GANG_WAR_PUSH_POINT_STATE);
 		Messenger.AddListenerProtocol (20621042.ToString (), GC_GANG_WAR_PUSH_JOIN_ATTACK_POINT);
+		Messenger.AddListenerProtocol (C2062_GC_GANG_WAR_START_MOVE.CmdKey.ToString (), GC_GANG_WAR_MOVE);
+		Messenger.AddListenerProtocol (C2062_GC_GANG_WAR_END_MOVE.CmdKey.ToString (), GC_GANG_WAR_MOVE);
 	}
 	
 	void OnDestroy () {
@@ -107,6 +109,8 @@ public class GangWarMap : MonoBehaviour {
 		Messenger.RemoveListenerProtocol (20621038.ToString (), GC_GANG_WAR_PUSH_JOIN_POINT);
 		Messenger.RemoveListenerProtocol (20621040.ToString (), GC_GANG_WAR_PUSH_POINT_STATE);
 		Messenger.RemoveListenerProtocol (20621042.ToString (), GC_GANG_WAR_PUSH_JOIN_ATTACK_POINT);
+		Messenger.RemoveListenerProtocol (C2062_GC_GANG_WAR_START_MOVE.CmdKey.ToString (), GC_GANG_WAR_MOVE);
+		Messenger.RemoveListenerProtocol (C2062_GC_GANG_WAR_END_MOVE.CmdKey.ToString (), GC_GANG_WAR_MOVE);
 	}
 
 	/// <summary>
@@ -318,6 +322,7 @@ public class GangWarMap : MonoBehaviour {
 			ApplicationGlobal.tooltip.TooltipErrorMessage (ErrorInfo.GetInfo (data.status));
 			return ;
 		}
+		PlayOtherCharacterMove (data); // another player who moved (from movePoint) shows on the map
 		// Points 1..35 are capture points; point 0 is the spawn area, where only other players
 		// change the crowd count.
 		if (data.point >= 1 && data.point <= 35) {
@@ -325,6 +330,14 @@ public class GangWarMap : MonoBehaviour {
 			pointList [index].PersonInOrOut (data.isJoin, data.playerId, data.gangId);
 		} else if (data.point == 0 && data.playerId != GlobalData.PlayerVo.playerId) {
 			FuhuodianCountChange (character.fuhuodian + 1, data.isJoin);
+		}
+	}
+
+	/// <summary>A move's start or end answered: a refused move shows its refusal and the figure stops where it is.</summary>
+	void GC_GANG_WAR_MOVE(object obj) {
+		short status = obj is C2062_GC_GANG_WAR_START_MOVE ? ((C2062_GC_GANG_WAR_START_MOVE)obj).status : ((C2062_GC_GANG_WAR_END_MOVE)obj).status;
+		if (ErrorInfo.Refused (status)) {
+			characterMove.Stop ();
 		}
 	}
 
@@ -345,11 +358,11 @@ public class GangWarMap : MonoBehaviour {
 
 		move.SetLoc (data.movePoint, data.point);
 		if (GlobalData.GangDataMng.IsMyGang (data.gangId)) {
-			character.SetIsMine (true);
-			character.SetIsLeader (data.isLeader == 1 ? true : false);
+			move.SetIsMine (true);
+			move.SetIsLeader (data.isLeader == 1 ? true : false);
 		} else {
-			character.SetIsMine (false);
-			character.SetIsLeader (true);
+			move.SetIsMine (false);
+			move.SetIsLeader (true);
 		}
 	}
 

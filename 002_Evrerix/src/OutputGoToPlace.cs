@@ -86,6 +86,7 @@ public class OutputGoToPlace : MonoBehaviour
 										{
 												CruciataPanel newPanel = WindowStack.Instance.OpenWindow(WindowResId.CruciataPanel) as CruciataPanel;
 												newPanel.SetPanel(data.target_id);
+												newPanel.ShowPanel();
 												break;
 										}
 								case 6://杂项

@@ -28,6 +28,9 @@ public class RechargeGiftController
     private void GC_ADD_RECHARGE_GIFT(object val)
     {
         C2066_GC_ADD_RECHARGE_GIFT msg = (C2066_GC_ADD_RECHARGE_GIFT)val;
+        // the new gift opens its window by itself on the big map (RechargeGiftSmallPanel)
+        GlobalData.RechargeGiftVo.showGiftId = msg.giftId;
+        GlobalData.RechargeGiftVo.showGiftEndTime = msg.endTime;
         Messenger.Broadcast<listRechargeGift>("recharge_gift_add", new listRechargeGift { giftId = msg.giftId, endTime = msg.endTime });
     }
 

@@ -778,11 +778,12 @@ public enum FortState
     opened = 1,
 
     capture = 2,
-    ALREADYGOT,
-    LOCK,
-    NOT_START,
-    Passed,
-    close,
+    // the names the forts' windows use: not opened yet, or taken
+    LOCK = closed,
+    NOT_START = closed,
+    close = closed,
+    ALREADYGOT = capture,
+    Passed = capture,
 }
 public enum SettingEvent
 {
