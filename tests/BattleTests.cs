@@ -334,6 +334,12 @@ public class BattleTests : IDisposable
             EngineLoop.Run(80); // the result takes clicks after a moment
             UICamera.Click(ScriptBehaviour.FindTransform(result.transform, "Button_2").gameObject);
             Assert.Equal(9001, Next<C2022_CG_NEWGUID_SAVE_8020>().guideId);
+            // a refused save leaves the step to be done; an accepted one marks it done
+            server.Push(new C2022_GC_NEWGUID_SAVE { status = 31, guideId = 9001 });
+            EngineLoop.Run(5);
+            Assert.False(GlobalData.GuideNewData.IsFinishStep(9001));
+            server.Push(new C2022_GC_NEWGUID_SAVE { status = 0, guideId = 9001 });
+            Assert.True(EngineLoop.RunUntil(() => GlobalData.GuideNewData.IsFinishStep(9001), 100));
         }
         finally
         {

@@ -9,7 +9,7 @@ using Xunit;
 public class BigMapTests : IDisposable
 {
     readonly GameServerStandIn server = new GameServerStandIn(0);
-    static readonly string[] Tables = { "task", "dialogue", "function_open", "channel_dun", "channel_buy_times_price", "output" };
+    static readonly string[] Tables = { "task", "dialogue", "function_open", "channel_dun", "channel_buy_times_price", "output", "common" };
 
     public BigMapTests()
     {
@@ -153,11 +153,13 @@ public class BigMapTests : IDisposable
         finally { StartTests.WriteTable("output_goto"); }
     }
 
-    BigSailPanel OpenBigSail(int sweepOutput = 0)
+    /// <summary>Opens the big sail from the main screen's button, or from the map's entry.</summary>
+    BigSailPanel OpenBigSail(int sweepOutput = 0, bool fromMap = false)
     {
         StartTests.WriteTable("channel_dun", Enumerable.Range(1, 3).Select(i => new Channel_dunData { id = i, __name = "", __description = "", sweep_out_put_id = sweepOutput }).ToArray());
         DATA.Reset();
-        UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, "BigSailPanel").gameObject);
+        UICamera.Click(fromMap ? Part(UnityEngine.Object.FindObjectOfType<BigMapEnterBigSail>(), "BigSailLabel1").gameObject
+            : Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, "BigSailPanel").gameObject);
         var sail = UnityEngine.Object.FindObjectOfType<BigSailPanel>();
         Assert.NotNull(sail);
         Assert.IsType<C2051_CG_CHANNEL_1001>(server.NextRequest());
@@ -172,7 +174,7 @@ public class BigMapTests : IDisposable
     [Fact]
     public void TheBigSailPlacesItsCitiesCastlesAndACitysFightGoesThroughTheLineup()
     {
-        var sail = OpenBigSail();
+        var sail = OpenBigSail(fromMap: true);
         Assert.True(Part(Castle(sail, 3), "Sprite_Lock").gameObject.activeSelf); // not reached yet
         Assert.Equal(new Vector3(-1500, 150, 0), Castle(sail, 3).transform.localPosition); // where the shipped places put it
 
@@ -185,8 +187,10 @@ public class BigMapTests : IDisposable
         var sent = StartTests.StartFromLineup(server);
         Assert.Equal(2, Assert.IsType<C2051_CG_CHANNEL_FIGHT_1003>(sent).cityId);
 
-        // buying a fight: VIP 3 may buy two, the first at its table's price
+        // buying a fight: VIP 3 may buy two (the counts by VIP level a row of the common table), the first at its table's price
         StartTests.WriteTable("channel_buy_times_price", new Channel_buy_times_priceData { id = 1, price = 10 });
+        StartTests.WriteTable("common", new CommonData { id = BigSailDataManager.BuyTimesRow, __val = "0,0,1,2" });
+        UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         GlobalData.VipMng.CurrentVipLevel = 3;
         GlobalData.PlayerVo.diamond = 50;

@@ -466,7 +466,7 @@ public class CityTests : IDisposable
     [Fact]
     public void TheMapsTreasureOpensTheChestWhoseRewardWaitsAndItsClaimIsSent()
     {
-        StartTests.WriteTable("city_chest", new City_chestData { id = 5, cityName = 31, __name = "", outputId = 77, role_id = 1 });
+        StartTests.WriteTable("city_chest", new City_chestData { id = 5, __cityName = "Ashford", __name = "", outputId = 77, role_id = 1 });
         StartTests.WriteTable("output", new OutputData { id = 1, outputId = 77, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "3", quality = 2 });
         DATA.Reset();
         GlobalData.CitySystemVo.Initialize();
@@ -483,6 +483,7 @@ public class CityTests : IDisposable
         UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<SceneTreasurePanel>(), "Treasure").gameObject);
         var treasure = UnityEngine.Object.FindObjectOfType<AreaTreasurePanel>();
         Assert.True(EngineLoop.RunUntil(() => treasure.GetComponentsInChildren<UILabel>().Any(l => l.name == "Label_Count" && l.text == "3"), 100));
+        Assert.Contains("[47d44a]Ashford[-]", Part(treasure, "lblHint").GetComponent<UILabel>().text); // the chest's city by name
         UICamera.Click(Part(treasure, "btnGetObj").gameObject);
         Assert.Equal(5, Assert.IsType<C3036_CG_RECEIVE_CITY_CHEST_1035>(server.NextRequest()).chestId);
         server.Push(new C3036_GC_RECEIVE_CITY_CHEST { chestId = 5 });

@@ -70,6 +70,15 @@ public class MainScreenTests
             Assert.True(EngineLoop.RunUntil(() => Text(bar, "labelPowerCur") == "160", 200));
             Assert.Equal(4, GlobalData.PlayerVo.RemainingPurchaseFatigueTime);
 
+            // the stamina's tip counts down from the server's answer
+            server.Push(new C2001_GC_UPDATE_RATION { ration = 50, max_ration = 100 });
+            server.Answer(20010153, r => new ProtocolBase[] { new C2001_GC_GET_RATION_CD { cdTime = 125 } });
+            Assert.True(EngineLoop.RunUntil(() => Text(bar, "labelPowerCur") == "50", 200));
+            UICamera.Notify(Part(bar, "goShowPowerInfo").gameObject, "OnPress", true);
+            var staminaTip = Tip<PropertyTooltip>();
+            Assert.True(EngineLoop.RunUntil(() => Text(staminaTip, "Label_Time") == TimeManager.FormatTime(123), 200));
+            UICamera.Notify(Part(bar, "goShowPowerInfo").gameObject, "OnPress", false);
+
             server.Push(new C2021_GC_LEVEL_GET_EXP { level = 7, exp = 30, currExp = 30, levelExp = 100, upgrade = 1 });
             Assert.True(EngineLoop.RunUntil(() => Text(bar, "playerLevelLabel") == "7", 200));
 

@@ -3,12 +3,12 @@ using UnityEngine;
 
 /// <summary>
 /// The big sail's fixed data: its dungeons (channel_dun), the price of each bought fight (channel_buy_times_price),
-/// how many fights each VIP level may buy, and where its castles and entries lie on the map (client data).
+/// how many fights each VIP level may buy (the common table's row BuyTimesRow: "VIP 0's count, VIP 1's, ..."; a level
+/// past the list takes the last, no row: none), and where its castles and entries lie on the map (client data).
 /// </summary>
 public class BigSailDataManager : IDispose
 {
-    /// <summary>Fights a VIP level may buy: none below MinVipLevel, then one more per level.</summary>
-    public const int MinVipLevel = 2;
+    public const int BuyTimesRow = 2051001;
 
     public Dictionary<int, Vector3> castleLocs = new Dictionary<int, Vector3>();
     public Dictionary<int, Vector3> enterLocs = new Dictionary<int, Vector3>();
@@ -39,13 +39,24 @@ public class BigSailDataManager : IDispose
 
     public int BuyTime(int vipLevel)
     {
-        return vipLevel < MinVipLevel ? 0 : vipLevel - MinVipLevel + 1;
+        string[] counts = BuyTimes();
+        return counts.Length == 0 ? 0 : int.Parse(counts[System.Math.Min(vipLevel, counts.Length - 1)]);
     }
 
     /// <summary>The highest VIP level that may buy no fight.</summary>
     public int LessVipLevel()
     {
-        return MinVipLevel - 1;
+        string[] counts = BuyTimes();
+        int level = 0;
+        while (level < counts.Length && int.Parse(counts[level]) == 0)
+            level++;
+        return level - 1;
+    }
+
+    private static string[] BuyTimes()
+    {
+        CommonData row = DATA.GetItemInFileById("common", BuyTimesRow) as CommonData;
+        return row == null || string.IsNullOrEmpty(row.val) ? new string[0] : row.val.Split(',');
     }
 
     public Vector3 GetMapLoc(int locId)

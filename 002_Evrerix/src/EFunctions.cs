@@ -11,7 +11,6 @@ namespace Civil.Data
         BAG,
         BIG_SAIL,
         BIG_SEA,
-        BigSail,
         BOUNTYBATTLE,
         CARD,
         CARD_EXTRACT,
@@ -55,5 +54,7 @@ namespace Civil.Data
         TASK,
         TianXiaShi,
         VipShop,
+        // the big sail under the name the map's entry uses
+        BigSail = BIG_SAIL,
     }
 }

@@ -4,7 +4,7 @@ using System.Security;
 /// <summary>
 /// The new-player guide: its steps by id (from the guide's XML, Config/guide.xml: a guide node's "text", "rects"
 /// and "audio"; nodes with no text are the battle guide's alone), the steps done (from the server's progress
-/// answer), and whether a step runs now. A finished step is told to the server. Init registers the guide's answers
+/// answer and each accepted save), and whether a step runs now. A finished step is told to the server. Init registers the guide's answers
 /// once, from GameMain.
 /// </summary>
 public class GuideNewData : IDispose
@@ -21,7 +21,13 @@ public class GuideNewData : IDispose
             foreach (listNewGuide step in ((C2022_GC_NEWGUID_REQUEST)m).guideList)
                 GlobalData.GuideNewData.finished.Add(step.guideId);
         });
-        NetService.Add(C2022_GC_NEWGUID_SAVE.CmdKey, m => ErrorInfo.Refused(((C2022_GC_NEWGUID_SAVE)m).status));
+        // a step is done once its save is accepted; a refused one shows its refusal and stays to be done
+        NetService.Add(C2022_GC_NEWGUID_SAVE.CmdKey, m =>
+        {
+            C2022_GC_NEWGUID_SAVE msg = (C2022_GC_NEWGUID_SAVE)m;
+            if (!ErrorInfo.Refused(msg.status))
+                GlobalData.GuideNewData.finished.Add(msg.guideId);
+        });
     }
 
     public override void Initialize()
@@ -52,7 +58,6 @@ public class GuideNewData : IDispose
 
     public void SendFinishGuide(int step)
     {
-        finished.Add(step);
         IsDoing = false;
         NetService.Send(new C2022_CG_NEWGUID_SAVE_8020 { guideId = step });
     }

@@ -72,6 +72,7 @@ public class PlayerModel
             Messenger.Broadcast(PlayerInformationEvent.EditorNameCallback.ToString());
             Messenger.Broadcast(PlayerInformationEvent.Change_Player_Name.ToString());
         });
+        NetService.Add(C2001_GC_GET_RATION_CD.CmdKey, m => TimeManager.Instance.SetNextFatigue(((C2001_GC_GET_RATION_CD)m).cdTime));
         NetService.Add(C2001_GC_PLAYER_UPDATE_ICON.CmdKey, m =>
         {
             GlobalData.PlayerVo.playerIconId = ((C2001_GC_PLAYER_UPDATE_ICON)m).iconId;

@@ -8,10 +8,9 @@ using UnityEngine;
 /// </summary>
 public class TimeManager : SingletonMono<TimeManager>
 {
-    /// <summary>Seconds of game time until the next point of fatigue comes back.</summary>
-    public const int FatigueRecoverSeconds = 360;
-
     private long serverBase;
+    /// <summary>The server time (ms) at which the next point of fatigue comes back, as the server last told.</summary>
+    private long nextFatigueAt;
     private float localBase;
     private readonly List<KeyValuePair<long, Action>> alarms = new List<KeyValuePair<long, Action>>();
 
@@ -27,10 +26,16 @@ public class TimeManager : SingletonMono<TimeManager>
         localBase = Time.realtimeSinceStartup;
     }
 
-    /// <summary>Seconds left until the next fatigue point.</summary>
+    /// <summary>Seconds left until the next fatigue point, counting down from the server's answer (none: 0).</summary>
     public int NextFatigueRemainingTime
     {
-        get { return FatigueRecoverSeconds - (int)(serverTimeNow / 1000 % FatigueRecoverSeconds); }
+        get { return (int)System.Math.Max(0, (nextFatigueAt - serverTimeNow + 999) / 1000); }
+    }
+
+    /// <summary>Takes the server's countdown to the next fatigue point (seconds).</summary>
+    public void SetNextFatigue(int seconds)
+    {
+        nextFatigueAt = serverTimeNow + seconds * 1000L;
     }
 
     public void Register(long serverTime, Action action)

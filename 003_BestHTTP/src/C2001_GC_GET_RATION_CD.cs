@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2001/154: its header only.
+/// The answer 2001/154 to asking for the stamina's countdown: the seconds until the next point of stamina comes back.
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2001_GC_GET_RATION_CD : ProtocolBase
     {
     }
 
+    public Int32 cdTime { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        cdTime = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2001_GC_GET_RATION_CD : ProtocolBase
     {
         wnp.Write((Int16)2001);
         wnp.Write((Int16)154);
+        wnp.Write(cdTime);
     }
 }
