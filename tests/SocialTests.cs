@@ -80,6 +80,7 @@ public class SocialTests : IDisposable
         Assert.IsType<C2009_CG_FRIEND_ADD_LIST_6092>(server.NextRequest());
         server.Push(new C2009_GC_FRIEND { status = 0, friendList = new[] { new listFriend { playerId = 5, playerName = "Bo", level = 12, vipLevel = 1, icon = 1, onLineType = 1 } } });
         server.Push(new C2009_GC_FRIEND_ADD_LIST { status = 0, friendMsgList = new[] { new listFriendMsg { playerId = 6, playerName = "Cy", icon = 1 } } });
+        server.Push(new C2009_GC_FRIEND_UPPER_LIMIT { upperLimit = 60 });
         FriendNewItemControl bo = null;
         Assert.True(EngineLoop.RunUntil(() => (bo = UnityEngine.Object.FindObjectsOfType<FriendNewItemControl>().FirstOrDefault(f => f.data != null)) != null, 100));
         Assert.Equal("Bo", Text(bo, "Sprite_Name/NameLabel"));
@@ -94,7 +95,18 @@ public class SocialTests : IDisposable
         server.Push(new C2009_GC_FRIEND_ADD_AGREE { status = 0, playerId = 6, playerName = "Cy", level = 3, icon = 1 });
         Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 2, 100));
         Assert.Equal("0/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
-        Assert.Equal("2/50", Text(Part(friends, "FriendSprite"), "NumLabel"));
+        Assert.Equal("2/60", Text(Part(friends, "FriendSprite"), "NumLabel"));
+
+        // two more invites, all accepted at once
+        server.Push(new C2009_GC_FRIEND_ADD_PUSH { status = 0, playerId = 7, playerName = "Dee", icon = 1 });
+        server.Push(new C2009_GC_FRIEND_ADD_PUSH { status = 0, playerId = 8, playerName = "Eve", icon = 1 });
+        Assert.True(EngineLoop.RunUntil(() => Text(Part(friends, "InviteSprite"), "NumLabel") == "2/40", 100));
+        UICamera.Click(Part(Part(friends, "InviteSprite"), "AcceptButton").gameObject);
+        Assert.IsType<C2009_CG_FRIEND_APPLY_AGREE_ALL_6124>(server.NextRequest());
+        server.Push(new C2009_GC_FRIEND_APPLY_AGREE_ALL { status = 0 });
+        server.Push(new C2009_GC_FRIEND_AGREE_ALL { status = 0, friendList = new[] { new listFriend { playerId = 7, playerName = "Dee", level = 2, icon = 1 }, new listFriend { playerId = 8, playerName = "Eve", level = 2, icon = 1 } } });
+        Assert.True(EngineLoop.RunUntil(() => Text(Part(friends, "FriendSprite"), "NumLabel") == "4/60", 100));
+        Assert.Equal("0/40", Text(Part(friends, "InviteSprite"), "NumLabel"));
 
         // removing the chosen friend: confirmed, sent, gone
         UICamera.Click(Part(friends, "FriendButton").gameObject);
@@ -103,7 +115,7 @@ public class SocialTests : IDisposable
         UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
         long removed = Assert.IsType<C2009_CG_FRIEND_REMOVE_6096>(server.NextRequest()).playerId;
         server.Push(new C2009_GC_FRIEND_REMOVE { status = 0, playerId = removed });
-        Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 1, 100));
+        Assert.True(EngineLoop.RunUntil(() => GlobalData.FriendManager.FriendList.Count == 3, 100));
     }
 
     [Fact]
@@ -123,6 +135,12 @@ public class SocialTests : IDisposable
         EngineLoop.Run(10);
         UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
         Assert.Equal(5, Assert.IsType<C2009_CG_FRIEND_PVP_AGREE_6105>(server.NextRequest()).playerId);
+
+        // another challenge, refused with the alert's other button
+        server.Push(new C2009_GC_FRIEND_PVP_PUSH { playerId = 5, startTime = 0, endTime = 10000 });
+        EngineLoop.Run(10);
+        UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "FirstButton").gameObject);
+        Assert.Equal(5, Assert.IsType<C2009_CG_FRIEND_PVP_REFUSE_6110>(server.NextRequest()).playerId);
     }
 
     [Fact]
@@ -156,6 +174,11 @@ public class SocialTests : IDisposable
         Assert.Equal((int)EmailOpType.Delete, claim.opType);
         server.Push(new C2029_GC_EMAIL_DELETE { status = 0, emailId = 21, opType = (int)EmailOpType.Delete });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Length == 1, 100));
+
+        // a refresh: the rows follow the mails now held
+        var fresh = new listEmail { emailId = 23, title = "News", content = "", addresser = "GM", sendTime = 1700000002000, goodsList = new listItemModelId[0] };
+        server.Push(new C2029_GC_EMAIL_REFRESH { emailList = new[] { fresh } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Select(i => i.Properties.Guid).SequenceEqual(new long[] { 23 }), 100));
     }
 
     [Fact]
@@ -229,14 +252,15 @@ public class SocialTests : IDisposable
         Open("ChatPanel");
         server.Push(new C2010_GC_CHAT_PUSH { status = 0, icon = 1, sendId = 77, sendName = "Dee", msgContent = "yo", msgType = 0 });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChatItem>().Length > 0, 100));
-        // the name's link in a message
-        Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+        // the name in his message, clicked: its link opens the menu
+        var name = UnityEngine.Object.FindObjectsOfType<ChatOpenURLOnClick>().Single(n => n.gameObject.activeInHierarchy && n.GetComponent<UILabel>().text.Contains("Dee")).gameObject;
+        UICamera.Click(name);
         var select = UnityEngine.Object.FindObjectOfType<ChatSelectPanel>();
         Assert.NotNull(select);
         UICamera.Click(Part(select, "addFriendBtn").gameObject);
         Assert.Equal(77, Assert.IsType<C2009_CG_FRIEND_ADD_6084>(server.NextRequest()).playerId);
 
-        Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+        UICamera.Click(name);
         select = UnityEngine.Object.FindObjectOfType<ChatSelectPanel>();
         UICamera.Click(Part(select, "privateChatBtn").gameObject);
         ChatPrivateController secret = null;
@@ -250,7 +274,9 @@ public class SocialTests : IDisposable
         DATA.Reset();
         try
         {
-            Messenger.Broadcast<long>(ChatEvent.ACTION_URL_OPEN.ToString(), 77);
+            UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<ChatPanel>(), "worldButton").gameObject); // back to his message
+            name = UnityEngine.Object.FindObjectsOfType<ChatOpenURLOnClick>().First(n => n.gameObject.activeInHierarchy && n.GetComponent<UILabel>().text.Contains("Dee")).gameObject;
+            UICamera.Click(name);
             UICamera.Click(Part(UnityEngine.Object.FindObjectOfType<ChatSelectPanel>(), "lookBtn").gameObject);
             var look = UnityEngine.Object.FindObjectOfType<FriendStrategosPanel>();
             Assert.NotNull(look);

@@ -99,6 +99,31 @@ public class StartTests
     }
 
     [Fact]
+    public void LaunchDataWithANoticeShowsItAfterLogin()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "launch-" + Guid.NewGuid() + ".json");
+        File.WriteAllText(file, "{\"cdnurl\":\"\",\"notice\":[{\"title\":\"Patch\",\"content\":\"New forts\"}],\"servers\":[]}");
+        NativeSdk.NativeBridge.LaunchDataUrl = "file://" + file;
+        SingletonMono<SDKClass>.Instance.Destroy(); // the SDK's object as a new start makes it, asking for the launch data
+        EngineLoop.Run(1);
+        using var server = new GameServerStandIn(0);
+        try
+        {
+            Assert.True(StartGame(server));
+            NoticePanel notice = null;
+            Assert.True(EngineLoop.RunUntil(() => (notice = UnityEngine.Object.FindObjectOfType<NoticePanel>()) != null, 100));
+            Assert.Contains(notice.GetComponentsInChildren<UILabel>(), l => l.name == "Label_Title" && l.text == "Patch");
+        }
+        finally
+        {
+            NativeSdk.NativeBridge.LaunchDataUrl = null;
+            WindowStack.Instance.DestoryAll();
+            StopGame();
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
     public void BattleTheServerStartsBuildsItsSceneAndUi()
     {
         string root = UnityEngine.Resources.Root;

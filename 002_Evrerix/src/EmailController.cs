@@ -50,7 +50,13 @@ public class EmailController
             GlobalData.EmailMng.Add(Email(e));
         EmailPanel panel = Panel;
         if (panel != null)
+        {
+            // the rows follow the mails held: a row whose mail is gone goes, then the new ones come
+            foreach (EmailItem row in panel.GetComponentsInChildren<EmailItem>(true))
+                if (GlobalData.EmailMng.GetEmailById(row.Properties.Guid) == null)
+                    panel.OnDeleteEmail(row.Properties.Guid);
             panel.StartCoroutine(panel.OnInitEmail());
+        }
         Red(false);
     }
 

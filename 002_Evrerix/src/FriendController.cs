@@ -58,6 +58,34 @@ public class FriendController
         NetService.Add(C2009_GC_FRIEND_RECOMMEND.CmdKey, GC_FRIEND_RECOMMEND);
         NetService.Add(C2009_GC_FRIEND_FIND.CmdKey, GC_FRIEND_FIND);
         NetService.Add(C2009_GC_FRIEND_DETAIL.CmdKey, GC_FRIEND_DETAIL);
+        NetService.Add(C2009_GC_FRIEND_APPLY_AGREE_ALL.CmdKey, val => ErrorInfo.Refused(((C2009_GC_FRIEND_APPLY_AGREE_ALL)val).status));
+        NetService.Add(C2009_GC_FRIEND_AGREE_ALL.CmdKey, GC_FRIEND_AGREE_ALL);
+        NetService.Add(C2009_GC_FRIEND_UPPER_LIMIT.CmdKey, val =>
+        {
+            GlobalData.FriendManager.MaxFriendNum = ((C2009_GC_FRIEND_UPPER_LIMIT)val).upperLimit;
+            FriendViewControl view = View;
+            if (view != null)
+                view.UpdateFriendNum();
+        });
+    }
+
+    // every invite accepted: the friends they added leave the invites for the friend list
+    private void GC_FRIEND_AGREE_ALL(object val)
+    {
+        C2009_GC_FRIEND_AGREE_ALL msg = (C2009_GC_FRIEND_AGREE_ALL)val;
+        if (ErrorInfo.Refused(msg.status))
+            return;
+        FriendManager friends = GlobalData.FriendManager;
+        foreach (listFriend f in msg.friendList)
+        {
+            friends.InviteList.RemoveAll(i => i.PlayerId == f.playerId);
+            friends.FriendList.RemoveAll(x => x.PlayerId == f.playerId);
+            friends.FriendList.Add(Friend(f.playerId, f.playerName, f.icon, f.level, f.vipLevel, f.sword, f.onLineType));
+        }
+        InvitesChanged();
+        FriendViewControl view = View;
+        if (view != null)
+            view.UpdateFriendNum();
     }
 
     private void GC_FRIEND_RECOMMEND(object val)

@@ -29,7 +29,8 @@ public class FriendManager : IDispose
             lookPlayerId = value;
         }
     }
-    public int MaxFriendNum = 50;
+    /// <summary>The most friends the player may have, as the server tells (C2009_GC_FRIEND_UPPER_LIMIT).</summary>
+    public int MaxFriendNum;
 
     /// <summary>The friends, those on line first, then by level (highest first).</summary>
     public List<FriendItemData> FriendOrderList

@@ -101,7 +101,8 @@ public class MainUITooltip : WindowControl
         if (pvpitem == null) return;
         string descript=GameStringUtils.Replace(LS.Str("file_cs_GameLabelConstant_49"), "xxxx", pvpitem.PlayerName);
         AudioManager.Play(AudioEnum.Audio_Tips_Window);//有人向你发起切磋！
-        ApplicationGlobal.alert.Alert.ShowTwoButtonWin(descript, AgreePvp, RefusePvp);
+        // the alert is hidden before its button's call, so its refuse sends at once; the timeout goes through RefusePvp
+        ApplicationGlobal.alert.Alert.ShowTwoButtonWin(descript, AgreePvp, () => FriendController.Instance.CG_FRIEND_PVP_REFUSE(pvpitem.PlayerId));
         //请求超时后执行
         InvokeRepeating("RefusePvp", ((long)endTime - (long)startTime) * 0.001f, 0);
     }

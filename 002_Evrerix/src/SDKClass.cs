@@ -86,6 +86,7 @@ public partial class SDKClass : SingletonMono<SDKClass>
         Messenger.AddListener(SDKEvent.sdk_select_server.ToString(), OnSelectServer);
         Messenger.AddListener(SDKEvent.sdk_get_servers.ToString(),Servers);
         Messenger.AddListener(SDKEvent.sdk_get_notices.ToString(),Notice);
+        Messenger.AddListener(SDKEvent.sdk_get_server_url_callback.ToString(), LoadLaunchData);
 
         ///<summary>
         ///退出
@@ -144,6 +145,7 @@ public partial class SDKClass : SingletonMono<SDKClass>
         Messenger.RemoveListener(SDKEvent.sdk_login.ToString(), Login);
         Messenger.RemoveListener(SDKEvent.sdk_get_servers.ToString(),Servers);
         Messenger.RemoveListener(SDKEvent.sdk_get_notices.ToString(), Notice);
+        Messenger.RemoveListener(SDKEvent.sdk_get_server_url_callback.ToString(), LoadLaunchData);
 
         Messenger.RemoveListener<bool>(RoleEvent.levelup.ToString(), OnLevelup);
         Messenger.RemoveListener(SDKEvent.sdk_select_server.ToString(), OnSelectServer);
@@ -273,6 +275,20 @@ public partial class SDKClass : SingletonMono<SDKClass>
         // This setter is private. The native callback is the only writer.
         LauchRequestUrl = content;
         Messenger.Broadcast (SDKEvent.sdk_get_server_url_callback.ToString());
+    }
+
+    /// <summary>The launch request's answer (cdnurl, notice, servers, or appupdate) is read; its notices then show.</summary>
+    private void LoadLaunchData()
+    {
+        StartCoroutine(FetchLaunchData());
+    }
+
+    private System.Collections.IEnumerator FetchLaunchData()
+    {
+        WWW www = new WWW(LauchRequestUrl);
+        yield return www;
+        if (string.IsNullOrEmpty(www.error) && OnLaunchData(www.text))
+            Messenger.Broadcast(SDKEvent.sdk_get_notices.ToString());
     }
 
     public void Servers()

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6125: its header only.
+/// The answer 2009/6125 to accepting every invite: its status (the friends come with 2009/6126).
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2009_GC_FRIEND_APPLY_AGREE_ALL : ProtocolBase
     {
     }
 
+    public Int16 status { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        status = rnp.ReadShort();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2009_GC_FRIEND_APPLY_AGREE_ALL : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6125);
+        wnp.Write(status);
     }
 }

@@ -2,7 +2,7 @@ using Net.Package;
 using System;
 
 /// <summary>
-/// The reply or push 2009/6121: its header only.
+/// The most friends the player may have (2009/6121).
 /// </summary>
 [CustomLuaClassAttribute]
 [System.Reflection.ObfuscationAttribute(Exclude=true)]
@@ -13,11 +13,14 @@ public class C2009_GC_FRIEND_UPPER_LIMIT : ProtocolBase
     {
     }
 
+    public Int32 upperLimit { get; set; }
+
     [DoNotToLua]
     public override void Read(ReadNetPacket rnp)
     {
         Int16 ptCode = rnp.ReadShort();
         Int16 ptLen = rnp.ReadShort();
+        upperLimit = rnp.ReadInt();
     }
 
     [DoNotToLuaAttribute]
@@ -25,5 +28,6 @@ public class C2009_GC_FRIEND_UPPER_LIMIT : ProtocolBase
     {
         wnp.Write((Int16)2009);
         wnp.Write((Int16)6121);
+        wnp.Write(upperLimit);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the device's native platform SDK (the sign-in and store side that the game's SDK bridge calls):
-// sign-in always signs in the one local test account, and a purchase is never paid.
+// sign-in always signs in the one local test account, a purchase is never paid, and the launch request's URL is
+// the setting GAME_LAUNCH_DATA_URL's (none: no answer).
 using System;
 using UnityEngine;
 
@@ -15,6 +16,9 @@ namespace NativeSdk
         /// <summary>The local test account: the setting GAME_TEST_ACCOUNT, else "tester".</summary>
         public static string Account = Environment.GetEnvironmentVariable("GAME_TEST_ACCOUNT") ?? "tester";
 
+        /// <summary>Where the launch data lies (the setting GAME_LAUNCH_DATA_URL, a file:// URL): the answer to OnCDN; none, no answer.</summary>
+        public static string LaunchDataUrl = Environment.GetEnvironmentVariable("GAME_LAUNCH_DATA_URL");
+
         /// <summary>The purchases asked for, none of them paid.</summary>
         public static int UnpaidPurchases { get; private set; }
 
@@ -29,6 +33,10 @@ namespace NativeSdk
             {
                 case "OnLogin":
                     Answer("OnLogin", "{\"channel\":0,\"userid\":\"" + Account + "\",\"access_token\":\"" + Account + "\"}");
+                    break;
+                case "OnCDN":
+                    if (!string.IsNullOrEmpty(LaunchDataUrl))
+                        Answer("OnCDN", LaunchDataUrl);
                     break;
                 case "OnPay":
                     UnpaidPurchases++;
