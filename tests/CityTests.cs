@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using Assets.Scripts.Game;
 
 // Cities on the big map, from a city list the server pushes (ids below 52, as the map's camera takes them).
 [Collection("game")]

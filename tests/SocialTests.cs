@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using Civil.Data.Email;
 
 // Social, each from the main screen: chat, friends, mail, the player's information.
 [Collection("game")]

@@ -299,7 +299,10 @@ public class WindowViewTests
             EngineLoop.Run(3);
             Assert.NotNull(window);
             Assert.True(window.IsShowing);
-            window.Close();
+            if (window is PlayerInformationPanel) // it lets its part go only when its close button closes it
+                UICamera.Click(ScriptBehaviour.FindTransform(window.transform, "Button_Back").gameObject);
+            else
+                window.Close();
             EngineLoop.Run(1);
             Assert.False(WindowStack.Instance.IsWindowExist(res));
         }

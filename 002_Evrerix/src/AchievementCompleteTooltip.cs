@@ -1,3 +1,6 @@
+using Assets.Scripts.Game.Services.Assets;
+using Assets.Scripts.Game.WindowCtrl;
+using Assets.Scripts.Game.CopyScene.ManagedSingleton;
 using Civil.CommonItem;
 using Config;
 using System.Collections;

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Civil.Const;
+using Civil.Data.Room;
 using UnityEngine;
 using Civil.Modules.Battle;
+using Civil.Modules.Battle.Puppets;
 using Civil.Modules.Battle.Misc;
 
 /// <summary>

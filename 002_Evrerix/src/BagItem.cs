@@ -1,4 +1,5 @@
 using UnityEngine;
+using DataType;
 
 public class BagItem : BaseCustomItem{
 	/// <summary>

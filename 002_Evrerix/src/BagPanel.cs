@@ -580,15 +580,21 @@ public class BagPanel : DomamolDialogBase
     }
 
     /// <summary>
-    /// The item goes into the first null slot. The earlier Add also appends it at the end, so the
-    /// list grows by one each call.
+    /// The item goes into the first null slot, or at the end when no slot is empty.
     /// </summary>
     void UpdateUseItem(ItemVo item)
     {
-        int empty = ItemDataList.IndexOf(null);
-        if (empty >= 0)
-            ItemDataList[empty] = item;
-        else
+        bool placed = false;
+        for (int i = 0, length = ItemDataList.Count; i < length; i++)
+        {
+            if (ItemDataList[i]==null)
+            {
+                ItemDataList[i] = item;
+                placed = true;
+                break;
+            }
+        }
+        if (!placed)
             ItemDataList.Add(item);
         this.itemsListGrid.UpdateData(ItemDataList);
         SetTipState();

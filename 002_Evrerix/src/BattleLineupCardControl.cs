@@ -1,9 +1,11 @@
 using UnityEngine;
+using Assets.Scripts.Common.ObjectViews;
 using System.Collections.Generic;
 using Civil.Data.Card;
 using Civil.Data.Strategos;
 using Civil.Const;
 using Assets.Scripts.utils;
+using FixedValue;
 using System.Linq;
 
 /// <summary>

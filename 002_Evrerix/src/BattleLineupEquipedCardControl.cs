@@ -1,5 +1,6 @@
 using System;
 using Assets.Scripts.utils;
+using com.dest.war;
 using Civil.Const;
 using Civil.Data.Card;
 using Civil.Data.Strategos;

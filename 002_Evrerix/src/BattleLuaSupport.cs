@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Evrerix.Entity;
+using Evrerix.Skill;
+using Evrerix.Skill.Template;
+using Evrerix.View;
+using Evrerix.Yitoo;
 
 
 	[CustomLuaClass]

@@ -123,10 +123,10 @@ public class BigMapInstance : SceneInstance
             WindowStack.Instance.OpenWindow(ApplicationGlobal.gameController.LastSceneWindow);
             ApplicationGlobal.gameController.LastSceneWindow = null;
         }
-        // Sent only after every panel exists, so listeners can use any of them; then the queued pop-ups
-        // (rewards, level-up) may show. The function-open check is sent last.
+        // Sent only after every panel exists, so listeners can use any of them. The function-open
+        // check is sent last.
         Messenger.Broadcast("initBigmapFinish");
-        SingletonMono<UIPriorityManager>.Instance.StartWork();
+        SingletonMono<UIPriorityManager>.Instance.StartWork(); // the queued pop-ups (rewards, level-up) may show now
         // 一切初始化之后开始检测功能权限
         Messenger.Broadcast("fo_need_check_function_open");
     }
@@ -139,27 +139,66 @@ public class BigMapInstance : SceneInstance
         GameObjectUtility.ClearChildGameObject(LayerHolder.GetLayerRootObject(WindowLayerDefinition.Layer35000));
         // Panels are assigned one per frame, so leaving before EnterScene finishes can leave the
         // later fields null.
-        Drop(backgroundPanel);
-        Drop(sceneCityPanel);
-        Drop(bigMapEnterRelic);
-        Drop(bigMapEnterBigSail);
-        Drop(sceneRolePanel);
-        Drop(treasurePanel);
-        Drop(fogOfWarPanel);
-        Drop(sceneCityGroupPanel);
-        Drop(mainUIPanel);
-        Drop(cloudSplashPanel);
-        Drop(guideNewControl);
-        Drop(dialogueManager);
-    }
-
-    /// <summary>A layer goes: its Dispose (its listeners), then its objects; one not yet made is skipped.</summary>
-    private static void Drop(WindowControl part)
-    {
-        if (part == null)
-            return;
-        part.Dispose();
-        GameObjectUtility.DestoryGameObject(part.gameObject, false);
+        if (backgroundPanel != null)
+        {
+            backgroundPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(backgroundPanel.gameObject, false);
+        }
+        if (sceneCityPanel != null)
+        {
+            sceneCityPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(sceneCityPanel.gameObject, false);
+        }
+        if (bigMapEnterRelic != null)
+        {
+            bigMapEnterRelic.Dispose();
+            GameObjectUtility.DestoryGameObject(bigMapEnterRelic.gameObject, false);
+        }
+        if (bigMapEnterBigSail != null)
+        {
+            bigMapEnterBigSail.Dispose();
+            GameObjectUtility.DestoryGameObject(bigMapEnterBigSail.gameObject, false);
+        }
+        if (sceneRolePanel != null)
+        {
+            sceneRolePanel.Dispose();
+            GameObjectUtility.DestoryGameObject(sceneRolePanel.gameObject, false);
+        }
+        if (treasurePanel != null)
+        {
+            treasurePanel.Dispose();
+            GameObjectUtility.DestoryGameObject(treasurePanel.gameObject, false);
+        }
+        if (fogOfWarPanel != null)
+        {
+            fogOfWarPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(fogOfWarPanel.gameObject, false);
+        }
+        if (sceneCityGroupPanel != null)
+        {
+            sceneCityGroupPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(sceneCityGroupPanel.gameObject, false);
+        }
+        if (mainUIPanel != null)
+        {
+            mainUIPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(mainUIPanel.gameObject, false);
+        }
+        if (cloudSplashPanel != null)
+        {
+            cloudSplashPanel.Dispose();
+            GameObjectUtility.DestoryGameObject(cloudSplashPanel.gameObject, false);
+        }
+        if (guideNewControl != null)
+        {
+            guideNewControl.Dispose();
+            GameObjectUtility.DestoryGameObject(guideNewControl.gameObject, false);
+        }
+        if (dialogueManager != null)
+        {
+            dialogueManager.Dispose();
+            GameObjectUtility.DestoryGameObject(dialogueManager.gameObject, false);
+        }
     }
 
     public override void Dispose()

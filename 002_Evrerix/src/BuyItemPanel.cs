@@ -1,4 +1,6 @@
 using UnityEngine;
+using Civil.Item;
+using Assets.Scripts.Common;
 using Assets.Scripts.utils;
 using Civil.CommonItem;
 using Civil.Const;

@@ -3,6 +3,8 @@ using Civil.Const;
 using Civil.Data.Card;
 using Civil.Data.Skill;
 using UnityEngine;
+using Civil.Data.EffectDataFormula;
+using Civil.Data.EffectData;
 
 /// <summary>
 /// 卡牌进阶成功界面

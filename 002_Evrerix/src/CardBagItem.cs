@@ -1,6 +1,7 @@
 using System;
 using Civil.Data;
 using Civil.Data.Card;
+using Civil.Mail;
 using UnityEngine;
 
 //奖励物品信息

@@ -1,6 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
+using Yd.View.Base;
+using Yd.View.Service;
+using Yd.Controller.Part;
+using Yd.Controller.Core;
+using Yd.Controller.Event;
+using Yd.View.Component;
+using Yd.Model.Source.Data;
+using Yd.Model.Part;
+using Yd.Model.Source;
+using Yd.Pool;
 
 public class ChatFriendSelectItem : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using KXSGCodec;
 
 /// <summary>
 /// 帮派聊天窗口

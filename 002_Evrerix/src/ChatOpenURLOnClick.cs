@@ -1,4 +1,8 @@
 using System;
+using Yd.View.Base;
+using Yd.Controller.Event;
+using Yd.Controller.Service;
+using Data;
 using UnityEngine;
 
 public class ChatOpenURLOnClick : MonoBehaviour

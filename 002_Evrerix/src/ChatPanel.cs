@@ -2,7 +2,18 @@ using System;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
+using Yd.View.Service;
+using Yd.Controller.Proto;
+using Yd.View.Base;
+using Yd.View.Component;
+using Yd.View.DataSource;
+using Yd.Controller.ProtoBuf;
+using Yd.Model.Source.Data;
+using Yd.Model.Source;
 using UnityEngine;
+using Yd.Controller.Event;
+using Yd.Controller.Core;
+using Yd.Model.Core;
 
 
 /**

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using KXSGCodec;
 /// <summary>
 /// 聊天面板中的私聊面板控制器
 /// </summary>

@@ -1,4 +1,6 @@
 using UnityEngine;
+using Data;
+using Yd.Controller.Core;
 
 public class ChatQuickSelectItem : ScriptBehaviour
 {

@@ -1,3 +1,4 @@
+using Assets.Scripts.Game.WindowCtrl;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using KXSGCodec;
 
 /// <summary>
 /// 聊天界面的系统消息区域的控制器

@@ -1,4 +1,5 @@
 using UnityEngine;
+using KXSGCodec;
 /// <summary>
 /// 聊天窗口世界聊天区域的控制器
 /// </summary>

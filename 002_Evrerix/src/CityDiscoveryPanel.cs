@@ -1,4 +1,7 @@
 using UnityEngine;
+using DG.Tweening;
+using UnityEngine.Events;
+using KXSGCodec;
 // 发现的详细弹窗界面
 public class CityDiscoveryPanel : DomamolDialogBase {
 	public CityDiscoveryPanel() {}

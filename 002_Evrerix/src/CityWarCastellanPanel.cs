@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Civil.Data.Fight;
 
 /// <summary>
 /// Panel for one city's lord. The viewer sees either the lord view (prize pool, banner) or the

@@ -1,9 +1,13 @@
 using UnityEngine;
+using Civil.Data.Battle;
 using System.Collections.Generic;
+using NetLib;
 using Civil.Data.Strategos;
 using Civil.Const;
+using Civil.Data.MetaData;
 using Civil.Data.Card;
 using Civil.Data.Skill;
+using Civil.Data.Hero;
 using System.Linq;
 using System;
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Civil.Data.City;
 using SimpleJson;
 using UnityEngine;
 

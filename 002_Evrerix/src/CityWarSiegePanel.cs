@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Civil.Data;
 using Civil.Data.Card;
+using Civil.Data.City;
+using Civil.Data.General;
 using Config;
 using UnityEngine;
 

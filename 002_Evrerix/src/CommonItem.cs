@@ -1,6 +1,8 @@
 using UnityEngine;
 using Config;
 using Assets.Scripts.utils;
+using Table;
+using Assets.Scripts.model.mvc;
 
 /// <summary>
 /// Fills one item slot (icon, quality frame, count label, optional tooltip) from an output id or an

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Config;
 using System.Collections.Generic;
+using Table;
 
 /// <summary>
 /// Lays out one CommonItem per nonzero output id under the "Grid" child, cloned from the "item"

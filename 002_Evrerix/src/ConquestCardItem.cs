@@ -1,4 +1,5 @@
 using UnityEngine;
+using Assets.Scripts.Model;
 using Assets.Scripts.utils;
 
 public class ConquestCardItem : ScriptBehaviour {

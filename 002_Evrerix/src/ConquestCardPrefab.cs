@@ -1,4 +1,5 @@
 using System;
+using Assets.Scripts.Model;
 using Assets.Scripts.utils;
 using UnityEngine;
 using Object = UnityEngine.Object;

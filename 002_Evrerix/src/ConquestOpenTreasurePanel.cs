@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using Assets.Scripts.model;
 using Civil.Data.Scene;
 using UnityEngine;
 

@@ -1,5 +1,8 @@
 using System.Collections;
 using Civil.Data.Card;
+using Civil.Data.Reward;
+using Civil.Model;
+using Civil.Network.Package.EquipPackage;
 using UnityEngine;
 
 /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Civil.Data.Cruciata;
+using Logic;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

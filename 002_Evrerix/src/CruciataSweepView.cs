@@ -1,4 +1,5 @@
 using UnityEngine;
+using LanguageMgr;
 
 public class CruciataSweepView : MonoBehaviour 
 {

@@ -67,11 +67,12 @@ public static class DATA
         return rows;
     }
 
-    /// <summary>The record class of a table: "item_equip" gives Item_equipData (in no namespace, or in Config).</summary>
+    /// <summary>The record class of a table: "item_equip" gives Item_equipData (in no namespace, in Config or in Assets.Scripts.Game).</summary>
     public static Type RecordType(string table)
     {
         string name = char.ToUpperInvariant(table[0]) + table.Substring(1) + "Data";
-        Type type = typeof(DataBase).Assembly.GetType(name) ?? typeof(DataBase).Assembly.GetType("Config." + name);
+        Type type = typeof(DataBase).Assembly.GetType(name) ?? typeof(DataBase).Assembly.GetType("Config." + name)
+            ?? typeof(DataBase).Assembly.GetType("Assets.Scripts.Game." + name);
         return type != null && type.IsSubclassOf(typeof(DataBase)) ? type : null;
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Civil.Data.Email;
 
 /// <summary>
 /// 邮件管理器

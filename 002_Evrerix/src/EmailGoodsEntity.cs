@@ -1,4 +1,5 @@
 using Civil.CommonItem;
+using Civil.Data.Email;
 using UnityEngine;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using Civil.Data.Email;
 using UnityEngine;
 
 /// <summary>

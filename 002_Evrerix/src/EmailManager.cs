@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Civil.Data.Email;
 
 /// <summary>
 /// The player's mails, newest first.

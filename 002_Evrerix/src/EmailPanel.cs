@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
+using Civil.Data.Email;
 
 /// <summary>
 /// 邮件模块

@@ -1,3 +1,5 @@
+using Assets.Scripts.Game.WindowCtrl;
+using MoonCommonLib;
 using UnityEngine;
 
 /// <summary>

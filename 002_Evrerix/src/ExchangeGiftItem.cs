@@ -1,4 +1,5 @@
 using UnityEngine;
+using Table;
 using StoneInfo = Config.StoneInfo;
 using Config;
 using Assets.Scripts.utils;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Config;
+using Table;
 
 public class ExchangeGiftPanel : MonoBehaviour
 {

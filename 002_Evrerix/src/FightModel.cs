@@ -360,7 +360,7 @@ public class FightModel
         }
         else
         {
-            var cacheData = GlobalData.PlayerVo;
+            CacheData cacheData = GlobalData.PlayerVo;
             cacheData.initGeneralData = val;
         }
     }
@@ -384,7 +384,7 @@ public class FightModel
         }
         else
         {
-            var cacheData = GlobalData.PlayerVo;
+            CacheData cacheData = GlobalData.PlayerVo;
             cacheData.initCardsData = val;
         }
     }

@@ -1,7 +1,12 @@
 using UnityEngine;
 using Config;
 using Civil;
+using Civil.Data.User;
+using Civil.Data.Vip;
+using Civil.Data.DropConfig;
 using Civil.Const;
+using Civil.Data.TimeC;
+using Civil.Data.Activity;
 
 /// <summary>
 /// Singleton for the first top-up reward messages; a non-zero status shows an error tooltip and no

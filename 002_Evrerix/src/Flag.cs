@@ -1,3 +1,10 @@
+using Assets.Scripts.Common.Component;
+using Assets.Scripts.Common.Managers;
+using Assets.Scripts.Common.ResourceManager;
+using Assets.Scripts.Model;
+using Assets.Scripts.Model.PlayerModel;
+using Assets.Scripts.UI.Window;
+using Assets.Scripts.UI.Window.Type;
 using Civil.CommonItem;
 using Config;
 using System;
@@ -5,7 +12,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using MogoEngine.Events;
+using MogoEngine.Mgrs;
+using Assets.Scripts.UI.Window.Resource;
+using Assets.Scripts.UI.Window.Widget;
+using Assets.Scripts.Common.Component.UI.GUIStyle;
 using Assets.Scripts.utils;
+using Assets.Scripts.Model.Common;
+using Assets.Scripts.UI.Window.Widget.FestivalActivityModule;
+using Assets.scripts.Common.Managers.PromptManager.AlertManager.Interface;
 
 
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Civil.Const;
 using Civil.Modules.Battle.Mng;
+using DestMath;
 using UnityEngine;
 
 /// <summary>

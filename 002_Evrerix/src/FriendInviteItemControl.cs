@@ -1,4 +1,5 @@
 using UnityEngine;
+using mdyx2;
 
 public class FriendInviteItemControl : BaseCustomItem
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using Logic;
 
 /// <summary>
 /// Social panel controller: caches widgets in Awake, then switches between the friend, invite,

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Civil.Const;
 using Civil.Data;
+using Common.Data;
 
 /// <summary>
 /// One dungeon or shop button in the hub; its click is allowed only when the function is unlocked

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Civil.Data.Email;
 
 /// <summary>
 /// Starts the game: makes the global services (the UI root and its camera, the loading alert, the scene

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Civil.Data.Card;
+using Common.Data;
 using System.Collections.Generic;
 using Civil.Const;
 

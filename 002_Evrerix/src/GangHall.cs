@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using Civil.CityLogic;
+using Civil.Command;
 using Civil.Const;
 using Civil.Data;
+using Civil.Logic;
+using Common.Data;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Config;
+using common.vo;
 
 /// <summary>
 /// Territory battle window: joins the battle scene on open, shows scores and points on the map, and

@@ -5,6 +5,7 @@ using Civil.Data.Cruciata;
 using Civil.Data.Scene;
 using Civil.Data.Strategos;
 using SimpleJson;
+using Civil.Data.Vip;
 
 /// <summary>
 /// The static hub of the player's models and the game's data managers, made once (Init) and filled as the

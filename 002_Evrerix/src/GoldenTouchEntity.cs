@@ -1,16 +1,17 @@
+using Civil.Data.GoldenTouch;
 using UnityEngine;
 
 	
 	/// <summary>
-	/// The golden touch window (its view's root names it): today's offer of gold for diamonds, asked for when it
-	/// shows; its use button spends it and the answer shows the next offer.
+	/// The golden touch window's part (GoldenTouchPanel holds it): today's offer of gold for diamonds; its use button
+	/// spends it and the answer shows the next offer.
 	/// </summary>
-	public class GoldenTouchEntity:WindowBase
+	public class GoldenTouchEntity:WindowControl
 	{
 		    private UILabel labelDimond;//钻石数量
             private UILabel labelGold;//金币数量
             private UILabel labelMultiple;//倍率
-            protected override void Initialize()
+            public override void Initialize()
             {
                 UIEventListener.Get(base.Find("btnUse") as GameObject).onClick = go => GoldenTouchModel.Instance.CG_GOLDENTOUCH_USE();
                 Messenger.AddListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_MAIN.ToString(), SetGoldenTouch);
@@ -22,12 +23,8 @@ using UnityEngine;
                 (base.Find("lblUse") as UILabel).text = LS.Str("goldentouch_use");
                 (base.Find("lblConversion") as UILabel).text =LS.Str("goldentouch_exchange");
             }
-            protected override void Show()
-            {
-                GoldenTouchModel.Instance.CG_GOLDENTOUCH_MAIN();
-            }
 
-            protected override void Dispose()
+            public override void Dispose()
             {
                 Messenger.RemoveListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_MAIN.ToString(), SetGoldenTouch);
                 Messenger.RemoveListener<GoldenTouchVO>(GoldenTouchEvent.GC_GOLDENTOUCH_USE.ToString(), SetGoldenTouch);

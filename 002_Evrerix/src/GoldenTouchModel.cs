@@ -1,3 +1,4 @@
+using Civil.Data.GoldenTouch;
 
 /// <summary>
 /// The golden touch (diamonds turned into gold): asks for today's offer and uses it; the answers become a

@@ -1,5 +1,6 @@
 using System;
 using Civil.Modules.Battle.Mng;
+using DestMath;
 using UnityEngine;
 
 /// <summary>

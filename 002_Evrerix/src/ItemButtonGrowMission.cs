@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Module.MissionGuid.Controller;
 using Civil.Data.Mission;
 
 public class ItemButtonGrowMission : MonoBehaviour

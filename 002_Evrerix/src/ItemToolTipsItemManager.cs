@@ -2,10 +2,21 @@ using System;
 using UnityEngine;
 using Civil.Data;
 using Civil;
+using DG.Tweening;
+using DestMath;
+using Model.Common;
+using Game.Logic;
 
+using Civil.Common;
+using GameFramework;
 using Config;
+using Civil.Data.Format;
 using Civil.Data.Card;
+using Civil.Data.Enemy;
 using Civil.Data.Skill;
+using Civil.Data.Item;
+using Civil.Data.Stone;
+using Civil.Data.LordSkins;
 
 /// <summary>
 /// Icon that broadcasts tooltip open/hide events while pressed; the listening panel decides what to

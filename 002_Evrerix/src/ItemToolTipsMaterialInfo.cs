@@ -2,9 +2,18 @@ using System;
 using UnityEngine;
 using Civil.Data;
 using Civil;
+using DG.Tweening;
+using DestMath;
+using Model.Common;
+using Game.Logic;
+using Civil.Common;
+using GameFramework;
+using Civil.UI.Skill;
 
 using Civil.Data.Card;
 using Civil.Data.Skill;
+using Civil.Data.Item;
+using Civil.Data.Stone;
 /// <summary>
 /// 道具Tip
 /// </summary>

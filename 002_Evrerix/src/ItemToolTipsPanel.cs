@@ -3,9 +3,15 @@ using System.Collections.Generic;
 using UnityEngine;
 using Civil.Data;
 using Civil;
+using Model.Common;
+using GameFramework;
+using Civil.Common;
+using Civil.UI.Skill;
 
 using Civil.Data.Card;
+using Civil.Data.Item;
 using Civil.Data.Skill;
+using Civil.Data.Stone;
 using Civil.CommonItem;
 /// <summary>
 /// 单件物品详情

@@ -1,6 +1,9 @@
 using UnityEngine;
 using Civil.Const;
+using Civil.Data.Room;
 using Civil.Modules.Battle;
+using Civil.Modules.Battle.Puppets;
+using Civil.Data.General;
 using Civil.Modules.Battle.Misc;
 
 /// <summary>

@@ -1,3 +1,5 @@
+using Assets.Scripts.model;
+using Assets.Scripts.manager;
 using Civil.Const;
 using UnityEngine;
 

@@ -1,4 +1,10 @@
 using UnityEngine;
+using Module.Log;
+using Com.Game.Module;
+using Mission.Lib;
+using Module.MissionGuid.Controller;
+using Mission;
+using Game.Relic;
 
 /// <summary>
 /// 左上角的各种元素：包括玩家信息（头像、昵称、vip）、体力（购买界面）、金币（购买界面）、钻石（购买界面）

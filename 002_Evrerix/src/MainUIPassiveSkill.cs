@@ -1,3 +1,4 @@
+using Civil.Data.General;
 using UnityEngine;
 using Civil.Const;
 

@@ -1,9 +1,25 @@
 using UnityEngine;
 using Config;
+using Module.Log;
+using Module.SwitchCommon;
+using Module.ImportMap;
 using Civil.Data.Scene;
 using Civil.Data.Mission;
+using Module.CommonTips;
+using Newbie.Controller;
+using Civil.Data.Sys;
+using Game.Bag.Controller;
+using Game.Bag.Model;
+using Game.Vip.Controller;
+using Game.Vip.Model;
+using Game.Recharge.Model;
 using System.Collections.Generic;
 using System.Linq;
+using Game.Chat;
+using Game.Role.Controller;
+using Game.Recharge.Controller;
+using Module.Controller;
+using Config.Data;
 
 
 /// <summary>

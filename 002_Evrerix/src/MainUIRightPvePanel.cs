@@ -1,4 +1,9 @@
 using UnityEngine;
+using Assets.Scripts.Common.Engines;
+using Assets.Scripts.model;
+using Assets.Scripts.model.dynamicVo;
+using Assets.Scripts.manager;
+using Assets.Scripts.Common.utils;
 
 //==========================================================================================
 public class MainUIRightPvePanel : WindowControl

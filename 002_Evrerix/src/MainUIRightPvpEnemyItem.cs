@@ -1,3 +1,4 @@
+using Assets.Scripts.model.dynamicVo;
 using UnityEngine;
 using Civil.Const;
 using Assets.Scripts.utils;

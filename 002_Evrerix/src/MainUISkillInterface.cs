@@ -1,4 +1,5 @@
 using Civil.Const;
+using Civil.Data.General;
 
 /// <summary>
 /// Common base so the panel can fill active and passive slots through one call; by default it does

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Civil.Const;
+using Civil.Data.General;
 
 /// <summary>
 /// Holds three slots, where slot 0 is the active skill and slots 1 and 2 are passive, matched to

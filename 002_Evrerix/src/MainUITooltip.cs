@@ -1,5 +1,10 @@
 using UnityEngine;
 using System;
+using Module.Log;
+using Game.Chat;
+using Newbie.Manager;
+using Game.Friend.Model;
+using Game.Friend.Controller;
 
 
 public class MainUITooltip : WindowControl

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Civil.Const;
 using Evrerix.AI.Battle;
 using UnityEngine;
+using Evrerix.Entity;
 
 /// <summary>
 /// A unit the game steers: each update it moves as a puppet, then runs its behaviour tree, whose leaves

@@ -1,5 +1,6 @@
 using Civil.CommonItem;
 using Civil.Data.Scene;
+using Civil.StoneMatrix;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Assets.Scripts.Game.GameLogic;
 using SimpleJson;
 
 //公告条目

@@ -1,3 +1,7 @@
+using Assets.Scripts.Common.Component;
+using Assets.Scripts.Common.ResourceManager;
+using Assets.Scripts.Model;
+using Assets.Scripts.UI.Window.Type;
 using Civil.CommonItem;
 using UnityEngine;
 

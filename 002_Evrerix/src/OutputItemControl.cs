@@ -1,5 +1,8 @@
+using Assets.Scripts.Common.CControl;
 using UnityEngine;
+using NarlonLib.Core;
 using Civil.CommonItem;
+using Assets.Scripts.Common;
 using Assets.Scripts.utils;
 
 			/// <summary>

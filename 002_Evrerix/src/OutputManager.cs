@@ -1,4 +1,5 @@
 using UnityEngine;
+using NarlonLib.Core;
 	[CustomLuaClass]
 			public class OutputManager
 			{

@@ -1,5 +1,8 @@
 using UnityEngine;
+using Civil.Data.GoldenTouch;
+using Civil.Protocol;
 using Config;
+using SignalMgr;
 using Civil.Data.Card;
 using Civil.Const;
 

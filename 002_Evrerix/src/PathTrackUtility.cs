@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Civil.Core;
 using Civil.Modules.Battle;
 
 /// <summary>

@@ -1,4 +1,6 @@
 using Civil.Data.Scene;
+using Civil.Data.Login;
+using Assets.Scripts.Game.Util;
 using UnityEngine;
 
 
@@ -171,8 +173,8 @@ public class PlayerInformationController
 		/// </summary>
 		public void OnClickSound()
 		{
-				// The flags start false and are not read from SettingVo, so the first click always
-				// sets true.
+				// The flag starts from SettingVo (read when the controller is made), so a click turns
+				// the stored setting over.
 				isOpenSound = !isOpenSound;
 				GlobalData.SettingVo.IsOpenSound = isOpenSound;
 				GlobalData.SettingVo.ControlMusicSound();

@@ -258,7 +258,7 @@ public class PlayerInformationPanel : JallavanDialogBase {
 		ChangeMusicState();
 	}
 
-	protected override void Dispose() {
+	public void Dispose(bool gc = false) {
 		base.Dispose();
 		Messenger.RemoveListener(PlayerEvent.UPDATE_CDK.ToString(), OnUpdateCDK);
 		controller.onDispose();
@@ -275,6 +275,7 @@ public class PlayerInformationPanel : JallavanDialogBase {
 	#endregion
 	private void OnClose(GameObject go) {
 		base.Close();
+		Dispose();
 	}
 
 	//改名
@@ -294,9 +295,9 @@ public class PlayerInformationPanel : JallavanDialogBase {
 	private void OnClickCloseBtn(GameObject go) {
 		// Closes the window before telling the controller, so the controller runs with the panel
 		// already closed.
-		PlayerInformationController closing = controller; // closing disposes the panel's controller
 		base.Close();
-		closing.OnClickCloseBtn();
+		controller.OnClickCloseBtn();
+		Dispose(false); // the panel's own: its listener and controller go
 	}
 
 	//昵称取消

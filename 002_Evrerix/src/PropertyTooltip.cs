@@ -1,4 +1,7 @@
+using Civil.Common;
+using Civil.Data.Format;
 using UnityEngine;
+using UnityEngine.UI;
 using Civil.CommonItem;
 /// <summary>
 /// Resource tooltip with icon, two text lines and an optional stamina countdown.

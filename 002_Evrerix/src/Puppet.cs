@@ -1,9 +1,12 @@
-using Civil.Modules.Battle.Mng;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Civil.Const;
 using Civil.Attack;
+using Evrerix.Entity;
+using Civil.Modules.Battle.VO;
+using Civil.Config;
+using Civil.Modules.Battle.Mng;
 
 [CustomLuaClass]
 public class Puppet : BlockObj,IEntityBase

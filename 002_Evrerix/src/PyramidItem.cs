@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Assets.Scripts.win;
 
 /// <summary>
 /// One pyramid button on the map; it caches the state and model id of the last data it was given so

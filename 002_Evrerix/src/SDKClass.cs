@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Civil.Data.Login;
+using Civil.Protocol;
 using Config;
 using SimpleJson;
 using UnityEngine;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Civil.CommonItem;
 using SimpleJson;
+using Proto;
 
 #region 
 

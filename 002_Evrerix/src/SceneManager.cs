@@ -7,8 +7,15 @@ using Evrerix.AI.Battle;
 using DestMath;
 using Civil.Modules.Battle.Misc;
 using Civil.Modules.Battle.Mng;
+using Civil.Modules.Battle.VO;
+using Civil.Modules.BigMap.Data;
+using Civil.Modules.BigMap.Controller;
 using Civil.Const;
+using Civil.Data.Battle;
 using Civil.Data.Scene;
+using Civil.Const.Props;
+using Civil.Const.Units;
+using Civil.Const.Controls;
 
 public class SceneManager:MonoBehaviour
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Civil.Data.Mission;
 using Civil.Data.Scene;
+using Civil.Data.City;
 
 /// <summary>
 /// Scene story intro: fades in a background, types the text, and on confirm resumes exploration or

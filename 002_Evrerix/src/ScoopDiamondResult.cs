@@ -2,6 +2,7 @@ using UnityEngine;
 using Civil;
 using Civil.Data;
 using System.Collections.Generic;
+using CommonConfig;
 
 /// <summary>
 /// Result screen for the diamond-gathering event. It fills in damage, boss health percentage and

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Civil;
 using Civil.Data;
+using Civil.Data.Vip;
 
 
 /// <summary>

@@ -1,9 +1,10 @@
-using Civil.Data;
 using UnityEngine;
 using System.Collections;
+using Civil.Data.Warrior;
 using System.Collections.Generic;
 using System.Linq;
 using Config;
+using Civil.Data;
 
 /// <summary>
 /// Result window for a battle, opened by the BattleEvent.RESULT message and shown only after

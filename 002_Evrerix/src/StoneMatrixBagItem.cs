@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using CommonConfig;
 
 /// <summary>
 /// One rune-stone row in the bag. The click event carries the stone's type, model id and count.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Config;
+using DestMath;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Civil.CommonItem;
+using Civil.CommonItem.Data;
 using Object = UnityEngine.Object;
 using UnityEngine;
 

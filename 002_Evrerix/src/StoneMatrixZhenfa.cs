@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Cross;
+using Proto;
 using UnityEngine;
 
 public class StoneMatrixZhenfa : WindowBase

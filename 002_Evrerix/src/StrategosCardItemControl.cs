@@ -4,6 +4,7 @@ using Assets.Scripts.utils;
 using Civil.Data.Card;
 using Civil.Const;
 using Civil.Data.Strategos;
+using Assets.Scripts.Common;
 
 /// <summary>
 /// One card slot of a commander. A slot opens when its index is below the star level's

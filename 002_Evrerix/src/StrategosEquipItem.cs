@@ -1,4 +1,5 @@
 using UnityEngine;
+using Civil.Item;
 using Civil.Data.Strategos;
 
 /// <summary>

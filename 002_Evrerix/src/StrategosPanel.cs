@@ -1,9 +1,15 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Data.PLAYER;
+using DataModel;
+using Jallavan.Core;
+using DG.Tweening;
 using System;
 using System.Linq;
 using Civil.Data.Strategos;
+using strategosdotdata;
 using Civil.Data;
+using Skills;
 
 /// <summary>
 /// 军师界面

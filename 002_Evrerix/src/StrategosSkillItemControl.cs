@@ -1,3 +1,4 @@
+using Assets.Scripts.Function;
 using Assets.Scripts.utils;
 using Civil.Data;
 using Civil.Data.Strategos;

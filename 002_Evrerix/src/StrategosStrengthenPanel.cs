@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Assets.Scripts.Function;
 using Assets.Scripts.utils;
 using Config;
 using Civil.Data;

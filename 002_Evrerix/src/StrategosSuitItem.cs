@@ -1,6 +1,15 @@
+using Assets.Scripts.Common.UI;
+using Assets.Scripts.Game.Item;
+using Assets.Scripts.Game.WindowCtrl;
 using Config;
 using Assets.Scripts.utils;
+using Assets.Scripts.Game.CopyScene.ManagedSingleton;
 using Civil.Data.Strategos;
+using Assets.Scripts.Game;
+using Assets.Scripts.Game.UI;
+using Assets.Scripts.Game.General;
+using Assets.Scripts.Game.Services.GameRequest;
+using Assets.Scripts.Game.Services.Data;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using Assets.Scripts.Game;
 using Civil.Data;
 using Civil.Data.Strategos;
 

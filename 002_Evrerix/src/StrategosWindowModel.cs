@@ -1,3 +1,9 @@
+using Assets.Scripts.Game.Model;
+using Assets.Scripts.Game.Services.Assets;
+using Assets.Scripts.Game.CopyScene;
+using Assets.Scripts.Game.UI.BossInfo.Model;
+using Assets.Scripts.Game.Activity.TimeBoss;
+using Civil.Modles;
 using Assets.Scripts.utils;
 using Civil.Const;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using Assets.Scripts.Game.Item;
 using Config;
 using Assets.Scripts.utils;
 using Civil.Data.Strategos;

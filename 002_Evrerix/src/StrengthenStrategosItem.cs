@@ -1,4 +1,5 @@
 using Civil.Data.Strategos;
+using Assets.Scripts.Game.Item;
 using System.Collections.Generic;
 using UnityEngine;
 

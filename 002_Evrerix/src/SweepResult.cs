@@ -1,5 +1,16 @@
 using System.Collections.Generic;
+using Assets.Scripts.Common.Component;
+using Assets.Scripts.Common.Managers;
+using Assets.Scripts.Common.ResourceManager;
+using Assets.Scripts.Model;
+using Assets.Scripts.Model.Common;
+using Assets.Scripts.UI.Tool;
+using Assets.Scripts.UI.Window;
+using Assets.Scripts.UI.Window.Type;
+using DG.Tweening;
 using UnityEngine;
+using Assets.scripts.Model.PlayerModel;
+using Assets.Scripts.UI.Window.Widget.FestivalActivityModule;
 
 
 /// <summary>

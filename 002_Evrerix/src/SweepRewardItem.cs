@@ -1,4 +1,10 @@
+using Assets.Scripts.Common.Component;
+using Assets.Scripts.Common.Managers;
+using Assets.Scripts.Model;
 using UnityEngine;
+using Assets.Scripts.UI.Window;
+using Assets.Scripts.UI.Window.Type;
+using Assets.Scripts.UI.Window.Widget;
 using Assets.Scripts.utils;
 
 /// <summary>

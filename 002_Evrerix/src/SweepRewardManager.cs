@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Assets.Scripts.Common.Component.TooltipNg;
+using Assets.Scripts.Common.ResourceManager;
+using Assets.Scripts.Model;
 
 /// <summary>
 /// Stateless singleton that builds horizontal rows of reward cells.

@@ -1,4 +1,5 @@
 using Config;
+using DataType;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using deponame;
+using cambrian;
 
 /// <summary>
 /// Reward tile that wraps a shared common item and shows one reward's icon, quality frame, glow and

@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
+using deponame;
+using cambrian;
 
 /// <summary>
 /// Shows cards one at a time, each scaled and spun in. Every background click advances to the next

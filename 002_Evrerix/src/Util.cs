@@ -4,9 +4,13 @@ using Assets.Scripts.utils;
 using Civil;
 using Civil.Data;
 using Civil.Data.Card;
+using Civil.Data.Item;
 using Civil.Data.Skill;
+using Civil.StrategosModel;
 using System.Text;
 using UnityEngine;
+using Assets.Scripts.ui.panel.content;
+using Civil.Data.Task;
 
 /// <summary>
 /// 辅助方法工具类

@@ -1,3 +1,4 @@
+using Civil.Data.Vip;
 
 /// <summary>
 /// The VIP requests and answers: the levels whose gift can be got, a gift got and the player's new VIP level (with

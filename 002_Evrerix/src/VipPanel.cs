@@ -8,7 +8,9 @@ using Civil.Const;
 using Civil.Data;
 using Civil.Data.Card;
 using Civil.Data.Scene;
+using Civil.Data.Vip;
 using UnityEngine;
+using deponame;
 
 /// <summary>
 /// VIP dialog that lists levels 1 to the upper limit, each with its perks and gift goods. It shows

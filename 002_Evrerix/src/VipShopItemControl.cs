@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 
+using Assets.Scripts.Common.Flow;
 using Assets.Scripts.utils;
+using com.game.data;
+using DataTable;
 
 using UnityEngine;
 
+using XEngineActor.Impl;
 
 /// <summary>
 /// One cell of the shop grid. It shows the item, its price and a bought mask, and forwards clicks

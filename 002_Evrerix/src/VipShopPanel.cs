@@ -1,6 +1,28 @@
 using System.Collections.Generic;
 using System.Collections;
 
+using Assets.Scripts.Common.Flow;
+using Assets.Scripts.Event;
+using Assets.Scripts.Model.ChatModel;
+using Assets.Scripts.UI.Tooltip;
+using com.game;
+using com.game.consts;
+using com.game.manager;
+using com.game.Public.Message;
+using com.u3d.bases.loader;
+using com.u3d.bases.debug;
+using com.game.Public.Confirm;
+using com.game.module.Chat;
+using com.u3d.bases.consts;
+using com.game.sound;
+using com.game.module.test;
+using com.game.data;
+using Common.Base;
+using DataTable;
+using Assets.Scripts.UI.Tips;
+using MogoEngine.Events;
+using Assets.Scripts.Common.DataUtils;
+using com.game.locale;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,16 @@
 /// <summary>
 /// 瘟疫战：关卡组项目
 /// </summary>
+using Assets.Scripts.Common.Component;
+using Assets.Scripts.Common.Managers;
+using Assets.Scripts.Common.ResourceManager;
 using UnityEngine;
 using Config;
+using Assets.Scripts.UI.Window.Mgr;
+using Assets.Scripts.UI.Window;
+using Assets.Scripts.UI.Window.Type;
+using Assets.Scripts.UI.Window.Resource;
+using Assets.Scripts.Model;
 
 /// <summary>
 /// One zone tile. It shows the star total, a lock when closed, and a chest whose state comes from

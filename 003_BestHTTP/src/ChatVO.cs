@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.Game.MainUi;
 using Civil.Data.Skill;
 using Civil.Const;
 using UnityEngine;
+using Civil.UI.Chat;
 
 /// <summary>
 /// Holds the chat channels, each capped at MSG_MAX_COUNT entries, with the oldest dropped first.

@@ -1,3 +1,4 @@
+using Assets.Scripts.Game;
 using System;
 using System.Collections.Generic;
 using System.Linq;

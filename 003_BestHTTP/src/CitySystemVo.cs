@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using PrideTro.struct2;
 
 /// <summary>
 /// Holds the city conquest state: static tables loaded once in Initialize, then overlaid with

@@ -1,4 +1,5 @@
 using Civil.Const;
+using Evrerix.Entity;
 
 namespace Evrerix.AI.Battle
 {

@@ -1,3 +1,4 @@
+using Evrerix.Entity;
 
 namespace Evrerix.AI.Battle
 {

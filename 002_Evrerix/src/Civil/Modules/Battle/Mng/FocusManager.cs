@@ -1,3 +1,4 @@
+using Civil.Misc;
 using UnityEngine;
 
 namespace Civil.Modules.Battle.Mng

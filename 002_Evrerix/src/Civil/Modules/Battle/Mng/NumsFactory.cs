@@ -1,4 +1,5 @@
 using UnityEngine;
+using Civil.Misc;
 
 namespace Civil.Modules.Battle.Mng
 {

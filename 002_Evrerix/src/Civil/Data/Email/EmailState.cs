@@ -1,0 +1,11 @@
+namespace Civil.Data.Email
+{
+    /// <summary>
+    /// Whether an email has been read.
+    /// </summary>
+    public enum EmailState
+    {
+        New,
+        Read,
+    }
+}

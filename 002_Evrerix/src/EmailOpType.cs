@@ -1,9 +1,0 @@
-
-/// <summary>
-/// What is done to an email.
-/// </summary>
-public enum EmailOpType
-{
-    Read = 1,
-    Delete = 2,
-}

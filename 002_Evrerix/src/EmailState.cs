@@ -1,9 +1,0 @@
-
-/// <summary>
-/// Whether an email has been read.
-/// </summary>
-public enum EmailState
-{
-    New,
-    Read,
-}
