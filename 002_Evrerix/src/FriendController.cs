@@ -69,23 +69,13 @@ public class FriendController
         });
     }
 
-    // every invite accepted: the friends they added leave the invites for the friend list
+    // every invite accepted: the friends they added
     private void GC_FRIEND_AGREE_ALL(object val)
     {
         C2009_GC_FRIEND_AGREE_ALL msg = (C2009_GC_FRIEND_AGREE_ALL)val;
         if (ErrorInfo.Refused(msg.status))
             return;
-        FriendManager friends = GlobalData.FriendManager;
-        foreach (listFriend f in msg.friendList)
-        {
-            friends.InviteList.RemoveAll(i => i.PlayerId == f.playerId);
-            friends.FriendList.RemoveAll(x => x.PlayerId == f.playerId);
-            friends.FriendList.Add(Friend(f.playerId, f.playerName, f.icon, f.level, f.vipLevel, f.sword, f.onLineType));
-        }
-        InvitesChanged();
-        FriendViewControl view = View;
-        if (view != null)
-            view.UpdateFriendNum();
+        Befriended(System.Array.ConvertAll(msg.friendList, f => Friend(f.playerId, f.playerName, f.icon, f.level, f.vipLevel, f.sword, f.onLineType)));
     }
 
     private void GC_FRIEND_RECOMMEND(object val)
@@ -182,10 +172,19 @@ public class FriendController
         C2009_GC_FRIEND_ADD_AGREE msg = (C2009_GC_FRIEND_ADD_AGREE)val;
         if (ErrorInfo.Refused(msg.status))
             return;
+        Befriended(Friend(msg.playerId, msg.playerName, msg.icon, msg.level, msg.vipLevel, msg.sword, msg.onLineType));
+    }
+
+    // the players become friends: they leave the invites for the friend list
+    private void Befriended(params FriendItemData[] added)
+    {
         FriendManager friends = GlobalData.FriendManager;
-        friends.InviteList.RemoveAll(i => i.PlayerId == msg.playerId);
-        friends.FriendList.RemoveAll(f => f.PlayerId == msg.playerId);
-        friends.FriendList.Add(Friend(msg.playerId, msg.playerName, msg.icon, msg.level, msg.vipLevel, msg.sword, msg.onLineType));
+        foreach (FriendItemData friend in added)
+        {
+            friends.InviteList.RemoveAll(i => i.PlayerId == friend.PlayerId);
+            friends.FriendList.RemoveAll(f => f.PlayerId == friend.PlayerId);
+            friends.FriendList.Add(friend);
+        }
         InvitesChanged();
         FriendViewControl view = View;
         if (view != null)
