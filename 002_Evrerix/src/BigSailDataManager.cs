@@ -39,25 +39,20 @@ public class BigSailDataManager : IDispose
 
     public int BuyTime(int vipLevel)
     {
-        string[] counts = BuyTimes();
+        string[] counts = CommonValue.GetValueList(BuyTimesRow);
         return counts.Length == 0 ? 0 : int.Parse(counts[System.Math.Min(vipLevel, counts.Length - 1)]);
     }
 
     /// <summary>The highest VIP level that may buy no fight.</summary>
     public int LessVipLevel()
     {
-        string[] counts = BuyTimes();
+        string[] counts = CommonValue.GetValueList(BuyTimesRow);
         int level = 0;
         while (level < counts.Length && int.Parse(counts[level]) == 0)
             level++;
         return level - 1;
     }
 
-    private static string[] BuyTimes()
-    {
-        CommonData row = DATA.GetItemInFileById("common", BuyTimesRow) as CommonData;
-        return row == null || string.IsNullOrEmpty(row.val) ? new string[0] : row.val.Split(',');
-    }
 
     public Vector3 GetMapLoc(int locId)
     {

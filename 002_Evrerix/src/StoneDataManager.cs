@@ -33,35 +33,29 @@ public class StoneDataManager : IDispose
     /// <summary>The rate num stones give when composed to that level.</summary>
     public float GetPercent(int type, int level, int num)
     {
-        string[] rule = Values(ComposeRuleBase + type * 10 + level);
+        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level);
         return rule.Length > 0 ? num * float.Parse(rule[0]) : 0;
     }
 
     /// <summary>The highest rate of composing stones of that level (to the next).</summary>
     public float GetMaxPercent(int type, int level, int num)
     {
-        string[] rule = Values(ComposeRuleBase + type * 10 + level + 1);
+        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level + 1);
         return rule.Length > 1 ? float.Parse(rule[1]) : 0;
     }
 
     /// <summary>The consume id of composing to that level, or -1 where composing costs nothing.</summary>
     public int GetConsumeId(int level, int type)
     {
-        string[] rule = Values(ComposeRuleBase + type * 10 + level);
+        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level);
         return rule.Length > 2 ? int.Parse(rule[2]) : -1;
     }
 
     /// <summary>The player level that opens the slot, or -1 where it is open from the start.</summary>
     public int OpenLevel(int index)
     {
-        string[] levels = Values(SlotOpenLevels);
+        string[] levels = CommonValue.GetValueList(SlotOpenLevels);
         return index < levels.Length ? int.Parse(levels[index]) : -1;
-    }
-
-    private static string[] Values(int commonId)
-    {
-        CommonData row = DATA.GetItemInFileById("common", commonId) as CommonData;
-        return row == null || string.IsNullOrEmpty(row.val) ? new string[0] : row.val.Split(',');
     }
 
     /// <summary>The player's runes as the server last sent them.</summary>

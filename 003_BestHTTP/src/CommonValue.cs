@@ -27,6 +27,13 @@ public class CommonValue : IDispose
         }
     }
 
+    /// <summary>The row's value read as a list ("a,b,c"), from the table as it is now; none where there is no row.</summary>
+    public static string[] GetValueList(int id)
+    {
+        CommonData row = DATA.GetItemInFileById("common", id) as CommonData;
+        return row == null || string.IsNullOrEmpty(row.val) ? new string[0] : row.val.Split(',');
+    }
+
     /// <summary>
     /// Throws if the id is not present.
     /// </summary>
