@@ -53,7 +53,6 @@ public class BigSailDataManager : IDispose
         return level - 1;
     }
 
-
     public Vector3 GetMapLoc(int locId)
     {
         Vector3 v;
