@@ -256,12 +256,14 @@ public class BattleTests : IDisposable
     {
         EnterBattle(FightType.ScoopDiamondBattle);
         Begin();
+        server.Push(new C2001_GC_OUTPUT { rewardList = new[] { new RewardList { type = 1, id = 2001, count = 12 } } }); // the dug gems
         server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 2 });
         ScoopDiamondResult result = null;
         Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<ScoopDiamondResult>()) != null, 300));
         server.Push(new C2058_GC_BATTLE_DIGDIAMOND_FIGHT_FINSH { damage = 500, percentage = 0.25 });
         Assert.True(EngineLoop.RunUntil(() => ScriptBehaviour.FindTransform(result.transform, "Label_harm_value").GetComponent<UILabel>().text == "500", 100));
         Assert.Equal("25%", ScriptBehaviour.FindTransform(result.transform, "Label_blood_value").GetComponent<UILabel>().text);
+        Assert.Equal("12", ScriptBehaviour.FindTransform(result.transform, "Label_num").GetComponent<UILabel>().text);
     }
 
     [Fact]

@@ -137,7 +137,7 @@ public class BigMapTests : IDisposable
     [Fact]
     public void TheHouseStoresPlaceLeadsToTheHomesteadAndItsBackButtonToTheMap()
     {
-        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", target_id = 2003, target_name = "the house store", icon_id = 3 });
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", item_id = 2003, target_name = "the house store", icon_id = 3 });
         DATA.Reset();
         try
         {

@@ -61,10 +61,10 @@ public class CardsTests : IDisposable
         var cards = UnityEngine.Object.FindObjectOfType<CardPanel>();
         Assert.NotNull(cards);
         Assert.IsType<C2007_CG_CARD_INFO_6030>(server.NextRequest());
-        var owned = new[] { Card(5101, 1, 0, 5), Card(5102, 1, 0, 5), Card(5103, 1, 0, 5), Card(5201, 1, 0, 5) };
+        var owned = new[] { Card(5101, 1, 0, 5), Card(5102, 1, 0, 5), Card(5201, 1, 0, 5) }; // two troop cards, one skill card
         server.Push(new C2007_GC_CARD_INFO { cardList = owned });
         Assert.True(EngineLoop.RunUntil(() => Listed().Length > 0, 100));
-        Assert.Equal(new[] { 5101, 5102, 5103 }, Listed());
+        Assert.Equal(new[] { 5101, 5102 }, Listed());
         Assert.False(Part(cards, "toopNewHint").gameObject.activeSelf);
 
         // the pieces to raise the troop card light its tab's dot; the list refreshed keeps each card once
@@ -73,12 +73,16 @@ public class CardsTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Part(cards, "toopNewHint").gameObject.activeSelf, 100));
         Assert.False(Part(cards, "skillNewHint").gameObject.activeSelf);
         EngineLoop.Run(2);
-        Assert.Equal(new[] { 5101, 5102, 5103 }, Listed());
+        Assert.Equal(new[] { 5101, 5102 }, Listed());
 
         UICamera.Click(Part(cards, "goSkill").gameObject);
         Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5201 }), 100));
         UICamera.Click(Part(cards, "goTroop").gameObject);
-        Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5101, 5102, 5103 }), 100));
+        Assert.True(EngineLoop.RunUntil(() => Listed().SequenceEqual(new[] { 5101, 5102 }), 100));
+        UICamera.Click(Part(cards, "goSkill").gameObject);
+        UICamera.Click(Part(cards, "goTroop").gameObject);
+        EngineLoop.Run(10);
+        Assert.Equal(new[] { 5101, 5102 }, Listed());
     }
 
     [Fact]

@@ -284,7 +284,7 @@ public class CityTests : IDisposable
     [Fact]
     public void ACityWarsResultShowsWhenTheMapComesBackAndAWonCityTakesItsBanner()
     {
-        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", target_id = 2003, target_name = "", icon_id = 3 });
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 62, function_name = "House", item_id = 2003, target_name = "", icon_id = 3 });
         DATA.Reset();
         server.Push(new C3036_GC_PUSH_CITY_ATTACK { cityId = 32, isWin = 1 });
         Assert.True(EngineLoop.RunUntil(() => GlobalData.CitySystemVo.GC_PUSH_CITY_ATTACK != null, 100));

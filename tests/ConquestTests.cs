@@ -19,9 +19,10 @@ public class ConquestTests : IDisposable
         StartTests.WriteTable("output",
             new OutputData { id = 11, outputId = 78, type = (int)OutputType.Item, itemId = 2001, __name = "", number = "2", quality = 2 },
             new OutputData { id = 12, outputId = 78, type = (int)OutputType.Item, itemId = 2002, __name = "", number = "1", quality = 3 });
+        StartTests.WriteTable("qualifying_treasure", new Qualifying_treasureData { id = 1, treasure_type = 1, treasure_id = 8003, con_win_treasure_id = "0" }); // the rank's gold chest
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
-        GlobalData.ResetPlayer(); // the rank table is read when the player's models are made
+        GlobalData.ResetPlayer(); // the rank and chest tables are read when the player's models are made
         Assert.True(StartTests.StartGame(server));
         while (server.NextRequest(100) != null) { }
     }
@@ -33,6 +34,7 @@ public class ConquestTests : IDisposable
         server.Dispose();
         StartTests.WriteTable("function_open");
         StartTests.WriteTable("rank");
+        StartTests.WriteTable("qualifying_treasure");
         StartTests.WriteTable("item");
         StartTests.WriteTable("output");
         GlobalData.FunctionOpenVO.Dispose();
@@ -116,6 +118,8 @@ public class ConquestTests : IDisposable
             var cruciata = UnityEngine.Object.FindObjectOfType<CruciataPanel>();
             Assert.NotNull(cruciata);
             Assert.IsType<C2019_CG_CHAOS_SYSTEM_INFO_1001>(server.NextRequest());
+            server.Push(new C2019_GC_CHAOS_SYSTEM_INFO { status = 61 }); // a refused info answer shows its refusal
+            Assert.True(EngineLoop.RunUntil(() => Tip() == ErrorInfo.GetInfo(61), 100));
             server.Push(new C2019_GC_CHAOS_SYSTEM_INFO { chaosList = Enumerable.Range(1, 3).Select(i => new listChaos { chaos_id = 100 + i, section_id = 1, star = i == 1 ? 3 : 0, state = i == 3 ? 0 : 1 }).ToArray(), chestSectionList = new listChestSection[0] });
             ZoneItem zone = null;
             Assert.True(EngineLoop.RunUntil(() => (zone = cruciata.GetComponentsInChildren<ZoneItem>().FirstOrDefault(z => z.Id == 1)) != null && Part(zone, "LabelNum").GetComponent<UILabel>().text == "3/9", 100));
@@ -184,7 +188,9 @@ public class ConquestTests : IDisposable
     [Fact]
     public void AConquestChestClickedAsksToOpenItAndTheAnswerRevealsItsReward()
     {
-        StartTests.WriteTable("item", new ItemData { id = 8002, type = 1, icon = 82, __name = "", __info = "", sell = "", use = "" });
+        // the gold chest of the rank: item 8003, whose output is 78 (item 2001 x2)
+        StartTests.WriteTable("item", new ItemData { id = 8002, type = 1, icon = 82, __name = "", __info = "", sell = "", use = "" },
+            new ItemData { id = 8003, type = 1, use_effect_num = 78, __name = "Gold chest", __info = "", sell = "", use = "" }, new ItemData { id = 2001, type = 1, icon = 21, __name = "", __info = "", sell = "", use = "" });
         DATA.Reset();
         try
         {
@@ -193,6 +199,14 @@ public class ConquestTests : IDisposable
             server.Push(ConquestInfo(new listWood { treasureId = 41 }));
             Assert.True(EngineLoop.RunUntil(() => GlobalData.ConqMng.woodTreasureList.curList.Count == 1, 100));
             while (server.NextRequest(100) != null) { }
+
+            // no gold chest held: its tips show the chest and its reward
+            UICamera.Click(Part(conquest, "globTreasureObj").gameObject);
+            var tips = UnityEngine.Object.FindObjectOfType<ConquestTreasureTipsPanel>();
+            Assert.Equal("Gold chest", Part(tips, "lblName").GetComponent<UILabel>().text);
+            Assert.Equal("21", Part(tips, "Sprite_Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("2", Part(tips, "Label_Num").GetComponent<UILabel>().text);
+            WindowStack.Instance.CloseWindow(WindowResId.ConquestTreasureTipsPanel);
 
             // a refused countdown chest shows its refusal and opens nothing
             server.Push(new C2006_GC_RECEIVE_COUNTDOWN_TREASURE { status = 78, rewardList = new RewardList[0] });

@@ -28,7 +28,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("store_talk", new Store_talkData { id = 1, __talk = "hello" }, new Store_talkData { id = 2, __talk = "welcome" });
         StartTests.WriteTable("vip_shop", new Vip_shopData { id = 41, output_id = 8, consume_id = 5 });
         StartTests.WriteTable("vip_shop_refresh", new Vip_shop_refreshData { id = 1, times = 1, consume_id = 5 });
-        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 50, function_name = "Store", target_id = 2001, target_name = "the store", icon_id = 3 });
+        StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 50, function_name = "Store", item_id = 2001, target_name = "the store", icon_id = 3 });
         StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1, buyRewardId = 8 });
         StartTests.WriteTable("recharge_gift", new Recharge_giftData { id = 1, goodsId = 1, giftName = "Big gift", giftInfo = "", giftDesc = "left {0}@more", font_site = "0,0,20|0,-20,20", icon = "g1", panelType = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
@@ -80,6 +80,7 @@ public class ItemsShopTests : IDisposable
     {
         server.Push(new C2023_GC_CONTAINER { itemList = new[] { new listItem { itemId = 11, itemModelId = 2001, numb = 3 }, new listItem { itemId = 12, itemModelId = 2002, numb = 1 } } });
         Assert.True(EngineLoop.RunUntil(() => GlobalData.ItemDataMng.GetItemById(12) != null, 200));
+        Assert.True(Part(Part(UnityEngine.Object.FindObjectOfType<MainUIPanel>().mainUIButton, "BagPanel"), "SpriteHint").gameObject.activeSelf); // the bag's dot: new items
         Open("BagPanel");
         var bag = UnityEngine.Object.FindObjectOfType<BagPanel>();
         Assert.NotNull(bag);
@@ -143,16 +144,28 @@ public class ItemsShopTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<StoreItemControl>().FirstOrDefault(c => c.data != null && c.itemIndex == 0)) != null, 100));
         Assert.Equal("2", Text(cell, "Label_Num"));
         Assert.Equal("100", Text(cell, "Label"));
+        // the storekeeper says one of his two talks; once it fades, a tap on him says the other
+        string talk = Text(store, "TalkLbl");
+        Assert.Contains(talk, new[] { "hello", "welcome" });
+        EngineLoop.Run(100);
+        UICamera.Click(Part(store, "StorerTex").gameObject);
+        Assert.Equal(talk == "hello" ? "welcome" : "hello", Text(store, "TalkLbl"));
+        // the goods again: still two cells
+        server.Push(new C2046_GC_STORE_GET_GOODS { storeType = 1, times = 2, goodsList = new[] { new listStoreGoods { index = 0, goodsId = 31 }, new listStoreGoods { index = 1, goodsId = 31, isBuy = 1 } } });
+        EngineLoop.Run(30);
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<StoreItemControl>().Length);
+        cell = UnityEngine.Object.FindObjectsOfType<StoreItemControl>().Single(c => c.data != null && c.itemIndex == 0);
 
         UICamera.Click(cell.gameObject);
         var buy = UnityEngine.Object.FindObjectOfType<BuyItemPanel>();
         Assert.NotNull(buy);
+        Assert.Contains("bread", Text(buy, "NameLabel")); // an item row's name
         UICamera.Click(Part(buy, "CompoundButton").gameObject);
         var request = Assert.IsType<C2046_CG_STORE_BUY_GOODS_1003>(server.NextRequest());
         Assert.Equal(31, request.goodsId);
         Assert.Equal(0, request.index);
         server.Push(new C2046_GC_STORE_BUY_GOODS { status = 0, index = 0 });
-        Assert.True(EngineLoop.RunUntil(() => Part(cell, "Sprite_Mask").gameObject.activeSelf, 100));
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<StoreItemControl>().Any(c => c.data != null && c.itemIndex == 0 && Part(c, "Sprite_Mask").gameObject.activeSelf), 100));
     }
 
     [Fact]

@@ -172,7 +172,7 @@ public class MainScreenTests
     public void TheLineupListsTheOwnedCardsAndStartsTheFightItsModeSetOnceTheSaveIsAccepted()
     {
         WriteTable("strategos", new StrategosData { id = 3, __name = "Sun", __info = "", attributes = "", attack_growth = "", defense_growth = "", active_skills = "" });
-        WriteTable("card", new CardData { id = 301, card_type = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 302, card_type = 1, __name = "", skills = "", attributes = "" });
+        WriteTable("card", new CardData { id = 301, card_type = 1, max_count = 1, __name = "", skills = "", attributes = "" }, new CardData { id = 302, card_type = 1, max_count = 1, __name = "", skills = "", attributes = "" });
         WriteTable("strategos_level", new Strategos_levelData { id = 1, grid = 6 });
         using var server = new GameServerStandIn(0);
         try
@@ -207,7 +207,18 @@ public class MainScreenTests
             Assert.True(WindowStack.Instance.IsWindowExist(WindowResId.BattleLineupPanel));
             Assert.True(ApplicationGlobal.alert.Alert.gameObject.activeSelf);
 
-            Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(StartTests.StartFromLineup(server));
+            // 301 taken out of the first slot and 302 placed: it takes the emptied slot, and the save sends the placed card
+            var first = lineup.GetComponentsInChildren<BattleLineupEquipedCardControl>().Single(s => s.name == "0");
+            UICamera.Click(first.gameObject);
+            Assert.Null(first.Cardvo);
+            UICamera.Click(lineup.GetComponentsInChildren<BattleLineupCardControl>().Single(c => c.Cardvo.CardModelId == 302).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => first.Cardvo != null && first.Cardvo.CardModelId == 302, 20));
+            server.Answer(20086019, r => new ProtocolBase[] { new C2008_GC_EMBATTLE_UPDATE { status = 0, strategosId = 3 } });
+            UICamera.Click(Part(lineup, "Button_Start").gameObject);
+            Assert.Equal(302, Assert.Single(Assert.IsType<C2008_CG_EMBATTLE_UPDATE_6019>(server.NextRequest()).cardList).cardModelId);
+            ProtocolBase fight = null;
+            Assert.True(EngineLoop.RunUntil(() => (fight = server.NextRequest(5)) != null, 100));
+            Assert.IsType<C2060_CG_COLOSSEUM_DUN_1003>(fight);
             Assert.False(WindowStack.Instance.IsWindowExist(WindowResId.BattleLineupPanel));
         }
         finally

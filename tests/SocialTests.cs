@@ -288,7 +288,11 @@ public class SocialTests : IDisposable
             Assert.Equal("900", Text(look, "LabelPower"));
             Assert.Empty(GlobalData.Strategosvo.StrategosDictionary); // not the player's own
         }
-        finally { File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "strategos.bytes")); }
+        finally
+        {
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "strategos.bytes"));
+            GlobalData.Strategosvo.IsFriend = false; // as the player's own strategos window leaves it
+        }
     }
 
     [Fact]

@@ -32,13 +32,14 @@ public class BattleLineDataModel
     /// <summary>What runs once the server accepts the lineup sent last (the fight it starts); a refusal drops it.</summary>
     private System.Action onSaved;
 
-    /// <summary>Sends the strategos's lineup, its cards in slot order; saved runs when the server accepts it.</summary>
+    /// <summary>Sends the strategos's lineup, its placed cards in slot order (empty places left out); saved runs when the server accepts it.</summary>
     public void Save(int strategosId, List<object> list, System.Action saved = null)
     {
-        onSaved = saved;
         List<listEmbattleCard> cards = new List<listEmbattleCard>();
         foreach (object card in list)
-            cards.Add(new listEmbattleCard { cardModelId = ((CardVO)card).CardModelId });
+            if (card != null)
+                cards.Add(new listEmbattleCard { cardModelId = ((CardVO)card).CardModelId });
+        onSaved = saved;
         NetService.Send(new C2008_CG_EMBATTLE_UPDATE_6019 { strategosId = strategosId, cardList = cards.ToArray() });
     }
 
@@ -56,9 +57,13 @@ public class BattleLineDataModel
         Embattle(strategosId, card, list, add);
     }
 
+    /// <summary>A placed card takes the first empty place (a card taken out leaves null in its place's stead).</summary>
     private void Embattle(int strategosId, CardVO card, List<object> list, bool add)
     {
-        if (add)
+        int empty = list.IndexOf(null);
+        if (add && empty >= 0)
+            list[empty] = card;
+        else if (add)
             list.Add(card);
         else
             list.Remove(card);

@@ -5,12 +5,13 @@ using UnityEngine;
 /// </summary>
 public class BoxItemManager
 {
-    public const string ItemPath = "Prefabs/Common/CommonItem";
     public static readonly BoxItemManager Instance = new BoxItemManager();
 
+    /// <summary>A holder with the common item as its child "CommonItem", as the other windows add one, filled from the output.</summary>
     public GameObject CreatGameObjOutputId(string outputId, bool showNumber, bool showTip, int width, int height, int depth)
     {
-        GameObject go = ResourceLoader.Instantiate(ItemPath);
+        GameObject go = new GameObject("BoxItem");
+        Civil.CommonItem.CivilCommonItem.AddCommonItem(go, Vector3.zero);
         CommonItem item = go.AddMissingComponent<CommonItem>();
         int id;
         if (int.TryParse(outputId, out id))

@@ -46,9 +46,10 @@ public class CardTroopPanelManager : WindowControl
             if (card.FixedData != null && (card.FixedData.CardType & cardType) != 0)
                 cards.Add(card);
         }
-        // the grid takes a copy of the template as its first item, as the other grids' windows hand it one
-        GameObject item = NGUITools.AddChild(grid.gameObject, itemTemplate);
-        item.SetActive(true);
+        // the grid takes a copy of the template as its first item, as the other grids' windows hand it one (no cards: no item)
+        GameObject item = cards.Count == 0 ? null : NGUITools.AddChild(grid.gameObject, itemTemplate);
+        if (item != null)
+            item.SetActive(true);
         grid.SetData(cards, item);
     }
 }

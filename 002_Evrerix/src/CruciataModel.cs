@@ -21,6 +21,8 @@ public class CruciataModel
         NetService.Add(C2019_GC_CHAOS_SYSTEM_INFO.CmdKey, m =>
         {
             isRequest = false;
+            if (ErrorInfo.Refused(((C2019_GC_CHAOS_SYSTEM_INFO)m).status))
+                return;
             GlobalData.CruciataVO.SetCruciataData((C2019_GC_CHAOS_SYSTEM_INFO)m);
             Messenger.Broadcast(CruciataEvent.CruciataUpdated.ToString());
         });

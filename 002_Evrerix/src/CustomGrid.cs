@@ -242,7 +242,8 @@ public class CustomGrid : MonoBehaviour
 
     void ItemClear()
     {
-        if (itemList == null || itemList.Count == 0)
+        // the first and last items are not in itemList: with one or two entries they still go
+        if (itemList == null)
             return;
 
         for (int i = itemList.Count - 1; i >= 0; i--)

@@ -43,7 +43,9 @@ public class OutPutDataManager : IDispose
             switch ((RewardType)reward.type)
             {
                 case RewardType.ITEM:
-                    total.newItemList.Add(new ItemVo { itemModelId = reward.id, numb = reward.count });
+                    ItemVo item = GlobalData.ItemDataMng.GetItemData(reward.id);
+                    item.numb = reward.count;
+                    total.newItemList.Add(item);
                     break;
                 case RewardType.GOLD:
                     total.Gold += reward.count;

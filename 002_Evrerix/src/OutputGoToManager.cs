@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Where each item can be got, from the output_goto table (a row's target_id is the item).
+/// Where each item can be got, from the output_goto table (a row's item_id is the item it serves; its target_id is the place's target).
 /// </summary>
 public class OutputGoToManager : IDispose
 {
@@ -18,8 +18,8 @@ public class OutputGoToManager : IDispose
             {
                 Output_gotoData data = (Output_gotoData)row;
                 OutputGoToVo vo;
-                if (!byItem.TryGetValue(data.target_id, out vo))
-                    byItem[data.target_id] = vo = new OutputGoToVo();
+                if (!byItem.TryGetValue(data.item_id, out vo))
+                    byItem[data.item_id] = vo = new OutputGoToVo();
                 vo.Add(data);
             }
         }

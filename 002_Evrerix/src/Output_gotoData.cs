@@ -8,6 +8,7 @@ public class Output_gotoData : DataBase
 	public int function_id;
 	public string function_name;
 	public int icon_id;
+	public int item_id;
 	public int target_id;
 	public string target_name;
 	public int type;
@@ -19,6 +20,7 @@ public class Output_gotoData : DataBase
 		function_id = rd.ReadInt();
 		function_name = rd.ReadString();
 		icon_id = rd.ReadInt();
+		item_id = rd.ReadInt();
 		target_id = rd.ReadInt();
 		target_name = rd.ReadString();
 		type = rd.ReadInt();
@@ -31,6 +33,7 @@ public class Output_gotoData : DataBase
 		wd.Write(function_id);
 		wd.Write(function_name);
 		wd.Write(icon_id);
+		wd.Write(item_id);
 		wd.Write(target_id);
 		wd.Write(target_name);
 		wd.Write(type);

@@ -84,7 +84,12 @@ public class PlayerModel
             GlobalData.PlayerVo.CDK = ((C2001_GC_CDK)m).isOpen == 1;
             Messenger.Broadcast(PlayerEvent.UPDATE_CDK.ToString());
         });
-        NetService.Add(C2001_GC_OUTPUT.CmdKey, m => GlobalData.OutputDataMng.AddRewards(((C2001_GC_OUTPUT)m).rewardList));
+        NetService.Add(C2001_GC_OUTPUT.CmdKey, m =>
+        {
+            // a fight's output: its source is the fight it came from
+            GlobalData.OutputDataMng.AddRewards(((C2001_GC_OUTPUT)m).rewardList);
+            GlobalData.OutputDataMng.OutputTotal.Source = GlobalData.SceneVo.FightScript;
+        });
         NetService.Add(C2001_GC_REWARDS.CmdKey, m => Rewards(((C2001_GC_REWARDS)m).rewardList, 0));
         NetService.Add(C2001_GC_OUTPUT_REWARD.CmdKey, m => Rewards(((C2001_GC_OUTPUT_REWARD)m).rewardList, ((C2001_GC_OUTPUT_REWARD)m).outputId));
     }

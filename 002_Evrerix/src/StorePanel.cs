@@ -219,9 +219,9 @@ public class StorePanel:JallavanDialogBase
 		{
 			return;
 		}
-		// Random.Range with ints leaves out the upper bound, so keys run from 1 to Count - 1; with
+		// Random.Range with ints leaves out the upper bound, so keys run from 1 to Count; with
 		// one entry the result is always 1.
-		var randomTalkInedex = Random.Range(1, talkData.Count);
+		var randomTalkInedex = Random.Range(1, talkData.Count + 1);
 		string newTalk = (talkData[randomTalkInedex] as Store_talkData).talk;
 		
 		// Picks again when it matches the talk already shown; skipped when only one entry exists,

@@ -38,7 +38,6 @@ public enum OutputType
     EQUIP,
     Equipment,
     EquipmentDebris,
-    Item,
     KNotVirtual,
     Magic,
     Money,
@@ -56,6 +55,7 @@ public enum OutputType
     hero,
     il,
     item,
+    Item = ITEM,
 }
 public enum ScoopDiamondEvent
 {
