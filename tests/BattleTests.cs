@@ -267,17 +267,49 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void ABigSailFightsResultShowsTheItemItWon()
+    public void TwoBigSailFightsInARowEachShowTheirOwnResultAndItems()
     {
-        EnterBattle(FightType.BigSailSctBattle);
-        Begin();
-        GlobalData.OutputDataMng.OutputTotal.newItemList.Add(new ItemVo { itemModelId = 2001, numb = 3 });
-        server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 2 });
-        BigSailResult result = null;
-        Assert.True(EngineLoop.RunUntil(() => (result = UnityEngine.Object.FindObjectOfType<BigSailResult>()) != null, 300));
-        server.Push(new C2051_GC_CHANNEL_FIGHT_RESULT { cityId = 2, state = 1, score = 40 });
-        Assert.True(EngineLoop.RunUntil(() => ScriptBehaviour.FindTransform(result.transform, "Grid").GetComponentsInChildren<CommonItem>(true).Length == 1, 100));
-        GlobalData.BigSailVO.Dispose();
+        StartTests.WriteTable("item", new ItemData { id = 2001, type = 1, icon = 21, quality = 3, __name = "Sail", __info = "", sell = "", use = "" });
+        DATA.Reset();
+        try
+        {
+            BigSailResult Fight(int count)
+            {
+                EnterBattle(FightType.BigSailSctBattle);
+                Begin();
+                server.Push(new C2001_GC_OUTPUT { rewardList = new[] { new RewardList { type = 1, id = 2001, count = count } } }); // the fight's drop
+                server.Push(new C2004_GC_WIN { status = 0, battle_id = 1, win_camp = 2 });
+                BigSailResult shown = null;
+                Assert.True(EngineLoop.RunUntil(() => (shown = UnityEngine.Object.FindObjectOfType<BigSailResult>()) != null, 300));
+                return shown;
+            }
+            Transform Grid(BigSailResult r) => ScriptBehaviour.FindTransform(r.transform, "Grid");
+
+            var result = Fight(3);
+            server.Push(new C2051_GC_CHANNEL_FIGHT_RESULT { cityId = 2, state = 1, score = 60 });
+            Assert.True(EngineLoop.RunUntil(() => Grid(result).GetComponentsInChildren<CommonItem>(true).Length == 1, 100));
+            var bg = ScriptBehaviour.FindTransform(result.transform, "bg").gameObject;
+            UICamera.Click(bg);
+            UICamera.Click(bg);
+            Assert.True(EngineLoop.RunUntil(() => ApplicationGlobal.gameController.sceneDefinition == SceneDefinition.sdBigMap && SceneManager.Instance == null, 300));
+
+            // the next fight, as the city's fight button sends it: its result window waits for its own result
+            BigSailModel.Instance.CG_CHANNEL_FIGHT(2);
+            Assert.Equal(2, Next<C2051_CG_CHANNEL_FIGHT_1003>().cityId);
+            result = Fight(2);
+            Assert.NotEqual("60", ScriptBehaviour.FindTransform(result.transform, "ConquarLabel").GetComponent<UILabel>().text);
+            server.Push(new C2051_GC_CHANNEL_FIGHT_RESULT { cityId = 2, state = 1, score = 40 });
+            Assert.True(EngineLoop.RunUntil(() => ScriptBehaviour.FindTransform(result.transform, "ConquarLabel").GetComponent<UILabel>().text == "40", 100));
+            var item = Assert.Single(Grid(result).GetComponentsInChildren<CommonItem>(true));
+            Assert.Equal("2", ScriptBehaviour.FindTransform(item.transform, "Label_Num").GetComponent<UILabel>().text);
+            Assert.Equal("21", ScriptBehaviour.FindTransform(item.transform, "Sprite_Icon").GetComponent<UISprite>().spriteName); // the item's row
+        }
+        finally
+        {
+            GlobalData.BigSailVO.Dispose();
+            File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", "item.bytes"));
+            DATA.Reset();
+        }
     }
 
     [Fact]

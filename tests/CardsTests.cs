@@ -281,8 +281,10 @@ public class CardsTests : IDisposable
         StartTests.WriteTable("law_stone_attr",
             new Law_stone_attrData { id = 3001, runeType = 0, level = 2, isShow = 1, attributes = "atk_basept_0.05", __name = "Edge" },
             new Law_stone_attrData { id = 3002, runeType = 0, level = 1, attributes = "atk_basept_0.03", __name = "Edge" });
-        // the powder's rate; composing essence (type 0) to level 2: 30 a stone, 90 at most, consume 77
-        StartTests.WriteTable("common", new CommonData { id = 2064001, __val = "5" }, new CommonData { id = 2064102, __val = "30,90,77" });
+        // the powder's rate and long-press rate; the essence slots open at levels 0, 0 and 60; composing essence (type 0) to level 2: 30 a stone, 90 at most, consume 77
+        StartTests.WriteTable("common", new CommonData { id = 2064001, __val = "5" }, new CommonData { id = 2064002, __val = "4" }, new CommonData { id = StoneDataManager.SlotOpenLevels, __val = "0,0,60" },
+            new CommonData { id = 2064102, __val = "30,90,77" });
+        StartTests.WriteTable("localization", new LocalizationData { id = 1, name = "stonematrix_KaiFangDengji", content = "opens at level {0}" });
         StartTests.WriteTable("item", new ItemData { id = 3001, type = 13, icon = 31, __name = "Edge I", __info = "", sell = "", use = "" },
             new ItemData { id = 3002, type = 13, icon = 32, __name = "Edge II", __info = "", sell = "", use = "" });
         UnityEngine.Resources.UnloadUnusedAssets();
@@ -302,6 +304,8 @@ public class CardsTests : IDisposable
             Assert.True(EngineLoop.RunUntil(() => matrix.GetState(0) == StoneMatrixEntity.Filled, 100));
             Assert.Equal(StoneMatrixEntity.Open, matrix.GetState(1));
             Assert.Equal(StoneMatrixEntity.Locked, matrix.GetState(2)); // the server opened two essence slots
+            UICamera.Click(Part(matrix, "BtnSprite_jinghuacao3").gameObject);
+            Assert.Equal("opens at level 60", Part(UnityEngine.Object.FindObjectOfType<ErrorMessageTooltip>(), "Label").GetComponent<UILabel>().text); // the level it opens at
             Assert.Equal("+ 5%", Part(matrix, "Mount").GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_shuxingzhi").text);
 
             // the bag's stone goes into the first open slot of its kind
@@ -316,7 +320,7 @@ public class CardsTests : IDisposable
             // composing: the bag's three stones go into the slots, and the answer's stone shows
             UICamera.Click(Part(matrix, "BtnSprite_ZhengfaHecheng").gameObject);
             var compose = UnityEngine.Object.FindObjectOfType<StoneMatrixHecheng>();
-            Assert.NotNull(compose);
+            Assert.NotNull(Part(compose, "BtnSprite_ZhenshifenCao").GetComponent<StoneMatrixFenClick>()); // the powder's long press
             UICamera.Click(UnityEngine.Object.FindObjectsOfType<StoneMatrixBagItem>().Single(b => b.gameObject.activeSelf).gameObject);
             Assert.Equal(LS.StrFormat("stonematrix_chenggonglv", 90f), Part(compose, "Label_jinduzhi").GetComponent<UILabel>().text); // 3 x 30, held to 90
             Assert.Equal("500", Part(compose, "Label_xiaohaozhi").GetComponent<UILabel>().text);
@@ -349,6 +353,7 @@ public class CardsTests : IDisposable
         {
             foreach (var table in new[] { "law_stone_attr", "item", "common" })
                 File.Delete(Path.Combine(UnityEngine.Resources.Root, "Data", table + ".bytes"));
+            StartTests.WriteTable("localization");
             DATA.Reset();
             GlobalData.CommonValue.Initialize();
             GlobalData.StoneDataMng.Initialize();

@@ -80,7 +80,7 @@ public class ConquestTests : IDisposable
         server.Push(new C2060_GC_COLOSSEUM_SYSTEM { times = 1, freeTimes = 5, outputId = 78 });
         Assert.True(EngineLoop.RunUntil(() => Part(colosseum, "lblTimes").GetComponent<UILabel>().text.EndsWith("/5)"), 100));
         Assert.Contains("4", Part(colosseum, "lblTimes").GetComponent<UILabel>().text);
-        Assert.Equal(2, colosseum.GetComponentsInChildren<OutputItemControl>().Length); // the reward's preview
+        Assert.Equal(new[] { "21", "22" }, colosseum.GetComponentsInChildren<OutputItemControl>().Select(c => Part(c, "Sprite_Icon").GetComponent<UISprite>().spriteName).OrderBy(n => n)); // the reward's preview: its items' icons
 
         EngineLoop.Run(25); // a fight click waits 0.8 s after the last
         UICamera.Click(Part(colosseum, "btnEnter").gameObject);

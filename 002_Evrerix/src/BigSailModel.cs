@@ -88,6 +88,7 @@ public class BigSailModel
     {
         GlobalData.BigSailVO.lastFightId = cityId;
         GlobalData.BigSailVO.enterFight = true;
+        GlobalData.BigSailVO.GotFightResult = false; // the result shown is the one this fight sends
         NetService.Send(new C2051_CG_CHANNEL_FIGHT_1003 { cityId = cityId });
     }
 

@@ -50,5 +50,6 @@ public class BigSailVO : IDispose
     {
         cities.Clear();
         fightResult = null;
+        GotFightResult = false;
     }
 }

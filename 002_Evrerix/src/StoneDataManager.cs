@@ -3,14 +3,14 @@ using System.Collections.Generic;
 /// <summary>
 /// The law stones: their rows (table law_stone_attr) by model, and the player's matrix of runes, each with its
 /// equipment slots. The stone module's rules are rows of the common table, as its other values are (2064001, the
-/// powder's rate): composing a rune type's stones to a level follows row ComposeRuleBase + type x 10 + level, "the
+/// powder's rate; 2064002, the powder's long-press rate): composing a rune type's stones to a level follows row ComposeRuleBase + type x 10 + level, "the
 /// rate each stone adds, the highest rate[, the consume id it costs]" (no row: no rate, no cost); the matrix's slots
 /// open at the player levels of row SlotOpenLevels, "slot 0's level, slot 1's, ..." (a slot past the list is open).
 /// </summary>
 public class StoneDataManager : IDispose
 {
     public const int ComposeRuleBase = 2064100;
-    public const int SlotOpenLevels = 2064002;
+    public const int SlotOpenLevels = 2064003;
     public const int SlotsPerRune = 6;
 
     public Dictionary<int, Law_stone_attrData> attrDic = new Dictionary<int, Law_stone_attrData>();
