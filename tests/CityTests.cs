@@ -420,6 +420,13 @@ public class CityTests : IDisposable
             string Box(int i) => Part(page, "Sprite_Box" + i).GetComponent<UISprite>().spriteName;
             Assert.True(EngineLoop.RunUntil(() => Box(2) == "icon-baoxiang-a", 100)); // opened before
             Assert.Equal("icon-baoxiang-b", Box(1));
+            // the page answered again twice: one countdown, a second a second
+            for (int i = 0; i < 2; i++)
+                server.Push(new C3036_GC_GET_CITY_SHOW { cityId = 31, playerId = me, name = "Me", iconId = 1, revenueCount = 3, nextRevenueTime = 600,
+                    praiseList = new[] { new ListPraise { playerName = "Ann", diamond = 4, isPraise = 1, time = 60 } }, revenueList = new[] { new ListRevenue { index = 2 } } });
+            Assert.True(EngineLoop.RunUntil(() => Part(page, "Label_RevenueTime").GetComponent<UILabel>().text == Util.Instance.GetStringColor(Util.Instance.GetTime(599000), ColorType.Red), 100));
+            EngineLoop.Run(35);
+            Assert.Equal(Util.Instance.GetStringColor(Util.Instance.GetTime(598000), ColorType.Red), Part(page, "Label_RevenueTime").GetComponent<UILabel>().text);
             UICamera.Click(Part(page, "Sprite_Box4").gameObject); // not reached yet: its salary's preview
             var salary = UnityEngine.Object.FindObjectOfType<CityWarSalaryPanel>();
             Assert.Equal(" *3", Assert.Single(salary.GetComponentsInChildren<UILabel>(), l => l.name == "Label").text);

@@ -195,6 +195,21 @@ public class GangTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => !figure.IsMoving, 100));
         Assert.Equal(ErrorInfo.GetInfo(6225), Part(UnityEngine.Object.FindObjectOfType<ErrorMessageTooltip>(), "Label").GetComponent<UILabel>().text);
 
+        // the crowd in the player's own spawn area leaves his own figure out
+        server.Push(new C2062_GC_GANG_WAR_PUSH_JOIN_ATTACK_POINT { attackPoint = 1, count = 9 });
+        Assert.True(EngineLoop.RunUntil(() => Part(war, "Mount1").Cast<Transform>().Count(t => t.gameObject.activeSelf) == 8, 100));
+        // the player's own move makes no second figure; a gang mate's shows on the map, walks from point 5 to 6 and is taken off there
+        server.Push(new C2062_GC_GANG_WAR_PUSH_JOIN_POINT { point = 6, movePoint = 5, playerId = GlobalData.PlayerVo.playerId, gangId = 5, isJoin = 1 });
+        server.Push(new C2062_GC_GANG_WAR_PUSH_JOIN_POINT { point = 6, movePoint = 5, playerId = 77, gangId = 5, isJoin = 1 });
+        GangWarMove mate = null;
+        Assert.True(EngineLoop.RunUntil(() => (mate = war.GetComponentInChildren<GangWarMove>()) != null, 100));
+        Assert.Single(war.GetComponentsInChildren<GangWarMove>());
+        Assert.True(mate.gameObject.activeInHierarchy);
+        Assert.Equal(Part(war, "Whole"), mate.transform.parent);
+        var from = war.GetComponentInChildren<GangWarMap>().mapInfo.points[8];
+        Assert.True(Vector3.Distance(new Vector3(from.x, from.y, 0), mate.transform.localPosition) < 10);
+        Assert.True(EngineLoop.RunUntil(() => mate == null, 300));
+
         server.Push(new C2010_GC_CHAT_PUSH { sendId = 99, sendName = "Ann", msgContent = "hold five", msgType = 0 }); // the world channel
         Assert.True(EngineLoop.RunUntil(() => Part(war, "Chat").GetComponent<UITextList>().paragraphCount == 1, 100));
     }

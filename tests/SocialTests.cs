@@ -180,6 +180,14 @@ public class SocialTests : IDisposable
         var fresh = new listEmail { emailId = 23, title = "News", content = "", addresser = "GM", sendTime = 1700000002000, goodsList = new listItemModelId[0] };
         server.Push(new C2029_GC_EMAIL_REFRESH { emailList = new[] { fresh } });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<EmailItem>().Select(i => i.Properties.Guid).SequenceEqual(new long[] { 23 }), 100));
+        // read elsewhere: the next refresh shows it read, and a click sends no read
+        var row = UnityEngine.Object.FindObjectOfType<EmailItem>();
+        Assert.True(Part(row, "SpriteTip").gameObject.activeSelf);
+        server.Push(new C2029_GC_EMAIL_REFRESH { emailList = new[] { new listEmail { emailId = 23, title = "News", content = "", addresser = "GM", sendTime = 1700000002000, state = 1, goodsList = new listItemModelId[0] } } });
+        Assert.True(EngineLoop.RunUntil(() => !Part(row, "SpriteTip").gameObject.activeSelf, 100));
+        while (server.NextRequest(100) != null) { }
+        UICamera.Click(row.gameObject);
+        Assert.Null(server.NextRequest(100));
     }
 
     [Fact]

@@ -351,7 +351,9 @@ public class CityWarCastellanPanel : JallavanDialogBase
         UpdateBar(revenueTime);
 
         // Both timers start at once with delay 0, so the first tick subtracts one second
-        // immediately.
+        // immediately; those of an earlier answer stop first.
+        CancelInvoke("UpdateRevenueTime");
+        CancelInvoke("UpdateProtectTime");
         InvokeRepeating("UpdateRevenueTime", 0, 1);
         InvokeRepeating("UpdateProtectTime", 0, 1);
 

@@ -113,9 +113,14 @@ public class EmailPanel : JallavanDialogBase
         for (var i = 0; i < emails.Count; i++)
         {
             EmailData email = emails[i];
-            // Skips mails that already have a row, so a push during loading is not shown twice.
+            // A mail that already has a row shows in it as now held (a push during loading is not shown twice).
             if (emailDic.ContainsKey(email.Guid))
+            {
+                EmailItem row = emailDic[email.Guid].GetComponent<EmailItem>();
+                row.Properties = email;
+                row.UpdateUI();
                 continue;
+            }
 
             string EmailItemPath = Path.GetFileNameWithoutExtension(ResPath.EmailItem);
             GameObject goEmail = ResourceLoader.Instantiate(ResPath.EmailItem, emailsContainer);

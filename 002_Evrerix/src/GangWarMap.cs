@@ -152,7 +152,7 @@ public class GangWarMap : MonoBehaviour {
 		// The player's own figure is drawn separately, so one is taken off the pushed count for
 		// the player's own spawn area.
 		int currentNum = data.count;
-		if (data.attackPoint == character.fuhuodian) {
+		if (data.attackPoint == character.fuhuodian + 1) {
 			currentNum--;
 		}
 
@@ -346,13 +346,13 @@ public class GangWarMap : MonoBehaviour {
 			return ;
 		}
 		GangMyVo gangInfo = GlobalData.GangDataMng.GetGangInfo ();
-		if (GlobalData.GangDataMng.IsMyGang (data.playerId)) {
+		if (data.playerId == GlobalData.PlayerVo.playerId) {
 			return ;
 		}
 		if (!GlobalData.GangDataMng.IsMyGang (data.gangId) && (data.isLeader == 0)) {
 			return ;
 		}
-		GameObject newPlayerObj =  Instantiate (characterObj) as GameObject;
+		GameObject newPlayerObj =  NGUITools.AddChild (whole.gameObject, characterObj);
 		GangWarCharacter ctrl = newPlayerObj.AddComponent <GangWarCharacter>();
 		GangWarMove move = newPlayerObj.AddComponent <GangWarMove>();
 

@@ -2,10 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Thin wrapper that forwards leader and ownership flags to the GangWarCharacter on the same
-/// object, found on first use.
+/// object, found on first use; it walks another player's figure from the point he left to the one he went to, as the
+/// player's own figure walks (GangWarCharacterMove), and takes it off there, where the point's count shows him.
 /// </summary>
 public class GangWarMove : MonoBehaviour {
 
+	GangWarMap map;
+	int target = -1;
 	GangWarCharacter character ;
 	GangWarCharacter Character {
 		get {
@@ -16,8 +19,27 @@ public class GangWarMove : MonoBehaviour {
 		}
 	}
 
+	/// <summary>Stands the figure at the server's point from and walks it to loc (server point n is map point n + 3).</summary>
 	public void SetLoc (int from ,int loc) {
-		
+		map = GetComponentInParent<GangWarMap> ();
+		GangWarMapInfo.Point start = map.mapInfo.points [from + 3];
+		transform.localPosition = new Vector3 (start.x, start.y, 0);
+		target = loc + 3;
+		gameObject.SetActive (true);
+		Character.Play ();
+	}
+
+	void Update () {
+		if (target < 0 || map == null)
+			return;
+		GangWarMapInfo.Point point = map.mapInfo.points [target];
+		Vector3 goal = new Vector3 (point.x, point.y, 0);
+		transform.localPosition = Vector3.MoveTowards (transform.localPosition, goal, GangWarCharacterMove.Speed * Time.deltaTime);
+		if (transform.localPosition != goal)
+			return;
+		Character.curLoc = target;
+		target = -1;
+		Destroy (gameObject);
 	}
 
 	public void SetIsLeader (bool isLeader) {
