@@ -60,12 +60,15 @@ public class BattleLineDataModel
     /// <summary>A placed card takes the first empty place (a card taken out leaves null in its place's stead).</summary>
     private void Embattle(int strategosId, CardVO card, List<object> list, bool add)
     {
-        int empty = list.IndexOf(null);
-        if (add && empty >= 0)
-            list[empty] = card;
-        else if (add)
-            list.Add(card);
-        else
+        if (!add)
+        {
             list.Remove(card);
+            return;
+        }
+        int empty = list.IndexOf(null);
+        if (empty >= 0)
+            list[empty] = card;
+        else
+            list.Add(card);
     }
 }

@@ -47,9 +47,12 @@ public class CardTroopPanelManager : WindowControl
                 cards.Add(card);
         }
         // the grid takes a copy of the template as its first item, as the other grids' windows hand it one (no cards: no item)
-        GameObject item = cards.Count == 0 ? null : NGUITools.AddChild(grid.gameObject, itemTemplate);
-        if (item != null)
+        GameObject item = null;
+        if (cards.Count > 0)
+        {
+            item = NGUITools.AddChild(grid.gameObject, itemTemplate);
             item.SetActive(true);
+        }
         grid.SetData(cards, item);
     }
 }

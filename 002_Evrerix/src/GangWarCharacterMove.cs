@@ -41,14 +41,18 @@ public class GangWarCharacterMove : MonoBehaviour
         return standing;
     }
 
+    /// <summary>Moves the figure one frame's walk towards the map point; true once it stands there.</summary>
+    public static bool Walk(Transform figure, GangWarMap map, int point)
+    {
+        GangWarMapInfo.Point p = map.mapInfo.points[point];
+        Vector3 goal = new Vector3(p.x, p.y, 0);
+        figure.localPosition = Vector3.MoveTowards(figure.localPosition, goal, Speed * Time.deltaTime);
+        return figure.localPosition == goal;
+    }
+
     void Update()
     {
-        if (!IsMoving || map == null)
-            return;
-        GangWarMapInfo.Point point = map.mapInfo.points[target];
-        Vector3 goal = new Vector3(point.x, point.y, 0);
-        transform.localPosition = Vector3.MoveTowards(transform.localPosition, goal, Speed * Time.deltaTime);
-        if (transform.localPosition != goal)
+        if (!IsMoving || map == null || !Walk(transform, map, target))
             return;
         character.curLoc = target;
         target = -1;

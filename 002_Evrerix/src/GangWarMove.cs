@@ -30,12 +30,7 @@ public class GangWarMove : MonoBehaviour {
 	}
 
 	void Update () {
-		if (target < 0 || map == null)
-			return;
-		GangWarMapInfo.Point point = map.mapInfo.points [target];
-		Vector3 goal = new Vector3 (point.x, point.y, 0);
-		transform.localPosition = Vector3.MoveTowards (transform.localPosition, goal, GangWarCharacterMove.Speed * Time.deltaTime);
-		if (transform.localPosition != goal)
+		if (target < 0 || !GangWarCharacterMove.Walk (transform, map, target))
 			return;
 		Character.curLoc = target;
 		target = -1;
