@@ -13,7 +13,7 @@ public class ItemsShopTests : IDisposable
     {
         StartTests.WriteTable("item",
             new ItemData { id = 2001, type = 0, sell_price = 25, __name = "bread", __info = "", sell = "True", use = "True" },
-            new ItemData { id = 2002, type = 6, sell_price = 90, __name = "", __info = "", sell = "True", use = "False" });
+            new ItemData { id = 2002, type = 1, sell_price = 90, __name = "", __info = "", sell = "True", use = "False" });
         StartTests.WriteTable("function_open",
             new Function_openData { id = (int)Civil.Data.EFunctions.JianBao, condition = "0", info = "", postType = 0, type = 0, index = 0 },
             new Function_openData { id = (int)Civil.Data.EFunctions.STORE, condition = "0", info = "", postType = 0, type = 0, index = 0 });
@@ -95,7 +95,10 @@ public class ItemsShopTests : IDisposable
         Assert.Equal(new[] { 11, 12 }, Shown());
         Assert.Equal("25", Text(bag, "lblPrice"));
 
-        UICamera.Click(Part(bag, "tabBtn5").gameObject);
+        Assert.True(Part(bag, "goTip2").gameObject.activeSelf); // the tabs' dots: new items of kinds 0 and 1
+        Assert.True(Part(bag, "goTip4").gameObject.activeSelf);
+
+        UICamera.Click(Part(bag, "tabBtn4").gameObject);
         EngineLoop.Run(2);
         Assert.Equal(new[] { 12 }, Shown());
 
@@ -104,6 +107,7 @@ public class ItemsShopTests : IDisposable
         server.Push(new C2023_GC_ADD_ITEM { itemList = new[] { new listItem { itemId = 13, itemModelId = 2001, numb = 1 } } });
         Assert.True(EngineLoop.RunUntil(() => Shown().Length == 3, 100));
         Assert.Equal(new[] { 11, 12, 13 }, Shown());
+        Assert.True(Part(bag, "goTip2").gameObject.activeSelf);
     }
 
     [Fact]

@@ -107,15 +107,13 @@ public class ItemDataManager : IDispose
         return ItemsWhere(vo => vo.type == type || vo.type == otherType);
     }
 
-    /// <summary>Whether items of the kind came since the bag last showed it (kind -1: any); asking clears it.</summary>
+    /// <summary>Whether items of the kind came since the bag last showed it (kind -1: any, asked by the main screen);
+    /// asking for a kind clears it.</summary>
     public bool GetItemTip(int type)
     {
-        bool tip = type == -1 ? newItemTypes.Count > 0 : newItemTypes.Contains(type);
         if (type == -1)
-            newItemTypes.Clear();
-        else
-            newItemTypes.Remove(type);
-        return tip;
+            return newItemTypes.Count > 0;
+        return newItemTypes.Remove(type);
     }
 
     /// <summary>The equipment data of an item model; an item that is no equipment has none (no attributes).</summary>
