@@ -1,8 +1,5 @@
 
 /// <summary>
-/// Sends the requests of chat to the server.
-/// </summary>
-/// <summary>
 /// The chat's requests and answers: a message (world, gang or private) goes into ChatVO and redraws its channel's
 /// window (UpdateChatPanel); a system message goes into the system list, its window and the main screen's banner;
 /// a quick message goes to the world list, or in a battle to the battle's face bubbles. Refused sends show their
@@ -33,9 +30,7 @@ public class ChatModel
         if (ErrorInfo.Refused(msg.status))
             return;
         ChatInfoData data = GlobalData.Chatvo.SetMsgData(msg);
-        Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
-        if (data.ChannelType == ChannelType.ChanenelWorld)
-            Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg); // the gang war map's chat feed
+        Shown(data);
     }
 
     private void GC_CHAT_SYSTEM_PUSH(object val)
@@ -59,11 +54,16 @@ public class ChatModel
             return;
         }
         ChatInfoData data = GlobalData.Chatvo.SetQuickWorldMsg(msg);
-        Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
-        if (data.ChannelType == ChannelType.ChanenelWorld)
-            Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg); // the gang war map's chat feed
+        Shown(data);
     }
 
+    /// <summary>A message redraws its channel's window; a world one also feeds the gang war map's chat.</summary>
+    private static void Shown(ChatInfoData data)
+    {
+        Messenger.Broadcast<ChannelType>(ChatEvent.UpdateChatPanel.ToString(), data.ChannelType);
+        if (data.ChannelType == ChannelType.ChanenelWorld)
+            Messenger.Broadcast<string>("chat_new_world_msg", data.RoleName + ": " + data.Msg);
+    }
 
     public void CG_CHAT_CRYPTOLALIA(long playerId, string msgContent)
     {

@@ -1,8 +1,5 @@
 
 /// <summary>
-/// Sends the requests of friends to the server.
-/// </summary>
-/// <summary>
 /// The friends' requests and answers: the friend list, the invites, agreements, refusals, removals and the
 /// friends' coming on and off line fill FriendManager and redraw the open friend window (FriendViewControl) and the
 /// main screen's friend dot. Init registers the answers once, from GameMain.

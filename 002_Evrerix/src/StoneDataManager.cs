@@ -30,24 +30,30 @@ public class StoneDataManager : IDispose
         return attrDic.TryGetValue(modelId, out data) ? data : null;
     }
 
+    /// <summary>The common row's rule of composing a rune type's stones to a level (no row: empty).</summary>
+    private static string[] ComposeRule(int type, int level)
+    {
+        return CommonValue.GetValueList(ComposeRuleBase + type * 10 + level);
+    }
+
     /// <summary>The rate num stones give when composed to that level.</summary>
     public float GetPercent(int type, int level, int num)
     {
-        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level);
+        string[] rule = ComposeRule(type, level);
         return rule.Length > 0 ? num * float.Parse(rule[0]) : 0;
     }
 
     /// <summary>The highest rate of composing stones of that level (to the next).</summary>
     public float GetMaxPercent(int type, int level, int num)
     {
-        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level + 1);
+        string[] rule = ComposeRule(type, level + 1);
         return rule.Length > 1 ? float.Parse(rule[1]) : 0;
     }
 
     /// <summary>The consume id of composing to that level, or -1 where composing costs nothing.</summary>
     public int GetConsumeId(int level, int type)
     {
-        string[] rule = CommonValue.GetValueList(ComposeRuleBase + type * 10 + level);
+        string[] rule = ComposeRule(type, level);
         return rule.Length > 2 ? int.Parse(rule[2]) : -1;
     }
 

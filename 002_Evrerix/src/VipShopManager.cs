@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The VIP shop: its goods, its slots, the refresh costs, and the player's refresh and resident state.
-/// </summary>
-/// <summary>
 /// The VIP shop: its goods (vip_shop rows by id), the refresh prices (vip_shop_refresh rows by the refresh's
 /// number), the player's slots, and whether the shop is open, permanent and how many refreshes are left.
 /// </summary>

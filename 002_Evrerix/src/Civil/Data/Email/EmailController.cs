@@ -1,9 +1,6 @@
 namespace Civil.Data.Email
 {
     /// <summary>
-    /// Sends the requests of mail to the server.
-    /// </summary>
-    /// <summary>
     /// The mails' requests and answers: the mail list (and its refresh), a new mail, a mail read or claimed and
     /// deleted fill EmailManager and redraw the open mail window and the main screen's mail dot. Init registers the
     /// answers once, from GameMain.
