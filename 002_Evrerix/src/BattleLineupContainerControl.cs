@@ -61,8 +61,7 @@ public class BattleLineupContainerControl : MonoBehaviour
         _cardList = cardlist;
         label_title.text = GetCardTypeTitle(cardType);
 
-        // Cells are never removed when the list shrinks, so surplus cells keep their previous
-        // data.
+        // Cells are never removed when the list shrinks; surplus cells are hidden instead.
         int oldNum = lineupCardList.Count;
         int newNum = cardlist.Count;
 
@@ -81,6 +80,7 @@ public class BattleLineupContainerControl : MonoBehaviour
                 if (lineupCardList[i] == null)
                     continue;
 
+                lineupCardList[i].gameObject.SetActive(true);
                 lineupCardList[i].SetData(_cardList[i]);
             }
             else
@@ -101,6 +101,12 @@ public class BattleLineupContainerControl : MonoBehaviour
                 if (i % 2 == 0)
                     yield return new WaitForEndOfFrame();
             }
+        }
+
+        for (int i = newNum; i < oldNum; i++)
+        {
+            if (lineupCardList[i] != null)
+                lineupCardList[i].gameObject.SetActive(false);
         }
     }
 
