@@ -178,11 +178,11 @@ public class BigSailResult : MonoBehaviour {
     }
 
     /// <summary>
-    /// The id parameter is not used. The rewards come from the global OutputTotal list. Items are
-    /// appended to sweepItem without clearing it first, so a second fight result adds to the items
-    /// already listed.
+    /// The id parameter is not used. The rewards come from the global OutputTotal list. Items
+    /// already listed are removed first, so a second fight result replaces them.
     /// </summary>
     private void CreateItemShow(int id) {
+        SetOutput(null);
         OutputTotalVO outputTotalVo = GlobalData.OutputDataMng.OutputTotal;
         List<ItemVo> newItemList = outputTotalVo.newItemList;
 
