@@ -20,6 +20,7 @@ public class CardSystemLineManager : MonoBehaviour
     {
         lineSprite = transform.Find("Sprite_Line").GetComponent<UISprite>();
         spriteAnimation = transform.Find("Sprite_Effect").GetComponent<UISpriteAnimation>();
+        line = System.Convert.ToInt32(name.Split('_')[1]);
     }
 
     void Start()
