@@ -66,8 +66,10 @@ public abstract class ChatFiltler
                     if (j > 0 && (index - end_index) > filter_deep + 1)
 
                     {
-                        loop_flag = false;
-                        break;
+                        end_index = start_index;
+                        start_index = -1;
+                        j = -1;
+                        continue;
                     }
                     end_index = index;
                     if (start_index == -1)
