@@ -30,6 +30,11 @@ public class ChatFriendSelectItem : MonoBehaviour
     {
         ItemElem activeItem = null;
 
+        foreach (ItemElem item in mItems.Values)
+        {
+            item.labelName.transform.parent.gameObject.SetActive(false);
+        }
+
         for (int i = 0; i < friends.Count; i++)
         {
             FriendItemData friend = friends[i];
@@ -41,6 +46,7 @@ public class ChatFriendSelectItem : MonoBehaviour
             if (mItems.ContainsKey(friend.PlayerId))
             {
                 activeItem = mItems[friend.PlayerId];
+                activeItem.labelName.transform.parent.gameObject.SetActive(true);
             }
             else
             {
