@@ -233,7 +233,7 @@ public class CityRoleControl:WindowControl
         // given.
         if (isMoving)
         {
-            start = currentid;
+            start = to;
         }
         if (start == end)
         {
