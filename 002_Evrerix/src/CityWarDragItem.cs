@@ -154,14 +154,15 @@ public class CityWarDragItem : UIDragDropItem
         else
         {
             // Item and slot names must be integers. A drop on "Collider" sends -1 as the slot. A
-            // null surface throws here.
-            if (surface.name.Equals("Collider"))
+            // drop on no surface, or on one whose name is not an integer, sends nothing.
+            int slot;
+            if (surface != null && surface.name.Equals("Collider"))
             {
                 Messenger.Broadcast(CityWarEvent.CG_REVENUE.ToString(), int.Parse(gameObject.name), -1);
             }
-            else
+            else if (surface != null && int.TryParse(surface.name, out slot))
             {
-                Messenger.Broadcast(CityWarEvent.CG_REVENUE.ToString(), int.Parse(gameObject.name), int.Parse(surface.name));
+                Messenger.Broadcast(CityWarEvent.CG_REVENUE.ToString(), int.Parse(gameObject.name), slot);
             }
             NGUITools.Destroy(gameObject);
         }
