@@ -82,6 +82,7 @@ public class CityWarRedPacketPanel : JallavanDialogBase
 		((Component)red_top).transform.localPosition = new Vector3(-111.5f, 92.5f, 0f);
 		title_label.text = string.Empty;
 		honour_Label.text = string.Empty;
+		NGUITools.SetActive(((Component)open_btn).gameObject, true);
 	}
 
 	/// <summary>
