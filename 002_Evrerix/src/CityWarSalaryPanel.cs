@@ -49,7 +49,7 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		}
 		// Rewards are stored with single quotes, so they are turned into double quotes before JSON
 		// parsing. With no matching row the text stays empty.
-		string json = text.Replace("'", "\"");
+		string json = (text.Length > 0) ? text.Replace("'", "\"") : "[]";
 		JsonArray jsonArray = (JsonArray)SimpleJson.SimpleJson.DeserializeObject(json);
 		if (itemList == null)
 		{
@@ -103,6 +103,7 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		int num = (count2 <= count) ? count2 : count;
 		for (int i = 0; i < num; i++)
 		{
+			((Component)itemList[i].transform).gameObject.SetActive(true);
 			itemList[i].UpdateData(newOutPut.NewOwnLists[i]);
 		}
 		if (count2 > num)
