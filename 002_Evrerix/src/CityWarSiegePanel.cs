@@ -180,6 +180,7 @@ public class CityWarSiegePanel : JallavanDialogBase
 		sprite_generalIcon.spriteName = data.strategosId.ToString();
 		label_generalName.text = GlobalData.Strategosvo.GetStrategosById(data.strategosId).BaseData.Name;
 		UpdateDefendCard(data.cardList);
+		currentRevenueCount = data.revenueCount;
 		UpdateSalary(data.rewardList);
 		sprite_countryIcon.spriteName = ((Player_iconData)DATA.GetItemInFileById("player_icon", data.iconId)).icon_id.ToString();
 		label_countryName.text = LS.StrWithCharp(data.name);
