@@ -71,18 +71,21 @@ public class ConquestRankItem : UIItemRenderer
         labelPower.text = LS.Str("file_cs_ConquestRankItem_0") + rankItemVo.integral;
         
 
-        // The tier badge and text are set only for a positive score. Rows are reused, so a
-        // zero-score row can keep the badge from an earlier entry.
+        // The tier badge and text are set only for a positive score. Rows are reused, so the
+        // badge and text are cleared first.
+        spriteIcon.gameObject.SetActive(false);
+        labelDesc.text = "";
         if (rankItemVo.integral > 0)
         {
             object ob2 = DATA.GetItemInFileById("rank", rankItemVo.danGrading);
             
             if (ob2 == null)
             {
-                // With no rank entry for this tier, the badge is left as it was.
+                // With no rank entry for this tier, the badge stays hidden.
                 return;
             }
             RankData rankData = (RankData)ob2;
+            spriteIcon.gameObject.SetActive(true);
             TextureProxy.SetProxyTexture(spriteIcon, "Texture/Conquest/" + rankData.icon_id);
             labelDesc.text = rankData.info;
         }
