@@ -42,6 +42,10 @@ public class ConquestRankView : MonoBehaviour
 
     public void updateView()
     {
+        if (GlobalData.ConquestCrossServerRankListVO == null)
+        {
+            return;
+        }
         int myRank = GlobalData.ConquestCrossServerRankListVO.currentRanking;
 
         myRankingLabel.text = myRank == 0 ? LS.Str("conquest_not_rank") : myRank.ToString();
