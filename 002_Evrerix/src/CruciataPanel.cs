@@ -218,7 +218,7 @@ public class CruciataPanel : JallavanDialogBase
                     Messenger.Broadcast("flag_moving_L");
                     item.IsOpen = false;
                     zoneMovingR(zoneId, false);
-                    yield return new WaitForSeconds(0.3f);
+                    yield return new WaitForSeconds(0.5f);
 
                     // After closing a zone near the end, the row is shifted right so the final
                     // zones do not leave empty space.
