@@ -180,6 +180,7 @@ public class CustomGrid : MonoBehaviour
     void SetData(List<object> list)
     {
         Init();
+        StopAllCoroutines();
         ItemClear();
 
         if (list == null || list.Count <= 0)
@@ -237,7 +238,11 @@ public class CustomGrid : MonoBehaviour
             return;
 
         if (!_isReady)
+        {
+            StopAllCoroutines();
+            ItemClear();
             StartCoroutine(SetList());
+        }
     }
 
     void ItemClear()
@@ -254,7 +259,8 @@ public class CustomGrid : MonoBehaviour
 
         if (_fItem != null)
         {
-            GameObject.Destroy(_fItem.gameObject);
+            if (_fItem.gameObject != ItemGo)
+                GameObject.Destroy(_fItem.gameObject);
             _fItem = null;
         }
         if (_lItem != null)
@@ -496,6 +502,8 @@ public class CustomGrid : MonoBehaviour
     {
         foreach (BaseCustomItem _item in GetItemList())
         {
+            if (_item == null)
+                continue;
             _item.OnSetItemData(_item.itemIndex, _item.data);
         }
     }
