@@ -18,6 +18,7 @@ public class DiscoveryTotalAwardPanel : JallavanDialogBase
     private Vector3 containerOffsetVectorY;
 
     private System.Action callBack;
+    private Coroutine showRoutine;
 
     private int lineNum = 7;
     private int containerOffset = 60;
@@ -63,8 +64,8 @@ public class DiscoveryTotalAwardPanel : JallavanDialogBase
     public void ShowSweepAward(System.Action callAction)
     {
         // Only one callback is kept; a second call before the coroutine ends replaces the first.
-        callBack = callAction;
         gameObject.SetActive(true);
+        callBack = callAction;
 
         // clear container
         for (int i = container.childCount; i > 0; i--)
@@ -72,13 +73,16 @@ public class DiscoveryTotalAwardPanel : JallavanDialogBase
             DestroyImmediate(container.GetChild(0).gameObject);
         }
 
-        StartCoroutine(ShowAwardItem(GlobalData.CityDiscoveryDataMng.TotalSweepVo));
+        if (showRoutine != null)
+        {
+            StopCoroutine(showRoutine);
+        }
+        showRoutine = StartCoroutine(ShowAwardItem(GlobalData.CityDiscoveryDataMng.TotalSweepVo));
     }
 
     IEnumerator ShowAwardItem(DiscoverySweepVo sweepVo)
     {
-        // Layout count: goods of the four special ids are counted once here and again by the total
-        // below, so they reserve two slots each.
+        // Layout count: every good with a positive count reserves one slot.
         int index = 0;
         var list_goods = sweepVo.TotalGoodItemVos.Values.ToList();
         var list_count = list_goods.Count;
@@ -87,22 +91,19 @@ public class DiscoveryTotalAwardPanel : JallavanDialogBase
             SweepsGoodItemVo good = list_goods[i];
             if (good.GoodNum > 0)
             {
-                if (good.GoodModelId == 900101 || good.GoodModelId == 900108 || good.GoodModelId == 900107 || good.GoodModelId == 900103)
-                {
-                    index++;
-                }
+                index++;
             }
         }
-        index += sweepVo.TotalGoodItemVos.Count;
 
         // With 7 per line, an index of 16 gives 2 extra lines and a background 240 taller than the
         // base.
         int _index = index;
-        int _line = index / lineNum;
+        int _line = (index - 1) / lineNum;
 
 
         // Exactly 7 items stay on one row and keep the background height; only more than 7 clamps
         // the row width to 7.
+        bg.height = bgHeight;
         if (index > lineNum)
         {
             bg.height = _line * containerOffset * 2 + bgHeight;
