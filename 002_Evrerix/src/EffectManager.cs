@@ -472,7 +472,7 @@ public class EffectManager : MonoBehaviour {
                     buff.Reset();
                     buffObj.transform.position = new Vector3(y, 1, x);
                     buffObj.transform.rotation = new Quaternion();
-                    _dropSkillBuffObjs.Add(id, buffObj);
+                    _dropSkillBuffObjs[id] = buffObj;
                 }
             }
         }
