@@ -47,7 +47,7 @@ public class ErrorMessageTooltip : WindowControl
 		if (time > 0) {
 			// Runs OnWaitFor once after time seconds; a zero or negative time leaves the message
 			// up.
-			InvokeRepeating ("OnWaitFor", time, 0);
+			Invoke ("OnWaitFor", time);
 		}
 	}
 	
@@ -92,7 +92,7 @@ public class ErrorMessageTooltip : WindowControl
 		TweenAlpha.Begin (background.gameObject, 0.25f, 1);
 		
 		// Each call cancels the previous timer first, so a new message restarts the 1.5s hold.
-		InvokeRepeating ("OnWaitFor", 1.5f, 0);
+		Invoke ("OnWaitFor", 1.5f);
 	}
 
 	private void OnWaitFor ()
