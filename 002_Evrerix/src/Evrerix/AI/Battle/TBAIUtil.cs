@@ -95,7 +95,7 @@ namespace Evrerix.AI.Battle
             // When findPand is false the search ends after the target is chosen.
             if (findPand)
             {
-                root.AddChild(new SequenceNode().AddChild(new InAttackRadius()).AddChild(new FindPathAction()).AddChild(new ReturnSuccess()));
+                root.AddChild(new SequenceNode().AddChild(new ReverseValueNode().Proxy(new InAttackRadius())).AddChild(new FindPathAction()).AddChild(new ReturnSuccess()));
             }
 
             return root;
