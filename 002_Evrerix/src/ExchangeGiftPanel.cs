@@ -387,7 +387,8 @@ public class ExchangeGiftPanel : MonoBehaviour
                     AudioManager.Play(AudioEnum.Audio_First_Window);
                     // The fly-out effect is destroyed before opening the shop, so the next ShowBox
                     // creates a new one.
-                    NGUITools.Destroy(threeBoxComeout.gameObject);
+                    if (threeBoxComeout != null)
+                        NGUITools.Destroy(threeBoxComeout.gameObject);
                     WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);
                 });
             }
@@ -410,7 +411,8 @@ public class ExchangeGiftPanel : MonoBehaviour
                         return;
                     }
                     AudioManager.Play(AudioEnum.Audio_First_Window);
-                    NGUITools.Destroy(threeBoxComeout.gameObject);
+                    if (threeBoxComeout != null)
+                        NGUITools.Destroy(threeBoxComeout.gameObject);
                     WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);
                 });
             }
@@ -433,7 +435,8 @@ public class ExchangeGiftPanel : MonoBehaviour
                         return;
                     }
                     AudioManager.Play(AudioEnum.Audio_First_Window);
-                    NGUITools.Destroy(threeBoxComeout.gameObject);
+                    if (threeBoxComeout != null)
+                        NGUITools.Destroy(threeBoxComeout.gameObject);
                     WindowStack.Instance.OpenWindow(WindowResId.ShopPanel);
                 });
             }
