@@ -223,7 +223,7 @@ public class FlagManager : MonoBehaviour
 		_hpForeground.spriteName = spriName;
 		sprite_Camp.spriteName = isMine ? "Battle-icon-3" : "Battle-icon-4";
 		// sprite_Campbg is only looked up when a Locked_Icon child exists.
-		if(sprite_Camp != null)
+		if(sprite_Campbg != null)
 		{
 			AttrData data = (AttrData)DATA.GetItemInFileById("attr",puppet.VO.BaseId);
 			sprite_Campbg.gameObject.SetActive(data.special == 1);
@@ -348,8 +348,8 @@ public class FlagManager : MonoBehaviour
 		if(max>MAX_BAR_HP)
 		{
 			// The slider shows only the top layer: cur 25000 gives 5000/10000 = 0.5. An exact
-			// multiple such as 20000 gives 0 even though a layer is full.
-			_hpSlider.value = float.Parse(cur%MAX_BAR_HP + "")/float.Parse(MAX_BAR_HP + "");
+			// multiple such as 20000 shows the top layer full.
+			_hpSlider.value = float.Parse((cur > 0 && cur%MAX_BAR_HP == 0 ? MAX_BAR_HP : cur%MAX_BAR_HP) + "")/float.Parse(MAX_BAR_HP + "");
 		}
 		else
 		{
