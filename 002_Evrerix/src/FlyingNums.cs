@@ -161,7 +161,12 @@ public class FlyingNums : MonoBehaviour
 				break;
 		}
 		// Only status 5 has a sprite; any other value shows nothing.
-		if(res.Length == 0)return;
+		if(res.Length == 0)
+		{
+			clearTextureFont();
+			NumsFactory.Instance.AddToFactory(this);
+			return;
+		}
 		clearTextureFont();
 		addTextureFont(res);
 		updateTextureFontLayer(TextureFontLayer.CENTEN);
