@@ -130,10 +130,14 @@ public class GangPanel_OwnTroop : MonoBehaviour
     }
 
     /// <summary>
-    /// Needs Show to have run once, because Map_OwnMercenary is null until then.
+    /// Does nothing until Show has run once, because Map_OwnMercenary is null until then.
     /// </summary>
     void UpdteView()
     {
+        if (null == Map_OwnMercenary)
+        {
+            return;
+        }
         Dictionary<int, OwnMercenaryItem>.Enumerator Iter = Map_OwnMercenary.GetEnumerator();
         while (Iter.MoveNext())
         {
