@@ -42,9 +42,8 @@ public class GangWarScore : DomamolDialogBase
 		UIEventListener.Get(BtnSprite_bth_yeqian_b.gameObject).onClick = OnBtnSprite_bth_yeqian_bClick; 
 		UIEventListener.Get(BtnSprite_bth_yeqian_a.gameObject).onClick = OnBtnSprite_bth_yeqian_aClick; 
 
-		// The own-entry row is created once and pinned above the list at y=106. SetData only ever
-		// turns it on, so after a tab switch it can still show the previous tab's entry when the
-		// new list has no match.
+		// The own-entry row is created once and pinned above the list at y=106. SetData hides it
+		// and turns it on again only when the new list has a match.
 		myinfoItem = NGUITools.AddChild(gameObject,itemPref);
 		myinfoItem.transform.localPosition = new Vector3(0,106,0);
 
@@ -122,6 +121,7 @@ public class GangWarScore : DomamolDialogBase
 			return;
 		}
 
+		myinfoItem.SetActive(false);
 		listGangWarPlayerRank tempItem = null;
 		long id = GlobalData.PlayerVo.playerId;
 		// Only the first entry whose playerId matches the local player fills the pinned row. Any
@@ -167,6 +167,7 @@ public class GangWarScore : DomamolDialogBase
 			return;
 		}
 
+		myinfoItem.SetActive(false);
 		listGangWarGangRank tempItem = null;
 		for(int i=0;i<list.Length;i++){
 			// IsMyGang decides the match here. There is no id comparison as in the player list.
