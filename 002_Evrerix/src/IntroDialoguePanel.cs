@@ -312,11 +312,14 @@ public class IntroDialoguePanel : DomamolDialogBase
         {
             GameObject logo = GameObject.Find("LabelVersion");
             if (logo != null)
+            {
                 NGUITools.SetActive(logo, false);
-            TextureProxy BG = TextureProxy.GetProxy(logo);
-            BG.SetTextureName("Texture/MissionBg/10001");
+                TextureProxy BG = TextureProxy.GetProxy(logo);
+                BG.SetTextureName("Texture/MissionBg/10001");
+            }
 
-            GameObject gameObject2 = textureBg.transform.Find("TextureLogo").gameObject;
+            Transform logoTransform = textureBg.transform.Find("TextureLogo");
+            GameObject gameObject2 = logoTransform != null ? logoTransform.gameObject : null;
             if (gameObject2 != null)
                 NGUITools.SetActive(gameObject2, false);
         }
