@@ -103,12 +103,12 @@ public class MainUIActiveSkill : MainUISkillInterface, ICheckOutArea
         if (vo.type != 1 || vo.status != 0)
             return;
         Transform t = transform.FindChild("BattleTalkLayer");
-        SingletonMono<GuideBattleTalkController>.Instance.AddBattlTalk(t, vo, skillVo.FoodConsume);
+        SingletonMono<GuideBattleTalkController>.Instance.AddBattlTalk(t, vo, skillVo != null ? skillVo.FoodConsume : 0);
     }
 
     void ShowEffects()
     {
-        OnCheckSkill(0, 0);
+        OnCheckSkill((int)(GlobalData.PlayerVo.LastProvision), 0);
     }
 
     void HideEffects(int arg1)
