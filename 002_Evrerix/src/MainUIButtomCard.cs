@@ -127,6 +127,9 @@ public class MainUIButtomCard : WindowControl,ICheckOutArea
 		if (cardVO==null || Locked || DragAndDropManager.Instance != null && DragAndDropManager.Instance.CurrController != null && DragAndDropManager.Instance.CurrController != this)
 			return;
 
+		if (!state && !isSelect)
+			return;
+
         isSelect = state;
 		if (state)
         {
