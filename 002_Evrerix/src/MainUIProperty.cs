@@ -98,8 +98,8 @@ public class MainUIProperty : WindowLayerBase
         currentGrow.SetActive(false);
         currentGrowTitleLabel.gameObject.SetActive(true);
         currentGrowLabel.gameObject.SetActive(true);
-        // showVo is only assigned by findShowVo and never reset, so clearing it here is the only
-        // reset.
+        // showVo is assigned by findShowVo; it is cleared here and at the start of each
+        // UpdateCurrentGrow.
         showVo = null;
         /**
          * 添加话题按钮列
@@ -320,6 +320,7 @@ public class MainUIProperty : WindowLayerBase
         Dictionary<int, GrowMissionVO> rewardMissions = GlobalData.GrowMissionMng.RewardMissions;
         Dictionary<int, GrowMissionVO> unFinishedMissions = GlobalData.GrowMissionMng.UnfinishedMissions;
         // -1 means nothing chosen yet; any value of 0 or below is treated the same way.
+        showVo = null;
         int showTab = -1;//显示优先值
         showTab = findShowVo(rewardMissions, showTab);//已完成优先
         showTab = findShowVo(unFinishedMissions, showTab);//未完成其次
