@@ -211,6 +211,7 @@ public class MainUIRightPvePanel : WindowControl
         if (currentIndex > 4)
         {
             TweenPosition tween = null;
+            MainUIRightPvpEnemyItem recycledControl = currentControl;
             for (int k = 0; k < 5; k++)
             {
                 var nextVector3 = controls[k].transform.localPosition - offesetVector3;
@@ -219,7 +220,7 @@ public class MainUIRightPvePanel : WindowControl
                 // Each of the five tweens resets the same slot, which is the one that receives the
                 // next item.
                 tween.AddOnFinished(() => {
-                    currentControl.transform.localPosition = lastVector3;
+                    recycledControl.transform.localPosition = lastVector3;
                 });
             }
         }
