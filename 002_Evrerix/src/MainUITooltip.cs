@@ -85,7 +85,7 @@ public class MainUITooltip : WindowControl
         // decrement.
         pvptime--;
         if (pvptime > 0){
-            InvokeRepeating("CheckPvpTime", 1, 0);
+            Invoke("CheckPvpTime", 1);
         }
     }
     
@@ -109,7 +109,7 @@ public class MainUITooltip : WindowControl
         // the alert is hidden before its button's call, so its refuse sends at once; the timeout goes through RefusePvp
         ApplicationGlobal.alert.Alert.ShowTwoButtonWin(descript, AgreePvp, () => FriendController.Instance.CG_FRIEND_PVP_REFUSE(pvpitem.PlayerId));
         //请求超时后执行
-        InvokeRepeating("RefusePvp", ((long)endTime - (long)startTime) * 0.001f, 0);
+        Invoke("RefusePvp", ((long)endTime - (long)startTime) * 0.001f);
     }
 
     /// <summary>
