@@ -20,7 +20,7 @@ public class OpenAnimation : WindowControl {
 			return;
 		TweenScale tweenScale = GetComponent<TweenScale> ();
 		// Setup and the callback are attached only when no TweenScale exists yet. An existing
-		// TweenScale, whichever method added it, is replayed with its own from, to and callback.
+		// TweenScale is set back to open from zero to one and replayed without the callback.
 		if (tweenScale == null) {
 			tweenScale = gameObject.AddComponent<TweenScale> ();
 			if (enableCallback != null) {
@@ -37,6 +37,10 @@ public class OpenAnimation : WindowControl {
 			tweenScale.duration = 0.2f;
 			// Plays on real time, so the open animation still runs while Time.timeScale is 0.
 			tweenScale.ignoreTimeScale = true;
+		} else {
+			tweenScale.onFinished.Clear ();
+			tweenScale.from = Vector3.zero;
+			tweenScale.to = Vector3.one;
 		}
 		tweenScale.ResetToBeginning ();
 		tweenScale.PlayForward ();
@@ -46,20 +50,20 @@ public class OpenAnimation : WindowControl {
 		if (disable == false)
 			return;
 		TweenScale twScale = GetComponent<TweenScale> ();
-		if (twScale == null) {
+		if (twScale == null)
 			twScale = gameObject.AddComponent<TweenScale> ();
-			if (disEnableCallback != null) {
-				twScale.SetOnFinished (delegate {
-					disEnableCallback ();
-					twScale.onFinished.Clear ();
-				});
-			}
-			twScale.from = Vector3.one;
-			twScale.to = Vector3.zero;
-			twScale.style = UITweener.Style.Once;
-			twScale.duration = 0.2f;
-			twScale.ignoreTimeScale = true;
+		twScale.onFinished.Clear ();
+		if (disEnableCallback != null) {
+			twScale.SetOnFinished (delegate {
+				disEnableCallback ();
+				twScale.onFinished.Clear ();
+			});
 		}
+		twScale.from = Vector3.one;
+		twScale.to = Vector3.zero;
+		twScale.style = UITweener.Style.Once;
+		twScale.duration = 0.2f;
+		twScale.ignoreTimeScale = true;
 		// Replays from the start even if the object is already inactive.
 		twScale.ResetToBeginning ();
 		twScale.PlayForward ();
