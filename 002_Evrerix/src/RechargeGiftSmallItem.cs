@@ -55,6 +55,12 @@ public class RechargeGiftSmallItem : WindowControl
 
     void UpdateTime()
     {
+        // The icon can be destroyed before the gift expires; then the loop is released here.
+        if (this == null)
+        {
+            TimerTaskManager.Instance.UnRegister(timerTask);
+            return;
+        }
         long time = endTime - TimeManager.Instance.serverTimeNow;
         // On expiry it only broadcasts. The panel listening for the delete destroys this object.
         if (time <= 0)
