@@ -153,11 +153,16 @@ public class RechargeGiftSmallPanel : WindowControl {
     }
 
     /// <summary>
-    /// Removes only the icon. dicGift keeps the entry, so a later AddItem rebuild can bring the
-    /// gift back.
+    /// Removes the icon and the dicGift entry; the remaining entries are renumbered 0..Count-1.
     /// </summary>
     void DeleteGift(int giftId)
     {
+        List<listRechargeGift> remain = dicGift.OrderBy(p => p.Key).Select(p => p.Value).Where(g => g.giftId != giftId).ToList();
+        dicGift.Clear();
+        for (int i = 0; i < remain.Count; i++)
+        {
+            dicGift.Add(i, remain[i]);
+        }
         for (int i = 0; i < transform.childCount; i++)
         {
             RechargeGiftSmallItem rechargeGiftSmallItem = transform.GetChild(i).GetComponent<RechargeGiftSmallItem>();
