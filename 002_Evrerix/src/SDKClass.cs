@@ -530,6 +530,7 @@ public partial class SDKClass : SingletonMono<SDKClass>
         catch
         {
             ApplicationGlobal.alert.Alert.ShowSingleButtonWin(LS.StrFromXml("login_networkbusy_retry"));
+            return false;
         }
 
         return true;
