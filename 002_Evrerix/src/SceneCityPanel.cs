@@ -129,7 +129,7 @@ public class SceneCityPanel : WindowLayerBase
         int current = GlobalData.CitySystemVo.CurrentCity;
         // Walks back from the current city to the nearest passed one, stopping at id 0 even if 0
         // is not passed.
-        while (!GlobalData.CitySystemVo.CityDictionary[current].IsPassed)
+        while (current == 0 || !GlobalData.CitySystemVo.CityDictionary[current].IsPassed)
         {
             if (current == 0)
             {
@@ -145,7 +145,7 @@ public class SceneCityPanel : WindowLayerBase
         int current = GlobalData.CitySystemVo.CurrentCity;
         // Unlike OnMoveToLastCity, this gives up entirely when it reaches id 0 without finding a
         // passed city.
-        while (!GlobalData.CitySystemVo.CityDictionary[current].IsPassed)
+        while (current == 0 || !GlobalData.CitySystemVo.CityDictionary[current].IsPassed)
         {
             if (current == 0)
             {
