@@ -29,6 +29,7 @@ public class SelectRectEffect : MonoBehaviour
 
         if (talkStr != null && !talkStr.Equals(string.Empty))
         {
+            spriteTalk.gameObject.SetActive(true);
             labelTalk.text = talkStr;
             spriteTalk.width = labelTalk.width + 30;
             spriteTalk.height = labelTalk.height + 25;
