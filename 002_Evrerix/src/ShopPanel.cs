@@ -152,7 +152,7 @@ public class ShopPanel : JallavanDialogBase
             ShopVo vo = list[i];
             // On a local-network connection, a first entry whose Product is "-" is skipped.
             if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
-                if (vo.Product.Equals("-") && i == 0)
+                if (vo != null && vo.Product.Equals("-") && i == 0)
                     continue;
             // Null entries and entries that cannot be bought are left out. If none remain, the
             // grid is left as it is.
