@@ -299,6 +299,7 @@ public class SimplyResult : WindowControl
         if (!isGuid) {
 			return;
 		}
+        isGuid = false;
         battleResult (battleReulst);
     }
 
