@@ -147,8 +147,8 @@ public class StoneMatrixBagItem : BaseItem
 		Sprite_iconfuhao.spriteName = sp;
 
 		// GetDesc takes the value before the flag, so these two arguments are passed in the
-		// opposite order to its parameters.
-		string des = GetDesc(attri,ispercent,attr_value);
+		// same order as its parameters.
+		string des = GetDesc(attri,attr_value,ispercent);
 		Label_miaoshu.text = attriData.name;
 		Label_value.text = des;
 	}
