@@ -924,6 +924,7 @@ public class StoneMatrixZhenfa : WindowBase
 
     #region Send
     private C2064_CG_LAW_EQUIP_1003 lastOperation;
+    private Queue<C2064_CG_LAW_EQUIP_1003> pendingOperations = new Queue<C2064_CG_LAW_EQUIP_1003>();
 
     public void CG_LAW_EQUIP(int lawId, int modelId, byte rune, byte index)
     {
@@ -933,6 +934,7 @@ public class StoneMatrixZhenfa : WindowBase
         vo.rune = rune;
         vo.index = index;
         lastOperation = vo;
+        pendingOperations.Enqueue(vo);
         NetService.Send(vo);
     }
     #endregion
@@ -946,15 +948,19 @@ public class StoneMatrixZhenfa : WindowBase
     {
         C2064_GC_LAW_EQUIP vo = (C2064_GC_LAW_EQUIP)obj;
 
+        if (pendingOperations.Count > 0)
+        {
+            lastOperation = pendingOperations.Dequeue();
+        }
+
         if (vo.status != 0)
         {
             ApplicationGlobal.tooltip.TooltipErrorMessage(ErrorInfo.GetInfo(vo.status));
             return;
         }
 
-        // Only one equip request is tracked; a reply is read against the most recently sent
-        // request, so a second tap before the first reply lands makes an earlier reply act on the
-        // later slot. modelId 0 marks a removal, and any other value marks a placement.
+        // Sent equip requests are kept in order, and each reply is read against the oldest request
+        // still waiting for one. modelId 0 marks a removal, and any other value marks a placement.
         if (lastOperation.modelId == 0)
         {
             Hide(lastOperation.rune, lastOperation.index);
