@@ -68,6 +68,7 @@ public class StoreRoleManager : MonoBehaviour {
 		// City IDs start at 1. Random.Range(1, Id) excludes the latest city, so a merchant needs
 		// at least one earlier city.
 		if(GlobalData.CitySystemVo.LastestCity.Id <= 1){
+			isArrived = true;
 			return;
 		}
 		//随机选择一座主城已通过的城市
