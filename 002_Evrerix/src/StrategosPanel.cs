@@ -263,6 +263,7 @@ public class StrategosPanel : JallavanDialogBase
         Messenger.RemoveListener((StrategosModuleEvent.UPGRADE_SKILL).ToString(), UpgradeSkill);
         Messenger.RemoveListener((StrategosModuleEvent.ADD_STRATEGOS_EMBATTLE).ToString(), GC_EMBATTLE_UPDATE);
         Messenger.RemoveListener((StrategosModuleEvent.ADD_STAR).ToString(), GC_ADD_STAR);
+        Messenger.RemoveListener((BagEvent.VALUE_CHANGED).ToString(), UpdateStrategosNumber);
         Messenger.RemoveListener<byte>((StrategosModuleEvent.UPDATE_EMBATTLE_EQUIP).ToString(), UpdateStrategosEquip);
         Messenger.RemoveListener<byte>("StratogesEquipList", onShowEquipList);
         Messenger.RemoveListener("ClickSkill", onClickSkill);
