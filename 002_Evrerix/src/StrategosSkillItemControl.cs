@@ -126,6 +126,7 @@ public class StrategosSkillItemControl : BaseCustomItem
     public override void OnSetItemData(int index, object obj)
     {
         button_Update_BG.color = GameColorUtils.BlackColor;
+        button_Update.gameObject.SetActive(true);
         base.OnSetItemData(index, obj);
         skillvo = obj as StrategosSkillHoleVO;
         // A null entry only hides the icon; the other labels keep their previous text.
