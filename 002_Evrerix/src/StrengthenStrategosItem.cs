@@ -103,6 +103,8 @@ public class StrengthenStrategosItem : BaseCustomItem
 			selected.gameObject.SetActive (true);
 			iconBg.gameObject.SetActive (false);
 		} else {
+			if (SelectedStrengthenItem == this)
+				SelectedStrengthenItem = null;
 			UnSelected ();			
 		}
         icon.spriteName = strategosvo.BaseData.Id.ToString();
