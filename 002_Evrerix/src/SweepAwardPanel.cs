@@ -54,15 +54,16 @@ public class SweepAwardPanel : DomamolDialogBase
 
     public void ShowSweepAward(Action callAction)
     {
-        callBack = callAction;
         gameObject.SetActive(true);
+        callBack = callAction;
         // Always removes child 0, once for each child present at the start, because
         // DestroyImmediate shifts the indices down.
         for (int i = container.childCount; i > 0; i--)
         {
             DestroyImmediate(container.GetChild(0).gameObject);
         }
-        StartCoroutine(ShowAwardItem(GlobalData.CitySystemVo.TotalSweepVo));
+        StopCoroutine("ShowAwardItem");
+        StartCoroutine("ShowAwardItem", GlobalData.CitySystemVo.TotalSweepVo);
     }
 
     private IEnumerator ShowAwardItem(CitySystemSweepVo sweepVo)
@@ -75,20 +76,15 @@ public class SweepAwardPanel : DomamolDialogBase
             var good = list_goods[i];
             if (good.GoodNum > 0)
             {
-                // Counts diamond, strategos experience, gang coin and debris entries a second
-                // time, on top of the total count below, so they take two slots in the layout
-                // size.
-                if (good.GoodModelId == 900101 || good.GoodModelId == 900108 || good.GoodModelId == 900107 || good.GoodModelId == 900103)
-                {
-                    index++;
-                }
+                // Each entry with a positive amount gets one cell, so it takes one slot.
+                index++;
             }
         }
-        index = index + sweepVo.TotalGoodItemVos.Count;
         int t_index = index;
-        // Example: 16 slots gives 16/7 = 2 extra rows, so the background grows by 2*60*2 = 240 and
+        // Example: 16 slots gives 15/7 = 2 extra rows, so the background grows by 2*60*2 = 240 and
         // the row is capped at 7 wide.
-        int t_line = index/lineNum;
+        int t_line = (index - 1)/lineNum;
+        bg.height = bgHeight;
         if (index>lineNum)
         {
             bg.height = t_line * containerOffset * 2 + bgHeight;
