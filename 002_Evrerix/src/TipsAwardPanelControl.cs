@@ -69,8 +69,7 @@ public class TipsAwardPanelControl : MonoBehaviour
     }
     private System.Collections.IEnumerator ShowAwardItem(CitySystemSweepVo sweepVo)
     {
-        // index counts the special currency ids with a positive amount, then adds the total entry
-        // count, so those ids are counted twice in the layout size.
+        // index counts the entries with a positive amount, the ones that get a cell.
         int index = 0;
         List<SweepGoodItemVo> list_goods = sweepVo.TotalGoodItemVos.Values.ToList();
         int count = list_goods.Count;
@@ -79,17 +78,14 @@ public class TipsAwardPanelControl : MonoBehaviour
             SweepGoodItemVo good = list_goods[i];
             if (good.GoodNum > 0)
             { 
-                if (good.GoodModelId == 900101 || good.GoodModelId == 900108 || good.GoodModelId == 900107 || good.GoodModelId == 900103)
-                {
-                    index++;
-                }
+                index++;
             }
         }
-        index += sweepVo.TotalGoodItemVos.Count;
         int t_index = index;
         // Example: 16 entries give 2 extra rows, so the background grows by 2*60*2 = 240 and the
         // centering uses seven columns.
-        int t_line = index / lineNum;
+        int t_line = (index - 1) / lineNum;
+        bg.height = bgHeight;
         if (index > lineNum)
         {
             bg.height = t_line * containerOffset * 2 + bgHeight;
