@@ -142,7 +142,7 @@ public class UIPriorityManager : SingletonMono<UIPriorityManager>
                     // The action runs before it is removed. If it throws, the coroutine ends and
                     // the entry stays at the head.
                     list[0].action();
-                    list.RemoveAt(0);
+                    list.Remove(Current);
                 }
                 else
                 {
