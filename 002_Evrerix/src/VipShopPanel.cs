@@ -348,20 +348,21 @@ public class VipShopPanel : JallavanDialogBase
         {
             return;
         }
-        // Gold and diamond are checked one after the other. A price with both set would be bought
-        // twice if both can be afforded. Too little gold opens gold exchange, and too few diamonds
+        // Gold and diamond are checked one after the other. A price with both set is bought once,
+        // only when both can be afforded. Too little gold opens gold exchange, and too few diamonds
         // offers top-up.
         if (consumeData.consume_gold > 0)
         {
             int gold = GlobalData.PlayerVo.gold;
             isEnough = gold >= consumeData.consume_gold;
-            if (isEnough)
+            if (isEnough && consumeData.consume_diamond <= 0)
             {
                 VipShopModel.Instance.CG_VIP_SHOP_BUY(itemIndex);
             }
-            else
+            else if (!isEnough)
             {
                WindowStack.Instance.OpenWindow(WindowResId.GoldenTouchPanel, this,true);
+               return;
             }
         }
         if (consumeData.consume_diamond > 0)
