@@ -241,11 +241,11 @@ public class ChatVO : IDispose
                 str = list.value;
                 break;
             case 1:
-                // With no "_" IndexOf gives -1 and Substring throws. The name keeps the leading
-                // "_" because the substring starts at index.
+                // With no "_" IndexOf gives -1 and Substring throws. The name starts just after
+                // the "_".
                 int index = list.value.IndexOf("_");
                 string id = list.value.Substring(0, index);
-                string name = list.value.Substring(index, list.value.Length - index);
+                string name = list.value.Substring(index + 1, list.value.Length - index - 1);
                 data.RoleId = this.Str2Int(id);
                 data.RoleName = name;
                 str = "[5cfdff][u][url=" + id + "_" + list.type + "]" + name + "[/url][/u][-]";
