@@ -29,7 +29,7 @@ public class GameSpriteAnimation : UISpriteAnimation
                     // object is then deactivated.
                     mActive = mLoop;
                     Debug.LogError(" update   " + mStay);
-                    gameObject.SetActive(mStay);
+                    gameObject.SetActive(mActive || mStay);
                 }
 
                 // When playback ends, the sprite stays on the last shown frame, not frame 0.
