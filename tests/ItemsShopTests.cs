@@ -30,7 +30,7 @@ public class ItemsShopTests : IDisposable
         StartTests.WriteTable("vip_shop_refresh", new Vip_shop_refreshData { id = 1, times = 1, consume_id = 5 });
         StartTests.WriteTable("output_goto", new Output_gotoData { id = 1, type = 1, function_id = 50, function_name = "Store", item_id = 2001, target_name = "the store", icon_id = 3 });
         StartTests.WriteTable("recharge", new RechargeData { id = 1, platform = 1, product = "p1", currency = "6", __info = "", __name = "60 diamonds", type = 1, buyRewardId = 8 });
-        StartTests.WriteTable("recharge_gift", new Recharge_giftData { id = 1, goodsId = 1, giftName = "Big gift", giftInfo = "", giftDesc = "left {0}@more", font_site = "0,0,20|0,-20,20", icon = "g1", panelType = 1 });
+        StartTests.WriteTable("recharge_gift", new Recharge_giftData { id = 1, goodsId = 1, giftName = "Big gift", giftInfo = "", giftDesc = "left {0}@more", font_site = "0,0,20|0,-20,20", icon = "g1", panelType = 1 }, new Recharge_giftData { id = 2, goodsId = 1, giftName = "Small gift", giftInfo = "", giftDesc = "", font_site = "", icon = "g2", panelType = 1 });
         StartTests.WriteTable("consume", new ConsumeData { id = 5, consume_gold = 100, __info = "", consume_item = "0" });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
@@ -304,6 +304,11 @@ public class ItemsShopTests : IDisposable
         Assert.Equal(1, Assert.IsType<C2066_CG_BUY_RECHARGE_GIFT_1003>(server.NextRequest()).giftId);
         server.Push(new C2066_GC_BUY_RECHARGE_GIFT { status = 0, giftId = 1 });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<RechargeGiftSmallItem>() == null, 100));
+
+        // a later new gift does not bring the bought one back
+        server.Push(new C2066_GC_ADD_RECHARGE_GIFT { giftId = 2, endTime = TimeManager.Instance.serverTimeNow + 3600000 });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<RechargeGiftSmallItem>() != null, 100));
+        Assert.Equal(new[] { 2 }, UnityEngine.Object.FindObjectsOfType<RechargeGiftSmallItem>().Select(i => i.giftId));
     }
 
     [Fact]

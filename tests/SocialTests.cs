@@ -14,9 +14,9 @@ public class SocialTests : IDisposable
     public SocialTests()
     {
         StartTests.WriteTable("player_icon", new Player_iconData { id = 1, icon_id = 5 });
-        StartTests.WriteTable("filter_name_string");
+        StartTests.WriteTable("filter_name_string", new Filter_name_stringData { id = 1, __info = "bad" });
         StartTests.WriteTable("fast_chat", new Fast_chatData { id = 1, contentSelect = "Charge!", __content = "charge", btnContent = "", iconName = "" });
-        StartTests.WriteTable("broadcast", new BroadcastData { id = 3, __info = "the gate fell", scope = 1 });
+        StartTests.WriteTable("broadcast", new BroadcastData { id = 3, __info = "the gate fell", scope = 1 }, new BroadcastData { id = 4, __info = "{0} took the gate", scope = 1 });
         UnityEngine.Resources.UnloadUnusedAssets();
         DATA.Reset();
         Assert.True(StartTests.StartGame(server));
@@ -65,10 +65,19 @@ public class SocialTests : IDisposable
         Assert.Equal((byte)ChannelType.ChanenelWorld, sent.msgType);
         Assert.Equal("hi all", sent.msgContent);
 
+        // a filtered word is starred also after an unrelated earlier "b"
+        ChatPanel.sendTime = -1f;
+        Part(chat, "msgInput").GetComponent<UIInput>().value = "big bad wolf";
+        UICamera.Click(Part(chat, "countrySendBtn").gameObject);
+        Assert.Equal("big *** wolf", Assert.IsType<C2010_CG_CHAT_SEND_6305>(server.NextRequest()).msgContent);
+
         // a system message reaches the system tab and the main screen's banner
         UICamera.Click(Part(chat, "systemButton").gameObject);
         server.Push(new C2010_GC_CHAT_SYSTEM_PUSH { status = 0, templateModelId = 3, valueList = new listValue[0] });
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChstSystemItem>().Any(i => Text(i, "contentLabel") == "the gate fell"), 100));
+        // a player link "id_name" shows the name alone
+        server.Push(new C2010_GC_CHAT_SYSTEM_PUSH { status = 0, templateModelId = 4, valueList = new[] { new listValue { type = 1, value = "7_Ann" } } });
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ChstSystemItem>().Any(i => Text(i, "contentLabel") == "[5cfdff][u][url=7_1]Ann[/url][/u][-] took the gate"), 100));
     }
 
     [Fact]
