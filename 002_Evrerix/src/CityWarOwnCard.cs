@@ -15,8 +15,8 @@ public class CityWarOwnCard : CityWarCard
 	public CityWarOwnCard(Transform trans)
 		: base(trans)
 	{
-		UIEventListener.Get(((Component)transform).gameObject).onClick = OnClickGo;
-		UIEventListener.Get(((Component)transform).gameObject).onPress = OnPressGo;
+		UIEventListener.Get(transform.gameObject).onClick = OnClickGo;
+		UIEventListener.Get(transform.gameObject).onPress = OnPressGo;
 	}
 
 	private void OnPressGo(GameObject go, bool state)
@@ -42,10 +42,10 @@ public class CityWarOwnCard : CityWarCard
 		// the added EffectController to turn it off after one second.
 		if (trans_UIzqpeizhi01 == null)
 		{
-			trans_UIzqpeizhi01 = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIzqpeizhi01", ((Component)transform).gameObject).transform;
-			EffectController effectController = ((Component)trans_UIzqpeizhi01).gameObject.AddComponent<EffectController>();
+			trans_UIzqpeizhi01 = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIzqpeizhi01", transform.gameObject).transform;
+			EffectController effectController = trans_UIzqpeizhi01.gameObject.AddComponent<EffectController>();
 			effectController.timer = 1f;
 		}
-		NGUITools.SetActive(((Component)trans_UIzqpeizhi01).gameObject, true);
+		NGUITools.SetActive(trans_UIzqpeizhi01.gameObject, true);
 	}
 }

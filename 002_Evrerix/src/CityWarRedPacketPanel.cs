@@ -48,12 +48,12 @@ public class CityWarRedPacketPanel : JallavanDialogBase
 		icon_award = (Find("icon_diamond") as UISprite);
 		(Find("Title_label") as UILabel).text = LS.Str("city_war_gxndzm");
 		(Find("Button_Open_Label") as UILabel).text = LS.Str("city_war_chb");
-		UIEventListener.Get(((Component)open_btn).gameObject).onClick += OpenRedPacket;
+		UIEventListener.Get(open_btn.gameObject).onClick += OpenRedPacket;
 	}
 
 	private void OpenRedPacket(GameObject go)
 	{
-		NGUITools.SetActive(((Component)open_btn).gameObject, false);
+		NGUITools.SetActive(open_btn.gameObject, false);
 		PlayEffect();
 	}
 
@@ -74,15 +74,15 @@ public class CityWarRedPacketPanel : JallavanDialogBase
 		// Close() below.
 		effectHongbao = ResourceLoader.Instantiate(ResPath.EffectsPath + "Effect_UIhongbao", UI_Root);
 		yield return new WaitForSeconds(0.2f);
-		TweenPosition.Begin(((Component)red_top).gameObject, 0.7f, new Vector3(-111.5f, 2000f));
+		TweenPosition.Begin(red_top.gameObject, 0.7f, new Vector3(-111.5f, 2000f));
 		yield return new WaitForSeconds(1f);
 		// After closing, the top sprite and labels are reset so the next open starts from the
 		// closed-envelope layout; ShowPanel must fill the labels again.
 		Close();
-		((Component)red_top).transform.localPosition = new Vector3(-111.5f, 92.5f, 0f);
+		red_top.transform.localPosition = new Vector3(-111.5f, 92.5f, 0f);
 		title_label.text = string.Empty;
 		honour_Label.text = string.Empty;
-		NGUITools.SetActive(((Component)open_btn).gameObject, true);
+		NGUITools.SetActive(open_btn.gameObject, true);
 	}
 
 	/// <summary>

@@ -52,7 +52,7 @@ public class CityWarResultPanel : JallavanDialogBase
 			{
 				trans_UIdtgcshibai = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIdtgcshibai", trans_effect.gameObject).transform;
 			}
-			NGUITools.SetActive(((Component)trans_UIdtgcshibai).gameObject, true);
+			NGUITools.SetActive(trans_UIdtgcshibai.gameObject, true);
 		}
 		else
 		{
@@ -61,7 +61,7 @@ public class CityWarResultPanel : JallavanDialogBase
 			{
 				trans_UIdtgxchengchi01s = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIdtgxchengchi01", trans_effect.gameObject).transform;
 			}
-			NGUITools.SetActive(((Component)trans_UIdtgxchengchi01s).gameObject, true);
+			NGUITools.SetActive(trans_UIdtgxchengchi01s.gameObject, true);
 			Messenger.Broadcast(CityWarEvent.CHANGE_CITY_BANNER.ToString(), data.cityId, true);
 		}
 		// Cleared so the same result is not replayed on the next enable.
@@ -74,11 +74,11 @@ public class CityWarResultPanel : JallavanDialogBase
 	{
 		if (trans_UIdtgcshibai != null)
 		{
-			NGUITools.SetActive(((Component)trans_UIdtgcshibai).gameObject, false);
+			NGUITools.SetActive(trans_UIdtgcshibai.gameObject, false);
 		}
 		if (trans_UIdtgxchengchi01s != null)
 		{
-			NGUITools.SetActive(((Component)trans_UIdtgxchengchi01s).gameObject, false);
+			NGUITools.SetActive(trans_UIdtgxchengchi01s.gameObject, false);
 		}
 		if (trans_effect != null)
 		{

@@ -72,7 +72,7 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		{
 			for (int k = count; k < count2; k++)
 			{
-				GameObject gameObject = NGUITools.AddChild(((Component)sprite_grid).gameObject, salaryItem);
+				GameObject gameObject = NGUITools.AddChild(sprite_grid.gameObject, salaryItem);
 				gameObject.SetActive(true);
 				SalaryItem item = new SalaryItem(gameObject.transform);
 				item.UpdateData((JsonObject)jsonArray[k]);
@@ -103,14 +103,14 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		int num = (count2 <= count) ? count2 : count;
 		for (int i = 0; i < num; i++)
 		{
-			((Component)itemList[i].transform).gameObject.SetActive(true);
+			itemList[i].transform.gameObject.SetActive(true);
 			itemList[i].UpdateData(newOutPut.NewOwnLists[i]);
 		}
 		if (count2 > num)
 		{
 			for (int j = num; j < count2; j++)
 			{
-				GameObject gameObject = NGUITools.AddChild(((Component)sprite_grid).gameObject, salaryItem);
+				GameObject gameObject = NGUITools.AddChild(sprite_grid.gameObject, salaryItem);
 				gameObject.SetActive(true);
 				SalaryItem item = new SalaryItem(gameObject.transform);
 				item.UpdateData(newOutPut.NewOwnLists[j]);
@@ -121,7 +121,7 @@ public class CityWarSalaryPanel : JallavanDialogBase
 		{
 			for (int k = num; k < count; k++)
 			{
-				((Component)itemList[k].transform).gameObject.SetActive(false);
+				itemList[k].transform.gameObject.SetActive(false);
 			}
 		}
 		sprite_grid.Reposition();

@@ -81,14 +81,14 @@ public class CityWarSiegePanel : JallavanDialogBase
 		base.Initialize();
 		btn_close = (Find("Button_Back") as GameObject);
 		grid_salaryParent = (Find("SalaryGrid") as UIGrid);
-		trans_salaryParent = ((Component)grid_salaryParent).transform;
+		trans_salaryParent = grid_salaryParent.transform;
 		trans_salaryItem = (Find("SalaryItem") as GameObject).transform;
 		label_power = (Find("Label_Power") as UILabel);
 		sprite_generalIcon = (Find("Sprite_Icon") as UISprite);
 		label_generalName = (Find("Sprite_Icon_Label_Name") as UILabel);
 		trans_defendCard = (Find("CardItem") as GameObject).transform;
 		trans_defendCardParent = (Find("Cards") as GameObject).transform;
-		trid_defendCardParent = ((Component)trans_defendCardParent).GetComponent<UIGrid>();
+		trid_defendCardParent = trans_defendCardParent.GetComponent<UIGrid>();
 		btn_fight = (Find("Button_Fight") as GameObject);
 		sprite_countryIcon = (Find("Sprite_CountryIcon") as UISprite);
 		label_countryName = (Find("Label_Name") as UILabel);
@@ -209,7 +209,7 @@ public class CityWarSiegePanel : JallavanDialogBase
 		{
 			for (int i = 0; i < 12; i++)
 			{
-				GameObject gameObject = NGUITools.AddChild(((Component)trans_defendCardParent).gameObject, ((Component)trans_defendCard).gameObject);
+				GameObject gameObject = NGUITools.AddChild(trans_defendCardParent.gameObject, trans_defendCard.gameObject);
 				NGUITools.SetActive(gameObject, true);
 				gameObject.name = i.ToString();
 				DefendCard defendCard = new DefendCard(gameObject.transform, OnPressCard);
@@ -248,12 +248,12 @@ public class CityWarSiegePanel : JallavanDialogBase
 			list_salary.Clear();
 			for (int j = 0; j < num; j++)
 			{
-				GameObject gameObject = NGUITools.AddChild(((Component)trans_salaryParent).gameObject, ((Component)trans_salaryItem).gameObject);
+				GameObject gameObject = NGUITools.AddChild(trans_salaryParent.gameObject, trans_salaryItem.gameObject);
 				NGUITools.SetActive(gameObject, true);
 				Salary salary = new Salary(gameObject.transform, OnPressSalary);
 				list_salary.Add(salary);
 			}
-			GameObject gameObject2 = NGUITools.AddChild(((Component)trans_salaryParent).gameObject, ((Component)trans_salaryItem).gameObject);
+			GameObject gameObject2 = NGUITools.AddChild(trans_salaryParent.gameObject, trans_salaryItem.gameObject);
 			NGUITools.SetActive(gameObject2, true);
 			Salary salary2 = new Salary(gameObject2.transform, OnPressSalary);
 			salary2.sprite_icon.spriteName = ((City_taxData)DATA.GetItemInFileById("city_tax", currentCityId)).itemId.ToString();
@@ -269,12 +269,12 @@ public class CityWarSiegePanel : JallavanDialogBase
 			list_salary.Clear();
 			for (int l = 0; l < num; l++)
 			{
-				GameObject gameObject3 = NGUITools.AddChild(((Component)trans_salaryParent).gameObject, ((Component)trans_salaryItem).gameObject);
+				GameObject gameObject3 = NGUITools.AddChild(trans_salaryParent.gameObject, trans_salaryItem.gameObject);
 				NGUITools.SetActive(gameObject3, true);
 				Salary salary3 = new Salary(gameObject3.transform, OnPressSalary);
 				list_salary.Add(salary3);
 			}
-			GameObject gameObject4 = NGUITools.AddChild(((Component)trans_salaryParent).gameObject, ((Component)trans_salaryItem).gameObject);
+			GameObject gameObject4 = NGUITools.AddChild(trans_salaryParent.gameObject, trans_salaryItem.gameObject);
 			NGUITools.SetActive(gameObject4, true);
 			Salary salary4 = new Salary(gameObject4.transform, OnPressSalary);
 			salary4.sprite_icon.spriteName = ((City_taxData)DATA.GetItemInFileById("city_tax", currentCityId)).itemId.ToString();
@@ -359,16 +359,16 @@ public class CityWarSiegePanel : JallavanDialogBase
 	{
 		if (cardInfoManager == null)
 		{
-			GameObject gameObject = ResourceLoader.Instantiate(Util.Instance.cardPrefabPath, ((Component)panel_cardPreview).gameObject);
+			GameObject gameObject = ResourceLoader.Instantiate(Util.Instance.cardPrefabPath, panel_cardPreview.gameObject);
 			cardInfoManager = gameObject.GetComponent<CardPrefabInfoManager>();
 		}
 		cardInfoManager.UpdateInfo(cardVo, 1, 1);
-		NGUITools.SetActive(((Component)panel_cardPreview).gameObject, true);
+		NGUITools.SetActive(panel_cardPreview.gameObject, true);
 	}
 
 	private void HideCardPreview()
 	{
-		NGUITools.SetActive(((Component)panel_cardPreview).gameObject, false);
+		NGUITools.SetActive(panel_cardPreview.gameObject, false);
 	}
 
 	/// <summary>
