@@ -30,14 +30,14 @@ public class FightSkillScript
     public void Init()
     {
 
-        NetService.Add(20041018, GC_UPDATE_HP);
-        NetService.Add(20041015, GC_TROOP_ATTR);
-        NetService.Add(20041017, GC_TROOP_DIE);
-        NetService.Add(20041005, GC_CASE_ATTACK);
-        NetService.Add(20041007, GC_CASE_CARD);
-        NetService.Add(20041009, GC_CASE_GENERAL);
-        NetService.Add(20041052, GC_CAN_TRIGGER_SKILL);
-        NetService.Add(20041055, GC_NEXT_FIGHT_STATE);
+        NetService.Add(C2004_GC_UPDATE_HP.CmdKey, GC_UPDATE_HP);
+        NetService.Add(C2004_GC_TROOP_ATTR.CmdKey, GC_TROOP_ATTR);
+        NetService.Add(C2004_GC_TROOP_DIE.CmdKey, GC_TROOP_DIE);
+        NetService.Add(C2004_GC_CASE_ATTACK.CmdKey, GC_CASE_ATTACK);
+        NetService.Add(C2004_GC_CASE_CARD.CmdKey, GC_CASE_CARD);
+        NetService.Add(C2004_GC_CASE_GENERAL.CmdKey, GC_CASE_GENERAL);
+        NetService.Add(C2004_GC_CAN_TRIGGER_SKILL.CmdKey, GC_CAN_TRIGGER_SKILL);
+        NetService.Add(C2004_GC_NEXT_FIGHT_STATE.CmdKey, GC_NEXT_FIGHT_STATE);
 
 
         this.AddEventListener();

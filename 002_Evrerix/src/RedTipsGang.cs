@@ -15,14 +15,14 @@ public class RedTipsGang : MonoBehaviour
         NGUITools.SetActive(redTips, false);
 
         // The server reply to the apply-list request also drives the dot here.
-        NetService.Add(20351006, GC_GET_APPLYES);
+        NetService.Add(C2035_GC_GET_APPLYES.CmdKey, GC_GET_APPLYES);
         Messenger.AddListener(GangEvent.GANG_I_APPLY.ToString(), OnShowRedTips);
         Messenger.AddListener(GangEvent.GET_GANG_APPLY_INFO.ToString(), OnUpdateRedTips);
     }
 
     protected void OnDestroy()
     {
-        NetService.Remove(20351006, GC_GET_APPLYES);
+        NetService.Remove(C2035_GC_GET_APPLYES.CmdKey, GC_GET_APPLYES);
         Messenger.RemoveListener(GangEvent.GANG_I_APPLY.ToString(), OnShowRedTips);
         Messenger.RemoveListener(GangEvent.GET_GANG_APPLY_INFO.ToString(), OnUpdateRedTips);
     }
