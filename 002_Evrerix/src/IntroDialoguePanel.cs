@@ -318,10 +318,9 @@ public class IntroDialoguePanel : DomamolDialogBase
                 BG.SetTextureName("Texture/MissionBg/10001");
             }
 
-            Transform logoTransform = textureBg.transform.Find("TextureLogo");
-            GameObject gameObject2 = logoTransform != null ? logoTransform.gameObject : null;
-            if (gameObject2 != null)
-                NGUITools.SetActive(gameObject2, false);
+            Transform textureLogo = textureBg.transform.Find("TextureLogo");
+            if (textureLogo != null)
+                NGUITools.SetActive(textureLogo.gameObject, false);
         }
         // With null panelData, the previous list and flags are reused.
         if (panelData != null)
