@@ -65,7 +65,8 @@ public class TipsAwardPanelControl : MonoBehaviour
             DestroyImmediate(container.GetChild(0).gameObject);
         }
         // Reads the global total sweep result, so it must be filled before this is shown.
-        StartCoroutine(ShowAwardItem(GlobalData.CitySystemVo.TotalSweepVo));
+        StopCoroutine("ShowAwardItem");
+        StartCoroutine("ShowAwardItem", GlobalData.CitySystemVo.TotalSweepVo);
     }
     private System.Collections.IEnumerator ShowAwardItem(CitySystemSweepVo sweepVo)
     {
