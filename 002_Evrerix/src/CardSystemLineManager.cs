@@ -20,15 +20,9 @@ public class CardSystemLineManager : MonoBehaviour
     {
         lineSprite = transform.Find("Sprite_Line").GetComponent<UISprite>();
         spriteAnimation = transform.Find("Sprite_Effect").GetComponent<UISpriteAnimation>();
+        // The object name must be "prefix_number"; without an underscore or a number, Awake
+        // throws. It is read here, before the first OnEnable sends it.
         line = System.Convert.ToInt32(name.Split('_')[1]);
-    }
-
-    void Start()
-    {
-        // The object name must be "prefix_number"; without an underscore or a number, Start
-        // throws.
-        string[] names = name.Split('_');
-        line = System.Convert.ToInt32(names[1]);
     }
 
     void OnEnable()

@@ -191,7 +191,6 @@ public class CityWarSiegePanel : JallavanDialogBase
 			list_strategos.Add(cityListStrategos.strategosId);
 		}
 		label_cityName.text = GlobalData.CitySystemVo.CityDictionary[currentCityId].BaseData.name;
-		currentRevenueCount = data.revenueCount;
 		GC_FIGHT_CONSUME_BUY();
 		// Server time is in seconds; the countdown keeps milliseconds for Util.GetTime.
 		protectTime = data.protectTime * 1000;

@@ -51,10 +51,6 @@ public class ConquestRankView : MonoBehaviour
         myRankingLabel.text = myRank == 0 ? LS.Str("conquest_not_rank") : myRank.ToString();
         
         ConquestCrossServerRankListVO rankListVo = GlobalData.ConquestCrossServerRankListVO;
-        if (rankListVo == null)
-        {
-            return;
-        }
         if (rankListVo.RankCrossServerList.Count > 0)
         {
             // A fresh copy of the template row is made on every update and handed to the list as
