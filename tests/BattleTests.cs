@@ -205,6 +205,14 @@ public class BattleTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => seconds.text == "20", 50));
         // the skill plays: its banner names it
         Assert.Equal("s", GameObject.Find("UiGeneralSkill").transform.Find("SkillName").GetComponent<UILabel>().text);
+
+        // the enemy's general uses his: the mirrored banner shows his model, not the player's
+        server.Push(new C2004_GC_ENEMY_GENERAL { status = 0, generalId = 12, star = 1 });
+        server.Push(new C2004_GC_ENEMY_SKILL { status = 0, skillId = 4917 });
+        Transform banner = null;
+        Assert.True(EngineLoop.RunUntil(() => (banner = UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.name == "UiGeneralSkill" && t.localScale.x < 0)) != null, 100));
+        Assert.Equal("12", banner.Find("Sprite/GeneralModel").GetChild(0).name);
+        Assert.Equal("7", Part("EnemyActionItem1").Find("Sprite").GetComponent<UISprite>().spriteName); // the enemy's action feed
     }
 
     [Fact]

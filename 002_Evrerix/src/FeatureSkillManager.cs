@@ -164,7 +164,7 @@ class FeatureSkillManager : MonoBehaviour
         
         Transform generalTrs = effect.transform.Find("Sprite/GeneralModel");
         Util.Instance.CreateStrategosPrefab(effect.transform.Find("Sprite/GeneralModel").gameObject
-            , GlobalData.PlayerVo.GeneralId);
+            , isEnemy ? GlobalData.SceneVo.EnemyGaneralId : GlobalData.PlayerVo.GeneralId);
         // Puts the general model on layer 8 after creating it, so the model appears with the
         // banner.
         LayerManager.UpdateObjLayer(generalTrs.gameObject, 8);

@@ -35,5 +35,7 @@ public class C2004_GC_ENEMY_CARD : ProtocolBase
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1041);
         wnp.Write(status);
+        wnp.Write(cardModelId);
+        wnp.Write(cardQuality);
     }
 }

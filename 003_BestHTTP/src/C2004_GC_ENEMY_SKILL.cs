@@ -32,5 +32,6 @@ public class C2004_GC_ENEMY_SKILL : ProtocolBase
         wnp.Write((Int16)2004);
         wnp.Write((Int16)1040);
         wnp.Write(status);
+        wnp.Write(skillId);
     }
 }
