@@ -187,12 +187,30 @@ public class ItemsShopTests : IDisposable
         var gift = Part(vip, "GridGoods").GetComponentsInChildren<UILabel>().Single(l => l.name == "Label_Num");
         Assert.Equal(" *5", gift.text);
 
-        // the gift held down shows its tip
-        UICamera.Notify(gift.transform.parent.gameObject, "OnPress", true);
-        var tip = UnityEngine.Object.FindObjectOfType<ItemToolTipsPanel>();
-        Assert.NotNull(tip);
-        Assert.Contains("bread", Text(tip, "Label_Name_Item"));
-        UICamera.Notify(gift.transform.parent.gameObject, "OnPress", false);
+        // the gift held down shows its tip: on a full HD screen, held near its right edge, the tip stays inside the
+        // screen's layout; an item without equipment shows no attributes
+        ApplicationGlobal.tooltip.CloseAllTipsPanel(); // the tip is built for the screen it shows on
+        Screen.SetResolution(1920, 1080, false);
+        try
+        {
+            UICamera.currentTouch = new UICamera.MouseOrTouch { pos = new Vector2(1900, 540) };
+            UICamera.Notify(gift.transform.parent.gameObject, "OnPress", true);
+            UICamera.currentTouch = null;
+            var tip = UnityEngine.Object.FindObjectOfType<ItemToolTipsPanel>();
+            Assert.NotNull(tip);
+            Assert.Contains("bread", Text(tip, "Label_Name_Item"));
+            var at = Part(tip, "ItemGo").localPosition;
+            Assert.Equal((224f, -30f), (at.x, at.y));
+            Assert.False(Part(tip, "AtkGrid").gameObject.activeSelf);
+            Assert.False(Part(tip, "Label_Power").gameObject.activeSelf);
+            UICamera.Notify(gift.transform.parent.gameObject, "OnPress", false);
+        }
+        finally
+        {
+            UICamera.currentTouch = null;
+            Screen.SetResolution(1280, 720, false);
+            ApplicationGlobal.tooltip.CloseAllTipsPanel();
+        }
 
         UICamera.Click(Part(vip, "BtnGetReward").gameObject);
         Assert.Equal(1, Assert.IsType<C2024_CG_VIP_RECEIVE_GOODS_8009>(server.NextRequest()).vipLevel);

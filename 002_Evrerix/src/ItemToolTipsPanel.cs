@@ -321,6 +321,7 @@ public class ItemToolTipsPanel : WindowLayerBase
         // For enemy tips the award Id is used directly as the sprite name in the Rendering atlas.
         itemIcon.spriteName = vo.Id;
         spriteQuality.spriteName = Util.Instance.GetItemFrameSpriteNameByQualityV6(vo.Quality);
+        NGUITools.SetActive(transItem.gameObject, true);
         NGUITools.SetActive(transSkill.gameObject, false);
 	}
 
@@ -386,9 +387,9 @@ public class ItemToolTipsPanel : WindowLayerBase
             pos.y = pos.y + 120;
         }
 
-        // Clamp limits use raw Screen size while pos is in layout units.
-        pos.x = Mathf.Clamp(pos.x, -(Screen.width / 2 - itemX), Screen.width / 2 - itemX);
-        pos.y = Mathf.Clamp(pos.y, -(Screen.height / 2 - itemY), Screen.height / 2 - itemY);
+        // Clamp limits are the screen's half size in layout units, as pos is.
+        pos.x = Mathf.Clamp(pos.x, -(Screen.width / widthScale / 2 - itemX), Screen.width / widthScale / 2 - itemX);
+        pos.y = Mathf.Clamp(pos.y, -(Screen.height / heightScale / 2 - itemY), Screen.height / heightScale / 2 - itemY);
         return pos;
     }
 
@@ -420,6 +421,7 @@ public class ItemToolTipsPanel : WindowLayerBase
         {
             lblItemLevel.text = LS.Str("tongyidengjixianshi") + vo.Level;
         }
+        lblItemLevel.gameObject.SetActive(true);
 
         spriteFrame0.gameObject.SetActive(true);
         lblItemPrice.gameObject.SetActive(true);
@@ -501,6 +503,11 @@ public class ItemToolTipsPanel : WindowLayerBase
         if (itemEquip != null)
         {
             UpdateItemArr(itemEquip.itemId);
+        }
+        else
+        {
+            NGUITools.SetActive(gridArr.gameObject, false);
+            NGUITools.SetActive(lblPowerTip.gameObject, false);
         }
         ItemData idItem = (ItemData)DATA.GetItemInFileById("item", itemModelId);
         // Stones replace the icon with a quality/rune background and the rune mark from the first
