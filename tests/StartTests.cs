@@ -134,7 +134,7 @@ public class StartTests
         using (var config = File.Create(Path.Combine(root, "Config", "9001.bytes")))
 #pragma warning disable SYSLIB0011
             new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(config,
-                new SceneInfo { model = "battle1", mask = "", cameras = { new CameraInfo { name = "Camera0" } } });
+                new SceneInfo { model = "battle1", mask = "", cameras = { new CameraInfo { name = "Camera0" }, new CameraInfo { name = "Camera1" } } });
 #pragma warning restore SYSLIB0011
         Directory.CreateDirectory(Path.Combine(root, "Scene", "Battle"));
         File.WriteAllText(Path.Combine(root, "Scene", "Battle", "battle1.view"), "Cameras\n  Camera0 : Camera\n  Camera1 : Camera\n");
@@ -166,6 +166,18 @@ public class StartTests
             UICamera.Click(ScriptBehaviour.FindTransform(battleUi.transform, "Button_Surrender").gameObject);
             UICamera.Click(ScriptBehaviour.FindTransform(ApplicationGlobal.alert.Alert.transform, "SecondButton").gameObject);
             Assert.IsType<C2004_CG_SURRENDER_1024>(server.NextRequest());
+            ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBigMap);
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.Instance == null, 300));
+
+            // the next battle puts the player on the other camera: his troops face as that camera's side says
+            server.Push(new C2004_GC_FIGHT_INIT
+            {
+                fightType = FightType.NormalBattle, mapId = 1, mapModelId = 9001,
+                controlInitList = new[] { new listControlInit { playerId = me, campId = 2, controlId = 7, vidiconId = 1 } },
+            });
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.Instance != null && SceneManager.Instance.SceneCamera != null, 300));
+            Assert.Equal("Camera1", SceneManager.Instance.SceneCamera.name);
+            Assert.Equal(6, GlobalData.SceneVo.TroopDirection);
             ApplicationGlobal.gameController.EnterScene(SceneDefinition.sdBigMap);
             Assert.True(EngineLoop.RunUntil(() => SceneManager.Instance == null, 300));
         }

@@ -577,8 +577,7 @@ namespace Civil.Data.Scene
 		}
 
 		/// <summary>
-		/// CameraIndex is read before the control loop below updates it, so the troop direction
-		/// uses the camera left over from earlier.
+		/// The troop direction is read from the camera that the control loop gives the player.
 		/// </summary>
 		public void ParseSceneInfo(C2004_GC_FIGHT_INIT data)
 		{     
@@ -587,16 +586,6 @@ namespace Civil.Data.Scene
 			FightScript = data.fightType;
 			TroopDirection = 0;
 			CurrentBattleData = (BattleData)DATA.GetItemInFileById ("battle", BattleId);
-			string xy = CameraIndex == 0 ? CurrentBattleData.xy0 : CurrentBattleData.xy1;
-			// The camera string is split on spaces, and its third field is the troop direction.
-			// For "3 5 2" the direction is 2; a field that will not parse leaves 0.
-			string[] xytdx = xy.Split (' ');
-			if (xytdx.Length >= 3) {
-				try{
-					TroopDirection = int.Parse (xytdx [2]);
-				}catch{}
-			}
-		
 			Config = LoadConfig (MapModeId);
 			for (int i = 0; i < data.controlInitList.Length; ++i) {
 				listControlInit con = data.controlInitList[i];
@@ -607,6 +596,15 @@ namespace Civil.Data.Scene
 					GlobalData.PlayerVo.controlId = con.controlId;
 					GlobalData.SceneVo.CameraIndex = con.vidiconId;
 				}
+			}
+			string xy = CameraIndex == 0 ? CurrentBattleData.xy0 : CurrentBattleData.xy1;
+			// The camera string is split on spaces, and its third field is the troop direction.
+			// For "3 5 2" the direction is 2; a field that will not parse leaves 0.
+			string[] xytdx = xy.Split (' ');
+			if (xytdx.Length >= 3) {
+				try{
+					TroopDirection = int.Parse (xytdx [2]);
+				}catch{}
 			}
 		}
 
