@@ -121,6 +121,10 @@ public class CardsTests : IDisposable
         server.Push(new C2007_GC_CARD_FREE_DEAL { diamondTime = 600, diamondCount = 1, goldTime = 0, goldCount = 2 });
         Assert.True(EngineLoop.RunUntil(() => Part(bag, "spriteGoldfree").gameObject.activeSelf, 100));
         Assert.False(Part(bag, "spriteFreeIcon").gameObject.activeSelf);
+        // the diamond's free draws used up: its countdown stops at zero
+        server.Push(new C2007_GC_CARD_FREE_DEAL { diamondTime = 2000, diamondCount = 0, goldTime = 0, goldCount = 2 });
+        EngineLoop.Run(150);
+        Assert.StartsWith("00:00:00", Part(bag, "lblDiamondFree").GetComponent<UILabel>().text);
 
         UICamera.Click(Part(bag, "textureGold").gameObject);
         EngineLoop.Run(30); // a draw click waits 0.8 s after the last

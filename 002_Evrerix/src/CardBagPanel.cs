@@ -641,7 +641,7 @@ public class CardBagPanel : JallavanDialogBase
         }
         else if (GlobalData.PlayerVo.DiamondCount <= 0)
         {
-            if (!this.IsInvoking("RightCoolTime"))
+            if (GlobalData.PlayerVo.DiamondTime > 0 && !this.IsInvoking("RightCoolTime"))
             {
                 this.InvokeRepeating("RightCoolTime", 1.0f, 1.0f);
             }
