@@ -473,7 +473,7 @@ public class BagPanel : DomamolDialogBase
 	void UpdateItemList ()
 	{
 		var data = GlobalData.ItemDataMng.GetItems(type);
-		if (data == null && data.Count == 0)
+		if (data == null)
 		{
 			return;
 		}
@@ -523,7 +523,7 @@ public class BagPanel : DomamolDialogBase
    void SellUpdateItem()
    {
         var data = GlobalData.ItemDataMng.GetItems(type);
-        if (data == null && data.Count == 0)
+        if (data == null)
         {
             return;
         }
