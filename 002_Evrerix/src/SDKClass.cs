@@ -93,7 +93,7 @@ public partial class SDKClass : SingletonMono<SDKClass>
         ///<summary>
         ///退出
         ///</summary>
-        Messenger.AddListener(PlayerInformationEvent.refresh_heroInfo.ToString(), Exit);
+        Messenger.AddListener(PlayerInformationEvent.pie_Exit_Game.ToString(), Exit);
         // Protocol 20248100 is handled like a level-up, so the SDK gets updated role data after a
         // VIP change.
         Messenger.AddListenerProtocol(20248100.ToString(), VIP_UPGRADE);
@@ -151,7 +151,7 @@ public partial class SDKClass : SingletonMono<SDKClass>
 
         Messenger.RemoveListener<bool>(RoleEvent.levelup.ToString(), OnLevelup);
         Messenger.RemoveListener(SDKEvent.sdk_select_server.ToString(), OnSelectServer);
-        Messenger.RemoveListener(PlayerInformationEvent.refresh_heroInfo.ToString(), Exit);
+        Messenger.RemoveListener(PlayerInformationEvent.pie_Exit_Game.ToString(), Exit);
         Messenger.RemoveListenerProtocol(20248100.ToString(), VIP_UPGRADE);
     }
 
