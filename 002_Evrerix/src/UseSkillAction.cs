@@ -52,6 +52,7 @@ class UseSkillAction : BasicAction {
             return;
         }
         cardsObj = transform.gameObject;
+        skillId = int.Parse(curAction["id"].ToString());
         int tx = int.Parse(curAction["tx"].ToString());
         int tz = int.Parse(curAction["tz"].ToString());
         int width = int.Parse(curAction["width"].ToString());
@@ -84,7 +85,7 @@ class UseSkillAction : BasicAction {
 
     private void OnStartDragCard(object skillsManager, object generalSkillData) {
         if (skillsManager == null) { return; }
-        // skillId is never assigned in these files, so the match is against its default of 0.
+        // Only the guided skill (the step's id) is held to the step's point; any other drag is free.
         if ((generalSkillData as GeneralSkillDataVO).SkillId ==skillId) {
             mng = skillsManager as DragAndDropManager;
             mng.LimitedPos = limitedPos;
