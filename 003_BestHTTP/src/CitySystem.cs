@@ -382,9 +382,9 @@ public class CitySystemMap
     }
 
     /// <summary>
-    /// Points must be loaded before lines. Lines look up their end nodes in Nodes, which nothing
-    /// here fills, so those lookups throw inside CitySystemLine.SetData and are only logged,
-    /// leaving Node1 and Node2 null. A duplicate point or line id makes Add throw and stops the
+    /// Points must be loaded before lines. Lines look up their end nodes in Nodes, which
+    /// CitySystemVo fills with the cities before it calls Init; a line naming no city is only
+    /// logged, leaving that end null. A duplicate point or line id makes Add throw and stops the
     /// load.
     /// </summary>
     public void Init()
